@@ -1,0 +1,12 @@
+namespace QuariTo.AlbeNix.Archiver.Enums
+{
+	public enum DataSizeNotificationEnum
+	{
+		/// <summary>
+		/// Same codes as MetaDataSizeNotificationEnum.
+		/// </summary>
+		Limit90 = 0,
+		Limit100 = 1,
+		Limit110 = 2,
+	}
+}

@@ -1,0 +1,21 @@
+namespace QuariTo.AlbeNix.Archiver.Enums
+{
+	/// <summary>
+	/// 1-based, with Unknown 11 and None 12 placed last.
+	/// </summary>
+	public enum ExceptionReasonEnum
+	{
+		ThreadTimeOut = 1,
+		DataCheckFailed = 2,
+		DataStorageFailed = 3,
+		MetaDataExtractorFailed = 4,
+		MetaDataStorageFailed = 5,
+		XmlDataException = 6,
+		NoArchiverData = 7,
+		AgentLicenseInvalid = 8,
+		ArchiverLicenseInvalid = 9,
+		UnableToAddToQueue = 10,
+		Unknown = 11,
+		None = 12,
+	}
+}

@@ -1,0 +1,12 @@
+namespace QuariTo.AlbeNix.Archiver.Enums
+{
+	public enum MetaDataSizeNotificationEnum
+	{ 
+		/// <summary>
+		/// Ordinal codes for the size thresholds, 90% to 110%.
+		/// </summary>
+		Limit90 = 0,
+		Limit100 = 1,
+		Limit110 = 2,
+	}
+}

@@ -1,0 +1,20 @@
+namespace QuariTo.AlbeNix.Archiver.Enums
+{
+	using System;
+
+	/// <summary>Enum which gives the status of updating restore links.</summary>
+	public enum UpdateRestoreLinkStatusEnum
+	{
+		/// <summary>Unknown.</summary>
+		Unknown,
+
+		/// <summary>Inprogress.</summary>
+		Inprogress,
+
+		/// <summary>Completed.</summary>
+		Completed,
+
+		/// <summary>Aborted.</summary>
+		Aborted = 4
+	}
+}

@@ -1,0 +1,106 @@
+namespace QuariTo.AlbeNix.Email.Admin.Common
+{
+    #region Enums
+
+    #region ConnectionOptionsEnum
+
+    public enum ConnectionOptionsEnum
+    {
+        /// <summary>
+        /// Zero is the default value of the enum, so an options field left unset means no extra
+        /// steps are taken on connect.
+        /// </summary>
+        None = 0,
+        RunConfigurationWizard = 1,
+        AntiVirusNotification = 2
+    }
+
+    #endregion
+
+    #region FilterAddTypeEnum
+
+    public enum FilterAddTypeEnum
+    {
+        EmailAddress,
+        Domain
+    }
+
+    #endregion
+
+    #region LDAPSearchTypeEnum
+
+    public enum LDAPSearchTypeEnum
+    {
+        Users,
+        Groups,
+        OrganizationalUnits,
+
+        /// <summary>
+        /// Custom is pinned at nine so that it keeps its value if more search types are added after
+        /// OrganizationalUnits.
+        /// </summary>
+        Custom = 9
+    }
+
+    #endregion
+
+    #region LDAPSearchConditionEnum
+
+    public enum LDAPSearchConditionEnum
+    {
+        Equals,
+        StartsWith,
+        EndsWith,
+        Present,
+        NotPresent
+    }
+    #endregion
+
+    #region MonitoringXsltTypeEnum
+
+    public enum MonitoringXsltTypeEnum
+    {
+        MessageDetails,
+        AntiSpam,
+        AntiVirus,
+        Rules,
+        MailBackup,
+        FolderAction
+    }
+
+    #endregion
+
+    #region OpenAttachmentTypeEnum
+
+    public enum OpenAttachmentTypeEnum
+    {
+        Open,
+        Save
+    }
+    #endregion
+
+    #region ReloadInstallationEnum
+
+    public enum ReloadInstallationEnum
+    {
+        Reload,
+        None
+    }
+    #endregion
+
+    #region RuleDescriptionTypeEnum
+
+    public enum RuleDescriptionTypeEnum
+    {
+        /// <summary>
+        /// Numbering starts at one, so a default zero value matches no description type.
+        /// </summary>
+        PolicyRule = 1,
+        ArchivingRule = 2,
+        ReportingRule = 3,
+    }
+
+    #endregion
+
+    #endregion
+}

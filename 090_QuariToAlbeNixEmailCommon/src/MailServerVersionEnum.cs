@@ -1,0 +1,24 @@
+namespace QuariTo.AlbeNix.Email.Common {
+	/// <summary>
+	/// An enumeration that represents the different versions of an SMTP server.
+	/// </summary>
+	public enum MailServerVersionEnum : int
+	{
+		/// <summary>
+		/// Exchange 2003
+		/// </summary>
+		Exchange2003 = 0,
+		/// <summary>
+		/// Exchange 2007
+		/// </summary>
+		Exchange2007 = 1,
+		/// <summary>
+		/// Exchange 2010
+		/// </summary>
+		Exchange2010 = 2,
+		/// <summary>
+		/// Exchange 2013
+		/// </summary>
+		Exchange2013 = 3,
+	}
+}

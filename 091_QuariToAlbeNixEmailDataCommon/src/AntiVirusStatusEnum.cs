@@ -1,0 +1,23 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+  /// <summary>
+  /// Lists status codes for anti-virus messages.
+  /// </summary>
+  public enum AntiVirusStatusEnum
+  {
+    ///<summary>
+    /// Process continue execution.
+    ///</summary>
+    Process = 1,
+
+    ///<summary>
+    /// The e-mail should be blocked by the anti-virus engine.
+    ///</summary>
+    Stop = 2,
+
+    ///<summary>
+    /// Skip this color classification
+    ///</summary>
+    Skip = 9
+  }
+}

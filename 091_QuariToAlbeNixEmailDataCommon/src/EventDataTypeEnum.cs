@@ -1,0 +1,23 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+    /// <summary>
+    /// Each value is its own bit, so blacklist and whitelist kinds can be combined and tested with
+    /// bitwise masks.
+    /// </summary>
+    public enum EventDataTypeEnum
+    {
+        Nothing = 0,
+
+        BlacklistEmail = 1,
+
+        BlacklistDomain = 2,
+
+        BlacklistIp = 4,
+
+        WhitelistEmail = 8,
+
+        WhitelistDomain = 16,
+
+        WhitelistIp = 32
+    }
+}

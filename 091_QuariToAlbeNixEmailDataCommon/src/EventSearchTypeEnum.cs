@@ -1,0 +1,12 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+    /// <summary>
+    /// Selects how IEventSearchOptions is applied.
+    /// </summary>
+    public enum EventSearchTypeEnum
+    {
+        Simple = 0,
+
+        Advanced = 1
+    }
+}

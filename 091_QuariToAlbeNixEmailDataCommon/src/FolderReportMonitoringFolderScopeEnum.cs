@@ -1,0 +1,12 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+    /// <summary>
+    /// Include is 0 and is therefore the default scope.
+    /// </summary>
+    public enum FolderReportMonitoringFolderScopeEnum
+    {
+        Include = 0,
+
+        Exclude = 1
+    }
+}

@@ -1,0 +1,12 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+    /// <summary>
+    /// Says whether a report is sent as the user's report or the admin's.
+    /// </summary>
+    public enum FolderReportSendTypeEnum
+    {
+        User = 0,
+
+        Admin = 1
+    }
+}

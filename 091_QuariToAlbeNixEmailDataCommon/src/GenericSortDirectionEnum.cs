@@ -1,0 +1,12 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+    /// <summary>
+    /// Ascending is 0 and is therefore the default.
+    /// </summary>
+    public enum GenericSortDirectionEnum
+    {
+        Ascending = 0,
+
+        Descending = 1
+    }
+}

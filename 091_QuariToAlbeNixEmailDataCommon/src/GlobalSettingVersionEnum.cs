@@ -1,0 +1,10 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+    /// <summary>
+    /// Starts at 1, so 0 means no recognised settings version.
+    /// </summary>
+    public enum GlobalSettingVersionEnum
+    {
+        AlbeNixEmail8 = 1
+    }
+}

@@ -1,0 +1,12 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+    /// <summary>
+    /// Selects how a history search is applied.
+    /// </summary>
+    public enum HistorySearchTypeEnum
+    {
+        Simple = 0,
+
+        Advanced = 1
+    }
+}

@@ -1,0 +1,18 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+    /// <summary>
+    /// Final action recorded in message history; Deliver is 0 and is therefore the default.
+    /// </summary>
+    public enum HistoryToActionEnum
+    {
+        Deliver = 0,
+
+        MoveToMonitoringFolder = 1,
+
+        Redirect = 2,
+
+        Delete = 3,
+
+        MoveToJunkFolder = 4
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+	public class InstallationExistsException : Exception
+	{
+		public InstallationExistsException(string name) : base(name) 
+		{ 
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace QuariTo.AlbeNix.Email.Data.Common {
+	/// <summary>
+	/// Format for writing log messages.
+	/// </summary>
+	public enum LogMessageFormatEnum {
+		XML = 0,
+		CSV = 1,
+	}
+}

@@ -1,0 +1,9 @@
+namespace QuariTo.AlbeNix.Email.Data.Common {
+	/// <summary>
+	/// Compression used for mail backups.
+	/// </summary>
+	public enum MailBackupCompressionTypeEnum {
+		None = 0,
+		Zip = 1,
+	}
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Xml.Serialization;
+using System.Xml.Schema;
+using System.Xml;
+using QuariTo.Common;
+
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+	/// <summary>
+	/// Represents a merge field counter that restarts every day and can be serialized to XML
+	/// and subsequently deserialized from XML.
+	/// </summary>
+	[Serializable]
+	public class MergeFieldCounterDaily : IMergeFieldCounter, IXmlSerializable
+	{
+		#region Field(s)
+
+		private DateTime _lastUpdated;
+		private long _startAt;
+		private long _currValue;
+
+		#endregion
+
+		#region Constructor(s)
+
+		public MergeFieldCounterDaily()
+			: this(1)
+		{
+		}
+		/// <summary>
+		/// The first value returned is startAt + 1, because GetNextValue pre-increments.
+		/// </summary>
+		public MergeFieldCounterDaily(Int32 startAt)
+		{
+			_startAt = startAt;
+			_currValue = startAt;
+		}
+		public MergeFieldCounterDaily(Int32 startAt, Int32 currValue)
+		{
+			_startAt = startAt;
+			_currValue = currValue;
+		}
+		#endregion
+
+		#region Public Property
+
+		public long StartAt
+		{
+			get { return _startAt; }
+			set { _startAt = value; }
+		}
+		#endregion
+
+		#region IMergeFieldCounter Members
+
+		/// <summary>
+		/// Gets the next counter value
+		/// </summary>
+		public long GetNextValue()
+		{
+			// Only the day of the year is compared, not the year. A counter last used on the same
+			// day number one year earlier would not reset.
+			if (_lastUpdated.DayOfYear != DateTime.Now.DayOfYear)
+			{
+				// After a reset the value goes back to StartAt and is then incremented. With
+				// StartAt 1 the first number of the day is 2.
+				_currValue = _startAt;
+			}
+			_lastUpdated = DateTime.Now;
+			return ++_currValue;
+		}
+		#endregion
+
+		#region IXmlSerializable Members
+		public System.Xml.Schema.XmlSchema GetSchema()
+		{
+			return null;
+		}
+
+		public void ReadXml(System.Xml.XmlReader reader)
+		{
+			XmlSerializationUtils.PopulateObject(reader, this);
+		}
+
+		public void WriteXml(System.Xml.XmlWriter writer)
+		{
+			using (XmlChunkWriter xmlWriter = new XmlChunkWriter(writer))
+			{
+				xmlWriter.WriteElementString("StartAt", XmlConvert.ToString(StartAt));
+				// The current value is saved so a reload continues the sequence. The last-updated
+				// day is not saved.
+				xmlWriter.WriteElementString("CurrentValue", XmlConvert.ToString(_currValue));
+			}
+		}
+		#endregion
+
+	}
+
+}

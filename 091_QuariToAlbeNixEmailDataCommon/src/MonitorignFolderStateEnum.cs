@@ -1,0 +1,9 @@
+namespace QuariTo.AlbeNix.Email.Data.Common {
+	/// <summary>
+	/// Run state for monitoring folders.
+	/// </summary>
+	public enum MonitorignFolderStateEnum {
+		Stopped = 0,
+		Started = 1
+	}
+}

@@ -1,0 +1,10 @@
+namespace QuariTo.AlbeNix.Email.Data.Common {
+	/// <summary>
+	/// ErrorUnknown uses 99 to keep it apart from the specific errors.
+	/// </summary>
+	public enum MonitoringFolderActionEnum {
+		Success = 0,
+		ErrorItemNotFound = 1,
+		ErrorUnknown = 99,
+	}
+}

@@ -1,0 +1,13 @@
+namespace QuariTo.AlbeNix.Email.Data.Common {
+	/// <summary>
+	/// Columns that monitoring folder items can be sorted by.
+	/// </summary>
+	public enum MonitoringFolderItemSortColumnEnum
+	{
+		Date = 0,
+		Sender = 1,
+		Recipient = 2,
+		Subject = 3,
+		Folder = 4
+	}
+}

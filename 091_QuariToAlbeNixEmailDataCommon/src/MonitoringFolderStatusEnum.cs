@@ -1,0 +1,9 @@
+namespace QuariTo.AlbeNix.Email.Data.Common {
+	/// <summary>
+	/// Folders marked Deleted keep their record.
+	/// </summary>
+	public enum MonitoringFolderStatusEnum {
+		Normal = 0,
+		Deleted = 1,
+	}
+}

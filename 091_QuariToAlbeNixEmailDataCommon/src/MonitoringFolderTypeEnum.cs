@@ -1,0 +1,9 @@
+namespace QuariTo.AlbeNix.Email.Data.Common {
+	/// <summary>
+	/// The kind of monitoring folder.
+	/// </summary>
+	public enum MonitoringFolderTypeEnum {
+		Normal = 0,
+		ChallengeResponse = 1,
+	}
+}

@@ -1,0 +1,8 @@
+namespace QuariTo.AlbeNix.Email.Data.Common {
+	/// <summary>
+	/// Only one scope is defined.
+	/// </summary>
+	public enum Pop3ScopeEnum {
+		Normal = 1
+	}
+}

@@ -1,0 +1,9 @@
+namespace QuariTo.AlbeNix.Email.Data.Common {
+	/// <summary>
+	/// Run state of report maintenance.
+	/// </summary>
+	public enum ReportMaintenanceStateEnum {
+		Stopped = 0,
+		Started = 1
+	}
+}

@@ -1,0 +1,76 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+	/// <summary>
+	/// Numbers leave gaps (18, 30 to 49, 56 to 59, 64, 66 to 84), so a new condition should take an
+	/// unused number below 100 and its exception that number plus 100.
+	/// </summary>
+	public enum RuleConditionEnum
+	{
+		/// <summary>
+		/// Each exception value is its condition value plus 100, so 10 pairs with 110 and 85 pairs
+		/// with 185.
+		/// </summary>
+		CondMessageIsEncrypted = 10,
+		ExceptMessageIsEncrypted = 110,
+		CondMessageIsSigned = 11,
+		ExceptMessageIsSigned = 111,
+		CondMessageIsOfFormat = 12,
+		ExceptMessageIsOfFormat = 112,
+		CondMessageIsOfPriority = 13,
+		ExceptMessageIsOfPriority = 113,
+		CondMessageIsOfSensitivity = 14,
+		ExceptMessageIsOfSensitivity = 114,
+		CondMessageIsOfSize = 15,
+		ExceptMessageIsOfSize = 115,
+		CondMessageIsOfDate = 16,
+		ExceptMessageIsOfDate = 116,
+		CondMessageIsOfLanguage = 17,
+		ExceptMessageIsOfLanguage = 117,
+		CondMessageHasReadReceiptRequest = 19,
+		ExceptMessageHasReadReceiptRequest = 119,
+		CondMessageHasDeliveryReceiptRequest = 20,
+		ExceptMessageHasDeliveryReceiptRequest = 120,
+		CondMessageIsReport = 21,
+		ExceptMessageIsReport = 121,
+		CondSenderEmailExistsInFilter = 22,
+		ExceptSenderEmailExistsInFilter = 122,
+		CondRecipientEmailExistsInFilter = 23,
+		ExceptRecipientEmailExistsInFilter = 123,
+		CondMessageContainsNumberOfRecipients = 24,
+		ExceptMessageContainsNumberOfRecipients = 124,
+		CondMessageHeadersContainsWordPhrase = 25,
+		ExceptMessageHeadersContainsWordPhrase = 125,
+		CondMessageContainsHeaderNameValue = 26,
+		ExceptMessageContainsHeaderNameValue = 126,
+		CondMessageSubjectIsEmpty = 27,
+		ExceptMessageSubjectIsEmpty = 127,
+		CondMessageSubjectContainsWordPhrase = 28,
+		ExceptMessageSubjectContainsWordPhrase = 128,
+		CondMessageBodyContainsWordPhrase = 29,
+		ExceptMessageBodyContainsWordPhrase = 129,
+		CondMessageAttachmentIsOfSize = 50,
+		ExceptMessageAttachmentIsOfSize = 150,
+		CondMessageAttachmentExists = 51,
+		ExceptMessageAttachmentExists = 151,
+		CondMessageAttachmentIsSpoofed = 52,
+		ExceptMessageAttachmentIsSpoofed = 152,
+		CondMessageAttachmentNameExistsInFilter = 53,
+		ExceptMessageAttachmentNameExistsInFilter = 153,
+		CondMessageAttachmentContainsWordPhrase = 54,
+		ExceptMessageAttachmentContainsWordPhrase = 154,
+		CondMessageContainsNumberOfAttachments = 55,
+		ExceptMessageContainsNumberOfAttachments = 155,
+		CondMessageSenderEmailExistsInDatabase = 60,
+		ExceptMessageSenderEmailExistsInDatabase = 160,
+		CondMessageRecipientEmailExistsInDatabase = 61,
+		ExceptMessageRecipientEmailExistsInDatabase = 161,
+		CondMessageHasSCLValue = 62,
+		ExceptMessageHasSCLValue = 162,
+		CondMessageIsTaggedAsSpam = 63,
+		ExceptMessageIsTaggedAsSpam = 163,
+		CondDatabaseQuery = 65,
+		ExceptDatabaseQuery = 165,
+		CondMessageIsFromCountry = 85,
+		ExceptMessageIsFromCountry = 185,
+	}
+}

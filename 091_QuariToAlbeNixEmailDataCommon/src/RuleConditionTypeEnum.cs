@@ -1,0 +1,11 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+	public enum RuleConditionTypeEnum
+	{
+		/// <summary>
+		/// No explicit values, so Condition is 0 and Exception is 1; reordering changes both.
+		/// </summary>
+		Condition,
+		Exception,
+	}
+}

@@ -1,0 +1,13 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+	public enum SpamCharParameterTypeEnum
+	{
+		/// <summary>
+		/// With no explicit values these run 0 to 3, so reordering changes stored values.
+		/// </summary>
+		Text = 0,
+		Numeric,
+		Checkbox,
+		DateTime,
+	}
+}

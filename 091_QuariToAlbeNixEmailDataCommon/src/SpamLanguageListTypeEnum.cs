@@ -1,0 +1,11 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+	public enum SpamLanguageListTypeEnum
+	{
+		/// <summary>
+		/// OnlyListed is 0, so it is the default for an unset value.
+		/// </summary>
+		OnlyListed = 0,
+		AllExceptListed,
+	}
+}

@@ -1,0 +1,13 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+	public enum TemplateTypeEnum
+	{
+		/// <summary>
+		/// The numbering starts at 1, so a value of 0 is not a member.
+		/// </summary>
+		Notification = 1,
+		Tag,
+		Disclaimer,
+		Stationary,
+	}
+}

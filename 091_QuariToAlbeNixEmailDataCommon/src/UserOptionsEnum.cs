@@ -1,0 +1,11 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+	public enum UserOptionsEnum
+	{
+		/// <summary>
+		/// None is 0, and JunkFolderEnabled is 1, a single bit.
+		/// </summary>
+		None = 0,
+		JunkFolderEnabled = 1,
+	}
+}

@@ -1,0 +1,12 @@
+namespace QuariTo.AlbeNix.Email.Data.Common
+{
+	public enum UserSelectionScopeEnum
+	{
+		/// <summary>
+		/// None is 0; OneLevel and Subtree are 1 and 2.
+		/// </summary>
+		None = 0,
+		OneLevel,
+		Subtree,
+	}
+}

@@ -1,0 +1,235 @@
+using System;
+using System.Data.SqlClient;
+using System.Text;
+using System.Data;
+using QuariTo.Zip;
+
+namespace QuariTo.AlbeNix.Email.MailBackup
+{
+	/// <summary>
+	/// One field of an archive table, turned into a SQL parameter for the table's insert.
+	/// </summary>
+	public class XmlDataField
+	{
+		XmlDataTable _dataTable;
+		string _name;
+		SqlDbType _fieldType;
+		int _fieldSize;
+		XmlDataFieldEncodingTypes _sourceEncoding;
+		XmlDataFieldCompressionTypes _targetCompression;
+		string _compressionIndicatorField;
+		bool _fromExtFile;
+		bool _passParameter;
+		string _value = null;
+
+		SqlParameter _parameter;
+
+		public XmlDataField(XmlDataTable dataTable, string name, SqlDbType fieldType, int fieldSize, XmlDataFieldEncodingTypes sourceEncoding, XmlDataFieldCompressionTypes targetCompression, string compressionIndicatorField, bool fromExtFile, bool passParameter)
+		{
+			_dataTable = dataTable;
+			_name = name;
+			_fieldType = fieldType;
+			_fieldSize = fieldSize;
+			_sourceEncoding = sourceEncoding;
+			_targetCompression = targetCompression;
+			_compressionIndicatorField = compressionIndicatorField;
+			_fromExtFile = fromExtFile;
+			_passParameter = passParameter;
+		}
+
+		public string Value
+		{
+			set { _value = value; }
+		}
+
+		public XmlDataTable DataTable
+		{
+			get { return _dataTable; }
+		}
+
+		public string Name
+		{
+			get { return _name; }
+		}
+
+		public string CompressionIndicatorField
+		{
+			get { return _compressionIndicatorField; }
+		}
+
+		public bool FromExtFile
+		{
+			get { return _fromExtFile; }
+		}
+
+		public SqlParameter Parameter
+		{
+			get { return _parameter; }
+			set { _parameter = value; }
+		}
+
+		public bool PassParameter
+		{
+			get { return _passParameter; }
+		}
+
+		private bool ByteArrayIsEmpty(byte[] bytes)
+		{
+			if( bytes == null)
+				return true;
+			foreach( byte b in bytes)
+				if (b != 0)
+					return false;
+			return true;
+		}
+
+		/// <summary>
+		/// PassParameter fields fill the Parameter that was assigned from outside; the rest build a
+		/// fresh parameter named "@" + name + type suffix.
+		/// </summary>
+		public SqlParameter GetValueParameter()
+		{
+			if (PassParameter)
+			{
+				if (_sourceEncoding.Equals(XmlDataFieldEncodingTypes.Base64))
+				{
+					// we allways use byte array for all parameters, to make sure that we get the correct 'terminating zero' on all strings
+					byte[] bytes;
+					// Zip target keeps the bytes compressed for the database; any other target
+					// stores them decompressed.
+					if (_targetCompression.Equals(XmlDataFieldCompressionTypes.Zip))
+						bytes = Convert.FromBase64String(_value);
+					else
+						bytes = Decompress(Convert.FromBase64String(_value));
+					Parameter.Value = bytes;
+				}
+				else
+				{
+					Parameter.Value = _value;
+				}
+				return Parameter;
+			}
+			else
+			{
+				switch (_fieldType)
+				{
+					case SqlDbType.BigInt:
+						return new SqlParameter("@" + _name + "_BigInt", SqlDbType.BigInt);
+					case SqlDbType.Int:
+						return new SqlParameter("@" + _name + "_Int", SqlDbType.Int);
+					case SqlDbType.SmallInt:
+						return new SqlParameter("@" + _name + "_SmallInt", SqlDbType.SmallInt);
+					case SqlDbType.TinyInt:
+						return new SqlParameter("@" + _name + "_TinyInt", SqlDbType.TinyInt);
+					case SqlDbType.Bit:
+						return new SqlParameter("@" + _name + "_Bit", SqlDbType.Bit);
+					case SqlDbType.Decimal:
+						return new SqlParameter("@" + _name + "_Decimal", SqlDbType.Decimal);
+					case SqlDbType.SmallMoney:
+						return new SqlParameter("@" + _name + "_SmallMoney", SqlDbType.SmallMoney);
+					case SqlDbType.Money:
+						return new SqlParameter("@" + _name + "_Money", SqlDbType.Money);
+					case SqlDbType.Float:
+						return new SqlParameter("@" + _name + "_Float", SqlDbType.Float);
+					case SqlDbType.Real:
+						return new SqlParameter("@" + _name + "_Real", SqlDbType.Real);
+					case SqlDbType.DateTime:
+						return new SqlParameter("@" + _name + "_DateTime", SqlDbType.DateTime);
+					case SqlDbType.SmallDateTime:
+						return new SqlParameter("@" + _name + "_SmallDateTime", SqlDbType.SmallDateTime);
+					case SqlDbType.Char:
+						// Char takes the raw text, while VarChar below is expected to be Base64
+						// and is decoded as UTF-8, decompressed first unless the target is Zip.
+						return new SqlParameter("@" + _name + "_Char", _value);
+					case SqlDbType.VarChar:
+						return new SqlParameter("@" + _name + "_VarChar", ByteArrayToString((_targetCompression.Equals(XmlDataFieldCompressionTypes.Zip) ? Convert.FromBase64String(_value) : Decompress(Convert.FromBase64String(_value)))));
+					default:
+						// Unlisted types get an unnamed parameter, so they never match an
+						// "_Unknown" name from InsertFieldName.
+						return new SqlParameter();
+				}
+			}
+		}
+
+        private string ByteArrayToString(byte[] b)
+        {
+            return Encoding.UTF8.GetString(b);
+        }
+
+		private byte[] Decompress(byte[] data)
+		{
+            DPCompression.DataContainer container = new DPCompression.DataContainer(data);
+            return DPCompression.Container.Extract(container).Data;		
+		}
+
+		/// <summary>
+		/// Must give the same name as GetValueParameter, so both switches have to stay in step.
+		/// </summary>
+		public string InsertFieldName
+		{
+			get
+			{
+				if (PassParameter)
+					return _name;
+				else
+				{
+					string addName;
+					switch (_fieldType)
+					{
+						// Timestamp maps to the BigInt suffix here, but GetValueParameter has no
+						// Timestamp case.
+						case SqlDbType.Timestamp:
+							addName = "_BigInt";
+							break;
+						case SqlDbType.BigInt:
+							addName = "_BigInt";
+							break;
+						case SqlDbType.Int:
+							addName = "_Int";
+							break;
+						case SqlDbType.SmallInt:
+							addName = "_SmallInt";
+							break;
+						case SqlDbType.TinyInt:
+							addName = "_TinyInt";
+							break;
+						case SqlDbType.Bit:
+							addName = "_Bit";
+							break;
+						case SqlDbType.Decimal:
+							addName = "_Decimal";
+							break;
+						case SqlDbType.SmallMoney:
+							addName = "_SmallMoney";
+							break;
+						case SqlDbType.Money:
+							addName = "_Money";
+							break;
+						case SqlDbType.Float:
+							addName = "_Float";
+							break;
+						case SqlDbType.Real:
+							addName = "_Real";
+							break;
+						case SqlDbType.DateTime:
+							addName = "_DateTime";
+							break;
+						case SqlDbType.SmallDateTime:
+							addName = "_SmallDateTime";
+							break;
+						case SqlDbType.Char:
+							addName = "_Char";
+							break;
+						case SqlDbType.VarChar:
+							addName = "_VarChar";
+							break;
+						default:
+							addName = "_Unknown";
+							break;
+					}
+					return "@" + _name + addName;
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,45 @@
+namespace QuariTo.AlbeNix.Email.WebManager
+{
+	using System;
+	using System.ComponentModel;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	/// <summary>
+	///		Summary description for PopCal.
+	/// </summary>
+	public class PopCal : System.Web.UI.UserControl
+	{
+
+
+
+		/// <summary>
+		/// The calendar has no server-side behaviour; everything is in its markup.
+		/// </summary>
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+			
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		Required method for Designer support - do not modify
+		///		the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,28 @@
+namespace QuariTo.AlbeNix.Signatures.Admin.Common 
+{
+	public enum LDAPSearchTypeEnum 
+	{
+		Users, 
+		Groups, 
+		OrganizationalUnits, 
+		/// <summary>
+		/// Custom is pinned to 9, so values 3 to 8 stay unused and stored numbers must not shift.
+		/// </summary>
+		Custom = 9 
+	}
+
+	public enum LDAPQueryMode 
+	{
+		Standard, 
+		Advanced 
+	}
+
+	public enum LDAPSearchConditionEnum 
+	{
+		Equals,
+		StartsWith,
+		EndsWith,
+		Present,
+		NotPresent 
+	}
+}

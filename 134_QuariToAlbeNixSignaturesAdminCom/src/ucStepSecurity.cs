@@ -1,0 +1,862 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using QuariTo.Editor;
+using Xceed.Editors;
+using Xceed.Grid;
+using Xceed.Grid.Editors;
+using Xceed.Grid.Viewers;
+using Xceed.Utils.Collections;
+using QuariTo.AlbeNix.Signatures.Data.Common;
+using QuariTo.AlbeNix.Signatures.Resources;
+
+namespace QuariTo.AlbeNix.Signatures.Admin.Common
+{	
+	/// <summary>
+	/// Wizard step that edits the admin permissions of Folder. Each grid row's Tag holds its
+	/// IAdminPermission. Removed rows are hidden rather than deleted, so SavePropertyData can still
+	/// find them and delete the stored record.
+	/// </summary>
+	public class ucStepSecurity : ucBaseWizard
+	{
+		private System.Windows.Forms.PictureBox picCaption;
+		private System.Windows.Forms.Panel panelSecOptions;
+		private QuariTo.Editor.resPermissionControl	resPermissionControl1;
+		private System.Windows.Forms.Panel panelSecButtonsSep1;
+		private System.Windows.Forms.Panel panelUsers_Buttons;
+		private System.Windows.Forms.Panel panelUsers_sep1;
+		private System.ComponentModel.IContainer components;
+		private Xceed.Grid.GridControl gridItems;
+		private Xceed.Grid.Column colImage;
+		private Xceed.Grid.Column colName;
+		private Xceed.Grid.Column colView;
+		private Xceed.Grid.Column colCreate;
+		private Xceed.Grid.Column colEdit;
+		private Xceed.Grid.Column colDelete;
+		private Xceed.Grid.Column colOwner;
+		private Xceed.Grid.DataRow dataRowTemplate1;
+		private Xceed.Grid.DataCell celldataRowTemplate1column1;
+		private Xceed.Grid.DataCell celldataRowTemplate1column11;
+		private Xceed.Grid.DataCell celldataRowTemplate1column2;
+		private Xceed.Grid.DataCell celldataRowTemplate1column3;
+		private Xceed.Grid.DataCell celldataRowTemplate1column4;
+		private Xceed.Grid.DataCell celldataRowTemplate1column5;
+		private Xceed.Grid.DataCell celldataRowTemplate1column6;
+		private Xceed.Grid.ColumnManagerRow columnManagerRow1;
+		private Xceed.Grid.ColumnManagerCell cellcolumnManagerRow1column1;
+		private Xceed.Grid.ColumnManagerCell cellcolumnManagerRow1column11;
+		private Xceed.Grid.ColumnManagerCell cellcolumnManagerRow1column2;
+		private Xceed.Grid.ColumnManagerCell cellcolumnManagerRow1column3;
+		private Xceed.Grid.ColumnManagerCell cellcolumnManagerRow1column4;
+		private Xceed.Grid.ColumnManagerCell cellcolumnManagerRow1column5;
+		private Xceed.Grid.ColumnManagerCell cellcolumnManagerRow1column6;
+		private Xceed.Editors.WinButton btnAddUser;
+		private Xceed.Editors.WinPanel winPanel2;
+		private Xceed.Editors.WinButton btnRemoveUser;
+		private System.Windows.Forms.ImageList imagelistUsers;
+		private Xceed.Editors.WinPanel winPanel1;
+		private Xceed.Grid.Viewers.NumericViewer numericViewer1;
+		private Xceed.Grid.Editors.NumericEditor numericEditor1;
+		private Xceed.Grid.Editors.TextEditor textEditor1;
+		private TextEditor textEditor2;
+		private TextEditor textEditor3;
+		private TextEditor textEditor4;
+		private TextEditor textEditor5;
+		private TextEditor textEditor6;
+
+		public ucStepSecurity()
+		{
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+			// Runs after InitializeComponent so that the designer-created controls exist when the
+			// font is updated.
+			FontUtils.UpdateFont(this);
+
+			// The IMAGE column holds an int that this viewer uses to pick an image from
+			// imagelistUsers.
+			colImage.CellViewer = new XceedImageViewer(imagelistUsers);
+			colName.Title = ResourceUtils.GetString("ALLFORMS_TABSECURITY_COLUSERNAME");
+			colView.Title = ResourceUtils.GetString("ALLFORMS_TABSECURITY_COLVIEW");
+			colCreate.Title = ResourceUtils.GetString("ALLFORMS_TABSECURITY_COLCREATE");
+			colEdit.Title = ResourceUtils.GetString("ALLFORMS_TABSECURITY_COLEDIT");
+			colDelete.Title = ResourceUtils.GetString("ALLFORMS_TABSECURITY_COLDELETE");
+			colOwner.Title = ResourceUtils.GetString("ALLFORMS_TABSECURITY_COLOWNER");
+
+			btnAddUser.Text = ResourceUtils.GetString("BTN_ADD");
+			btnRemoveUser.Text = ResourceUtils.GetString("BTN_REMOVE");
+
+			resPermissionControl1.addLine("VIEW", ResourceUtils.GetString("ALLFORMS_TABSECURITY_CHKVIEW"), true);
+			resPermissionControl1.addLine("CREATE", ResourceUtils.GetString("ALLFORMS_TABSECURITY_CHKCREATE"), true);
+			resPermissionControl1.addLine("EDIT", ResourceUtils.GetString("ALLFORMS_TABSECURITY_CHKEDIT"), true);
+			resPermissionControl1.addLine("DELETE", ResourceUtils.GetString("ALLFORMS_TABSECURITY_CHKDELETE"), true);
+			resPermissionControl1.addLine("OWNER", ResourceUtils.GetString("ALLFORMS_TABSECURITY_CHKOWNER"), true);
+
+			this.resPermissionControl1.PermissonChanged += new QuariTo.Editor.PermissonsChangeHandler(OnPermissionChange);
+			// The check boxes stay disabled until a row is selected in
+			// listviewUsers_SelectedIndexChanged.
+			this.resPermissionControl1.setItemsEnable(false);
+		}
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		public override void Init(out string Title, out string TitleDesc, out string InformationText, out Image WizardImage, 
+		                          out Image PropertiesImage, out int StepIndex, out int StepCount, out bool EnableBack, out bool EnableNext)
+		{
+			Title = ResourceUtils.GetString("ALLFORMS_TABSECURITY");
+			TitleDesc = ResourceUtils.GetString("ALLFORMS_TABSECURITY");
+			InformationText = "";
+			WizardImage = picCaption.Image;
+			PropertiesImage = picCaption.Image;
+			// This step is shown as step 1 of 1.
+			StepIndex = 1;
+			StepCount = 1;
+			EnableBack = true;
+			EnableNext = true;
+		}
+
+		public override bool ValidateData(bool ShowMessages)
+		{
+			bool hasOwner = false;
+			foreach (DataRow row in gridItems.DataRows)
+			{
+				// Only visible rows count, because hidden rows are pending removal. The stored
+				// Owner flag is read, not the grid text, so an administrator row shown as owner
+				// counts only if its own Owner flag is set. An empty grid fails this check.
+				if (row.Visible && (row.Tag as IAdminPermission).Owner)
+					hasOwner = true;
+			}
+			if (!hasOwner)
+			{
+				if (ShowMessages)
+					MessageBox.Show(this.FindForm(), ResourceUtils.GetString("FRM_FOLDERPROPERTIES_NOFOLDEROWNER"), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"),
+					                MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return false;
+			}
+			return true;
+		}
+
+		public override bool LoadPropertyData(Object Item)
+		{
+			try
+			{
+				using (TableAdminPermission tPerm = new TableAdminPermission(this.Installation, this.Installation.AlbeNixComputer.Pipes.Configuration))
+				{
+					foreach (QuariTo.AlbeNix.Signatures.Data.Common.IAdminPermission permission in tPerm.GetAdminPermissionsByFolderID(Folder.Id))
+					{
+						DataRow row = this.gridItems.DataRows.AddNew();
+						// A user with an empty name is shown under the localized "everyone" label.
+						if (String.IsNullOrEmpty(permission.User.Name))
+							row.Cells["NAME"].Value = ResourceUtils.GetString("ALLFORMS_TABSECURITY_LBLEVERYONE");
+						else
+							row.Cells["NAME"].Value = permission.User.Name;
+						// Index into imagelistUsers: 1 for administrators, 0 for everyone else.
+						row.Cells["IMAGE"].Value = permission.User.IsAdministrator ? 1 : 0;
+						// Administrators show Yes in every column whatever their stored flags are.
+						// The permission in Tag keeps the stored values unchanged.
+						row.Cells["VIEW"].Value = permission.View || permission.User.IsAdministrator ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
+						row.Cells["CREATE"].Value = permission.Create || permission.User.IsAdministrator ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
+						row.Cells["EDIT"].Value = permission.Edit || permission.User.IsAdministrator ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
+						row.Cells["DELETE"].Value = permission.Delete || permission.User.IsAdministrator ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
+						row.Cells["OWNER"].Value = permission.Owner || permission.User.IsAdministrator ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
+						row.Tag = permission;
+						row.EndEdit();
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				frmException formExcp = new frmException(ex, this.Installation.AlbeNixComputer);
+				formExcp.ShowDialog();
+			}
+			// Always reports success. A load error is shown in a dialog, and the rows added before
+			// it stay in the grid.
+			return true;
+		}
+
+		public override bool SavePropertyData()
+		{
+			try
+			{
+				using (TableAdminPermission tPerm = new TableAdminPermission(this.Installation, this.Installation.AlbeNixComputer.Pipes.Configuration))
+				{
+					foreach (DataRow row in gridItems.DataRows)
+					{
+						IAdminPermission permission = row.Tag as IAdminPermission;
+						// Hidden rows are only ever deleted, never added or updated. For visible
+						// rows, NewRecord is tested before ChangedRecord, so a row added and then
+						// edited in this session is inserted once with its current flags.
+						if (permission.DeleteRecord && !row.Visible)
+							tPerm.DeleteAdminPermission(permission);
+						else if (permission.NewRecord && row.Visible)
+							tPerm.AddAdminPermission(this.Installation.User, permission.Folder, permission.User, permission.View, permission.Create, permission.Edit, permission.Delete, permission.Owner);
+						else if (permission.ChangedRecord && row.Visible)
+							tPerm.UpdateAdminPermission(this.Installation.User, permission);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				frmException formExcp = new frmException(ex, this.Installation.AlbeNixComputer);
+				formExcp.ShowDialog();
+			}
+			// Always reports success, even when a save error was shown. Rows processed before the
+			// error have already been written.
+			return true;
+		}
+
+		private void OnPermissionChange(object sender, PermissonsChangeEventArgs e)
+		{
+			try
+			{
+				// The grid allows a single selection, so only the first selected row is edited.
+				if (this.gridItems.SelectedRows.Count > 0)
+				{
+					DataRow row = (DataRow)gridItems.SelectedRows[0];
+					IAdminPermission permission = row.Tag as IAdminPermission;
+					switch (e.Permission)
+					{
+						// Dependent rights: clearing View clears Create, Edit and Delete, but
+						// leaves Owner as it is. Example: Owner on, then View off gives View,
+						// Create, Edit, Delete = No and Owner = Yes.
+						case "VIEW":
+							permission.View = e.Value;
+							if (!permission.View)
+							{
+								permission.Create = false;
+								permission.Edit = false;
+								permission.Delete = false;
+							}
+							break;
+						// Create, Edit and Delete each require View, so setting one of them also
+						// sets View. Clearing one of them leaves View set.
+						case "CREATE":
+							permission.Create = e.Value;
+							if (permission.Create)
+								permission.View = true;
+							break;
+						case "EDIT":
+							permission.Edit = e.Value;
+							if (permission.Edit)
+								permission.View = true;
+							break;
+						case "DELETE":
+							permission.Delete = e.Value;
+							if (permission.Delete)
+								permission.View = true;
+							break;
+						// Setting Owner grants all four other rights. Clearing Owner leaves them
+						// as they are.
+						case "OWNER":
+							permission.Owner = e.Value;
+							if (permission.Owner)
+							{
+								permission.View = true;
+								permission.Create = true;
+								permission.Edit = true;
+								permission.Delete = true;
+							}
+							break;
+					}
+					// Marked as changed even if the value did not differ, so the row is written
+					// again on save.
+					permission.ChangedRecord = true;
+
+					row.Tag = permission;
+					// All five check boxes and cells are refreshed because one toggle can change
+					// several rights.
+					resPermissionControl1.setPermissionValue("VIEW", permission.View, true);
+					row.Cells["VIEW"].Value = permission.View ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
+					resPermissionControl1.setPermissionValue("CREATE", permission.Create, true);
+					row.Cells["CREATE"].Value = permission.Create ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
+					resPermissionControl1.setPermissionValue("EDIT", permission.Edit, true);
+					row.Cells["EDIT"].Value = permission.Edit ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
+					resPermissionControl1.setPermissionValue("DELETE", permission.Delete, true);
+					row.Cells["DELETE"].Value = permission.Delete ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
+					resPermissionControl1.setPermissionValue("OWNER", permission.Owner, true);	
+					row.Cells["OWNER"].Value = permission.Owner ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
+				}
+			}
+			catch (Exception ex)
+			{
+				frmException formExcp = new frmException(ex, this.Installation.AlbeNixComputer);
+				formExcp.ShowDialog();
+			}
+		}
+
+		private void btnAddUser_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				using (frmSelectAdminUser formSelUser = new frmSelectAdminUser(true))
+				{
+					using (new ProgressForm(this.FindForm(), ResourceUtils.GetString("FRM_ADDUSER_READUSER_PROGRESS"), false))
+					{
+						List<object> altUsers = XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false);
+						formSelUser.FillListAdminUser(Installation, altUsers);
+					}
+					if (formSelUser.ShowDialog(this.FindForm()) == DialogResult.OK)
+					{
+						using (ProgressForm ProgForm = new ProgressForm(this.FindForm(), ResourceUtils.GetString("FRM_ADDUSER_ADDUSER_PROGRESS"), formSelUser.SelectedUsers.Count, false))
+						{
+							// The grid is updated in one batch while the rows are added.
+							gridItems.BeginInit();
+							foreach (IAdminUser user in formSelUser.SelectedUsers)
+							{
+								// Users added here start with every right, including Owner.
+								// Because of this, adding any user satisfies the owner check.
+								IAdminPermission permission = new TableAdminPermission.AdminPermission(this.Installation, this.Folder, user, -1,
+								                                                                       true, true, true, true, true);
+								// Makes SavePropertyData insert this row instead of updating it.
+								permission.NewRecord = true;
+
+								DataRow row = this.gridItems.DataRows.AddNew();
+								row.Cells["IMAGE"].Value = user.IsAdministrator ? 1 : 0;
+								row.Cells["NAME"].Value = user.Name;
+								row.Cells["VIEW"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
+								row.Cells["CREATE"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
+								row.Cells["EDIT"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
+								row.Cells["DELETE"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
+								row.Cells["OWNER"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
+								row.Tag = permission;
+								row.EndEdit();
+
+								ProgForm.StepStatus();
+								// Cancelling stops adding further users. The users already added
+								// stay in the grid.
+								if (ProgForm.Cancel)
+									break;
+							}
+							gridItems.EndInit();
+							gridItems.Width = gridItems.Width + 1;
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				frmException formExcp = new frmException(ex, this.Installation.AlbeNixComputer);
+				formExcp.ShowDialog();
+			}
+		}
+
+		private void btnRemoveUser_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				if (this.gridItems.SelectedRows.Count > 0)
+				{
+					(this.gridItems.SelectedRows[0]).Visible = false;
+					// The row is hidden, not removed, so it still reaches SavePropertyData. The
+					// flag set here makes it go to DeleteAdminPermission.
+					IAdminPermission permission = ((DataRow)this.gridItems.SelectedRows[0]).Tag as IAdminPermission;
+					permission.DeleteRecord = true;
+				}
+			}
+			catch (Exception ex)
+			{
+				frmException formExcp = new frmException(ex, this.Installation.AlbeNixComputer);
+				formExcp.ShowDialog();
+			}
+		}
+
+
+		private void listviewUsers_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			try
+			{
+				if (this.gridItems.SelectedRows.Count > 0)
+				{
+					IAdminPermission permission = this.gridItems.SelectedRows[0].Tag as IAdminPermission;
+					// Rows whose user Id is not positive cannot be removed.
+					this.btnRemoveUser.Enabled = permission.User.Id > 0;
+					// Administrators are shown with every right set, matching how LoadPropertyData
+					// displays them.
+					if (permission.User.IsAdministrator)
+					{
+						resPermissionControl1.setItemsEnable(true);
+						resPermissionControl1.setPermissionValue("VIEW", true, false);
+						resPermissionControl1.setPermissionValue("CREATE", true, false);
+						resPermissionControl1.setPermissionValue("EDIT", true, false);
+						resPermissionControl1.setPermissionValue("DELETE", true, false);
+						resPermissionControl1.setPermissionValue("OWNER", true, false);
+					}
+					else
+					{
+						resPermissionControl1.setItemsEnable(true);
+						resPermissionControl1.setPermissionValue("VIEW", permission.View, true);
+						resPermissionControl1.setPermissionValue("CREATE", permission.Create, true);
+						resPermissionControl1.setPermissionValue("EDIT", permission.Edit, true);
+						resPermissionControl1.setPermissionValue("DELETE", permission.Delete, true);
+						resPermissionControl1.setPermissionValue("OWNER", permission.Owner, true);
+					}
+				}
+				else
+				{
+					// With no selection, neither rights nor removal are available.
+					resPermissionControl1.setItemsEnable(false);
+					this.btnRemoveUser.Enabled = false;
+				}
+			}
+			catch (Exception ex)
+			{
+				frmException formExcp = new frmException(ex, this.Installation.AlbeNixComputer);
+				formExcp.ShowDialog();
+			}
+		}
+
+		#region Component Designer generated code
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucStepSecurity));
+			this.picCaption = new System.Windows.Forms.PictureBox();
+			this.panelSecOptions = new System.Windows.Forms.Panel();
+			this.resPermissionControl1 = new QuariTo.Editor.resPermissionControl();
+			this.panelSecButtonsSep1 = new System.Windows.Forms.Panel();
+			this.panelUsers_Buttons = new System.Windows.Forms.Panel();
+			this.btnAddUser = new Xceed.Editors.WinButton();
+			this.winPanel2 = new Xceed.Editors.WinPanel();
+			this.btnRemoveUser = new Xceed.Editors.WinButton();
+			this.panelUsers_sep1 = new System.Windows.Forms.Panel();
+			this.gridItems = new Xceed.Grid.GridControl();
+			this.colImage = new Xceed.Grid.Column();
+			this.colName = new Xceed.Grid.Column();
+			this.colView = new Xceed.Grid.Column();
+			this.colCreate = new Xceed.Grid.Column();
+			this.colEdit = new Xceed.Grid.Column();
+			this.colDelete = new Xceed.Grid.Column();
+			this.colOwner = new Xceed.Grid.Column();
+			this.dataRowTemplate1 = new Xceed.Grid.DataRow();
+			this.celldataRowTemplate1column1 = new Xceed.Grid.DataCell();
+			this.celldataRowTemplate1column11 = new Xceed.Grid.DataCell();
+			this.celldataRowTemplate1column2 = new Xceed.Grid.DataCell();
+			this.celldataRowTemplate1column3 = new Xceed.Grid.DataCell();
+			this.celldataRowTemplate1column4 = new Xceed.Grid.DataCell();
+			this.celldataRowTemplate1column5 = new Xceed.Grid.DataCell();
+			this.celldataRowTemplate1column6 = new Xceed.Grid.DataCell();
+			this.columnManagerRow1 = new Xceed.Grid.ColumnManagerRow();
+			this.cellcolumnManagerRow1column1 = new Xceed.Grid.ColumnManagerCell();
+			this.cellcolumnManagerRow1column11 = new Xceed.Grid.ColumnManagerCell();
+			this.cellcolumnManagerRow1column2 = new Xceed.Grid.ColumnManagerCell();
+			this.cellcolumnManagerRow1column3 = new Xceed.Grid.ColumnManagerCell();
+			this.cellcolumnManagerRow1column4 = new Xceed.Grid.ColumnManagerCell();
+			this.cellcolumnManagerRow1column5 = new Xceed.Grid.ColumnManagerCell();
+			this.cellcolumnManagerRow1column6 = new Xceed.Grid.ColumnManagerCell();
+			this.imagelistUsers = new System.Windows.Forms.ImageList(this.components);
+			this.winPanel1 = new Xceed.Editors.WinPanel();
+			this.numericViewer1 = new Xceed.Grid.Viewers.NumericViewer();
+			this.numericEditor1 = new Xceed.Grid.Editors.NumericEditor();
+			this.textEditor1 = new Xceed.Grid.Editors.TextEditor();
+			this.textEditor2 = new Xceed.Grid.Editors.TextEditor();
+			this.textEditor3 = new Xceed.Grid.Editors.TextEditor();
+			this.textEditor4 = new Xceed.Grid.Editors.TextEditor();
+			this.textEditor5 = new Xceed.Grid.Editors.TextEditor();
+			this.textEditor6 = new Xceed.Grid.Editors.TextEditor();
+			((System.ComponentModel.ISupportInitialize)(this.picCaption)).BeginInit();
+			this.panelSecOptions.SuspendLayout();
+			this.panelUsers_Buttons.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.gridItems)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.dataRowTemplate1)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.columnManagerRow1)).BeginInit();
+			this.winPanel1.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericEditor1.TemplateControl)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor1.TemplateControl)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor2.TemplateControl)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor3.TemplateControl)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor4.TemplateControl)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor5.TemplateControl)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor6.TemplateControl)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// picCaption
+			// 
+			this.picCaption.Image = ((System.Drawing.Image)(resources.GetObject("picCaption.Image")));
+			this.picCaption.Location = new System.Drawing.Point(12, 276);
+			this.picCaption.Name = "picCaption";
+			this.picCaption.Size = new System.Drawing.Size(24, 20);
+			this.picCaption.TabIndex = 6;
+			this.picCaption.TabStop = false;
+			this.picCaption.Visible = false;
+			// 
+			// panelSecOptions
+			// 
+			this.panelSecOptions.Controls.Add(this.resPermissionControl1);
+			this.panelSecOptions.Controls.Add(this.panelSecButtonsSep1);
+			this.panelSecOptions.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.panelSecOptions.Location = new System.Drawing.Point(0, 154);
+			this.panelSecOptions.Name = "panelSecOptions";
+			this.panelSecOptions.Size = new System.Drawing.Size(464, 150);
+			this.panelSecOptions.TabIndex = 24;
+			// 
+			// resPermissionControl1
+			// 
+			this.resPermissionControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.resPermissionControl1.Font = new System.Drawing.Font("MS UI Gothic", 9F);
+			this.resPermissionControl1.Location = new System.Drawing.Point(0, 8);
+			this.resPermissionControl1.Name = "resPermissionControl1";
+			this.resPermissionControl1.Size = new System.Drawing.Size(464, 142);
+			this.resPermissionControl1.TabIndex = 5;
+			// 
+			// panelSecButtonsSep1
+			// 
+			this.panelSecButtonsSep1.Dock = System.Windows.Forms.DockStyle.Top;
+			this.panelSecButtonsSep1.Location = new System.Drawing.Point(0, 0);
+			this.panelSecButtonsSep1.Name = "panelSecButtonsSep1";
+			this.panelSecButtonsSep1.Size = new System.Drawing.Size(464, 8);
+			this.panelSecButtonsSep1.TabIndex = 0;
+			// 
+			// panelUsers_Buttons
+			// 
+			this.panelUsers_Buttons.Controls.Add(this.btnAddUser);
+			this.panelUsers_Buttons.Controls.Add(this.winPanel2);
+			this.panelUsers_Buttons.Controls.Add(this.btnRemoveUser);
+			this.panelUsers_Buttons.Controls.Add(this.panelUsers_sep1);
+			this.panelUsers_Buttons.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.panelUsers_Buttons.Location = new System.Drawing.Point(0, 128);
+			this.panelUsers_Buttons.Name = "panelUsers_Buttons";
+			this.panelUsers_Buttons.Size = new System.Drawing.Size(464, 26);
+			this.panelUsers_Buttons.TabIndex = 25;
+			// 
+			// btnAddUser
+			// 
+			this.btnAddUser.Dock = System.Windows.Forms.DockStyle.Right;
+			this.btnAddUser.Location = new System.Drawing.Point(276, 2);
+			this.btnAddUser.Name = "btnAddUser";
+			this.btnAddUser.Size = new System.Drawing.Size(92, 24);
+			this.btnAddUser.TabIndex = 15;
+			this.btnAddUser.Text = "add";
+			this.btnAddUser.UIStyle = Xceed.UI.UIStyle.Windows2000;
+			this.btnAddUser.Click += new System.EventHandler(this.btnAddUser_Click);
+			// 
+			// winPanel2
+			// 
+			this.winPanel2.Dock = System.Windows.Forms.DockStyle.Right;
+			this.winPanel2.Location = new System.Drawing.Point(368, 2);
+			this.winPanel2.Name = "winPanel2";
+			this.winPanel2.Size = new System.Drawing.Size(4, 24);
+			this.winPanel2.TabIndex = 16;
+			// 
+			// btnRemoveUser
+			// 
+			this.btnRemoveUser.Dock = System.Windows.Forms.DockStyle.Right;
+			this.btnRemoveUser.Enabled = false;
+			this.btnRemoveUser.Location = new System.Drawing.Point(372, 2);
+			this.btnRemoveUser.Name = "btnRemoveUser";
+			this.btnRemoveUser.Size = new System.Drawing.Size(92, 24);
+			this.btnRemoveUser.TabIndex = 17;
+			this.btnRemoveUser.Text = "remove";
+			this.btnRemoveUser.UIStyle = Xceed.UI.UIStyle.Windows2000;
+			this.btnRemoveUser.Click += new System.EventHandler(this.btnRemoveUser_Click);
+			// 
+			// panelUsers_sep1
+			// 
+			this.panelUsers_sep1.Dock = System.Windows.Forms.DockStyle.Top;
+			this.panelUsers_sep1.Location = new System.Drawing.Point(0, 0);
+			this.panelUsers_sep1.Name = "panelUsers_sep1";
+			this.panelUsers_sep1.Size = new System.Drawing.Size(464, 2);
+			this.panelUsers_sep1.TabIndex = 11;
+			// 
+			// gridItems
+			// 
+			this.gridItems.AllowCellNavigation = false;
+			this.gridItems.WordWrap = false;
+			this.gridItems.Trimming = System.Drawing.StringTrimming.None;
+			this.gridItems.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			this.gridItems.Columns.Add(this.colImage);
+			this.gridItems.Columns.Add(this.colName);
+			this.gridItems.Columns.Add(this.colView);
+			this.gridItems.Columns.Add(this.colCreate);
+			this.gridItems.Columns.Add(this.colEdit);
+			this.gridItems.Columns.Add(this.colDelete);
+			this.gridItems.Columns.Add(this.colOwner);
+			this.gridItems.DataRowTemplate = this.dataRowTemplate1;
+			this.gridItems.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.gridItems.FixedColumnSplitter.Visible = false;
+			this.gridItems.FixedHeaderRows.Add(this.columnManagerRow1);
+			this.gridItems.GridLineBackColor = System.Drawing.Color.Transparent;
+			this.gridItems.GridLineColor = System.Drawing.Color.Transparent;
+			this.gridItems.Location = new System.Drawing.Point(0, 0);
+			this.gridItems.Name = "gridItems";
+			this.gridItems.ReadOnly = true;
+			this.gridItems.RowSelectorPane.Visible = false;
+			this.gridItems.SelectionMode = System.Windows.Forms.SelectionMode.One;
+			this.gridItems.ShowFocusRectangle = false;
+			this.gridItems.Size = new System.Drawing.Size(462, 126);
+			this.gridItems.SortedColumns.AddRange(new Xceed.Grid.Column[] {
+																							this.colName});
+			this.gridItems.SynchronizeDetailGrids = false;
+			this.gridItems.TabIndex = 28;
+			this.gridItems.UIStyle = Xceed.UI.UIStyle.Windows2000;
+			this.gridItems.SelectedRowsChanged += new System.EventHandler(this.listviewUsers_SelectedIndexChanged);
+			// 
+			// colImage
+			// 
+			this.colImage.CanBeSorted = false;
+			this.colImage.Title = "";
+			this.colImage.VisibleIndex = 0;
+			this.colImage.Width = 18;
+			this.colImage.Initialize("IMAGE", typeof(int));
+			// 
+			// colName
+			// 
+			this.colName.SortDirection = Xceed.Grid.SortDirection.Ascending;
+			this.colName.VisibleIndex = 1;
+			this.colName.Width = 150;
+			this.colName.Initialize("NAME", typeof(string));
+			// 
+			// colView
+			// 
+			this.colView.VisibleIndex = 2;
+			this.colView.Width = 75;
+			this.colView.Initialize("VIEW", typeof(string));
+			// 
+			// colCreate
+			// 
+			this.colCreate.VisibleIndex = 3;
+			this.colCreate.Width = 75;
+			this.colCreate.Initialize("CREATE", typeof(string));
+			// 
+			// colEdit
+			// 
+			this.colEdit.VisibleIndex = 4;
+			this.colEdit.Width = 75;
+			this.colEdit.Initialize("EDIT", typeof(string));
+			// 
+			// colDelete
+			// 
+			this.colDelete.VisibleIndex = 5;
+			this.colDelete.Width = 75;
+			this.colDelete.Initialize("DELETE", typeof(string));
+			// 
+			// colOwner
+			// 
+			this.colOwner.VisibleIndex = 6;
+			this.colOwner.Width = 75;
+			this.colOwner.Initialize("OWNER", typeof(string));
+			// 
+			// dataRowTemplate1
+			// 
+			this.dataRowTemplate1.Cells.Add(this.celldataRowTemplate1column1);
+			this.dataRowTemplate1.Cells.Add(this.celldataRowTemplate1column11);
+			this.dataRowTemplate1.Cells.Add(this.celldataRowTemplate1column2);
+			this.dataRowTemplate1.Cells.Add(this.celldataRowTemplate1column3);
+			this.dataRowTemplate1.Cells.Add(this.celldataRowTemplate1column4);
+			this.dataRowTemplate1.Cells.Add(this.celldataRowTemplate1column5);
+			this.dataRowTemplate1.Cells.Add(this.celldataRowTemplate1column6);
+			this.dataRowTemplate1.Height = 17;
+			// 
+			// celldataRowTemplate1column1
+			// 
+			this.celldataRowTemplate1column1.Initialize("IMAGE");
+			// 
+			// celldataRowTemplate1column11
+			// 
+			this.celldataRowTemplate1column11.Initialize("NAME");
+			// 
+			// celldataRowTemplate1column2
+			// 
+			this.celldataRowTemplate1column2.Initialize("VIEW");
+			// 
+			// celldataRowTemplate1column3
+			// 
+			this.celldataRowTemplate1column3.Initialize("CREATE");
+			// 
+			// celldataRowTemplate1column4
+			// 
+			this.celldataRowTemplate1column4.Initialize("EDIT");
+			// 
+			// celldataRowTemplate1column5
+			// 
+			this.celldataRowTemplate1column5.Initialize("DELETE");
+			// 
+			// celldataRowTemplate1column6
+			// 
+			this.celldataRowTemplate1column6.Initialize("OWNER");
+			// 
+			// columnManagerRow1
+			// 
+			this.columnManagerRow1.AllowColumnReorder = false;
+			this.columnManagerRow1.Cells.Add(this.cellcolumnManagerRow1column1);
+			this.columnManagerRow1.Cells.Add(this.cellcolumnManagerRow1column11);
+			this.columnManagerRow1.Cells.Add(this.cellcolumnManagerRow1column2);
+			this.columnManagerRow1.Cells.Add(this.cellcolumnManagerRow1column3);
+			this.columnManagerRow1.Cells.Add(this.cellcolumnManagerRow1column4);
+			this.columnManagerRow1.Cells.Add(this.cellcolumnManagerRow1column5);
+			this.columnManagerRow1.Cells.Add(this.cellcolumnManagerRow1column6);
+			this.columnManagerRow1.Height = 16;
+			// 
+			// cellcolumnManagerRow1column1
+			// 
+			this.cellcolumnManagerRow1column1.Initialize("IMAGE");
+			// 
+			// cellcolumnManagerRow1column11
+			// 
+			this.cellcolumnManagerRow1column11.Initialize("NAME");
+			// 
+			// cellcolumnManagerRow1column2
+			// 
+			this.cellcolumnManagerRow1column2.Initialize("VIEW");
+			// 
+			// cellcolumnManagerRow1column3
+			// 
+			this.cellcolumnManagerRow1column3.Initialize("CREATE");
+			// 
+			// cellcolumnManagerRow1column4
+			// 
+			this.cellcolumnManagerRow1column4.Initialize("EDIT");
+			// 
+			// cellcolumnManagerRow1column5
+			// 
+			this.cellcolumnManagerRow1column5.Initialize("DELETE");
+			// 
+			// cellcolumnManagerRow1column6
+			// 
+			this.cellcolumnManagerRow1column6.Initialize("OWNER");
+			// 
+			// imagelistUsers
+			// 
+			this.imagelistUsers.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imagelistUsers.ImageStream")));
+			this.imagelistUsers.TransparentColor = System.Drawing.Color.Magenta;
+			this.imagelistUsers.Images.SetKeyName(0, "");
+			this.imagelistUsers.Images.SetKeyName(1, "");
+			// 
+			// winPanel1
+			// 
+			this.winPanel1.BorderStyle = Xceed.Editors.EnhancedBorderStyle.Etched;
+			this.winPanel1.Controls.Add(this.gridItems);
+			this.winPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.winPanel1.Location = new System.Drawing.Point(0, 0);
+			this.winPanel1.Name = "winPanel1";
+			this.winPanel1.Size = new System.Drawing.Size(464, 128);
+			this.winPanel1.TabIndex = 29;
+			this.winPanel1.UIStyle = Xceed.UI.UIStyle.Windows2000;
+			// 
+			// numericEditor1
+			// 
+			//
+			// numericEditor1.TemplateControl
+			//
+			this.numericEditor1.TemplateControl.AllowDropDown = false;
+			this.numericEditor1.TemplateControl.BorderStyle = Xceed.Editors.EnhancedBorderStyle.None;
+			this.numericEditor1.TemplateControl.Controls.Add(this.numericEditor1.TemplateControl.TextBoxArea);
+			this.numericEditor1.TemplateControl.DropDownControl.CausesValidation = false;
+			this.numericEditor1.TemplateControl.DropDownControl.Size = new System.Drawing.Size(135, 110);
+			this.numericEditor1.TemplateControl.DropDownControl.TabIndex = 0;
+			this.numericEditor1.TemplateControl.Location = new System.Drawing.Point(0, 0);
+			this.numericEditor1.TemplateControl.Name = "";
+			this.numericEditor1.TemplateControl.TabIndex = 0;
+			this.numericEditor1.TemplateControl.TextPadding = new Xceed.Editors.Margins(2,2,0,0);
+			// 
+			// textEditor1
+			// 
+			//
+			// textEditor1.TemplateControl
+			//
+			this.textEditor1.TemplateControl.BorderStyle = Xceed.Editors.EnhancedBorderStyle.None;
+			this.textEditor1.TemplateControl.Controls.Add(this.textEditor1.TemplateControl.TextBoxArea);
+			this.textEditor1.TemplateControl.DropDownButton = null;
+			this.textEditor1.TemplateControl.Location = new System.Drawing.Point(0, 0);
+			this.textEditor1.TemplateControl.Name = "";
+			this.textEditor1.TemplateControl.TabIndex = 0;
+			this.textEditor1.TemplateControl.TextPadding = new Xceed.Editors.Margins(2,2,0,0);
+			//
+			// textEditor2.TemplateControl
+			//
+			this.textEditor2.TemplateControl.BorderStyle = Xceed.Editors.EnhancedBorderStyle.None;
+			this.textEditor2.TemplateControl.Controls.Add(this.textEditor2.TemplateControl.TextBoxArea);
+			this.textEditor2.TemplateControl.DropDownButton = null;
+			this.textEditor2.TemplateControl.Location = new System.Drawing.Point(0, 0);
+			this.textEditor2.TemplateControl.Name = "";
+			this.textEditor2.TemplateControl.TabIndex = 0;
+			this.textEditor2.TemplateControl.TextPadding = new Xceed.Editors.Margins(2,2,0,0);
+			//
+			// textEditor3.TemplateControl
+			//
+			this.textEditor3.TemplateControl.BorderStyle = Xceed.Editors.EnhancedBorderStyle.None;
+			this.textEditor3.TemplateControl.Controls.Add(this.textEditor3.TemplateControl.TextBoxArea);
+			this.textEditor3.TemplateControl.DropDownButton = null;
+			this.textEditor3.TemplateControl.Location = new System.Drawing.Point(0, 0);
+			this.textEditor3.TemplateControl.Name = "";
+			this.textEditor3.TemplateControl.TabIndex = 0;
+			this.textEditor3.TemplateControl.TextPadding = new Xceed.Editors.Margins(2,2,0,0);
+			//
+			// textEditor4.TemplateControl
+			//
+			this.textEditor4.TemplateControl.BorderStyle = Xceed.Editors.EnhancedBorderStyle.None;
+			this.textEditor4.TemplateControl.Controls.Add(this.textEditor4.TemplateControl.TextBoxArea);
+			this.textEditor4.TemplateControl.DropDownButton = null;
+			this.textEditor4.TemplateControl.Location = new System.Drawing.Point(0, 0);
+			this.textEditor4.TemplateControl.Name = "";
+			this.textEditor4.TemplateControl.TabIndex = 0;
+			this.textEditor4.TemplateControl.TextPadding = new Xceed.Editors.Margins(2,2,0,0);
+			//
+			// textEditor5.TemplateControl
+			//
+			this.textEditor5.TemplateControl.BorderStyle = Xceed.Editors.EnhancedBorderStyle.None;
+			this.textEditor5.TemplateControl.Controls.Add(this.textEditor5.TemplateControl.TextBoxArea);
+			this.textEditor5.TemplateControl.DropDownButton = null;
+			this.textEditor5.TemplateControl.Location = new System.Drawing.Point(0, 0);
+			this.textEditor5.TemplateControl.Name = "";
+			this.textEditor5.TemplateControl.TabIndex = 0;
+			this.textEditor5.TemplateControl.TextPadding = new Xceed.Editors.Margins(2,2,0,0);
+			//
+			// textEditor6.TemplateControl
+			//
+			this.textEditor6.TemplateControl.BorderStyle = Xceed.Editors.EnhancedBorderStyle.None;
+			this.textEditor6.TemplateControl.Controls.Add(this.textEditor6.TemplateControl.TextBoxArea);
+			this.textEditor6.TemplateControl.DropDownButton = null;
+			this.textEditor6.TemplateControl.Location = new System.Drawing.Point(0, 0);
+			this.textEditor6.TemplateControl.Name = "";
+			this.textEditor6.TemplateControl.TabIndex = 0;
+			this.textEditor6.TemplateControl.TextPadding = new Xceed.Editors.Margins(2,2,0,0);
+			// 
+			// ucStepSecurity
+			// 
+			this.BackColor = System.Drawing.SystemColors.Window;
+			this.Controls.Add(this.winPanel1);
+			this.Controls.Add(this.picCaption);
+			this.Controls.Add(this.panelUsers_Buttons);
+			this.Controls.Add(this.panelSecOptions);
+			this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.Name = "ucStepSecurity";
+			this.Size = new System.Drawing.Size(464, 304);
+			((System.ComponentModel.ISupportInitialize)(this.picCaption)).EndInit();
+			this.panelSecOptions.ResumeLayout(false);
+			this.panelUsers_Buttons.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.gridItems)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.dataRowTemplate1)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.columnManagerRow1)).EndInit();
+			this.winPanel1.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.numericEditor1.TemplateControl)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor1.TemplateControl)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor2.TemplateControl)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor3.TemplateControl)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor4.TemplateControl)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor5.TemplateControl)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.textEditor6.TemplateControl)).EndInit();
+			this.ResumeLayout(false);
+
+		}
+
+		#endregion
+	}
+}

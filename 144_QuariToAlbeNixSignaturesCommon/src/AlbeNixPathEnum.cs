@@ -1,0 +1,18 @@
+namespace QuariTo.AlbeNix.Signatures.Common
+{
+    /// <summary>
+    /// Each member maps to a registry value name of the same spelling, except InstallationPath,
+    /// which maps to "InstallPath".
+    /// </summary>
+    public enum AlbeNixPathEnum
+    {
+        InstallationPath,
+        LogPath,
+        TempPath,
+        DataPath,
+        ProcessorPath,
+        ToolsPath,
+        HelpPath,
+        AuditLogPath
+    }
+}

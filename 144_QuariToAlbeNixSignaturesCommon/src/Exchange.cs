@@ -1,0 +1,28 @@
+namespace QuariTo.AlbeNix.Signatures.Common
+{
+    public enum AlbeNixEditionEnum
+    {
+        STANDARD
+    }
+
+    /// <summary>
+    /// Selects how processing reacts when licensed users are exceeded; the default in
+    /// CommonSettings is RemoveRandomUsers.
+    /// </summary>
+    public enum OverLicenseProcessingTypeEnum
+    {
+        DoNotProcessRules,
+        RemoveRandomUsers
+    }
+
+    public enum ExchangeVersionEnum 
+    { 
+        Exchange2000,
+        Exchange2003, 
+        Exchange2007, 
+        Exchange2010, 
+        MicrosoftOnline,
+        Unknown
+    }
+
+}

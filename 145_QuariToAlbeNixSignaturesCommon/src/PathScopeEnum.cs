@@ -1,0 +1,12 @@
+namespace QuariTo.AlbeNix.Signatures.Common
+{
+	/// <summary>
+	/// Directory search depth for a rule user's path.
+	/// </summary>
+	public enum PathScopeEnum
+	{
+		Base,
+		OneLevel,
+		Subtree
+	}
+}

@@ -1,0 +1,10 @@
+namespace QuariTo.AlbeNix.Signatures.Common
+{
+	/// <summary>
+	/// Only None exists; 0 means no options.
+	/// </summary>
+	public enum UserOptionsEnum
+	{
+		None = 0
+	}
+}

@@ -1,0 +1,9 @@
+namespace QuariTo.AlbeNix.Signatures.Data.Common {
+    /// <summary>
+    /// Result of a licence check: go on, or stop handling the message.
+    /// </summary>
+    public enum LicenseCheckResultEnum {
+        Process = 0,
+        StopProcessing = 1,
+    }
+}

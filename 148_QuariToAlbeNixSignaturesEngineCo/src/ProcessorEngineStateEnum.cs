@@ -1,0 +1,11 @@
+namespace QuariTo.AlbeNix.Signatures.Engine.Common
+{
+    /// <summary>
+    /// Running state of the processing engine.
+    /// </summary>
+    public enum ProcessorEngineStateEnum
+    {
+        Stopped,
+        Started
+    }
+}

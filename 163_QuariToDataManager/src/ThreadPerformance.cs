@@ -1,0 +1,13 @@
+using QuariTo.Data.Common;
+using QuariTo.Data;
+
+namespace QuariTo.DataManager
+{
+    public class ThreadPerformance
+    {
+        public void Measure()
+        {
+        }
+
+    }
+}

@@ -1,0 +1,12 @@
+namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Enums
+{
+    /// <summary>
+    /// Names match the section names DecodedEmail gives its EmailSection objects.
+    /// </summary>
+    public enum ContentType
+    {
+        SUBJECT = 0,
+        TEXTBODY = 1,
+        HTMLBODY = 2
+    }
+}
