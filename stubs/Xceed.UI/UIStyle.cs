@@ -1,0 +1,82 @@
+// Stand-in for Xceed.UI (not served by any registry): the UIStyle enum shared by the Xceed
+// controls and the base of the themed containers. Written from the callers; a style only names a look.
+using System.Windows.Forms;
+
+namespace Xceed.UI
+{
+	public enum UIStyle
+	{
+		AurysOrange,
+		Blue,
+		Compact,
+		Easel,
+		EditPadBlue,
+		EditorsBlue,
+		Enhanced,
+		EnhancedWhidbey,
+		Excel2000,
+		Explorer,
+		ExplorerBar,
+		ExplorerXp,
+		Express,
+		Fixed2003,
+		Flat,
+		FormFlat,
+		Grid,
+		HighSpeed,
+		Ice,
+		KeepCurrent,
+		MSOffice2003,
+		Microsoft,
+		MicrosoftWindowsXP,
+		MsOffice2003,
+		NetOffice2007Blue,
+		Office2000,
+		Office2003,
+		Office2003_Silver,
+		Office2007,
+		Office2007Black,
+		Office2007Blue,
+		Office2007Silver,
+		Office2007_Blue,
+		Office2010,
+		Office2010Blue,
+		Office2013,
+		OfficeXP,
+		OutlookXP,
+		Phosphorus,
+		Platform,
+		Professional,
+		Professional2003,
+		ReducedOffice2007,
+		Sparkle,
+		Standard,
+		Standard2003,
+		StandardBlue,
+		System,
+		Themed,
+		UICP,
+		UltraFlat,
+		UseParent,
+		VS2005,
+		Visio2003,
+		VisualStudio2003,
+		VisualStudio2005,
+		VisualStudio2005Blue,
+		VisualStudio2008,
+		VisualStudio2010,
+		Whidbey,
+		WinForms,
+		Windows,
+		Windows2000,
+		WindowsClassic,
+		WindowsXP,
+		XP,
+		iTunes,
+	}
+
+	public class ThemedScrollableControl : ScrollableControl
+	{
+		public virtual UIStyle UIStyle { get; set; }
+	}
+}
