@@ -30,7 +30,7 @@ namespace QuariTo.Data
         public void Dispose()
         {
             // Sessions are disposed before the instance they run in is closed.
-            foreach (IDataSession session in _sessions.Keys) session.Dispose();
+            foreach (IDataSession session in _sessions.Keys.Cast<IDataSession>().ToList()) session.Dispose();
             _sessions.Clear();
 
             _instance.Close();

@@ -6,7 +6,12 @@ namespace QuariTo.Data.Common
     public enum TableModeEnum
     {
         NamedPipes = 0,
-        Local = 1
+        Local = 1,
+        Pipe = NamedPipes,
+        // In-process access straight to the database (and its cache), where index look-ups are cheap.
+        Database = Local,
+        Cache = Local,
+        Reading = Local
     }
 
     /// <summary>

@@ -9,7 +9,9 @@ namespace QuariTo.Data.Common
     public enum RequestFormattingTypeEnum
     { 
         Binary = 0,
-        XML = 1
+        XML = 1,
+        Default = Binary,
+        OBJECT_SAVE_EXTERNAL = Binary
     }
 
     [Serializable()]

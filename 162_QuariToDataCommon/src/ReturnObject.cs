@@ -9,7 +9,11 @@ namespace QuariTo.Data.Common
     public enum ReturnResultEnum
     {
         Success = 0,
-        Error = 1
+        Error = 1,
+        SUCCESS = Success,
+        OK = Success,
+        Failure = Error,
+        ApplicationError = Error
     }
 
     [Serializable()]

@@ -1,0 +1,8 @@
+namespace QuariTo.Common
+{
+    public interface IUser
+    {
+        string Name { get; }
+        int Hash { get; }
+    }
+}
