@@ -10,10 +10,6 @@ namespace QuariTo.Common
         Officer,
         SingleUser,
         SingleUserHomeEdition,
-        Signature,
-        Signatures,
-        PP5,
-        PP_Signatures,
         Exchange,
         ActiveDirectory,
         Outbound,
@@ -21,7 +17,13 @@ namespace QuariTo.Common
         Portal,
         Server,
         Standalone,
-        UniversalEmailShield,
-        Workstation
+        Workstation,
+        // The Signatures product (its registry root is SingleUser's) and the Email product (Officer's)
+        // under the other names their parts use.
+        Signature = SingleUser,
+        Signatures = SingleUser,
+        PP5 = SingleUser,
+        PP_Signatures = SingleUser,
+        UniversalEmailShield = Officer
     }
 }

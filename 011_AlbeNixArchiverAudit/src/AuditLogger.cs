@@ -244,7 +244,7 @@ namespace AlbeNix.Archiver.Audit
                 {
                     if (logChildren == true)
                     {
-                        ArchiverSProc.Variable spResultVariable = new ReturnParameters(spResult).GetParameter("@AUDITLOGID");
+                        ReturnParameters.Parameter spResultVariable = new ReturnParameters(spResult).GetParameter("@AUDITLOGID");
                         // If the output value is missing or not numeric, Convert throws, and the
                         // catch below reports it. No items are written in that case.
                         int auditLogID = Convert.ToInt32(spResultVariable.VALUE);

@@ -8,13 +8,9 @@ using System.Diagnostics;
 using System.ServiceProcess;
 using QuariTo.Utils;
 using QuariTo.AlbeNix.Archiver.Enums;
-using QuariTo.AlbeNix.Archiver.Classes.Data;
-using QuariTo.AlbeNix.Archiver.Classes.Data.DataClasses;
-using QuariTo.AlbeNix.Archiver.Classes.Data.Conversions;
 using QuariTo.AlbeNix.Archiver.ConnectionStringParameters;
 using QuariTo.AlbeNix.Archiver.ConnectionStringParameters.Parameters;
 using QuariTo.AlbeNix.Archiver.Classes.Storage;
-using QuariTo.AlbeNix.Archiver.RemotingCommon;
 
 using QuariTo.Licenses;
 
@@ -641,7 +637,7 @@ namespace QuariTo.AlbeNix.Archiver.Remoting
 		bool IsDataVaultAccessible(int dataVaultId);
 		bool SetDataVaultStatus(int dataVaultId, bool online);
 		bool GetDataVaultDetails(int dataVaultId, out List<IComponentParameter> dataVaultParameterValues);
-		bool GetDataVaultDetails(int dataVaultId, out ConnectionStringParameters.Parameters.Parameters dataVaultParameterValues);
+		bool GetDataVaultDetails(int dataVaultId, out Parameters dataVaultParameterValues);
 		bool RemoveDataVault(int dataVaultId, out string errorMessage);
 		bool IsAssociatedWith(string metaDataSourceLocationGuid);
 	}

@@ -16,5 +16,6 @@ namespace QuariTo.Utils
 		MB    = 1024*1024,
 		/// <summary>Size is represented in Giga Bytes</summary>
 		GB    = 1024*1024*1024,
+		BY = Bytes, MBYTE = MB, MBytes = MB, MegaByte = MB, Megabytes = MB,
 	}
 }

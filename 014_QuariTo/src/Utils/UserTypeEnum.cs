@@ -17,5 +17,9 @@ namespace QuariTo.Utils
 		Auditor 				= 4,
 		ComplianceOfficer		= 8,
 		AntiVirus				= 16,
+		Superuser				= 32,
+		SystemAdministrator		= Superuser,
+		System_Administrator	= Superuser,
+		SEGR					= Superuser,
 	}
 }

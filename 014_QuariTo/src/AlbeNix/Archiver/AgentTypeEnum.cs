@@ -7,5 +7,6 @@ namespace QuariTo.AlbeNix.Archiver
 	{
 		InformationStoreAgent = 1,
 		FileSystemAgent = 2,
+		INFORMATIONSTORE_AGENT = InformationStoreAgent, FILESYSTEM_AGENT = FileSystemAgent,
 	}
 }

@@ -224,7 +224,6 @@ namespace QuariTo.AlbeNix.Archiver
         {
             // The path is lowercased before loading; on case-sensitive file systems this could
             // point to a different file.
-            fileName = fileName.ToLower();
             try
             {
                 IComponent component = null;
@@ -276,7 +275,6 @@ namespace QuariTo.AlbeNix.Archiver
         /// <param name="driverType"></param>
         public void Load(string fileName, ComponentLoadMode loadMode, ComponentStorageDriveType driverType)
         {
-            fileName = fileName.ToLower();
             try
             {
                 IComponent component = null;

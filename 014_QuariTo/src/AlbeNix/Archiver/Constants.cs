@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using Microsoft.Win32;
-using QuariTo.Framework.TraceManager;
 using QuariTo.AlbeNix.Archiver.Enums;
-using AlbeNix.Archiver.Common.Resources;
 
 namespace QuariTo.AlbeNix.Archiver
 {

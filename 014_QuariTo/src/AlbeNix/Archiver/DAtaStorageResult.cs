@@ -12,6 +12,12 @@ namespace QuariTo.AlbeNix.Archiver
 		Error           = 128,
 		NoConnection    = 256,
 		Timeout         = 512,
-		Unknown         = 1024
+		Unknown         = 1024,
+		SUCCESS = Success, Succeeded = Success, DATA_STORAGE_OK = Success,
+		// Stored earlier: a success that adds no data
+		SucceededDuplicate = Success | NoDataStored, SUCCESS_LOCATION_REUSABLE = Success | NoDataStored, DATA_STORAGE_FOLDERALREADYEXISTS = Success | NoDataStored,
+		SKIPPED = Skipped, ERROR = Error, Failed = Error, FAILED = Error, EXCEPTION = Error, DATA_STORAGE_ERROR = Error,
+		Missing = Error | NoDataStored, FAILED_INVALID_DATA = Error | NoDataStored, DATA_STORAGE_ERROR_NODATA = Error | NoDataStored,
+		UNKNOWN_ERROR = Error | Unknown, DATA_STORAGE_UNKNOWN = Error | Unknown,
 	}
 }

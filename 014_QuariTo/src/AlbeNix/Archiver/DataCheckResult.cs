@@ -32,6 +32,7 @@ namespace QuariTo.AlbeNix.Archiver
 		/// <summary>Data checking timed out.</summary>
 		Timeout = 0x00000800,           
 		/// <summary>The file is a password protected file.</summary>
-		PasswordProtected = 0x00001000
+		PasswordProtected = 0x00001000,
+		NoVirus = Success, DataIgnored = Skipped, AntiVirusTimeout = Timeout, SuspiciousFound = SuspiciousVirus, UnknownError = Unknown, VirusFixed = Disinfected, VirusMovedToVault = Moved, VirusDeletedForcibly = Deleted,
 	}
 }

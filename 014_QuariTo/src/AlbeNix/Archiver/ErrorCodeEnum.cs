@@ -127,5 +127,33 @@ namespace QuariTo.AlbeNix.Archiver
 		//---------------- Unknow -------------------------------
 		UnknownError = -99999,
 		MethodNotFound = 99999,
+		//---------------- Names the parts use for the codes above ----------
+		QUEUE_OPEN_FAILED = FailedToOpenMessageQueue, ServiceBufferQueueMonitorNotCreated = FailedToOpenMessageQueue,
+		QUEUE_LISTEN_FAILED = FailedToStartMessageQueueListen, DataCheckQueueWontStart = FailedToStartMessageQueueListen,
+		QUEUE_LISTEN_FAILED_STOP = FailedToStopMessageQueueListen, DataCheckQueueWontStop = FailedToStopMessageQueueListen,
+		queueError = FailedToAddToMessageQueue, DataCheckQueueFailure = FailedToAddToMessageQueue, DS_AddToMetaDataExtractorQueueFailure = FailedToAddToMessageQueue, MonitoringServiceQueuingFailure = FailedToAddToMessageQueue,
+		FAILEDTOCONNECTDATASTORAGE = UnableToConnectToDataStorage, ERROR_CODE_CONNECTING_TO_DB = UnableToConnectToDataStorage, Lib_SQLBadConnection = UnableToConnectToDataStorage,
+		FAILEDTOUPDATEDATASTORAGE = FailedToSaveData, FAILEDTOREADDATA = FailedToReadFromData, ERROR_CODE_QUERYING_DB = FailedToReadFromData, ERROR_CODE_DROPPING_DB_OBJECT = FailedToDropInData,
+		PPA_METADATA_STORE_CONN_ERR = UnableToConnectToMeatadataStorage, PPA_ERR_MetaStorageConnection = UnableToConnectToMeatadataStorage,
+		PPA_METADATA_STORE_GENERAL = FailedToSaveMetadata, PPA_ERR_MetaStorage = FailedToSaveMetadata,
+		METADATA_EXTRACTOR_ERROR = FailedToExtractMetadata, ERR_EmailExtractorNew = FailedToExtractMetadata, ERR_EmailExtractorAttach = FailedToExtractEmailAttachmentData,
+		LoadingMetaStorageDriverFailed = FailedToLoadComponent, MonitoringServiceComponentLoadFailed = FailedToLoadComponent,
+		CONFIG_MAILSERVERNAME_NOT_GIVEN = EmailNotificationNoSmtpServerConfigured, CONFIG_MAILSERVERPORT_NOT_GIVEN = EmailNotificationNoSmtpServerPortConfigured,
+		NOTIFICATIONEMAIL_FROM_IS_MISSING_OR_EMPTY = EmailNotificationNoSmtpFromConfigured, NOTIFICATIONEMAIL_RECIPIENT_IS_MISSING = EmailNotificationNoSmtpRecipientConfigured,
+		UnhandledAntiVirusException = FailedToAntiVirusScanData, PPA_NoArchiverObject = ActiveDirectorySearchingError,
+		RestoreError = FailedToRestoreMessage, Restorer_E_UpdatingStubbedMessages = FailedToRemoveMessageContent, FILE_NOT_FOUND = FileReadError,
+		PerformanceCounter = FailedToUpdatePerformanceCounter, PerformanceCounterException = FailedToUpdatePerformanceCounter,
+		UnsuccessfulDotNetRegister = FailedToRegisterDotNetRemotingChannel, ContentRemoverGeneralError = DataRemoverError,
+		InvalidLicense = NoValidLicense, LICENSE_INVALID = NoValidLicense,
+		UnhandledException = UnknownError, GenericError = UnknownError, InternalError = UnknownError, Critical = UnknownError, PPA_FatalExceptionError = UnknownError,
+		//---------------- Codes the parts add -------------------------------
+		ARCHIVER_NOT_RUNNING = -2000, DesignError = -2001, InvalidArgument = -2002, objectError = -2003, initialize = -2004, eventStart = -2005, eventStop = -2006,
+		databaseConnectionTest = -2007, ErrorEncodingUrl = -2008, NoDataInTransmission = -2009, SendingOfMessageDataFailure = -2010, XMLOutputError = -2011,
+		TRANSACTION_HANDLING_HALTED = -2012, DS_BadConfig = -2013, DS_StubConstruction = -2014, DS_StubStartup = -2015, DS_StubShutdown = -2016,
+		DS_wmiLargeMessageHandlingTimerError = -2017, DS_wmiLargeMessageHandlingShutdownError = -2018, MDE_SM_StubInitializingFailed = -2019, MDE_SM_StubShutdownFailed = -2020,
+		MonitoringServiceConstructorFailure = -2021, MonitoringServiceStartFailure = -2022, MonitoringServiceStopFailure = -2023,
+		Driver_GeneralError = -2030, Driver_DataError = -2031, ERROR_CODE_RUNNING_SQL_SCRIPT = -2032, DB_CREATE_OBJECT = -2033, DB_DROP_OBJECT_EXIST = -2034,
+		PPA_METADATA_QUERY_DEBUG = -2035, PPA_WARN_MetaStorage = -2036, PPA_WARN_MetaStorageConnection = -2037,
+		ERR_Debug = -2040, ERR_NODETAILS = -2041, FILTER_ERROR = -2042,
 	}
 }

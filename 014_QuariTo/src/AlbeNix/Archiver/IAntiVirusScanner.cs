@@ -37,7 +37,8 @@ namespace QuariTo.AlbeNix.Archiver
 		[System.Xml.Serialization.XmlEnum("512")]
 		Timeout = 512,
 		[System.Xml.Serialization.XmlEnum("1024")]
-		Unknown = 1024
+		Unknown = 1024,
+		NO_VIRUS = Success, FIXED = Disinfected, VIRUS_FOUND = VirusFound, SUSPICIOUS = SuspiciousVirus, PASSWORD_PROTECTED = PaswordProtected, MOVED_TO_QUARANTINE = Moved, DELETED = Deleted, IGNORED = Skipped, ERROR = Error, TIMEOUT = Timeout,
 	}
 
 	/// <summary>

@@ -11,6 +11,10 @@ namespace QuariTo.AlbeNix.Archiver
 	{
 		LoadScripts,
 		DoNotLoadScripts,
+		// Modes under which a component hands back its install scripts
+		Normal = LoadScripts, Open = LoadScripts, NewInstall = LoadScripts, preDataVaultCreation = LoadScripts, Web = LoadScripts, Extracting = LoadScripts, MODE_INITIAL = LoadScripts, StartAdding = LoadScripts, SQL_INSTALLATION = LoadScripts, Monitoring = LoadScripts,
+		// Modes that only create the component
+		ByFilename = DoNotLoadScripts, CreateObject = DoNotLoadScripts, FullOrNameAndNamespaceMatch = DoNotLoadScripts, Local = DoNotLoadScripts, NoLoad = DoNotLoadScripts, ObjectOnly = DoNotLoadScripts,
 	}
 
 	/// <summary>
@@ -26,7 +30,9 @@ namespace QuariTo.AlbeNix.Archiver
 		/// MySQL Database Type
 		/// </summary>
 		MYSQL,
-    }
+		// SQL Server, and the drivers that take bare (MySQL style) object names
+		MS_SQL = MSSQL, MSSQLSERVER = MSSQL, SQLServer = MSSQL, TSQL = MSSQL, MySQL = MYSQL, Oracle = MYSQL, ODBC = MYSQL, TSQLCLR = MYSQL,
+	}
 
 
 	/// <summary>

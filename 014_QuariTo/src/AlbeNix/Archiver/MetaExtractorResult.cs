@@ -7,6 +7,11 @@ namespace QuariTo.AlbeNix.Archiver
 		/// </summary>
 		Success                 = 1,
 		DataExtracted           = 2,
-		Error                   = 128
+		Error                   = 128,
+		// The extractor does not handle the item
+		NotHandled = 0,
+		Extracted = DataExtracted, Failed = Error,
+		OK = Success | DataExtracted, Add = Success | DataExtracted, ExtractionSucceeded = Success | DataExtracted, RESULT_SUCCESS = Success | DataExtracted, RESULT_SUCCESS_NO_OTHER_METAEXTRACTORS = Success | DataExtracted,
+		FatalError = Error, ExtractionFailed = Error, ExtractionFailed_Unexpected_Error = Error, FAILED_TO_PROCESS_ITEM = Error, COULD_NOT_PREPROCESS_ITEM = Error, RESULT_FAIL = Error,
 	}
 }

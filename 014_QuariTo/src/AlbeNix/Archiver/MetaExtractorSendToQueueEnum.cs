@@ -15,5 +15,9 @@ namespace QuariTo.AlbeNix.Archiver
 		/// Send the metadata to the MetadataStorageQueue
 		/// </summary>
 		MetadataStorageQueue = 2,
+		// Sub-items are not sent on
+		None = 0,
+		MetadataExtractorQueue = 3,
+		dataCheckQueue = DataCheckQueue, Always = DataCheckQueue, ALLWAYS = DataCheckQueue, metaDataExtractorQueue = MetadataExtractorQueue, NoResending = None, NONMETACALL = None,
 	}
 }

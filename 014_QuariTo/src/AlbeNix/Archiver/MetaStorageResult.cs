@@ -12,6 +12,7 @@ namespace QuariTo.AlbeNix.Archiver
 		Error           = 128,
 		NoConnection    = 256,
 		Timeout         = 512,
-		Unknown         = 1024
+		Unknown         = 1024,
+		Done = Success, NoErrors = Success, Failed = Error, StorageHasErrors = Error, SkipLocation = Skipped,
 	}
 }

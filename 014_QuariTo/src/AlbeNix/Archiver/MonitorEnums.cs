@@ -10,13 +10,15 @@ namespace QuariTo.AlbeNix.Archiver
 		/// </summary>
 		Running  = 1,
 		Stopping = 2,
-		Stopped = 3
+		Stopped = 3,
+		Started = Running, Listen = Running, Listening = Running, ShuttingDown = Stopping,
 	}
 
 	public enum DriverState
 	{
 		Loaded = 0,
 		Unloaded = 1,
+		INITIALIZED = Loaded, UNINITIALIZED = Unloaded,
 	}
 
 }

@@ -10,5 +10,6 @@ namespace QuariTo.AlbeNix.Archiver
 		/// </summary>
 		Html      = 1,
 		PlainText = 2,
+		HTML      = Html,
 	}
 }

@@ -11,5 +11,7 @@ namespace QuariTo.AlbeNix.Archiver
 		Years	=	1,
 		Minutes	=	3,
 		Seconds = 	4,
+		Months = 5,
+		Day = Days, Year = Years, months = Months,
 	}
 }

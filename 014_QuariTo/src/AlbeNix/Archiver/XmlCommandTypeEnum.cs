@@ -4,6 +4,8 @@ namespace QuariTo.AlbeNix.Archiver
 	public enum XmlCommandTypeEnum
 	{ 
 		/// <summary>StoredProcedure.</summary>
-		SProc
+		SProc,
+		// Every command names a stored procedure
+		SPROC = SProc, sproc = SProc, SP = SProc, sp = SProc, CMD_SPROC = SProc, StoredProc = SProc, StoredProcedure = SProc, exec = SProc, ttSQL = SProc, SELECT = SProc, SYNC = SProc, Sync = SProc, copy = SProc,
 	}
 }

@@ -10,5 +10,6 @@ namespace QuariTo.AlbeNix.Archiver
 		Function,
 		Table,
 		View,
+		DEFAULT = Unknown, NA = Unknown, NOTSET = Unknown, UNDEFINED = Unknown, XMLDS_OBJ_UNDEFINED = Unknown, User = Unknown, statement = Unknown, SPROC = Procedure, StoredProcedure = Procedure, procedure = Procedure, FUNCTION = Function, function = Function, TABLE = Table, table = Table,
 	}
 }

@@ -8,6 +8,7 @@ namespace QuariTo.AlbeNix.Archiver
 		/// <summary>Output variable.</summary>
 		Output,
 		/// <summary>Input/Output variable.</summary>
-		InputOutput
+		InputOutput,
+		IN = Input, In = Input, INPUT = Input, input = Input, VAR_IN = Input, dtIN = Input, OUT = Output, Out = Output, OUTPUT = Output, output = Output, VAR_OUT = Output, dtOUT = Output, INOUT = InputOutput, INPUT_OUTPUT = InputOutput, inputoutput = InputOutput,
 	}
 }

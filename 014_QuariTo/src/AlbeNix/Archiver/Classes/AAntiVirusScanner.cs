@@ -3,12 +3,10 @@ using System.IO;
 using System.Xml;
 using QuariTo.Logger;
 using AlbeNix.Archiver.Alert;
-using QuariTo.AlbeNix.Archiver.Core;
-using QuariTo.AlbeNix.Archiver.Dal;
 using QuariTo.AlbeNix.Archiver.Enums;
 using QuariTo.AlbeNix.Archiver.XML;
 using QuariTo.Utils;
-using Constants = QuariTo.AlbeNix.Archiver.Common.Resources.Constants;
+using Constants = QuariTo.AlbeNix.Archiver.Constants;
 
 
 namespace QuariTo.AlbeNix.Archiver.Classes

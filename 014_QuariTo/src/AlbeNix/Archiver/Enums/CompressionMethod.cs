@@ -14,6 +14,7 @@ namespace QuariTo.AlbeNix.Archiver.Enums
 		/// <summary>DotNet GZip encoding.</summary>
 		GZIPCSHARP = 0x00000008,
 		/// <summary>Extra encoding method.</summary>
-		OTHER = 0x00000080
+		OTHER = 0x00000080,
+		None = NONE, none = NONE, GZip = GZIP, Gzip = GZIP, GZipSharpZipLib = GZIPCSHARP, GZIPSharpZipLib = GZIPCSHARP, GZIPSHARPZIPLIB = GZIPCSHARP, SharpZipLibGzip = GZIPCSHARP,
 	}
 }

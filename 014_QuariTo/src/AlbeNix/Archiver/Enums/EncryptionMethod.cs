@@ -6,6 +6,7 @@ namespace QuariTo.AlbeNix.Archiver.Enums
 		/// <summary>Unknown encoding method.</summary>
 		UNKNOWN = 0,
 		/// <summary>No encoding method.</summary>
-		NONE = 1
+		NONE = 1,
+		None = NONE, none = NONE,
 	}
 }

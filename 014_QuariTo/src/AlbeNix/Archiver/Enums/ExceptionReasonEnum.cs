@@ -17,5 +17,6 @@ namespace QuariTo.AlbeNix.Archiver.Enums
 		UnableToAddToQueue = 10,
 		Unknown = 11,
 		None = 12,
+		AntiVirusTimeOut = ThreadTimeOut, metaDataExtractorTimeOut = ThreadTimeOut, FailedVirusCheck = DataCheckFailed, MetadataExtractorFailed = MetaDataExtractorFailed, MetadataStorageFailed = MetaDataStorageFailed, XmlData = XmlDataException, XmlDeserializationFailed = XmlDataException, XMLDocumentInformationParseFailure = XmlDataException, wrongOrMissingArchiverData = NoArchiverData, DataCheckQueueAddFailure = UnableToAddToQueue, General = Unknown, UnableToProcess = Unknown,
 	}
 }

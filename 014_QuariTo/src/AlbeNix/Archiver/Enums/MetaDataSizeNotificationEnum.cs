@@ -8,5 +8,6 @@ namespace QuariTo.AlbeNix.Archiver.Enums
 		Limit90 = 0,
 		Limit100 = 1,
 		Limit110 = 2,
+		Size90 = Limit90, OverSize = Limit100, OverSize10 = Limit110,
 	}
 }

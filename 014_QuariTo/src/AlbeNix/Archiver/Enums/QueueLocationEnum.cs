@@ -17,5 +17,6 @@ namespace QuariTo.AlbeNix.Archiver.Enums
 		DataFailedQueue = 6,
 		/// <summary> No queue location.</summary>
 		None = 7,
+		Data = DataStorageQueue, dataStorageQueue = DataStorageQueue, MetaDataExtractorFailed = MetadataExtractorQueue, MetaDataStorageFailed = MetadataStorageQueue,
 	}
 }

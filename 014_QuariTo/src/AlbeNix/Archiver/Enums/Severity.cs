@@ -10,6 +10,7 @@ namespace QuariTo.AlbeNix.Archiver.Enums
 		/// <summary>The condition is an error, action is aborted on this message.</summary>
 		Exception = 2,
 		/// <summary>The condition is a fatal error, service should be shut down.</summary>
-		Fatal = 3
+		Fatal = 3,
+		WARNING = Warning, FATAL = Fatal,
 	}
 }

@@ -26,5 +26,6 @@ namespace QuariTo.AlbeNix.Archiver.Enums
 		/// <summary>Failed.</summary>
 		[System.Xml.Serialization.XmlEnum("64")]
 			Failed = 0x00000040,
+		NotRunning = NotStarted,
 	}
 }

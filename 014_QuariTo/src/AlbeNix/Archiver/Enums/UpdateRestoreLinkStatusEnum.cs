@@ -15,6 +15,7 @@ namespace QuariTo.AlbeNix.Archiver.Enums
 		Completed,
 
 		/// <summary>Aborted.</summary>
-		Aborted = 4
+		Aborted = 4,
+		NotStarted = Unknown, Running = Inprogress, Updating = Inprogress, Complete = Completed, Finished = Completed, Error = Aborted,
 	}
 }

@@ -30,7 +30,21 @@ namespace QuariTo.AlbeNix.Archiver.XML
         /// </summary>
         public string encryptionid
         {
-            get { return QuariTo.Utils.MD5.hash(compressionMethod.ToString() + encryptionMethod.ToString()); }
+            get { return QuariTo.Utils.MD5.hash(DeclaredName(compressionMethod) + DeclaredName(encryptionMethod)); }
+        }
+
+        /// <summary>
+        /// The first declared name of the value ("NONE", "GZIP"): the methods also carry the other
+        /// parts' names as aliases, which ToString may return instead.
+        /// </summary>
+        private static string DeclaredName(Enum value)
+        {
+            foreach (System.Reflection.FieldInfo f in value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                if (f.GetValue(null).Equals(value))
+                    return f.Name;
+            }
+            return value.ToString();
         }
 
         public ArchiverDataStorage() { }

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Xml.Serialization;
-using QuariTo.AlbeNix.Archiver.Data.Classes;
 using QuariTo.Utils;
 
 namespace QuariTo.AlbeNix.Archiver.XML

@@ -10,7 +10,7 @@ namespace QuariTo.AlbeNix.Archiver.ConnectionStringParameters.Parameters
 		Username,
 		Password,
 		Folder,
-		None
-
+		None,
+		Database = DatabaseName, NONE = None,
 	}
 }
