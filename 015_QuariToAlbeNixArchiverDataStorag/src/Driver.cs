@@ -11,11 +11,9 @@ using QuariTo.AlbeNix.Archiver;
 using QuariTo.AlbeNix.Archiver.Enums;
 using QuariTo.AlbeNix.Archiver.Data.Storage;
 using QuariTo.AlbeNix.Archiver.XML;
-using QuariTo.AlbeNix.Archiver.XML.DatabaseDataSetTableAdapters;
 using QuariTo.Logger;
 using System.Text.RegularExpressions;
 using QuariTo.AlbeNix.Archiver.ConnectionStringParameters.Parameters;
-using QuariTo.AlbeNix.Archiver.Exceptions;
 
 namespace QuariTo.AlbeNix.Archiver.Data.Storage
 {
@@ -36,7 +34,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             // The ID depends only on the two enum names. The same compression and encryption pair
             // always gives the same 32-character hash, and that hash goes into the 32-wide @ENID
             // parameter.
-            return Utils.MD5.hash(compression.ToString() + encryption.ToString());
+            return Utils.MD5.hash(ArchiverDataStorage.DeclaredName(compression) + ArchiverDataStorage.DeclaredName(encryption));
         }
 
         private static byte[] Compress(byte[] data, CompressionMethod compression)
@@ -791,8 +789,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                     cmd.Parameters.Add("@PARENTDATAID", SqlDbType.BigInt, 8).Value = parentDataId;
                     cmd.Parameters.Add("@CID", SqlDbType.Char, 47).Value = cdata.contentid;
                     cmd.Parameters.Add("@ENID", SqlDbType.Char, 32).Value = GetEncryptionID(compression, encryption);
-                    cmd.Parameters.Add("@COMPRESSION", SqlDbType.Char, 10).Value = compression.ToString();
-                    cmd.Parameters.Add("@ENCRYPTION", SqlDbType.Char, 10).Value = encryption.ToString();
+                    cmd.Parameters.Add("@COMPRESSION", SqlDbType.Char, 10).Value = ArchiverDataStorage.DeclaredName(compression);
+                    cmd.Parameters.Add("@ENCRYPTION", SqlDbType.Char, 10).Value = ArchiverDataStorage.DeclaredName(encryption);
                     cmd.Parameters.Add("@LOCATIONID", SqlDbType.Char, 32).Value = cdata.locationid;
                     cmd.Parameters.Add("@NAME", SqlDbType.VarChar, 100).Value = cdata.name + cdata.extension;
                     cmd.Parameters.Add("@LOCATION", SqlDbType.VarChar, 100).Value = cdata.location;

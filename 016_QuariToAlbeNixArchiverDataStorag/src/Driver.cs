@@ -49,7 +49,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
 
         private static string GetEncryptionID(CompressionMethod compression, EncryptionMethod encryption)
         {
-            return MD5.hash(compression.ToString() + encryption.ToString());
+            return MD5.hash(ArchiverDataStorage.DeclaredName(compression) + ArchiverDataStorage.DeclaredName(encryption));
         }
 
         private static long Compress(string fileNameSource, string fileNameDest, CompressionMethod compression)
@@ -558,8 +558,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                     sqlComm.Parameters.Add("@PARENTDATAID", SqlDbType.BigInt, 8).Value = parentDataId;
                     sqlComm.Parameters.Add("@CID", SqlDbType.Char, 47).Value = labData.contentid;
                     sqlComm.Parameters.Add("@ENID", SqlDbType.Char, 32).Value = encId;
-                    sqlComm.Parameters.Add("@COMPRESSION", SqlDbType.Char, 10).Value = compression.ToString();
-                    sqlComm.Parameters.Add("@ENCRYPTION", SqlDbType.Char, 10).Value = encryption.ToString();
+                    sqlComm.Parameters.Add("@COMPRESSION", SqlDbType.Char, 10).Value = ArchiverDataStorage.DeclaredName(compression);
+                    sqlComm.Parameters.Add("@ENCRYPTION", SqlDbType.Char, 10).Value = ArchiverDataStorage.DeclaredName(encryption);
                     sqlComm.Parameters.Add("@LOCATIONID", SqlDbType.Char, 32).Value = labData.locationid;
                     sqlComm.Parameters.Add("@NAME", SqlDbType.VarChar, 100).Value = labData.name + labData.extension;
                     sqlComm.Parameters.Add("@LOCATION", SqlDbType.VarChar, 100).Value = labData.location;
@@ -808,7 +808,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                         throw new Exception("Failed to read data (No data row returned)");
 
                     // Enum.Parse needs the column text to exactly match a member name. StoreData
-                    // writes compression.ToString(), which keeps the two in step. Trailing padding
+                    // writes the declared member name, which keeps the two in step. Trailing padding
                     // from a char column would make the parse fail.
                     compressionMethod = ((CompressionMethod)Enum.Parse(typeof(CompressionMethod),
                                                                     dt.Rows[0]["compressionMethodID"].ToString()));

@@ -7,8 +7,6 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
   using System.Xml;
   
   using QuariTo.Utils;
-  using QuariTo.Archive.Utils;
-  using QuariTo.AlbeNix.Archiver.Data.Interfaces;
   using QuariTo.AlbeNix.Archiver.XML;
 
   /// <summary>

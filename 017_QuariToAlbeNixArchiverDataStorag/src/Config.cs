@@ -54,7 +54,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
         // The {0}..{3} slots take server, database, user and password in that order. Allow User
         // Variables=True lets SQL text contain ?/@ variables without the provider rejecting them
         // as undefined parameters.
-        return @"server={0};database={1};uid={2};password={3};Use Procedure Bodies=false;Allow User Variables=True;";
+        return @"server={0};database={1};uid={2};password={3};Allow User Variables=True;";
       }
     }
 

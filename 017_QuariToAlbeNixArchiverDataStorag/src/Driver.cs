@@ -10,7 +10,6 @@ using System.Globalization;
 
 using MySql.Data;
 using QuariTo.Utils;
-using QuariTo.Utils.OSSpecific;
 using QuariTo.AlbeNix.Archiver.Enums;
 using QuariTo.AlbeNix.Archiver.XML;
 
@@ -40,7 +39,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
         /// <returns>Encryption identification string</returns>
         private static string GetEncryptionID(CompressionMethod compression, EncryptionMethod encryption)
         {
-            return MD5.hash(compression.ToString() + encryption.ToString());
+            return MD5.hash(ArchiverDataStorage.DeclaredName(compression) + ArchiverDataStorage.DeclaredName(encryption));
         }
 
         public string CreateFilePath(string connectionString, string contentid, string encryptionId)
@@ -79,6 +78,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             {
                 case CompressionMethod.GZIP:
                     return GZipCompressor.Decompress(data);
+                case CompressionMethod.GZIPSHARPZIPLIB:
+                    return GZipSharpZipLibCompressor.Decompress(data);
 
                 default:
                     return data;
@@ -209,9 +210,9 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             return parameters;
         }
 
-        public Parameters.ParameterValues GetParameterValuesFromConnStr(string connectionString)
+        public ConnectionStringParameters.Parameters.ParameterValues GetParameterValuesFromConnStr(string connectionString)
         {
-            Parameters.ParameterValues ret = new Parameters.ParameterValues();
+            ConnectionStringParameters.Parameters.ParameterValues ret = new ConnectionStringParameters.Parameters.ParameterValues();
 
             try
             {
@@ -220,16 +221,16 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                 string[] kv;
 
                 kv = connStrParts[0].Split('=');
-                ret.Add(Parameters.ParameterTypes.DatabaseServer, kv[1]);
+                ret.Add(ConnectionStringParameters.Parameters.ParameterTypes.DatabaseServer, kv[1]);
 
                 kv = connStrParts[1].Split('=');
-                ret.Add(Parameters.ParameterTypes.DatabaseName, kv[1]);
+                ret.Add(ConnectionStringParameters.Parameters.ParameterTypes.DatabaseName, kv[1]);
 
                 kv = connStrParts[2].Split('=');
-                ret.Add(Parameters.ParameterTypes.Username, kv[1]);
+                ret.Add(ConnectionStringParameters.Parameters.ParameterTypes.Username, kv[1]);
 
                 kv = connStrParts[3].Split('=');
-                ret.Add(Parameters.ParameterTypes.Password, kv[1]);
+                ret.Add(ConnectionStringParameters.Parameters.ParameterTypes.Password, kv[1]);
             }
             catch (Exception ex)
             {
@@ -390,8 +391,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             }
         }
 
-        public bool CreateConnectionString(Parameters.ParameterValues dataVaultParameterValues,
-                                           Parameters.ParameterValues oldValues,
+        public bool CreateConnectionString(ConnectionStringParameters.Parameters.ParameterValues dataVaultParameterValues,
+                                           ConnectionStringParameters.Parameters.ParameterValues oldValues,
                                            out string connectionString,
                                            bool withfolder
                                            )
@@ -400,16 +401,16 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
 
             try
             {
-                string newPassword = dataVaultParameterValues[Parameters.ParameterTypes.Password].ToString();
+                string newPassword = dataVaultParameterValues[ConnectionStringParameters.Parameters.ParameterTypes.Password].ToString();
                 if (oldValues != null && newPassword.ToUpperInvariant() == Constants.DefaultPassword.ToUpperInvariant())
                 {
-                    newPassword = oldValues[Parameters.ParameterTypes.Password].ToString();
+                    newPassword = oldValues[ConnectionStringParameters.Parameters.ParameterTypes.Password].ToString();
                 }
 
                 connectionString = string.Format(Config.ConnectionStringPattern,
-                                                 dataVaultParameterValues[Parameters.ParameterTypes.DatabaseServer].ToString(),
-                                                 dataVaultParameterValues[Parameters.ParameterTypes.DatabaseName].ToString(),
-                                                 dataVaultParameterValues[Parameters.ParameterTypes.Username].ToString(),
+                                                 dataVaultParameterValues[ConnectionStringParameters.Parameters.ParameterTypes.DatabaseServer].ToString(),
+                                                 dataVaultParameterValues[ConnectionStringParameters.Parameters.ParameterTypes.DatabaseName].ToString(),
+                                                 dataVaultParameterValues[ConnectionStringParameters.Parameters.ParameterTypes.Username].ToString(),
                                                  newPassword
                                                  );
 
@@ -591,8 +592,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                     sqlCommand.Parameters.Add(Config.VariablePrefix + "PARENTDATAID", MySQL.MySqlDbType.Int64, 8).Value = parentDataId;
                     sqlCommand.Parameters.Add(Config.VariablePrefix + "CID", MySQL.MySqlDbType.String, 47).Value = xmlDataInfo.contentid;
                     sqlCommand.Parameters.Add(Config.VariablePrefix + "ENID", MySQL.MySqlDbType.String, 32).Value = GetEncryptionID(methodCompression, methodEncryption);
-                    sqlCommand.Parameters.Add(Config.VariablePrefix + "COMPRESSION", MySQL.MySqlDbType.String, 10).Value = methodCompression.ToString();
-                    sqlCommand.Parameters.Add(Config.VariablePrefix + "ENCRYPTION", MySQL.MySqlDbType.String, 10).Value = methodEncryption.ToString();
+                    sqlCommand.Parameters.Add(Config.VariablePrefix + "COMPRESSION", MySQL.MySqlDbType.String, 10).Value = ArchiverDataStorage.DeclaredName(methodCompression);
+                    sqlCommand.Parameters.Add(Config.VariablePrefix + "ENCRYPTION", MySQL.MySqlDbType.String, 10).Value = ArchiverDataStorage.DeclaredName(methodEncryption);
                     sqlCommand.Parameters.Add(Config.VariablePrefix + "LOCATIONID", MySQL.MySqlDbType.String, 32).Value = xmlDataInfo.locationid;
                     string fileName = xmlDataInfo.name + xmlDataInfo.extension;
                     if (fileName.Length > 255)
@@ -1855,10 +1856,10 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             get { return false; }
         }
 
-        public bool Connect(string language, string mySqlConnectionString, out string errorMessage, out Parameters.ParameterTypes paramTypeError)
+        public bool Connect(string language, string mySqlConnectionString, out string errorMessage, out ConnectionStringParameters.Parameters.ParameterTypes paramTypeError)
         {
             errorMessage = "";
-            paramTypeError = Parameters.ParameterTypes.NONE;
+            paramTypeError = ConnectionStringParameters.Parameters.ParameterTypes.NONE;
 
             mySqlConnectionString += "Connection Timeout=5;";
 
@@ -1875,19 +1876,19 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
 
                     if (mysqlEx.Number == 53 || mysqlEx.Number == 2)
                     {
-                        paramTypeError = Parameters.ParameterTypes.DatabaseServer;
+                        paramTypeError = ConnectionStringParameters.Parameters.ParameterTypes.DatabaseServer;
                         errorMessage = ResourceUtils.GetString(ResourceUtils.GetCulture(language), "DRIVER_PARAM_DATABASE_SERVER_INVALIDSERVERSPECIFIED", DriverName);
                     }
 
                     if (mysqlEx.Number == 18456)
                     {
-                        paramTypeError = Parameters.ParameterTypes.Username;
+                        paramTypeError = ConnectionStringParameters.Parameters.ParameterTypes.Username;
                         errorMessage = ResourceUtils.GetString(ResourceUtils.GetCulture(language), "DRIVER_PARAM_USER_NOUSERSPECIFIED", DriverName);
                     }
 
                     if (mysqlEx.Number == 4060)
                     {
-                        paramTypeError = Parameters.ParameterTypes.DatabaseName;
+                        paramTypeError = ConnectionStringParameters.Parameters.ParameterTypes.DatabaseName;
                         errorMessage = ResourceUtils.GetString(ResourceUtils.GetCulture(language), "DRIVER_PARAM_DATABASE_NODATABASESPECIFIED", DriverName);
                     }
 

@@ -35,7 +35,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             {
                 // Allow User Variables lets SQL use @-named user variables without MySql.Data
                 // treating them as missing parameters.
-                return "server={0};database={1};uid={2};password={3};Use Procedure Bodies=false;Allow User Variables=True;";
+                return "server={0};database={1};uid={2};password={3};Allow User Variables=True;";
             }
         }
 
@@ -55,7 +55,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             {
                 // Equals the database pattern followed by the file pattern, so changes to either
                 // must be repeated here to keep them aligned.
-                return "server={0};database={1};uid={2};password={3};Use Procedure Bodies=false;Allow User Variables=True;FileSystem={4};";
+                return "server={0};database={1};uid={2};password={3};Allow User Variables=True;FileSystem={4};";
             }
         }
     }

@@ -11,9 +11,8 @@ using CDO;
 using ADODB;
 using QuariTo.Utils;
 using QuariTo.AlbeNix.Archiver;
-using QuariTo.AlbeNix.Archiver.Common.Resources;
+using QuariTo.AlbeNix.Archiver.Resources;
 using QuariTo.AlbeNix.Archiver.Metadata.Extractors.Email;
-using QuariTo.AlbeNix.Archiver.Metadata.Extractors.Email.Properties;
 using QuariTo.AlbeNix.Archiver.XML;
 
 namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
@@ -21,7 +20,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
     /// <summary>
     /// AlbeNix meta-extractor for Email message files
     /// </summary>
-    public class Extractor : Common.Interface.IMetaExtractorComponent
+    public class Extractor : IMetaExtractorComponent
     {
         #region member variables
 
@@ -338,7 +337,8 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
                     // This runs on every exit path, including the early returns and the FatalError
                     // path. The message created in StoreAndExtractData through the ref parameter
                     // is therefore always released here, and never inside that method.
-                    Marshal.ReleaseComObject(msg);
+                    if (Marshal.IsComObject(msg))
+                        Marshal.ReleaseComObject(msg);
                     msg = null;
                 }
             }
@@ -659,9 +659,12 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
                 // are not held until finalization. The message object itself is returned
                 // unreleased, and Analyze releases it in its finally block.
                 objStream.Close();
-                Marshal.ReleaseComObject(objStream);
+                // The CDO and ADODB stand-ins are plain .NET objects, not COM objects.
+                if (Marshal.IsComObject(objStream))
+                    Marshal.ReleaseComObject(objStream);
                 objStream = null;
-                Marshal.ReleaseComObject(dataSource);
+                if (Marshal.IsComObject(dataSource))
+                    Marshal.ReleaseComObject(dataSource);
                 dataSource = null;
             }
             catch (Exception ex)

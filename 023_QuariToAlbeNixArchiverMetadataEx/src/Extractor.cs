@@ -6,6 +6,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using QuariTo.AlbeNix.Archiver.XML;
 using QuariTo.RemoteFileStreaming;
 using QuariTo.Utils;
+using QuariTo.AlbeNix.Archiver.Resources;
 using System.IO;
 
 namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Reflection;
 using QuariTo.AlbeNix.Archiver.XML;
-using QuariTo.AlbeNix.Archiver.Metadata.Configure;
 
 using QuariTo.Utils;
 

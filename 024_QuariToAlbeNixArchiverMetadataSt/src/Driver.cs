@@ -10,6 +10,7 @@ using System.Data;
 using System.IO;
 using QuariTo.Logger;
 using System.Globalization;
+using QuariTo.AlbeNix.Archiver.Resources;
 
 namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
 {
@@ -173,7 +174,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
 									List<XML.ReturnParameters.Parameter> OutParams = new List<XML.ReturnParameters.Parameter>();
 									foreach (SqlParameter outParam in sqlCommand.Parameters)
 									{
-										if (outParam.Direction == ParameterDirection.Output)
+										if (outParam.Direction != ParameterDirection.Input)
 										{
 											XML.ReturnParameters.Parameter newParamNode = new XML.ReturnParameters.Parameter();
 											newParamNode.name = outParam.ParameterName;
@@ -630,10 +631,13 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
 							case XmlVariableDirectionEnum.IN:
 								param.Direction = ParameterDirection.Input;
 								break;
-							// Output parameters take their size from input.length. Any direction
-							// other than IN or OUT keeps the SqlParameter default of Input.
+							// Output parameters take their size from input.length.
 							case XmlVariableDirectionEnum.OUT:
 								param.Direction = ParameterDirection.Output;
+								param.Size = input.length;
+								break;
+							case XmlVariableDirectionEnum.INOUT:
+								param.Direction = ParameterDirection.InputOutput;
 								param.Size = input.length;
 								break;
 						}

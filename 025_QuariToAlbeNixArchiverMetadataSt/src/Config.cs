@@ -53,7 +53,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
         /// </summary>
         public static string ConnectionStringPattern
         {
-            get { return "server={0};database={1};uid={2};password={3};Use Procedure Bodies=false;Allow User Variables=True;Allow User Variables=True;"; }
+            get { return "server={0};database={1};uid={2};password={3};Allow User Variables=True;Allow User Variables=True;"; }
         }
 
     }

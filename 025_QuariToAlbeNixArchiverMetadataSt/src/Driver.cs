@@ -10,7 +10,7 @@ using QuariTo.Utils;
 using QuariTo.AlbeNix.Archiver;
 using QuariTo.AlbeNix.Archiver.XML;
 using System.Reflection;
-using AlbeNix.Archiver.Common.Resources;
+using QuariTo.AlbeNix.Archiver.Resources;
 using System.Globalization;
 
 namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
@@ -399,7 +399,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
                                 foreach (MySqlParameter sqlParam in sqlCommand.Parameters)
                                 {
 
-                                    if (sqlParam.Direction == ParameterDirection.Output)
+                                    if (sqlParam.Direction != ParameterDirection.Input)
                                     {
                                         outputParam = new ReturnParameters.Parameter();
                                         // Maps the parameter name back to the "@" form the request
@@ -555,6 +555,8 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
                                 sqlParam.Value = objParamValue;
                                 break;
                             case XmlVariableTypeEnum.STRING:
+                            case XmlVariableTypeEnum.CHAR:
+                            case XmlVariableTypeEnum.VARCHAR:
                                 sqlParam.MySqlDbType = MySqlDbType.VarChar;
 
                                 if (objParamValue == null)

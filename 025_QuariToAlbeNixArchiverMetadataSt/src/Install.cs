@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Reflection;
 
 using QuariTo.AlbeNix.Archiver.Resources;
-using QuariTo.AlbeNix.Archiver.DataCommon;
 using QuariTo.Utils;
 using QuariTo.AlbeNix.Archiver.XML;
 using System.Xml;

@@ -79,12 +79,11 @@ namespace QuariTo.Utils
         private static List<DirectoryEntry> Find(string baseDN, string filter)
         {
             List<DirectoryEntry> result = new List<DirectoryEntry>();
-            using (DirectorySearcher searcher = new DirectorySearcher(new DirectoryEntry(FormatPath(baseDN)), filter))
-            {
-                searcher.SearchScope = SearchScope.Subtree;
-                foreach (SearchResult sr in searcher.FindAll())
-                    result.Add(sr.GetDirectoryEntry());
-            }
+            // Not disposed: under Mono that disconnects the connection the found entries share.
+            DirectorySearcher searcher = new DirectorySearcher(new DirectoryEntry(FormatPath(baseDN)), filter);
+            searcher.SearchScope = SearchScope.Subtree;
+            foreach (SearchResult sr in searcher.FindAll())
+                result.Add(sr.GetDirectoryEntry());
             return result;
         }
 

@@ -37,7 +37,7 @@ namespace QuariTo.AlbeNix.Archiver.XML
         /// The first declared name of the value ("NONE", "GZIP"): the methods also carry the other
         /// parts' names as aliases, which ToString may return instead.
         /// </summary>
-        private static string DeclaredName(Enum value)
+        public static string DeclaredName(Enum value)
         {
             foreach (System.Reflection.FieldInfo f in value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
             {

@@ -102,7 +102,9 @@ namespace AlbeNix.Archiver.Metadata.Extractor.Office
 							// ReleaseComObject then frees the COM object on this thread rather
 							// than waiting for the finalizer.
 							oleDoc.Close(false);
-							Marshal.ReleaseComObject(oleDoc);
+							// The DSOFile stand-in is a plain .NET object, not a COM object.
+							if (Marshal.IsComObject(oleDoc))
+								Marshal.ReleaseComObject(oleDoc);
 							oleDoc = null;
 						}
 					}

@@ -11,8 +11,6 @@ using QuariTo.Logger;
 using QuariTo.Utils;
 using QuariTo.AlbeNix.Archiver;
 using QuariTo.AlbeNix.Archiver.XML;
-using QuariTo.AlbeNix.Archiver.Data;
-using QuariTo.AlbeNix.Archiver.Data.Framework;
 
 using AlbeNix.Archiver.Metadata.Extractor.Office;
 // ############################################################################

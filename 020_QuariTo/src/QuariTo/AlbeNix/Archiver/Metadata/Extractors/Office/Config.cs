@@ -6,7 +6,6 @@ using System.IO;
 using System.DirectoryServices;
 using System.Threading;
 using QuariTo.Utils;
-using Common.Resources;
 
 namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors.Office
 {
@@ -58,7 +57,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors.Office
                 // Every registry-backed setting below lives under this one key, built from the
                 // base archiver path plus Extractors\ and ExtractorName; renaming the extractor
                 // moves all of them.
-                return Path.Combine(AlbeNix.Archiver.Common.Constants.regPPAPath, string.Format(@"Extractors\{0}", ExtractorName));
+                return Path.Combine(Constants.regPPAPath, string.Format(@"Extractors\{0}", ExtractorName));
             }
         }
 
@@ -427,7 +426,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors.Office
                     // the directory object changes.
                     fullTextListObject = new FullTextContentFilterSelection();
                     byte[] data = null;
-                    if(ADAccess.GetPropertyBytes(ADAccess.GetArchiverPath(ADAccess.MyDistinguishedName), AlbeNix.Archiver.Common.Constants.adContentFilter, out data))
+                    if(ADAccess.GetPropertyBytes(ADAccess.GetArchiverPath(ADAccess.MyDistinguishedName), Constants.adContentFilter, out data))
                     {
                         // A payload of zero or one byte is treated as no filter rather than passed
                         // to Deserialize.
@@ -508,7 +507,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors.Office
             {
                 // When the data path is not set, the empty default makes this a relative
                 // Debug\Office folder, resolved against the process's current directory.
-                string folderName = Path.Combine(RegistryAccess.GetPPAString(AlbeNix.Archiver.Common.Constants.regDataPath, ""), @"Debug\Office");
+                string folderName = Path.Combine(RegistryAccess.GetPPAString(Constants.regDataPath, ""), @"Debug\Office");
                 // Reading this property creates the folder as a side effect, so callers can write
                 // into it without checking.
                 if(!Directory.Exists(folderName))

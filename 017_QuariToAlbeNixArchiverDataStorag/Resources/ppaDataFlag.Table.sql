@@ -1,0 +1,4 @@
+CREATE TABLE `ppaDataFlag` (
+  dataFlagID CHAR(10) NOT NULL PRIMARY KEY,
+  description VARCHAR(255) NULL
+) ENGINE=InnoDB

@@ -1,0 +1,4 @@
+CREATE TABLE `ppaEncryptionMethod` (
+  encryptionMethodID CHAR(10) NOT NULL PRIMARY KEY,
+  description VARCHAR(100) NULL
+) ENGINE=InnoDB

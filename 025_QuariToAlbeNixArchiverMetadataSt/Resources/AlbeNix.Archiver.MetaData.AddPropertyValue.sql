@@ -1,0 +1,4 @@
+CREATE PROCEDURE `AlbeNix_Archiver_MetaData_AddPropertyValue` (IN l_PROPERTY_NAME VARCHAR(100), IN l_PROPERTY_VALUE TEXT)
+BEGIN
+  INSERT IGNORE INTO dbConfig (propertyName, propertyValue) VALUES (l_PROPERTY_NAME, l_PROPERTY_VALUE);
+END

@@ -1,0 +1,13 @@
+CREATE PROCEDURE `AlbeNix_Archiver_MetaData_CreateSearchValue` (IN l_ELEMENTTEXTID VARCHAR(100), IN l_DOCUMENTTYPEID CHAR(10), IN l_TEXTID VARCHAR(100),
+  IN l_CONSTANT VARCHAR(255), OUT l_SEARCHVALUEID BIGINT, OUT l_ERRORCODE INT)
+BEGIN
+  DECLARE v_element BIGINT;
+  SET v_element = (SELECT elementID FROM ppaSearchElements WHERE documentTypeID = l_DOCUMENTTYPEID AND textID = l_ELEMENTTEXTID);
+  IF v_element IS NULL THEN
+    SET l_ERRORCODE = -1;
+  ELSE
+    INSERT INTO ppaSearchValue (elementID, textID, constant) VALUES (v_element, l_TEXTID, l_CONSTANT) ON DUPLICATE KEY UPDATE constant = l_CONSTANT;
+    SET l_SEARCHVALUEID = (SELECT searchValueID FROM ppaSearchValue WHERE elementID = v_element AND textID = l_TEXTID);
+    SET l_ERRORCODE = 0;
+  END IF;
+END

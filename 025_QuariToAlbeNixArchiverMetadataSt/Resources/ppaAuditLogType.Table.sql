@@ -1,0 +1,5 @@
+CREATE TABLE `ppaAuditLogType` (
+  auditLogTypeID CHAR(10) NOT NULL PRIMARY KEY,
+  textID VARCHAR(100) NULL,
+  templateID CHAR(10) NULL
+) ENGINE=InnoDB

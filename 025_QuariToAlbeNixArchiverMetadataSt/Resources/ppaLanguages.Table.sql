@@ -1,0 +1,3 @@
+CREATE TABLE `ppaLanguages` (
+  languageID VARCHAR(10) NOT NULL PRIMARY KEY
+) ENGINE=InnoDB

@@ -1,0 +1,20 @@
+CREATE TABLE `ppaMetaDataSourceLocation` (
+  metaDataSourceLocationID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  metaDataStorageID BIGINT NOT NULL,
+  parentMetaDataSourceLocationID BIGINT NULL,
+  locationID CHAR(32) NOT NULL,
+  entryID VARCHAR(255) NULL,
+  name VARCHAR(255) NULL,
+  extension VARCHAR(50) NULL,
+  location VARCHAR(1000) NULL,
+  metaDataSourceLocationTypeID CHAR(10) NULL,
+  computerName VARCHAR(255) NULL,
+  archiver VARCHAR(255) NULL,
+  dateCreated DATETIME NULL,
+  dateModified DATETIME NULL,
+  dateArchived DATETIME NOT NULL,
+  expiryDate DATETIME NULL,
+  userGuid CHAR(36) NULL,
+  managerGuid CHAR(36) NULL,
+  KEY ixStorage (metaDataStorageID)
+) ENGINE=InnoDB

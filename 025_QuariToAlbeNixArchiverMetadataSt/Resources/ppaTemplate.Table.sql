@@ -1,0 +1,7 @@
+CREATE TABLE `ppaTemplate` (
+  templateID CHAR(10) NOT NULL PRIMARY KEY,
+  xsl LONGTEXT NULL,
+  className VARCHAR(255) NULL,
+  description VARCHAR(255) NULL,
+  xPath VARCHAR(255) NULL
+) ENGINE=InnoDB
