@@ -10,20 +10,22 @@ namespace QuariTo.Common
         Officer,
         SingleUser,
         SingleUserHomeEdition,
-        Exchange,
-        ActiveDirectory,
-        Outbound,
-        Outlook,
-        Portal,
         Server,
-        Standalone,
         Workstation,
-        // The Signatures product (its registry root is SingleUser's) and the Email product (Officer's)
-        // under the other names their parts use.
+        // The Email product, version 8 (its registry root is Officer's) and 9 (SingleUserHomeEdition's),
+        // and the Signatures product, version 2 (SingleUser's), under the other names their parts use.
+        Standalone = Officer,
+        UniversalEmailShield = Officer,
+        AlbeNixEmail8 = Officer,
+        ActiveDirectory = SingleUserHomeEdition,
+        Outbound = SingleUser,
         Signature = SingleUser,
         Signatures = SingleUser,
+        AlbeNixSignatures2 = SingleUser,
         PP5 = SingleUser,
         PP_Signatures = SingleUser,
-        UniversalEmailShield = Officer
+        Portal = SingleUser,
+        Exchange = SingleUser,
+        Outlook = SingleUser
     }
 }

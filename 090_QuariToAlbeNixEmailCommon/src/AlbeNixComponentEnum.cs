@@ -44,5 +44,13 @@ namespace QuariTo.AlbeNix.Email.Common {
 		/// The Reporting Manager component which handles all reporting queries.
 		/// </summary>
 		Reporting = 9,
+		// Names the callers use for the members above.
+		BDMRemote = BitDefender, PolicyFlowManager = BitDefender, ConfigBuilder = ChallengeResponse, Journaling = ChallengeResponse,
+		KAV_MCaffeeLinux = Kaskersky, Cyren = Kaskersky, Kaspersky = Kaskersky, MailProcessor = Processor, Proxy = Processor,
+		SISA_SpamAssasin = Sisa, SISA = Sisa, SMUpdate = Updater, Webmanager = WebManager, AlbeNixMailBackup = MailBackup, SoftUpdate = Updater, BitDefenderAntivirusScanner = BitDefender,
+		KasperskyAntivirusScanner3 = Kaskersky,
+		// Parts that have no member above; each has its own "<Name>Installed" flag.
+		Admin = 10, AlbeNix = 11, AlbeNixSent = 12, AntiSpam = 13, AntiVirus = 14, Archiver = 15, Connector = 16, Cranium = 17,
+		Engine = 18, Exchange2007Agent = 19, PPEDirAuth = 20, SystemEvents = 21,
 	}
 }

@@ -115,5 +115,23 @@ namespace QuariTo.AlbeNix.Email.Common {
 		/// The audit log path is set to the temporary path of the AlbeNix data path in program data.
 		/// </summary>
 		AuditLogPath = 26,
+		// Names the callers use for the paths above.
+		Installation = InstallationPath, InstallationRoot = InstallationPath, InstallationBaseDirectory = InstallationPath, Root = InstallationPath,
+		Bin = InstallationPath, BinaryFolder = InstallationPath, ProductExecutables = InstallationPath, EmailProgramPath = InstallationPath,
+		Program = InstallationPath, Symbol = InstallationPath, PrintingTemplates = InstallationPath,
+		Log = LogPath, Logs = LogPath, ProductEventLogs = LogPath, LocalData = LogPath,
+		Temp = TempPath, TempRoot = TempPath, Temporary = TempPath, TempDirectory = TempPath, ServiceTempDir = TempPath,
+		ExtractedAttachments = TempPath, AlbeNix = TempPath, UserRoot = TempPath,
+		Data = DataPath, DataFolder = DataPath, Config = DataPath, ProgramData = DataPath, ProgramDataSub = DataPath, ProgramDataSub3 = DataPath,
+		Data_KAV = KasperskyDataPath, Signatures = KasperskyPath,
+		Components = AntiSpamComponentPath, AntiSpamCharacteristics = AntiSpamComponentPath, Match = AntiSpamComponentPath, InstalledComponents = AntiSpamComponentPath,
+		Xsl = XsltPath, XSLTDir = XsltPath, Xslt = XsltPath, Replacement = XsltPath, Emails = XsltPath,
+		Setup = SqlScriptPath, Scripts = SqlScriptPath, DATABASE = SqlScriptPath,
+		AdminHelp = HelpPath, Help = HelpPath, EmailReportsPath = ReportPath,
+		MailGatewayPickupPath = PickupPath, ConfigArchivePickup = PickupPath, GetInboundMessagePath = PickupPath, Incoming = PickupPath,
+		Spool = PickupPath, SMTPTransportSpoolOutgoing = PickupPath, Mailbox = PickupPath, TrafficDirectory = PickupPath,
+		SnagProcessingPath = PickupPath, ExpansionOut = PickupPath,
+		ProcessingSinkPending = PickupPendingPath, Sisa = SisaPendingPath,
+		ExchangeBackup = MailBackupPendingPath, DataStore_MailBackup = MailBackupPendingPath,
 	}
 }

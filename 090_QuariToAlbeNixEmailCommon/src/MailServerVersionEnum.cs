@@ -20,5 +20,8 @@ namespace QuariTo.AlbeNix.Email.Common {
 		/// Exchange 2013
 		/// </summary>
 		Exchange2013 = 3,
+		// Versions the callers name that the members above lack.
+		Unknown = -1, ExchangeServer2000 = 4, MS2000 = ExchangeServer2000, Version3 = 5, Intermail60 = 6, Intermail70 = 7,
+		Intermail80 = 8, Mailtraq200x = 9, Solid = 10,
 	}
 }

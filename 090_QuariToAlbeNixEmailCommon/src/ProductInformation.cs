@@ -420,6 +420,12 @@ namespace QuariTo.AlbeNix.Email.Common
                 case AlbeNixComponentEnum.Reporting:
                     valueName = "ReportingInstalled";
                     break;
+                case AlbeNixComponentEnum.Admin: case AlbeNixComponentEnum.AlbeNix: case AlbeNixComponentEnum.AlbeNixSent:
+                case AlbeNixComponentEnum.AntiSpam: case AlbeNixComponentEnum.AntiVirus: case AlbeNixComponentEnum.Archiver:
+                case AlbeNixComponentEnum.Connector: case AlbeNixComponentEnum.Cranium: case AlbeNixComponentEnum.Engine:
+                case AlbeNixComponentEnum.Exchange2007Agent: case AlbeNixComponentEnum.PPEDirAuth: case AlbeNixComponentEnum.SystemEvents:
+                    valueName = component + "Installed";
+                    break;
 				default:
 					throw new Exception("Unknown component type");
 			}

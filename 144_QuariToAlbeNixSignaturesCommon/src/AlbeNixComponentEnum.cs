@@ -10,6 +10,18 @@ namespace QuariTo.AlbeNix.Signatures.Common
         Exchange,
         Outlook,
         Office365,
-        GoogleApps
+        GoogleApps,
+        Enterprise,
+        Console,
+        Server,
+        Signatures,
+        COMMON,
+        PolicyLimit,
+        Engine = Processor,
+        GOOGLEAPPS = GoogleApps,
+        POEXECA = Exchange,
+        POATTACH = GoogleApps,
+        POFILTER = Office365,
+        POUPDATE = Outlook
     }
 }

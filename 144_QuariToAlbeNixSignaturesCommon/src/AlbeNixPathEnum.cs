@@ -13,6 +13,13 @@ namespace QuariTo.AlbeNix.Signatures.Common
         ProcessorPath,
         ToolsPath,
         HelpPath,
-        AuditLogPath
+        AuditLogPath,
+        DataFolder = DataPath,
+        WorkingData = DataPath,
+        Workspace = DataPath,
+        VarPath = DataPath,
+        UpdatesPath = TempPath,
+        Help = HelpPath,
+        ProductBaseFolder = InstallationPath
     }
 }

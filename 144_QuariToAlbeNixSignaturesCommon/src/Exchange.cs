@@ -22,7 +22,13 @@ namespace QuariTo.AlbeNix.Signatures.Common
         Exchange2007, 
         Exchange2010, 
         MicrosoftOnline,
-        Unknown
+        Unknown,
+        Exch2000 = Exchange2000,
+        Exch2003 = Exchange2003,
+        Exch2007 = Exchange2007,
+        Exch2010 = Exchange2010,
+        ExchMSOL = MicrosoftOnline,
+        NoVersion = Unknown
     }
 
 }

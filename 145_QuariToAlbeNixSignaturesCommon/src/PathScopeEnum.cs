@@ -7,6 +7,8 @@ namespace QuariTo.AlbeNix.Signatures.Common
 	{
 		Base,
 		OneLevel,
-		Subtree
+		Subtree,
+		SubTree = Subtree,
+		Unknown = -1
 	}
 }

@@ -6,6 +6,8 @@ namespace QuariTo.AlbeNix.Signatures.Common
 	public enum RuleUserScopeEnum
 	{
 		Include,
-		Exclude
+		Exclude,
+		Member = Include,
+		None = -1
 	}
 }

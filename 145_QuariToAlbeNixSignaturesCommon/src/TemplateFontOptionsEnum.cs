@@ -6,6 +6,12 @@ namespace QuariTo.AlbeNix.Signatures.Common
 	public enum TemplateFontOptionsEnum
 	{
 		Update,
-		Skip
+		Skip,
+		UpdateFont = Update,
+		Default = Update,
+		Specific = Update,
+		Unchanged = Update,
+		KeepFont = Skip,
+		None = Skip
 	}
 }

@@ -8,6 +8,10 @@ namespace QuariTo.AlbeNix.Signatures.Common
 		RtfHtmlPlain = 0,
 		HtmlPlain = 1,
 		Html = 2,
-		Plain = 3
+		Plain = 3,
+		Auto = RtfHtmlPlain,
+		HtmlAndRtf = RtfHtmlPlain,
+		HtmlAndPlainText = HtmlPlain,
+		PlainText = Plain
 	}
 }

@@ -12,5 +12,15 @@ namespace QuariTo.AlbeNix.Signatures.Common
 		GoogleApps = 4,
 		Office365 = 5,
 		Other,
+		LDAP = ActiveDirectory,
+		Ldap = ActiveDirectory,
+		DEFAULT = ActiveDirectory,
+		Google_Apps = GoogleApps,
+		Office_365 = Office365,
+		Config = Office365,
+		Internal = Manual,
+		CUSTOM = Manual,
+		UserList = Manual,
+		None = -1,
 	}
 }

@@ -15,6 +15,14 @@ namespace QuariTo.AlbeNix.Signatures.Common
 		LDAPQuery = 8,
 		LDAPFilter = 9,
 		OrganizationalUnit = 10,
-		Other = 99
+		Other = 99,
+		LdapObject = 11,
+		LocalUser = User,
+		LocalGroup = Group,
+		DynamicDistributionGroup = LDAPQueryGroup,
+		LdapQuery = LDAPQuery,
+		LDIF = LDAPQuery,
+		Unknown = LDAPQuery,
+		LdapFilter = LDAPFilter
 	}
 }

@@ -6,7 +6,6 @@ using System.Security.Principal;
 using System.Drawing;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
-using QuariTo.AlbeNix.Signature.Containers;
 
 namespace QuariTo.AlbeNix.Signatures.Profiles
 {

@@ -86,13 +86,24 @@ namespace QuariTo.MergeFields
     {
         Plain = 1,
         Html = 2,
-        Rtf = 3
+        Rtf = 3,
+        Ascii = 4,
+        TextSql = 5,
+        HTML = Html,
+        HtmlEncoded = Html,
+        RTF = Rtf,
+        PlainText = Plain,
+        Text = Plain
     }
 
     public enum MergeFieldTexOrientationEnum
     {
         LeftToRight = 1,
-        RightToLeft = 2
+        RightToLeft = 2,
+        OnlyRight = 3,
+        Ltr = LeftToRight,
+        DoNothing = LeftToRight,
+        Rtl = RightToLeft
     }
 
     public delegate void GetMergeFieldValueHandler(object sender, GetMergeFieldValueEventArgs e);

@@ -14,7 +14,7 @@ namespace QuariTo.Office365
         IDictionary<string, string> _translations;
 
         public Profiles(ICredentials credentials)
-            : this(credentials, null)
+            : this(credentials, (IOffice365Proxy)null)
         { }
 
         public Profiles(ICredentials credentials, IOffice365Proxy proxy)

@@ -1,6 +1,7 @@
 using System;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
+using System.Management.Automation.Remoting;
 using System.Security;
 
 namespace QuariTo.Office365

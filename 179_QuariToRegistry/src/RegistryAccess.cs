@@ -53,6 +53,13 @@ namespace QuariTo.Registry
                 defValue));
         }
 
+        public static T GetLMValue<T>(ProductTypeEnum productType, string valueName, T defValue)
+        {
+            if (defValue is bool)
+                return (T)(object)GetLMValue(productType, valueName, (bool)(object)defValue);
+            return (T)Convert.ChangeType(GetLMObject(GetProductPath(productType, true), valueName, defValue), typeof(T));
+        }
+
         private static object GetLMObject(string path, string valueName, 
             object defValue)
         {
@@ -279,7 +286,7 @@ namespace QuariTo.Registry
         public static void SetCUValue(ProductTypeEnum productType, string valueName, object value)
         {
             RegistryKey key = null;
-            string path = RegistryAccess.GetProductPath(productType, true);
+            string path = RegistryAccess.GetProductPath(productType, false);
 
             try
             {
@@ -319,7 +326,7 @@ namespace QuariTo.Registry
         public static void SetRootValue(ProductTypeEnum productType, string valueName, object value)
         {
             RegistryKey key = null;
-            string path = RegistryAccess.GetProductPath(productType, true);
+            string path = RegistryAccess.GetProductPath(productType, false);
 
             try
             {

@@ -38,6 +38,7 @@ namespace QuariTo.AlbeNix.Signatures.Common.Settings
         public bool UseNetSecurity { get; set; }
         public string AdministrationLogFormat { get; set; }
         public TimeSpan EngineProcessorThreadPause { get; set; }
+        public string EngineProcessorThreadPriority { get; set; }
         public Boolean EnableWCFOutlookAccess { get; set; }
         public string WCFOutlookUrl { get; set; }
         public Int32 WCFOutlookPort { get; set; }
