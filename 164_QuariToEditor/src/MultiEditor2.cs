@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using Xceed.Editors;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls.ToolBar;
+using ComboBoxItem = Xceed.SmartUI.Controls.ToolBar.ComboBoxItem;
 
 using mshtml;
 

@@ -9,7 +9,7 @@ namespace Xceed.SmartUI.Controls.MenuBar
 {
 	public class SmartMenuBar : SmartControl
 	{
-		public SmartMenuBar() : base(new MenuStrip()) { }
+		public SmartMenuBar() : base(new MenuStrip()) { Dock = DockStyle.Top; }
 		public SmartMenuBar(IContainer container) : this() { if (container != null) container.Add(this); }
 	}
 

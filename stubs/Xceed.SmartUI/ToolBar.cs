@@ -8,7 +8,7 @@ namespace Xceed.SmartUI.Controls.ToolBar
 {
 	public class SmartToolBar : SmartControl
 	{
-		public SmartToolBar() : base(new ToolStrip { GripStyle = ToolStripGripStyle.Hidden }) { }
+		public SmartToolBar() : base(new ToolStrip { GripStyle = ToolStripGripStyle.Hidden }) { Dock = DockStyle.Top; }
 		public SmartToolBar(IContainer container) : this() { if (container != null) container.Add(this); }
 	}
 

@@ -5,13 +5,7 @@ using System.Resources;
 using System.Reflection;
 using Xceed.Grid;
 using Xceed.SmartUI; 
-using Xceed.SmartUI.Controls.Ruler;
-using Xceed.SmartUI.Controls.StepProgressBar;  
-using Xceed.SmartUI.Controls.ButtonGroup;   
-using Xceed.SmartUI.Controls.ShortcutBar;
-using Xceed.SmartUI.Controls.OutlookBar;   
 using Xceed.SmartUI.Controls.MenuBar;
-using Xceed.SmartUI.Controls.Bars;
 using Xceed.UI;
 using Xceed.Editors;
 
