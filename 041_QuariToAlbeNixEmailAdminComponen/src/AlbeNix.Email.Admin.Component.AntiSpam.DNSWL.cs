@@ -9,7 +9,7 @@ using QuariTo.Common;
 using QuariTo.Data.Common;
 
 using QuariTo.AlbeNix.Email.Data.Common;
-using QuariTo.AlbeNix.Email.Data.Common.TableDnsblReturn;
+using static QuariTo.AlbeNix.Email.Data.Common.TableDnsblReturn;
 
 using QuariTo.AlbeNix.Email.Admin.Common;
 

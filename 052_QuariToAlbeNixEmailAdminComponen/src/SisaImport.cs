@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using QuariTo.Common;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
-using QuariTo.AlbeNix.Email.Data.Common.TableFilterElem;
+using static QuariTo.AlbeNix.Email.Data.Common.TableFilterElem;
 using QuariTo.AlbeNix.Email.Resources;
 using Xceed.Grid;
 using Xceed.Grid.Collections;

@@ -28,5 +28,8 @@ namespace QuariTo.AlbeNix.Email.Common {
 		/// AlbeNix Edition
 		/// </summary>
 		EXCHANGE2013 = 5,
+		// Editions the callers name that the members above lack.
+		Email = SMTP, AlbeNix = 6, DMZ = 7, EnterpriseExtendedV3 = 8, EnterpriseV3 = 9, PolicyArchive = 10, PolicyDiscovery = 11,
+		StandardV3 = 12,
 	}
 }

@@ -21,6 +21,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// <summary>
     /// Returns null if not found.
     /// </summary>
-    NullIfNotFound = 2
+    NullIfNotFound = 2,
+		// Names the callers use that the members above lack.
+		DoNotUseAnyCache = 1000, None = 1001,
   }
 }

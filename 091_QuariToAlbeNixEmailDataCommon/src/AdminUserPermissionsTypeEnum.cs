@@ -24,6 +24,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// An admin user object with None permissions. If used, all permissions are set to None, and changes on the item
     /// will not have any effect.
     /// </summary>
-    None = 3
+    None = 3,
+		// Names the callers use for the members above.
+		AdminUser = AlbeNixUser, LocalAdmin = AlbeNixUser, GlobalAdmin = Administrator, NormalUser = LicensedUser,
+		// Names the callers use that the members above lack.
+		Admin = 1000, AdministratorFull = 1001, Global = 1002, IndependentAdmins = 1003, Manager = 1004,
+		NotAllowed = 1005, Super = 1006, SuperAdmin = 1007, Undefined = 1008, strAdmin = 1009,
   }
 }

@@ -29,6 +29,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     ///<summary>
     /// Skip this color classification
     ///</summary>
-    Skip = 9
+    Skip = 9,
+		// Names the callers use that the members above lack.
+		Block = 1000, Blocked_NotEnabled = 1001, CompletedNotSpam = 1002, CompletedSpam = 1003, Failed = 1004,
+		NotCheckedExcluded = 1005, NotProcessed = 1006, Proceed = 1007, SPAM = 1008, SUSPECT = 1009, Safe = 1010,
+		Spam = SPAM, TerminateSpam = 1011, Unknown = 1012, WhiteListed = Whitelisted,
   }
 }

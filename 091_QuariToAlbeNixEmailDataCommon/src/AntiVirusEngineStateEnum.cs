@@ -28,6 +28,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// <summary>
     /// The Antivirus engine has not been started properly because there is a pending update.
     /// </summary>
-    ErrorPendingUpdate = 4
+    ErrorPendingUpdate = 4,
+		// Names the callers use that the members above lack.
+		EngineCrash = 1000, FileCorrupt = 1001, PendingUpdate = 1002, PendingUpdateError = 1003, Starting = 1004,
+		StartingError = 1005, Updating = 1006,
   }
 }

@@ -9,6 +9,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// <summary>
     /// No update options.
     /// </summary>
-    None = 0
+    None = 0,
+		// Names the callers use that the members above lack.
+		Default = 1000,
   }
 }

@@ -20,6 +20,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// <summary>
     /// The update agent is currently performing an update.
     /// </summary>
-    Running = 2
+    Running = 2,
+		// Names the callers use that the members above lack.
+		NotRunning = 1000,
   }
 }

@@ -13,6 +13,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// <summary>
     /// The AlbeNix update agent already is performing another update at this time.
     /// </summary>
-    AlreadyRunning = 1
+    AlreadyRunning = 1,
+		// Names the callers use that the members above lack.
+		UpdaterCurrentlyRunning = 1000,
   }
 }

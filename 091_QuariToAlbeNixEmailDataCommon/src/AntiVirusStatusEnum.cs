@@ -18,6 +18,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     ///<summary>
     /// Skip this color classification
     ///</summary>
-    Skip = 9
+    Skip = 9,
+		// Names the callers use that the members above lack.
+		AffectedByVirus = 1000, Clean = 1001, Dirty = 1002, NotChecked = 1003, NotProcessed = 1004,
+		StoppedProcessing = 1005,
   }
 }

@@ -33,6 +33,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// The updater agent encountered an unknown error condition while trying to perform
     /// the update download.
     /// </summary>
-    ErrorUnknown = 999
-  }
+    ErrorUnknown = 999,
+		// Names the callers use for the members above.
+		NoErrors = Success, FAILURE = ErrorGeneric, Error = ErrorGeneric, TIMEOUT = ErrorTimeout, Timeout = ErrorTimeout,
+		StoppedByService = ErrorShutdown, UnknownException = ErrorUnknown,
+	}
 }

@@ -8,6 +8,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// <summary>
     /// A standard attachment type. Compares only mime information.
     /// </summary>
-    Standard = 1
+    Standard = 1,
+		// Names the callers use that the members above lack.
+		Email = 1000, Extension = 1001, TypedExtension = 1002,
   }
 }

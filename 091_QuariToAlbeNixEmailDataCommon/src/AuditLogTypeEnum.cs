@@ -28,6 +28,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// <summary>
     /// A audit log for deliver copy item.
     /// </summary>
-    DeliverCopy = 5
+    DeliverCopy = 5,
+		// Names the callers use that the members above lack.
+		Copy = 1000,
   }
 }

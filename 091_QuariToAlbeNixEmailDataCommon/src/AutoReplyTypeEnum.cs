@@ -12,6 +12,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// <summary>
     /// Autoreply object of the type AutoReply.
     /// </summary>
-    Normal = 1
+    Normal = 1,
+		// Names the callers use that the members above lack.
+		AutoReplyWithAttachment = 1000, Automated = 1001, NoReply = 1002, StandardReply = 1003, Status = 1004,
+		TemplateReply = 1005,
   }
 }

@@ -15,6 +15,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// <summary>
     /// If all conditions match.
     /// </summary>
-    And = 1
+    And = 1,
+		// Names the callers use that the members above lack.
+		AND = And, ANDConditions = 1000, AllOfAllSelected = 1001, AnyOfAllSelected = 1002, OR = Or,
+		ORConditions = 1003,
   }
 }

@@ -28,6 +28,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// <summary>
     /// Measured date is not between two dates.
     /// </summary>
-    NotBetween = 4
+    NotBetween = 4,
+		// Names the callers use that the members above lack.
+		Bigger = 1000, Eq = 1001, Equal = 1002, Larger = 1003, Less = 1004, LessThan = 1005, MoreThan = 1006,
+		Smaller = 1007,
   }
 }

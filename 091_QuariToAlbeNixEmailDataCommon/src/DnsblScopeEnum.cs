@@ -16,6 +16,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// <summary>
     /// Lookup only the message headers.
     /// </summary>
-    Headers = 2
+    Headers = 2,
+		// Names the callers use that the members above lack.
+		All = 1000, Blacklist = 1001, DnsWhitelist = 1002, HeaderIP = 1003, SCOPE_ALL = 1004,
   }
 }

@@ -15,5 +15,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Rtf = 4,
 
         Unknown = 9,
+		// Names the callers use that the members above lack.
+		HTML = Html, HtmlText = 1000, Plain = 1001, RTF = Rtf, RichText = 1002, Undefined = 1003,
     }
 }

@@ -9,6 +9,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         File = 1,
 
-        Stream = 2
+        Stream = 2,
+		// Names the callers use that the members above lack.
+		Buffer = 1000, Db = 1001, DocumentItem = 1002, ExternalLocal = 1003, Internal = 1004, Memory = 1005,
+		NamedPipe = 1006,
     }
 }

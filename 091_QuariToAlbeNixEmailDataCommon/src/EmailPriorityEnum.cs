@@ -9,6 +9,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         Urgent = 1,
 
-        NonUrgent = 2
+        NonUrgent = 2,
+		// Names the callers use that the members above lack.
+		High = 1000, Low = 1001,
     }
 }

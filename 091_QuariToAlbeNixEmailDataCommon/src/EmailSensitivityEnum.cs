@@ -11,6 +11,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         Private = 2,
 
-        CompanyConfidential = 3
+        CompanyConfidential = 3,
+		// Names the callers use that the members above lack.
+		Confidential = 1000, Restricted = 1001,
     }
 }

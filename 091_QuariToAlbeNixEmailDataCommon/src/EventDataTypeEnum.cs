@@ -18,6 +18,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         WhitelistDomain = 16,
 
-        WhitelistIp = 32
+        WhitelistIp = 32,
+		// Names the callers use that the members above lack.
+		EmailAddressSender = 1000, IPAddress = 1001, Ip = 1002, None = 1003, UNKNOWN = 1004,
     }
 }

@@ -7,6 +7,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     {
         Simple = 0,
 
-        Advanced = 1
+        Advanced = 1,
+		// Names the callers use that the members above lack.
+		FreeText = 1000,
     }
 }

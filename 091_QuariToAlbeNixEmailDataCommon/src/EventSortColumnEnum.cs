@@ -11,6 +11,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         Component = 2,
 
-        Message = 3
+        Message = 3,
+		// Names the callers use that the members above lack.
+		Description = 1000, Event = 1001,
     }
 }

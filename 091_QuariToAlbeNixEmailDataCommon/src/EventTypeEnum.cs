@@ -18,6 +18,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         AntiVirusAlert = 5,
 
-        LicensingError = 6
+        LicensingError = 6,
+		// Names the callers use that the members above lack.
+		AntiVirus = 1000, AntiVirusError = 1001, Information = 1002, SystemError = 1003, Task = 1004, Update = 1005,
     }
 }

@@ -7,6 +7,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     {
         Global = 1,
 
-        User = 2
+        User = 2,
+		// Names the callers use that the members above lack.
+		Any = 1000, FESERVER = 1001, Private = 1002, Public = 1003, Subject = 1004, SubjectAndBody = 1005,
+		global = Global, user = User,
     }
 }

@@ -9,6 +9,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         Delete = 1,
 
-        Deliver = 2
+        Deliver = 2,
+		// Names the callers use that the members above lack.
+		DeleteAfter = 1000, Foldering = 1001, Move = 1002,
     }
 }

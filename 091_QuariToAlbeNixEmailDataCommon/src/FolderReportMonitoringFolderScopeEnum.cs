@@ -7,6 +7,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     {
         Include = 0,
 
-        Exclude = 1
+        Exclude = 1,
+		// Names the callers use that the members above lack.
+		Folder = 1000, IncludeMonitoringFolder = 1001, Individually = 1002,
     }
 }

@@ -16,6 +16,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         DeleteBlacklist = 8, // Blacklisted Messages
 
-        All = 15 // Including Inbox, Whitelist, Deleted and Blacklisted Messages
+        All = 15, // Including Inbox, Whitelist, Deleted and Blacklisted Messages
+		// Names the callers use that the members above lack.
+		AttachCsv = 16, AttachPdf = 32, DeleteAndBlacklist = DeleteBlacklist, DeliverAndWhitelist = DeliverWhitelist,
+		HistMessagesPrivateWhenDisabled = 64, HistMessagesPublicWhenDisabled = 128, Nothing = None, SendAlways = 256,
+		SendIfEmpty = 512, ShowBody = 1024, ShowSubject = 2048, ShowTrusted = 4096, VirusReportRemoveAttach = 8192,
+		VirusReportRemoveZip = 16384,
     }
 }

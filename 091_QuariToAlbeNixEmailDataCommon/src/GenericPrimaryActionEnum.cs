@@ -11,6 +11,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         MoveToFolder = 3,
 
-        Identify = 4
+        Identify = 4,
+		NoAction = 0,
+		// Names the callers use for the members above.
+		Move = MoveToFolder, RedirectTo = Redirect, Block = Reject,
+		// Names the callers use that the members above lack.
+		Delete = 1000, Deliver = 1001, Ignore = 1002,
     }
 }

@@ -5,6 +5,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// </summary>
     public enum GeoIpElemTypeEnum
     {
-        Standard = 1
+        Standard = 1,
+		// Names the callers use that the members above lack.
+		COUNTRY = 1000, Country = COUNTRY, Sender = 1001,
     }
 }

@@ -9,6 +9,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         Headers = 2,
 
-        Both = 3
+        Both = 3,
+		// Names the callers use that the members above lack.
+		EMAIL = 1000, Global = 1001,
     }
 }

@@ -5,6 +5,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// </summary>
     public enum GeoIpTypeEnum
     {
-        Standard = 1
+        Standard = 1,
+		// Names the callers use that the members above lack.
+		Blacklist = 1000, Country = 1001, IP = 1002, Ip4 = 1003,
     }
 }

@@ -5,6 +5,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// </summary>
     public enum GlobalSettingTypeEnum
     {
-        Standard = 1
+        Standard = 1,
+		// Names the callers use that the members above lack.
+		GlobalSettings = 1000, UpdateSetting = 1001,
     }
 }

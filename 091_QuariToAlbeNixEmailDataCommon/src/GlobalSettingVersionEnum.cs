@@ -5,6 +5,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// </summary>
     public enum GlobalSettingVersionEnum
     {
-        AlbeNixEmail8 = 1
+        AlbeNixEmail8 = 1,
+		// Names the callers use that the members above lack.
+		Version2_5_1 = 1000, v1 = 1001,
     }
 }

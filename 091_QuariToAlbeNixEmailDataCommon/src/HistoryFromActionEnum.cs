@@ -9,6 +9,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         MonitoringFolder = 1,
 
-        ChallengeResponse = 2
+        ChallengeResponse = 2,
+		// Names the callers use that the members above lack.
+		CHALLENGERESPONSE = ChallengeResponse, Message = 1000, None = 1001, PICKUPFOLDER = 1002, Pending = 1003,
+		Unknown = 1004,
     }
 }

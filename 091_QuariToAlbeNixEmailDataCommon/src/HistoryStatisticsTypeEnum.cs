@@ -9,6 +9,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         LastDay = 1,
 
-        SinceStart = 2
+        SinceStart = 2,
+		// Names the callers use that the members above lack.
+		Day = 1000, Hour = 1001, OneDay = 1002, OneMonth = 1003, OneWeek = 1004,
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using QuariTo.Data.Common;
-using QuariTo.Editor.DateTimePickerWF;
+using static QuariTo.Editor.DateTimePickerWF;
 
 namespace QuariTo.AlbeNix.Email.Data.Common {
 	/// <summary>

@@ -7,5 +7,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		Sender = 1,
 		Headers = 2,
 		NotAvailable = 3,
+		// Names the callers use that the members above lack.
+		All = 1000, External = 1001, Legacy = 1002,
 	}
 }

@@ -5,6 +5,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum LanguageElemTypeEnum {
 		#region Enum Elements
 		Standard = 1,
+		Binary = 2,
+		// Names the callers use for Standard.
+		Include = Standard,
+		Normal = Standard,
 		#endregion
 	}
 }

@@ -5,5 +5,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum LogMessageFormatEnum {
 		XML = 0,
 		CSV = 1,
+		// Names the callers use that the members above lack.
+		Csv = CSV, Xml = XML,
 	}
 }

@@ -8,6 +8,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum MonitoringEmailTnefBodyFormatEnum {
 		Text = 1,
 		Rtf = 2,
-		Html = 3
+		Html = 3,
+		// Names the callers use that the members above lack.
+		HTML = Html, PlainText = 1000, RTF = Rtf,
 	}
 }

@@ -4,6 +4,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	/// </summary>
 	public enum MonitoringFolderItemAutoDeliverEnum {
 		After = 0,
-		Between = 1
+		Between = 1,
+		// Names the callers use that the members above lack.
+		DateLess = 1000, DateRange = 1001,
 	}
 }

@@ -5,5 +5,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum MonitoringFolderPermissionUserTypeEnum {
 		AdminUser = 0,
 		EmailAddress = 1,
+		Local = AdminUser,
+		// Names the callers use that the members above lack.
+		Global = 1000,
 	}
 }

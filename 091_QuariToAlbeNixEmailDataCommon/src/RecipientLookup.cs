@@ -406,13 +406,13 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 xmlChunkWriter.WriteStartElement("Created");
                 // This serializer is bound to the concrete UserModification class, so Created must
                 // be an instance it can serialize.
-                XmlSerializer xmlSerializerCreated = new XmlSerializer(typeof(QuariTo.Data.Common.UserModification));
+                XmlSerializer xmlSerializerCreated = new XmlSerializer(typeof(UserModification));
                 xmlSerializerCreated.Serialize(xmlChunkWriter, this.Created);
                 xmlChunkWriter.WriteEndElement();
 
                 xmlChunkWriter.WriteStartElement("LastModified");
                 // LastModified is bound to the same concrete UserModification class as Created.
-                XmlSerializer xmlSerializerLastModified = new XmlSerializer(typeof(QuariTo.Data.Common.UserModification));
+                XmlSerializer xmlSerializerLastModified = new XmlSerializer(typeof(UserModification));
                 xmlSerializerLastModified.Serialize(xmlChunkWriter, this.LastModified);
                 xmlChunkWriter.WriteEndElement();
             }

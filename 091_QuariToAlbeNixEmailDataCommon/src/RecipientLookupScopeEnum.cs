@@ -4,6 +4,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	/// </summary>
 	public enum RecipientLookupScopeEnum {
 		OneLevel = 1,
-		Subtree = 2
+		Subtree = 2,
+		// Names the callers use that the members above lack.
+		OU = 1000, SubTree = Subtree, Subdomains = 1001, ThisDomain = 1002,
 	}
 }

@@ -4,6 +4,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	/// </summary>
 	public enum ReportMonitorStateEnum {
 		Stopped = 0,
-		Started = 1
+		Started = 1,
+		// Names the callers use that the members above lack.
+		Running = 1000,
 	}
 }

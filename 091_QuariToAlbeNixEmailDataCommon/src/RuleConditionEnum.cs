@@ -72,5 +72,22 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		ExceptDatabaseQuery = 165,
 		CondMessageIsFromCountry = 85,
 		ExceptMessageIsFromCountry = 185,
+		// Names the callers use that the members above lack.
+		CONDITION_BODYINFILTER = 1000, CONDITION_MSGSIGNED = 1001, CheckHeaderWord = 1002,
+		CheckHeaderWordException = 1003, CondFileInWordFilter = 1004, ConditionMessageTagSpam = 1005,
+		DBTRIGGER = 1006, EXCEPTION_BODYINFILTER = 1007, EXCEPTION_DBTRIGGER = 1008, EXCEPTION_MSGSIGNED = 1009,
+		EXMessageReport = 1010, EXRecipientInFilter = 1011, ExcepFileInWordFilter = 1012,
+		ExceptHeaderNameValue = 1013, ExceptMsgIsoOfLanguage = 1014, ExceptionMessageIsOfFormat = 1015,
+		ExceptionMessageSensitivity = 1016, ExceptionMessageTagSpam = 1017, ExceptionSubjectHasNoText = 1018,
+		Exists_MessageEncrypted = 1019, FileCount = 1020, FileExists = 1021, FileExistsException = 1022,
+		FileIsNotOfSize = 1023, FileIsOfSize = 1024, FileIsSpoofed = 1025, FileIsSpoofedException = 1026,
+		GeneralMsgDeliveryReq = 1027, GeneralMsgDeliveryReqException = 1028, HeaderNameValue = 1029,
+		MessageEncrypted = 1030, MessageIsNotSCL = 1031, MessageIsOfFormat = 1032, MessageIsSCL = 1033,
+		MessageReport = 1034, MessageSensitivity = 1035, MsgDate = 1036, MsgDateException = 1037,
+		MsgIsOfPriority = 1038, MsgIsOfPriorityExcl = 1039, MsgIsoOfLanguage = 1040, MsgSizeGreater = 1041,
+		Msg_Country = 1042, Msg_NotCountry = 1043, NotFileCount = 1044, NotMsgSizeGreater = 1045,
+		NotSubjectWordOrPhrase = 1046, RC_FILE_IN_FILTER = 1047, RE_FILE_IN_FILTER = 1048, RecipientCount = 1049,
+		RecipientCount_Exception = 1050, RecipientInFilter = 1051, SenderInFilter = 1052,
+		SenderInFilterException = 1053, SubjectHasNoText = 1054, SubjectWordOrPhrase = 1055,
 	}
 }

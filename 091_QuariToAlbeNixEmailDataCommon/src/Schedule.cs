@@ -10,14 +10,13 @@ using System.Web;
 using QuariTo.Common;
 using QuariTo.Data;
 using QuariTo.Data.Common;
-using QuariTo.Data.Reporting;
 using QuariTo.Licenses;
 using QuariTo.Logging;
 
 using QuariTo.AlbeNix;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Common;
-using QuariTo.Editor.DateTimePickerWF;
+using static QuariTo.Editor.DateTimePickerWF;
 
 namespace QuariTo.AlbeNix.Email.Data.Common
 {

@@ -8,5 +8,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Bytes = 0,
 		KB,
 		MB,
+		// Names the callers use that the members above lack.
+		B = 1000, Byte = 1001, KByte = 1002, Kb = KB, KiloByte = 1003, KiloBytes = 1004, Kilobyte = KiloByte,
+		Kilobytes = KiloBytes, MegaByte = 1005, MegaBytes = 1006, Megabyte = MegaByte, Megabytes = MegaBytes,
 	}
 }

@@ -9,5 +9,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Numeric,
 		Checkbox,
 		DateTime,
+		// Names the callers use for the members above.
+		SpamCharParameterTypeString = Text, Number = Numeric, Int = Numeric, NUMERICAL = Numeric, INT_INFOONLY = Numeric,
+		CurrencyDoubleEntry = Numeric, Boolean = Checkbox, Date = DateTime,
 	}
 }

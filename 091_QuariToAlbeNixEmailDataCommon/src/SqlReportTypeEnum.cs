@@ -5,6 +5,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// <summary>
 		/// Normal is 1, so 0 is not a member.
 		/// </summary>
-		Normal = 1
+		Normal = 1,
+		// Names the callers use that the members above lack.
+		Standard = 1000,
 	}
 }

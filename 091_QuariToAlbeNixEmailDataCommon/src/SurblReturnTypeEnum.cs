@@ -7,5 +7,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// </summary>
 		AnyResult = 1,
 		Standard,
+		// Names the callers use that the members above lack.
+		All = 1000, Any = 1001, Default = 1002, Mask = 1003, Shortcut = 1004, Specific = 1005,
 	}
 }

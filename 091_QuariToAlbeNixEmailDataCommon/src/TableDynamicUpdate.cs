@@ -43,9 +43,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             rowValues["Host"] = host;
             rowValues["ProxyType"] = (short)proxyType;
             rowValues["ProxyDescriptor"] = proxyCredentials.Descriptor;
-            // TotalMinutes is a double and keeps fractions, so 90 seconds is stored as 1.5. The
-            // reader casts the column to int, so the stored column type decides what comes back.
-            rowValues["UpdateIntervalMin"] = updateInterval.TotalMinutes;
+            // Whole minutes, as the reader casts the column to int.
+            rowValues["UpdateIntervalMin"] = (int)updateInterval.TotalMinutes;
 
             rowValues["CDate"] = DateTime.Now;
             rowValues["CUser"] = user.Name;

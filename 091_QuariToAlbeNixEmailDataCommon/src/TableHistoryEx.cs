@@ -7,7 +7,7 @@ using QuariTo.Data.Common;
 using QuariTo.Data;
 using QuariTo.Common;
 using System.Net;
-using Esent.Interop;
+using Microsoft.Isam.Esent.Interop;
 using System.Web;
 
 using QuariTo.AlbeNix.Email.Common;

@@ -11,7 +11,6 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
 		using QuariTo.Data;
 		using QuariTo.Data.Common;
-		using QuariTo.Data.Common.Schema;
 
 		[Serializable]
 		public class TableMergeField : BaseTable, IXmlDataTableSerializable

@@ -9,7 +9,6 @@ using System.Reflection;
 using QuariTo.Common;
 using QuariTo.Data;
 using QuariTo.Data.Common;
-using QuariTo.Email;
 
 namespace QuariTo.AlbeNix.Email.Data.Common
 {

@@ -2,7 +2,7 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using Esent.Interop;
+using Microsoft.Isam.Esent.Interop;
 
 using QuariTo.AlbeNix.Email.Common;
 using QuariTo.Data;
@@ -36,7 +36,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         #region Methods
 
-        public int? AddRuleUser(QuariTo.AlbeNix.Email.Common.IAdminUser user, IRule rule, ILicensedUser licensedUser, RuleUserScopeEnum scope)
+        public int? AddRuleUser(IAdminUser user, IRule rule, ILicensedUser licensedUser, RuleUserScopeEnum scope)
         {
             return AddRuleUser(user as IUser, rule, licensedUser, scope);
         }
@@ -55,7 +55,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             return AddRow(row);
         }
 
-        public bool UpdateRuleUser(QuariTo.AlbeNix.Email.Common.IAdminUser user, IRuleUser ruleUser)
+        public bool UpdateRuleUser(IAdminUser user, IRuleUser ruleUser)
         {
             return UpdateRuleUser(user as IUser, ruleUser);
         }

@@ -9,5 +9,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Tag,
 		Disclaimer,
 		Stationary,
+		// Names the callers use that the members above lack.
+		AutoReply = 1000, DisclaimerStandard = Disclaimer, DisclaimerStationary = Stationary, Email = Notification,
+		External = 1001, PlainText = 1002, RULES_TAGS = 1003, Signature = 1004, Stationery = Stationary, Text = 1005,
 	}
 }

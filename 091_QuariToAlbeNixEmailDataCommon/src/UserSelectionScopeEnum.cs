@@ -8,5 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		None = 0,
 		OneLevel,
 		Subtree,
+		// Names the callers use that the members above lack.
+		Base = 1000, GlobalServer = 1001, Included = 1002, Recursive = 1003,
 	}
 }

@@ -11,7 +11,9 @@ using QuariTo.Logging;
 using QuariTo.NamedPipes;
 using data = QuariTo.Data;
 using registry = QuariTo.Registry;
+#if EMAIL_ENGINE
 using engineRules = QuariTo.AlbeNix.Email.Engine.Rules;
+#endif
 
 namespace QuariTo.DataManager.Processor
 {
@@ -107,6 +109,7 @@ namespace QuariTo.DataManager.Processor
 							returnByteArray=(ro.Object as data.DBCommand).Request(dsm, requestFormatting);
 							break;
 						}
+#if EMAIL_ENGINE
 						case Constants.procSmtpCommand:
 						{
 							using (SmtpCommandProcessor scp=new SmtpCommandProcessor(_log, dsm, _localComputer, requestFormatting))
@@ -115,6 +118,7 @@ namespace QuariTo.DataManager.Processor
 							}
 							break;
 						}
+#endif
 					}
 				}
 			}
@@ -160,6 +164,7 @@ namespace QuariTo.DataManager.Processor
 		}
 	}
 
+#if EMAIL_ENGINE
 	class SmtpMailFromCommandProcessor: IDisposable
 	{
 		private Log									_log		= null;
@@ -226,6 +231,7 @@ namespace QuariTo.DataManager.Processor
 
 		#endregion
 	}
+#endif
 
 	public static class Constants
 	{

@@ -8,11 +8,15 @@ using QuariTo.Data.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Common.Settings;
+#if MIGRATION
 using QuariTo.AlbeNix.Email.Migration;
+#endif
 using System.Diagnostics;
 using System.IO;
 using QuariTo.Common;
+#if BAYESIAN
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter;
+#endif
 
 #endregion
 
@@ -40,10 +44,12 @@ namespace QuariTo.AlbeNix.Email.Utilities
                 // "/" or "-" prefix.
                 switch (args[0].ToLower())
                 {
+#if BAYESIAN
                     case "/b":
                     case "-b":
                         MigrateBayesianDatabase();
                         break;
+#endif
                     case "/d":
                     case "-d":
                         CreateDatabaseLocal(args[1]);
@@ -64,6 +70,7 @@ namespace QuariTo.AlbeNix.Email.Utilities
                     case "-c":
                         ConfigureInstanceLocal(args[1], Convert.ToInt32(args[2]), args[3], args[4], CultureInfo.GetCultureInfo(args[5]));
                         break;
+#if MIGRATION
                     case "/pp6":
                     case "-pp6":
                     case "/pp7":
@@ -95,6 +102,7 @@ namespace QuariTo.AlbeNix.Email.Utilities
                         // writes to the path in args[5].
                         MigrateInstallationPP7Local(args[1], args[5], 1, args[6], true);
                         break;
+#endif
                     case "/buildgroupcache":
                     case "-buildgroupcache":
                         // With allUsers true the cache covers all users. The buildgroupcache2
@@ -270,6 +278,7 @@ namespace QuariTo.AlbeNix.Email.Utilities
             Console.WriteLine("Instance updated successfully.");
         }
 
+#if MIGRATION
         /// <summary>
         /// This copies settings from an older installation at src into instance id of the database
         /// under dst. asComponentPath is passed through to Migrate.
@@ -323,6 +332,8 @@ namespace QuariTo.AlbeNix.Email.Utilities
             }
         }
 
+#endif
+#if BAYESIAN
         /// <summary>
         /// This takes no arguments. TokenManager chooses its own source and target for the
         /// conversion to ESENT.
@@ -336,6 +347,7 @@ namespace QuariTo.AlbeNix.Email.Utilities
 
             Console.WriteLine("Migration completed.");
         }
+#endif
 
         /// <summary>
         /// The order of steps is: stop the service, repair the database, rebuild the cache, set the

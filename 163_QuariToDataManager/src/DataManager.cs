@@ -17,7 +17,6 @@ using QuariTo.Logging;
 using QuariTo.NamedPipes;
 using QuariTo.NamedPipes.Interop;
 using QuariTo.Registry;
-using CommonStrings = QuariTo.Common.Strings;
 using QuariTo.Common;
 
 namespace QuariTo.DataManager

@@ -1,0 +1,11 @@
+namespace QuariTo.DataManager
+{
+    public enum DataManagerStateEnum
+    {
+        Stopped,
+        Starting,
+        Running,
+        Started = Running,
+        Stopping
+    }
+}

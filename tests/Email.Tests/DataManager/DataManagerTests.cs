@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Xml;
+using Microsoft.Isam.Esent.Interop;
+using QuariTo.AlbeNix.Email.Data.Common;
+using QuariTo.AlbeNix.Email.Engine.Common;
+using QuariTo.Common;
+using QuariTo.Data;
+using QuariTo.Data.Common;
+using QuariTo.DataManager.Processor;
+using QuariTo.Logging;
+using Xunit;
+
+namespace Email.Tests.DataManager
+{
+    public class DataManagerTests : IDisposable
+    {
+        private class PipeTable : BaseTable
+        {
+            public PipeTable(string pipe, string table) : base(new ProcessorComputer(ProductTypeEnum.Officer, ".", 0), pipe, table) { }
+        }
+
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "dm-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly string _db;
+
+        public DataManagerTests()
+        {
+            Directory.CreateDirectory(_dir);
+            _db = Path.Combine(_dir, "AlbeNixEmail.edb");
+            AlbeNixDB.CreateDatabase(_db);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_dir, true); } catch { }
+        }
+
+        // The DataManager's console start beside its settings, with its files in the test folder,
+        // one pipe manager on a pipe of its own and no remoting, so that it runs beside a service.
+        private Process StartDataManager(string pipe)
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Path.Combine(bin, "QuariTo.DataManager.exe.config"));
+            Action<string, string> set = (name, value) => doc.SelectSingleNode("//setting[@name='" + name + "']/value").InnerXml = value;
+            Func<string, string> list = item => "<ArrayOfString><string>" + item + "</string></ArrayOfString>";
+            set("NumberOfPipeManagers", "1");
+            set("PipeManagerNames", list(pipe));
+            set("ESEInstanceNames", list(Path.Combine(_dir, "ConfigInstance")));
+            set("ESEDBNames", list(_db));
+            set("RequestProcessors", list(Path.Combine(bin, "AlbeNix.Email.Engine.dll")));
+            set("DebugLogFilename", Path.Combine(_dir, "DataManager.xml"));
+            set("TcpListenerPort", "0");
+            set("IpcListenerPort", new Random().Next(20000, 60000).ToString());
+            XmlElement migration = (XmlElement)doc.SelectSingleNode("//setting[@name='PerformanceMonitor']").CloneNode(true);
+            migration.SetAttribute("name", "MigrationMode");
+            migration["value"].InnerText = "True";
+            doc.SelectSingleNode("//setting").ParentNode.AppendChild(migration);
+            string exe = Path.Combine(_dir, "QuariTo.DataManager.exe");
+            File.Copy(Path.Combine(bin, "QuariTo.DataManager.exe"), exe);
+            doc.Save(exe + ".config");
+
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" /debug") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+            psi.EnvironmentVariables["MONO_PATH"] = bin;
+            Process process = Process.Start(psi);
+            Assert.Contains("running", process.StandardOutput.ReadLine());
+            return process;
+        }
+
+        [Fact]
+        public void PipeManagerWithProcessorAnswersDBCommand()
+        {
+            string pipe = "EMAILTESTS" + Guid.NewGuid().ToString("N");
+            using (Process dataManager = StartDataManager(pipe))
+            {
+                try
+                {
+                    PipeTable table = new PipeTable(pipe, "Country");
+                    Dictionary<string, object> row = new Dictionary<string, object>();
+                    row["Code"] = "NZ";
+                    row["Name"] = "New Zealand";
+                    Assert.NotNull(table.AddRow(row));
+                    Assert.Contains(table.Rows, r => "New Zealand".Equals(r["Name"]));
+                }
+                finally
+                {
+                    dataManager.StandardInput.WriteLine();
+                    if (!dataManager.WaitForExit(30000)) dataManager.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void ProcessorAnswersErrorsWithFailureOrNothing()
+        {
+            Instance instance = new Instance("dm-tests-" + Guid.NewGuid().ToString("N"));
+            instance.Init();
+            using (DataSessionManager dsm = new DataSessionManager(instance, _db))
+            using (RequestProcessor processor = new RequestProcessor())
+            {
+                processor.Initalize(new Log("DataManagerTests", Path.Combine(_dir, "processor.log"), "1MB"));
+
+                // an object name that no case handles gets no answer
+                Assert.Null(processor.Process(dsm, new RequestObject("NoSuchCommand", null).Serialize()));
+
+                // unreadable request bytes and a DB command on a missing table come back as failures
+                foreach (byte[] request in new[] { new byte[] { 1, 2, 3 },
+                    new RequestObject("DBCommand", new DBCommand(DBCommandTypeEnum.Fill, "NoSuchTable", false)).Serialize() })
+                {
+                    ReturnObject reply = ReturnObject.Deserialize(processor.Process(dsm, request), RequestFormattingTypeEnum.Binary);
+                    Assert.Equal(ReturnResultEnum.Failure, reply.Result);
+                    Assert.IsType<RequestErrorObject>(reply.Object);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using QuariTo.AlbeNix.Email.Data.Common;
+using QuariTo.Common;
+using QuariTo.Data;
+using Xunit;
+
+namespace Email.Tests.Data
+{
+    public class FilterTests : IDisposable
+    {
+        private readonly EmailDatabase _db = new EmailDatabase();
+
+        public void Dispose() { _db.Dispose(); }
+
+        private IFilter AddBlacklist()
+        {
+            using (TableFilter t = new TableFilter(_db.Installation, _db.Dsm))
+                return t.AddFilter(_db.User, _db.Folder, FilterTypeEnum.Email, PredefinedFilterTypeEnum.BlacklistEmail, "Blacklist", "", false, false, 0, Guid.NewGuid(), null);
+        }
+
+        [Fact]
+        public void AddressEntryIsFoundByTheKeyTheEngineSeeks()
+        {
+            IFilter filter = AddBlacklist();
+            using (TableFilterElem t = new TableFilterElem(_db.Installation, _db.Dsm))
+            {
+                t.AddFilterElem(_db.User, filter, FilterElemScopeEnum.Global, new FilterExpression("Spam@Example.com", FilterExpressionTypeEnum.Text, false), false, 0, null, Guid.NewGuid());
+
+                // The engine seeks FilterId, Type and the sender's address hash (108 Filter).
+                List<DBIndexValueDefinition> key = new List<DBIndexValueDefinition>();
+                key.Add(new DBIndexValueDefinition(typeof(int), filter.Id));
+                key.Add(new DBIndexValueDefinition(typeof(short), (short)FilterExpressionTypeEnum.Text));
+                key.Add(new DBIndexValueDefinition(typeof(int), new EmailAddress("spam@example.COM").AddressHash));
+                List<Dictionary<string, object>> rows = t.GetByIndex("FILTER_TYPE_HASH", key);
+
+                Assert.Single(rows);
+                Assert.Equal("Spam@Example.com", rows[0]["Data"]);
+            }
+        }
+
+        [Fact]
+        public void UserEntriesAreOnlyListedForTheirUser()
+        {
+            IFilter filter = AddBlacklist();
+            using (TableFilterElem t = new TableFilterElem(_db.Installation, _db.Dsm))
+            {
+                t.AddFilterElem(_db.User, filter, FilterElemScopeEnum.Global, new FilterExpression("a@example.com", FilterExpressionTypeEnum.Text, false), false, 0, null, Guid.NewGuid());
+                t.AddFilterElem(_db.User, filter, FilterElemScopeEnum.User, new FilterExpression("b@example.com", FilterExpressionTypeEnum.Text, false), false, 0, new User("bob@example.com"), Guid.NewGuid());
+
+                Assert.Equal(2, t.FilterElems(filter, new User("bob@example.com")).Count);
+                Assert.Single(t.FilterElems(filter, new User("eve@example.com")));
+                Assert.Equal(2, t.FilterElems(filter, null).Count);
+            }
+        }
+
+        [Fact]
+        public void IpRangeElementsStayWithTheirRange()
+        {
+            using (TableIpRange tr = new TableIpRange(_db.Installation, _db.Dsm))
+            using (TableIPRangeElem te = new TableIPRangeElem(_db.Installation, _db.Dsm))
+            {
+                IIpRange block = tr.AddIpRange(_db.User, 1, _db.Folder, IpRangeTypeEnum.BlacklistIP, IpRangeScopeEnum.Sender, "Block", "", true, false, null, false);
+                IIpRange allow = tr.AddIpRange(_db.User, 2, _db.Folder, IpRangeTypeEnum.WhitelistIP, IpRangeScopeEnum.Sender, "Allow", "", true, false, null, false);
+                te.AddIpRangeElem(_db.User, block, IpAddressMaskTypeEnum.IpAddress, IPAddress.Parse("10.1.2.3"), null);
+                te.AddIpRangeElem(_db.User, block, IpAddressMaskTypeEnum.IpMask, IPAddress.Parse("192.168.0.0"), IPAddress.Parse("255.255.0.0"));
+                te.AddIpRangeElem(_db.User, allow, IpAddressMaskTypeEnum.IpAddress, IPAddress.Parse("127.0.0.1"), null);
+
+                List<IIpRangeElem> elems = te.IpRangeElemsEx(block);
+                Assert.Equal(2, elems.Count);
+                IIpRangeElem single = elems.Find(e => e.Mask == null);
+                Assert.Equal(IPAddress.Parse("10.1.2.3"), single.IpAddress);
+
+                te.DeleteAllIpRangeElems(block);
+                Assert.Empty(te.IpRangeElemsEx(block));
+                Assert.Single(te.IpRangeElemsEx(allow));
+            }
+        }
+    }
+}
