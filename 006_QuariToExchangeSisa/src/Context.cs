@@ -8,7 +8,6 @@ using System.Xml.XPath;
 using System.DirectoryServices;
 using System.IO;
 using Interop.ActiveDS;
-using Interop.CDO;
 using ADODB;
 using QuariTo.Common;
 using Logging = QuariTo.Logging;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using QuariTo.Logging;
+using QuariTo.Common;
 
 namespace QuariTo.Exchange.Sisa
 {

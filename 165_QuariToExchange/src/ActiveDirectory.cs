@@ -158,7 +158,15 @@ namespace QuariTo.Exchange
             Exchange2003,
             Exchange2007,
             Exchange2010,
-            Unknown
+            Unknown,
+            E2000 = Exchange2000,
+            E2003 = Exchange2003,
+            E2007 = Exchange2007,
+            E2010 = Exchange2010,
+            Ex2k = Exchange2000,
+            Ex2k3 = Exchange2003,
+            Ex2k7 = Exchange2007,
+            Ex2k10 = Exchange2010
         }
 
         /// <summary>

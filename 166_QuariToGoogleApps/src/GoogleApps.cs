@@ -421,6 +421,14 @@ namespace QuariTo.GoogleApps
         { }
 
         /// <summary>
+        /// Creates a new administration credentials for the specified domain (the text before any '|'),
+        /// signed in with the specified credentials, and proxy
+        /// </summary>
+        public Administration(string domain, ICredentials credentials, IWebProxy proxy)
+            : this(new List<ICredentials> { new DomainCredentials(domain.Split('|')[0], credentials) }, proxy)
+        { }
+
+        /// <summary>
         /// Creates a new administration credentials with the specified credentials and proxy
         /// </summary>
         /// <param name="credentials">google credentials with domain administrator access</param>

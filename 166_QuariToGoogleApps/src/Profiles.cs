@@ -27,7 +27,7 @@ namespace QuariTo.GoogleApps
         /// <param name="domain">Google Apps domain</param>
         /// <param name="credentials">credentials of a domain administrator</param>
         public Profiles(string domain, ICredentials credentials)
-            : this(domain, credentials, null)
+            : this(domain, credentials, (IWebProxy)null)
         {
         }
 

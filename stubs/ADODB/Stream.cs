@@ -15,7 +15,7 @@ namespace ADODB
 
     public enum StreamOpenOptionsEnum { adOpenStreamUnspecified = -1, adOpenStreamAsync = 1, adOpenStreamFromRecord = 4 }
 
-    public class Stream : System.IO.Stream
+    public partial class Stream : System.IO.Stream
     {
         private MemoryStream data = new MemoryStream();
         private StreamTypeEnum type = StreamTypeEnum.adTypeText;
@@ -98,6 +98,10 @@ namespace ADODB
         }
     }
 
+    public class StreamClass : Stream
+    {
+    }
+
     public class Field
     {
         private readonly string name;
@@ -116,7 +120,7 @@ namespace ADODB
     /// Fields by name (case-insensitive) or index. Asking for a name that is not there adds an
     /// empty field (Value null), as a CDO message does for the properties of its schemas.
     /// </summary>
-    public class Fields : IEnumerable
+    public partial class Fields : IEnumerable
     {
         private readonly List<Field> list = new List<Field>();
 

@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 
 namespace CDO
 {
-    public interface IDataSource
+    public partial interface IDataSource
     {
         /// <summary>
         /// Loads the object from an ADODB stream ("_Stream"), read from its current position.
@@ -26,6 +26,8 @@ namespace CDO
         IBodyParts Attachments { get; }
         string TextBody { get; }
         string HTMLBody { get; }
+        IBodyPart TextBodyPart { get; }
+        IBodyPart HTMLBodyPart { get; }
         DateTime SentOn { get; }
         string From { get; }
         string ReplyTo { get; }
@@ -39,6 +41,7 @@ namespace CDO
     {
         string ContentMediaType { get; }
         string FileName { get; }
+        string Charset { get; }
         ADODB.Stream GetDecodedContentStream();
     }
 
@@ -48,7 +51,7 @@ namespace CDO
         IBodyPart this[int Index] { get; }
     }
 
-    public class Message : IMessage, IDataSource
+    public partial class Message : IMessage, IDataSource
     {
         public const string MailHeader = "urn:schemas:mailheader:";
         private MimePart root = MimePart.Parse("");
@@ -56,6 +59,7 @@ namespace CDO
         private BodyParts attachments = new BodyParts();
         private string textBody = "";
         private string htmlBody = "";
+        private MimePart textPart, htmlPart;
 
         public void OpenObject(object Source, string InterfaceName)
         {
@@ -79,6 +83,7 @@ namespace CDO
             }
             attachments = new BodyParts();
             textBody = htmlBody = "";
+            textPart = htmlPart = null;
             Collect(root);
         }
 
@@ -97,9 +102,9 @@ namespace CDO
             }
             bool inline = !part.IsAttachment && part.FileName.Length == 0;
             if (inline && part.MediaType == "text/plain" && textBody.Length == 0)
-                textBody = part.Text;
+                textBody = (textPart = part).Text;
             else if (inline && part.MediaType == "text/html" && htmlBody.Length == 0)
-                htmlBody = part.Text;
+                htmlBody = (htmlPart = part).Text;
             else
                 attachments.Add(part);
         }
@@ -116,6 +121,8 @@ namespace CDO
         public IBodyParts Attachments { get { return attachments; } }
         public string TextBody { get { return textBody; } }
         public string HTMLBody { get { return htmlBody; } }
+        public IBodyPart TextBodyPart { get { return textPart; } }
+        public IBodyPart HTMLBodyPart { get { return htmlPart; } }
         public string From { get { return Header("from"); } }
         public string ReplyTo { get { return Header("reply-to"); } }
         public string To { get { return Header("to"); } }
@@ -148,6 +155,10 @@ namespace CDO
                 return new DateTimeOffset(time, TimeSpan.FromMinutes(offset)).LocalDateTime;
             }
         }
+    }
+
+    public class MessageClass : Message
+    {
     }
 
     public class BodyParts : IBodyParts
