@@ -16,5 +16,6 @@ CREATE TABLE `ppaMetaDataSourceLocation` (
   expiryDate DATETIME NULL,
   userGuid CHAR(36) NULL,
   managerGuid CHAR(36) NULL,
+  isDefaultLocationDeleted BIT NOT NULL DEFAULT 0,
   KEY ixStorage (metaDataStorageID)
 ) ENGINE=InnoDB

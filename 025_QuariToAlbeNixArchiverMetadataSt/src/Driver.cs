@@ -798,7 +798,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
                         // Both names are lowered before comparison, so the lookup is
                         // case-insensitive only if the query compares against lowered or
                         // case-insensitive columns.
-                        sqlComm.Parameters.AddWithValue("@objName", objectName.ToLower());
+                        sqlComm.Parameters.AddWithValue("@objName", (objectName ?? string.Empty).ToLower());
                         sqlDreader = sqlComm.ExecuteReader();
 
                         if (sqlDreader.Read())

@@ -75,6 +75,8 @@ namespace Archiver.Tests.Extractors
                 Assert.Equal(MetaStorageResult.NoErrors, driver.Store(cs, meta));
                 Assert.Equal("Q3 report|PLAIN|mail", MariaDb.Scalar(db, "SELECT CONCAT_WS('|', subject, format, name) FROM AlbeNix_Archiver_Data_EML"));
                 Assert.Equal(2L, Convert.ToInt64(MariaDb.Scalar(db, "SELECT COUNT(*) FROM ppaEmailMessageRecipient")));
+                Assert.Equal("EXTR_EML|EML", MariaDb.Scalar(db, "SELECT CONCAT_WS('|', f.metaDataFlagID, c.documentTypeID) FROM ppaMetaDataStorageFlag f, ppaMetaDataContentType c WHERE c.contentType = 'message/rfc822'"));
+                Assert.Contains("Q3 report", (string)MariaDb.Scalar(db, "SELECT headers FROM ppaMetaDataFullText"));
             }
             finally
             {

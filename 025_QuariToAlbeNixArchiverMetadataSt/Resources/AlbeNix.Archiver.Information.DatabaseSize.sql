@@ -1,0 +1,4 @@
+CREATE PROCEDURE `AlbeNix_Archiver_Information_DatabaseSize` ()
+BEGIN
+  SELECT IFNULL(SUM(DATA_LENGTH + INDEX_LENGTH), 0) AS size FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE();
+END

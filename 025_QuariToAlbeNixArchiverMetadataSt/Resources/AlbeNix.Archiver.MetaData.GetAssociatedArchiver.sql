@@ -1,0 +1,5 @@
+CREATE PROCEDURE `AlbeNix_Archiver_MetaData_GetAssociatedArchiver` (IN l_LOCATIONID CHAR(32), OUT l_ARCHIVER VARCHAR(255), OUT l_ERRORCODE INT)
+BEGIN
+  SET l_ARCHIVER = IFNULL((SELECT MIN(archiver) FROM ppaMetaDataSourceLocation WHERE locationID = l_LOCATIONID), '');
+  SET l_ERRORCODE = 0;
+END

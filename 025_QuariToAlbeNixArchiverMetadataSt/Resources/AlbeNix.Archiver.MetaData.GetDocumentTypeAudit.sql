@@ -1,0 +1,5 @@
+CREATE PROCEDURE `AlbeNix_Archiver_MetaData_GetDocumentTypeAudit` (IN l_DOCUMENTTYPEID CHAR(10), OUT l_AUDIT BIT, OUT l_ERRORCODE INT)
+BEGIN
+  SET l_AUDIT = IFNULL((SELECT audit FROM ppaDocumentType WHERE documentTypeID = l_DOCUMENTTYPEID), 1);
+  SET l_ERRORCODE = 0;
+END

@@ -1,0 +1,13 @@
+CREATE TABLE `ppaProcessError` (
+  processErrorID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  processErrorTypeID CHAR(10) NOT NULL,
+  archiverID BIGINT NULL,
+  agentID BIGINT NULL,
+  component VARCHAR(100) NULL,
+  name VARCHAR(100) NULL,
+  extension VARCHAR(10) NULL,
+  location VARCHAR(4000) NULL,
+  details VARCHAR(1000) NULL,
+  stack VARCHAR(1000) NULL,
+  dateCreated DATETIME NOT NULL
+) ENGINE=InnoDB
