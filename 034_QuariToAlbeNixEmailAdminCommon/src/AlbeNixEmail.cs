@@ -12,7 +12,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
         /// </summary>
         None = 0,
         RunConfigurationWizard = 1,
-        AntiVirusNotification = 2
+        AntiVirusNotification = 2,
+        /// <summary>A plain connect from the login or reconnect command.</summary>
+        Standard = None,
+        /// <summary>Connect the local installations at start-up with the current Windows user.</summary>
+        AutoLogin = 4
     }
 
     #endregion
@@ -75,7 +79,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
     public enum OpenAttachmentTypeEnum
     {
         Open,
-        Save
+        Save,
+        View = Open,
+        OpenWith = Open
     }
     #endregion
 
@@ -84,7 +90,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
     public enum ReloadInstallationEnum
     {
         Reload,
-        None
+        None,
+        DontReload = None,
+        Reconnect = Reload
     }
     #endregion
 

@@ -15,6 +15,7 @@ using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Resources;
+using Settings = QuariTo.AlbeNix.Email.Common.Settings;
 
 namespace QuariTo.AlbeNix.Email.Admin.Common
 {

@@ -7,6 +7,7 @@ using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.Registry;
 using QuariTo.Licenses;
+using Settings = QuariTo.AlbeNix.Email.Common.Settings;
 
 namespace QuariTo.AlbeNix.Email.Admin.Common
 {

@@ -9,7 +9,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 	/// Presents a stored monitoring folder to the admin UI. Data members forward to the wrapped
 	/// IMonitoringFolder, and setters write through to it.
 	/// </summary>
-	public class AlbeNixEmailMonitoringFolder : IAlbeNixEmailMonitoringFolder
+	public class AlbeNixEmailMonitoringFolder : IAlbeNixEmailMonitoringFolder, IAlbeNixEmailFolder
 	{
 		//primary interface
 		private IAlbeNixEmailComponent				_component;

@@ -9,6 +9,8 @@ using System.IO;
 
 namespace QuariTo.AlbeNix.Email.Admin.Common
 {
+    using Registry = Microsoft.Win32.Registry;
+
     /// <summary>
     /// Saves and restores window, panel and grid column layout under HKEY_LOCAL_MACHINE, and stores
     /// the wizard skip flags. Each layout is held under Layout\&lt;name&gt;\&lt;control name&gt;,

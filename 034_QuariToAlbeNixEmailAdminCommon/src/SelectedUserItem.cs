@@ -8,10 +8,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 	using Xceed.Editors;
 	using QuariTo.Registry;
 	using QuariTo.Common;
-	using QuariTo.Common.Settings;
 	using QuariTo.AlbeNix.Email.Common;
 	using QuariTo.AlbeNix.Email.Resources;
-	using QuariTo.AlbeNix.Email.Data.SQLClient;
 	using QuariTo.AlbeNix.Email.Data.Common;
 
 	/// <summary>

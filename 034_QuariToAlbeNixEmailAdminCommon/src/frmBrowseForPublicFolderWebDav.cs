@@ -7,7 +7,6 @@ using System.Threading;
 using System.Xml;
 using System.Net;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.ButtonEdit;
 using Xceed.SmartUI.Controls.TreeView;
 using Xceed.Editors;
 using Xceed.SmartUI.Controls;

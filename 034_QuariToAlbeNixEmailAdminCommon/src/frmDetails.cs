@@ -8,7 +8,6 @@ using System.Management;
 using System.Collections.Generic;
 using System.Security.Principal;
 
-using QuariTo.Common.Configuration;
 using QuariTo.Data;
 using QuariTo.Registry;
 using QuariTo.Logging;

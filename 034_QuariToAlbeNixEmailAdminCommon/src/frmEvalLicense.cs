@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using QuariTo.AlbeNix.Email.Resources;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Common;
-using QuariTo.AlbeNix.Email.Resources.Util;
 
 namespace QuariTo.AlbeNix.Email.Admin.Common
 {

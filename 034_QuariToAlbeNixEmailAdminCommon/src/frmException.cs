@@ -23,25 +23,13 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 	using QuariTo.Exchange.Sisa;
 
 	using QuariTo.Data;
-	using QuariTo.Data.Client;
-	using QuariTo.Data.Server;
-	using QuariTo.Data.Types;
-	using QuariTo.Data.Management;
 
 	using QuariTo.Common;
-	using QuariTo.Common.Forms;
-	using QuariTo.Common.Settings;
 
 	using QuariTo.AlbeNix.Email.Resources;
 	using QuariTo.AlbeNix.Email.Common;
-	using QuariTo.AlbeNix.Email.Common.Network;
-	using QuariTo.AlbeNix.Email.Common.Encoding;
 
-	using QuariTo.AlbeNix.Email.Data.SQLClient;
 	using QuariTo.AlbeNix.Email.Data.Common;
-	using QuariTo.AlbeNix.Email.Data.Filters;
-	using QuariTo.AlbeNix.Email.Data.Components;
-	using QuariTo.AlbeNix.Email.Data.Operational;
 
 	/// <summary>
 	/// exception form to handle any unknown errors at the app level

@@ -11,16 +11,12 @@ using QuariTo.AlbeNix.Email.Common;
 using QuariTo.Common;
 using QuariTo.Licenses;
 using QuariTo.Logging;
-using UI = QuariTo.AlbeNix.Email.Resources.PPEmailUIResources;
 
 using Xceed.Grid;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls;
-using Xceed.SmartUI.Controls.Navigation;
 using Xceed.SmartUI.Controls.MenuBar;
 using Xceed.SmartUI.Controls.ToolBar;
-using Xceed.SmartUI.Controls.Grouping;
-using Xceed.SmartUI.Graphics;
 using Xceed.Editors;
 
 namespace QuariTo.AlbeNix.Email.Admin.Common

@@ -9,7 +9,6 @@ using Xceed.Editors;
 using Xceed.Grid;
 using Xceed.Grid.Viewers;
 using Xceed.Grid.Editors;
-using Xceed.Utils.Forms;
 
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Resources;

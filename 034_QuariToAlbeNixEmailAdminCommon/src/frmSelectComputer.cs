@@ -174,6 +174,16 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             catch { }
         }
 
+        /// <summary>
+        /// ADs path of the Domain Controllers OU: GetNamingContext gives "LDAP://[server/]DC=...",
+        /// and the OU goes in front of the distinguished name.
+        /// </summary>
+        internal static string GetDomainControllersPath()
+        {
+            string path = ActiveDirectoryAccess.GetNamingContext();
+            return path.Insert(path.LastIndexOf('/') + 1, "OU=Domain Controllers,");
+        }
+
         public void FillDCList()
         {
             try
@@ -181,7 +191,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 // The search is rooted at the Domain Controllers OU of the naming context, so only
                 // computers under that OU are listed.
                 using (System.DirectoryServices.DirectoryEntry entry = new System.DirectoryServices.DirectoryEntry(
-                            string.Format("LDAP://OU=Domain Controllers,{0}", ActiveDirectoryAccess.GetNamingContext())))
+                            GetDomainControllersPath()))
                 {
                     string strFilter = "(objectClass=computer)";
                     using (System.DirectoryServices.DirectorySearcher Searcher = new System.DirectoryServices.DirectorySearcher(

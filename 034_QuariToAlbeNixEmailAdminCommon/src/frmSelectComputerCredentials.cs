@@ -187,7 +187,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 			{
 				// The search is rooted at the Domain Controllers container under the domain naming
 				// context.
-				using( System.DirectoryServices.DirectoryEntry directoryEntry = new System.DirectoryServices.DirectoryEntry(String.Format("LDAP://OU=Domain Controllers,{0}", ActiveDirectoryAccess.GetNamingContext())) )
+				using( System.DirectoryServices.DirectoryEntry directoryEntry = new System.DirectoryServices.DirectoryEntry(frmSelectComputer.GetDomainControllersPath()) )
 				{
 					System.DirectoryServices.DirectorySearcher directorySearcher = new System.DirectoryServices.DirectorySearcher(
 						directoryEntry,

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Xceed.Grid;
 using Xceed.Grid.Collections;
 using QuariTo.Data.Common;
-using QuariTo.Exceptions;
 using QuariTo.AlbeNix.Email.Resources;
 using QuariTo.AlbeNix.Email.Data.Common;
 

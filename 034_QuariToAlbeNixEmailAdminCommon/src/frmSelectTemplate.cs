@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Xceed.Utils.Collections;
 using Xceed.Grid;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.ButtonControls;
 using Xceed.SmartUI.Controls.TreeView;
 using Xceed.SmartUI.Controls.MenuBar;
 using Xceed.Editors;

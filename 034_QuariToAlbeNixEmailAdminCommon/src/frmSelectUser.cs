@@ -12,7 +12,6 @@ using Xceed.Grid.Viewers;
 using Xceed.Utils.Collections;
 
 using QuariTo.Data.Common;
-using QuariTo.AlbeNix.Email.API;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Resources;
 

@@ -8,11 +8,9 @@ using System.Windows.Forms;
 using QuariTo.Common;
 using QuariTo.Data.Common;
 using QuariTo.Exchange.Sisa;
-using QuariTo.Exchange.Sisa.Logging;
 using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Resources;
-using QuariTo.AlbeNix.Email.UI.Common;
 
 namespace QuariTo.AlbeNix.Email.Admin.Common
 {

@@ -88,7 +88,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
                 // One list is created per wizard and handed to every step in UpdateStep. Data
                 // entered on one step is visible to later steps.
-                _itemDataList = new ItemDataList(_folder.Installation);
+                _itemDataList = new ItemDataList((IAlbeNixEmailInstallation)_folder.Installation);
                 _itemDataList.Preset = preset; 
                 btnCancel.Visible = showCancel;                     // show cancel button
 

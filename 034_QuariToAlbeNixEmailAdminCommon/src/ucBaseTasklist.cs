@@ -6,15 +6,10 @@ using System.Windows.Forms;
 using Xceed.Grid;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls;
-using Xceed.SmartUI.Controls.Navigation;
 using Xceed.SmartUI.Controls.MenuBar;
 using Xceed.SmartUI.Controls.ToolBar;
-using Xceed.SmartUI.Controls.Grouping;
-using Xceed.SmartUI.Graphics;
-using Xceed.SmartUI.Util;
 
 using QuariTo.AlbeNix.Email.Common;
-using UI = QuariTo.AlbeNix.Email.Resources.PPEmailUIResources;
 using QuariTo.Data.Common;
 using QuariTo.Common;
 using QuariTo.Logging;

@@ -10,7 +10,6 @@ using Xceed.Grid;
 using Xceed.SmartUI.Controls.ToolBar;
 using Xceed.SmartUI.Controls.MenuBar;
 using QuariTo.Data.Common;
-using QuariTo.Exchange;
 
 
 namespace QuariTo.AlbeNix.Email.Admin.Common

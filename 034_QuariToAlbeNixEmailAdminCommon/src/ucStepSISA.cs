@@ -10,7 +10,6 @@ using System.DirectoryServices;
 
 using Xceed.Grid;
 using Xceed.Grid.Editors;
-using Xceed.Grid.DataProviders;
 using Xceed.Editors;
 using Xceed.UI;
 using Xceed.SmartUI.Controls;
@@ -58,7 +57,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 			InitializeComponent();
 
 			QuariTo.AlbeNix.Email.Resources.FontUtils.UpdateFont(this);
-			QuariTo.AlbeNix.Email.Resources.LayoutUtils.LoadControlSize(
+			LayoutUtils.LoadControlSize(
 				System.Reflection.Assembly.GetExecutingAssembly(),this);
 
 			this.chkEnable.Text = QuariTo.AlbeNix.Email.Resources.ResourceUtils.GetString("PP6_SISA_CHKENABLE");
@@ -78,7 +77,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 			{
 				// The control size is saved on dispose so LoadControlSize in the constructor can
 				// restore it next time.
-				QuariTo.AlbeNix.Email.Resources.LayoutUtils.SaveControlSize(
+				LayoutUtils.SaveControlSize(
 					System.Reflection.Assembly.GetExecutingAssembly(),this);
 				if (components != null)
 				{

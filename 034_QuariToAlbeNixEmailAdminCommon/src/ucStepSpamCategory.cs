@@ -5,10 +5,8 @@ using Xceed.Grid;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Resources;
 using System.Windows.Forms;
-using Xceed.SmartUI.Controls.DateTimePicker;
 using System.Reflection;
 using System.Drawing;
-using Xceed.Utils.Win32;
 
 namespace QuariTo.AlbeNix.Email.Admin.Common
 {

@@ -9,7 +9,6 @@ using QuariTo.Common;
 using QuariTo.Data.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 
-using QuariTo.Exchange.Sisa.Exchange;
 using QuariTo.ActiveDirectory;
 using QuariTo.Logging;
 

@@ -230,12 +230,15 @@ namespace Xceed.Grid
 	{
 	}
 
+	/// <summary>The margin drawn beside the rows of a group.</summary>
+	public class GroupMargin : VisualGridElement { }
+
 	/// <summary>A grouping template: rows are kept together by the value of GroupBy.</summary>
 	public class Group : GridElement
 	{
 		public string GroupBy { get; set; }
 		public string GroupByRowTitle { get; set; }
-		public int SideMargin { get; set; }
+		public GroupMargin SideMargin { get; } = new GroupMargin();
 		public bool Collapsed { get; set; }
 		public RowList HeaderRows { get; } = new RowList(null);
 		public RowList FooterRows { get; } = new RowList(null);
