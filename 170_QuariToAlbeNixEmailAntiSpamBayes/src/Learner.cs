@@ -6,13 +6,10 @@ using System.Security.Cryptography;
 
 using System.Text;
 using System.Threading;
-using QuariTo.AlbeNix.Email.Common.Settings;
+using Settings = QuariTo.AlbeNix.Email.Common.Settings.Settings;
 
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common;
-using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Logger;
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Interfaces;
-using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Configuration;
-using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Exceptions;
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Enums;
 
 namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter

@@ -6,7 +6,7 @@ using QuariTo.Common;
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Structs;
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Storage;
 using BayesianLogger = QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Logger;
-using QuariTo.AlbeNix.Email.Common.Settings;
+using Settings = QuariTo.AlbeNix.Email.Common.Settings.Settings;
 using QuariTo.AlbeNix.Email.Common;
 using System.Data.Common;
 
@@ -329,10 +329,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter
                         {
                             IDictionary<string, object> columnValues = new Dictionary<string, object>();
 
-                            // Looked up with the language id, not a parameter set id; if no such
-                            // key was copied the lookup throws and the whole move stops at the
-                            // outer catch.
-                            columnValues.Add("ParameterSetId", lut["ParameterSet"][row.languageId]);
+                            columnValues.Add("ParameterSetId", lut["ParameterSet"][row.parameterSetId]);
                             columnValues.Add("Type", (int)row.type);
                             columnValues.Add("Name", row.name);
                             columnValues.Add("Description", row.description);

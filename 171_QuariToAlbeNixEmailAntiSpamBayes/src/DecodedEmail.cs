@@ -129,6 +129,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common
                     stream.Open(System.Reflection.Missing.Value, ConnectModeEnum.adModeUnknown, StreamOpenOptionsEnum.adOpenStreamUnspecified, "", "");
                     stream.Type = StreamTypeEnum.adTypeBinary;
                     stream.Write(data);
+                    stream.Position = 0;
                 }
                 else
                 {

@@ -4,7 +4,7 @@ using QuariTo.Logging;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using QuariTo.AlbeNix.Email.Data.Common;
+using QuariTo.Data;
 using System.IO;
 
 namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Storage

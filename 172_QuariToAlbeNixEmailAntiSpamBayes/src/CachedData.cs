@@ -6,6 +6,7 @@ using System.Collections.Generic;
 
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common;
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Storage.BayesianDataSetTableAdapters;
+using Enums = QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Enums;
 
 namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Storage
 {

@@ -532,9 +532,8 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Storage
 
                             if (newRow.ContainsKey(col.Name) && newRow[col.Name] != null)
                             {
-                                // The value's runtime type must match the column's cast in
-                                // SetRecordField; for example an int64 for a Long column throws
-                                // InvalidCastException.
+                                // Numbers are converted to the column's type in SetRecordField,
+                                // so the SQLite store's int64 and decimal values fit.
                                 SetRecordField(dt, col, newRow[col.Name]);
                             }
                         }
@@ -805,8 +804,8 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Storage
         }
 
         /// <summary>
-        /// Writes one value into the prepared update, casting by column type, so the caller must
-        /// pass the exact matching .NET type. Null clears the column.
+        /// Writes one value into the prepared update, converted to the column type. Null clears the
+        /// column.
         /// </summary>
         private void SetRecordField(Data.Common.IDataTable dt, ColumnInfo colInfo, object val)
         {
@@ -840,17 +839,17 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Storage
                     break;
                 case JET_coltyp.IEEEDouble:
 
-                    Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, (double)val);
+                    Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, Convert.ToDouble(val));
 
                     break;
                 case JET_coltyp.IEEESingle:
 
-                    Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, (float)val);
+                    Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, Convert.ToSingle(val));
 
                     break;
                 case JET_coltyp.Long:
 
-                    Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, (int)val);
+                    Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, Convert.ToInt32(val));
 
                     break;
                 case JET_coltyp.Text:
@@ -863,12 +862,12 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Storage
                     break;
                 case JET_coltyp.Short:
 
-                    Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, (short)val);
+                    Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, Convert.ToInt16(val));
 
                     break;
                 case JET_coltyp.UnsignedByte:
 
-                    Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, (byte)val);
+                    Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, Convert.ToByte(val));
 
                     break;
             }

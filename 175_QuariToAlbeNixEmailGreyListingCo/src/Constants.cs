@@ -20,7 +20,13 @@ namespace QuariTo.AlbeNix.Email.GreyListing.Common
 		/// <summary>
 		/// Initial state - no real data yet
 		/// </summary>
-		Unknown = -1
+		Unknown = -1,
+		/// <summary>
+		/// The sender address could not be read
+		/// </summary>
+		Error = -2,
+		// Names the callers use: a first try and a retry within the block time are both deferred.
+		NewTriplet = BlockNew, Block = BlockRetry, EmailDelayed = BlockNew, IpDelayed = BlockRetry
 	}
 
 	/// <summary>

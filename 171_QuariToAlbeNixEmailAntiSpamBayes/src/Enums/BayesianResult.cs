@@ -11,6 +11,9 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Enums
         Legitimate = 1,
         PossibleSpam = 2,
         KnownSpam = 4,
-        Unknown = 8
+        Unknown = 8,
+        Ham = Legitimate, Likely = PossibleSpam, Spam = KnownSpam,
+        OK = 16,
+        Learning = 32
     }
 }

@@ -10,6 +10,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Enums
     {
         Progress = 1,
         Completed = 2,
-        Failed = 4
+        Failed = 4,
+        Working = Progress, Analyzing = Progress, InFlight = Progress, OK = Completed, Errors = Failed
     }
 }

@@ -7,6 +7,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Enums
     {
         SUBJECT = 0,
         TEXTBODY = 1,
-        HTMLBODY = 2
+        HTMLBODY = 2,
+        Subject = SUBJECT, Body = TEXTBODY, HtmlBody = HTMLBODY
     }
 }

@@ -6,6 +6,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Enums
     public enum ExpressionType
     {
         REPLACER = 0,
-        EXTRACTOR = 1
+        EXTRACTOR = 1,
+        Replacement = REPLACER, Extraction = EXTRACTOR
     }
 }

@@ -9,6 +9,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common.Enums
     public enum LearningType
     {
         HAM = 1,
-        SPAM
+        SPAM,
+        Ham = HAM, Spam = SPAM
     }
 }
