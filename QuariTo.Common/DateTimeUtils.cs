@@ -43,6 +43,18 @@ namespace QuariTo.Common
         {
             return (DayOfWeek)(((day % 7) + 8) % 7);
         }
+
+        /// <summary>The weekday's English abbreviation ("Mon"), as RFC 2822 dates write it.</summary>
+        public static string GetEnglishDayOfWeek(this DateTime date)
+        {
+            return date.ToString("ddd", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The month's English abbreviation ("Jan"), as RFC 2822 dates write it.</summary>
+        public static string GetEnglishMonthShortName(this DateTime date)
+        {
+            return date.ToString("MMM", CultureInfo.InvariantCulture);
+        }
     }
 
     public static class MathUtils

@@ -105,6 +105,11 @@ namespace QuariTo.Common
             set { _reports = value; }
         }
 
+        public System.Net.Mail.MailAddress ToMailAddress()
+        {
+            return new System.Net.Mail.MailAddress(_address, _displayName);
+        }
+
         public override string ToString()
         {
             return string.IsNullOrEmpty(_displayName) ? _address : string.Format("\"{0}\" <{1}>", _displayName, _address);

@@ -44,6 +44,7 @@ namespace QuariTo.Common
         bool CaseSensitive { get; set; }
         int Hash { get; }
         bool Match(string value);
+        bool Search(TextSearcher searcher, bool wholeWord, bool multiple, TimeSpan timeout, out int found, out string wordFound);
     }
 
     [Serializable]
@@ -110,6 +111,12 @@ namespace QuariTo.Common
                 default:
                     return string.Equals(value, _value, cmp);
             }
+        }
+
+        /// <summary>Looks for this expression in the searcher's text (see TextSearcher.Search).</summary>
+        public bool Search(TextSearcher searcher, bool wholeWord, bool multiple, TimeSpan timeout, out int found, out string wordFound)
+        {
+            return searcher.Search(this, wholeWord, multiple, timeout, out found, out wordFound);
         }
 
         private Regex GetRegex()

@@ -28,5 +28,6 @@ namespace QuariTo.Common
         string EmailLocalPart { get; }
         bool IsPostmaster { get; }
         RecipientDsnRequestedEnum Reports { get; set; }
+        System.Net.Mail.MailAddress ToMailAddress();
     }
 }

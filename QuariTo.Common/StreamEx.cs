@@ -26,6 +26,16 @@ namespace QuariTo.Common
             }
         }
 
+        /// <summary>Writes the whole stream to a file; the position is kept.</summary>
+        public void SaveToFile(string fileName)
+        {
+            long position = _stream.Position;
+            _stream.Position = 0;
+            using (FileStream fs = File.Create(fileName))
+                _stream.CopyTo(fs);
+            _stream.Position = position;
+        }
+
         public override bool CanRead { get { return _stream.CanRead; } }
         public override bool CanSeek { get { return _stream.CanSeek; } }
         public override bool CanWrite { get { return _stream.CanWrite; } }

@@ -33,6 +33,7 @@ namespace QuariTo.Dns
     /// </summary>
     public class MxLookup
     {
+        internal const ushort TypeA = 1;
         internal const ushort TypeMX = 15;
         private const ushort ClassIN = 1;
 
@@ -90,6 +91,27 @@ namespace QuariTo.Dns
             return result;
         }
 
+        /// <summary>
+        /// Returns the IPv4 addresses of a host. A name that does not exist gives an empty list; a
+        /// server failure throws.
+        /// </summary>
+        public IPAddress[] ALookup(string name)
+        {
+            if (String.IsNullOrEmpty(name))
+                throw new ArgumentException("No name given", "name");
+            ushort id = (ushort)System.Threading.Interlocked.Increment(ref _nextId);
+            DnsMessage response = DnsMessage.Decode(Query(DnsMessage.EncodeQuery(id, name, TypeA), id));
+            if (response.ResponseCode == 3)
+                return new IPAddress[0];
+            if (response.ResponseCode != 0)
+                throw new DnsException(String.Format("DNS server {0} answered with error {1} for '{2}'", _server, response.ResponseCode, name));
+            List<IPAddress> list = new List<IPAddress>();
+            foreach (DnsMessage.Record r in response.Answers)
+                if (r.Address != null)
+                    list.Add(r.Address);
+            return list.ToArray();
+        }
+
         private byte[] Query(byte[] query, ushort id)
         {
             using (UdpClient udp = new UdpClient(_server.AddressFamily))
@@ -141,6 +163,7 @@ namespace QuariTo.Dns
             public uint Ttl;
             public int Preference;
             public string Target;
+            public IPAddress Address;
         }
 
         public ushort Id;
@@ -207,6 +230,12 @@ namespace QuariTo.Dns
                     int p = pos + 2;
                     r.Preference = ReadUShort(data, pos);
                     r.Target = ReadName(data, ref p);
+                }
+                else if (r.Type == MxLookup.TypeA && length == 4)
+                {
+                    byte[] a = new byte[4];
+                    Array.Copy(data, pos, a, 0, 4);
+                    r.Address = new IPAddress(a);
                 }
                 pos += length;
                 m.Answers.Add(r);

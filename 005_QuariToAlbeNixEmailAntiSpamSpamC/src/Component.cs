@@ -5,6 +5,7 @@ using System.Web;
 using QuariTo.Common;
 using System.Text.RegularExpressions;
 using QuariTo.AlbeNix.Email.Data.Common;
+using EmailFormatType = QuariTo.AlbeNix.Email.Data.Common.EmailBodyTypeEnum;
 
 namespace QuariTo.AlbeNix.Email.AntiSpam.SpamCharacteristics
 {

@@ -76,7 +76,7 @@ namespace QuariTo.AlbeNix.Archiver.Monitoring
                     // Any body type other than HTML is sent as plain text.
                     switch (emailData.BODYTYPE)
                     {
-                        case QuariTo.AlbeNix.Archiver.XML.NotificationEmailBodyTypeEnum.HTML:
+                        case QuariTo.AlbeNix.Archiver.NotificationEmailBodyTypeEnum.HTML:
                             msg.IsBodyHtml = true;
                             break;
 

@@ -1,7 +1,6 @@
 using System.Net.Sockets;
 using System.Runtime;
 using QuariTo.AlbeNix.Archiver;
-using QuariTo.AlbeNix.Archiver.Data;
 using QuariTo.AlbeNix.Archiver.XML;
 using QuariTo.Utils;
 namespace QuariTo.AlbeNix.Archiver.Monitoring

@@ -7,7 +7,7 @@ using XUtils = QuariTo.Utils.XMLExImp;
 using QM = QuariTo.AlbeNix.Archiver.Queuing.QueueMonitor;
 using Crypt = QuariTo.Utils.RijndaelEncryptor;
 using ADAccess = QuariTo.Utils.ADAccess;
-using DS = QuariTo.AlbeNix.Archiver.Data.Storage;
+using DS = QuariTo.AlbeNix.Archiver;
 using QuariTo.AlbeNix.Archiver.XML;
 
 namespace QuariTo.AlbeNix.Archiver.Restorer

@@ -14,7 +14,7 @@ using Crypt = QuariTo.Utils.RijndaelEncryptor;
 using ADAccess = QuariTo.Utils.ADAccess;
 using QuariTo.AlbeNix.Archiver.Restorer.Classes;
 using Q = QuariTo.AlbeNix.Archiver.Queuing;
-using DS = QuariTo.AlbeNix.Archiver.Data.Storage;
+using DS = QuariTo.AlbeNix.Archiver;
 using QuariTo.AlbeNix.Archiver.XML;
 
 

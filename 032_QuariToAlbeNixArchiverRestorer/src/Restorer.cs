@@ -9,7 +9,6 @@ using System.Text;
 using System.Web;
 using System.Xml;
 using QuariTo.AlbeNix.Archiver.Classes;
-using QuariTo.AlbeNix.Archiver.Components;
 using QuariTo.AlbeNix.Archiver.Enums;
 using QuariTo.AlbeNix.Archiver.Remoting;
 using QuariTo.AlbeNix.Archiver.Resources;

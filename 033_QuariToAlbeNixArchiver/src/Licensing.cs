@@ -472,7 +472,7 @@ namespace QuariTo.AlbeNix.Archiver
                 XML.NotificationEmail notificationConfig = new QuariTo.AlbeNix.Archiver.XML.NotificationEmail();
                 notificationConfig.SUBJECT = subject;
                 notificationConfig.BODY = body;
-                notificationConfig.BODYTYPE = QuariTo.AlbeNix.Archiver.Enums.NotificationEmailBodyTypeEnum.HTML;
+                notificationConfig.BODYTYPE = QuariTo.AlbeNix.Archiver.NotificationEmailBodyTypeEnum.HTML;
                 notificationConfig.FROM = RegistryAccess.GetPPAString(Constants.regMonitoringMailNotificationFrom);
                 notificationConfig.TO = RegistryAccess.GetPPAString(Constants.regMonitoringMailNotificationTo);
                 ErrorReporting.Report(XMLExImp.ToDocument(typeof(XML.NotificationEmail), notificationConfig));

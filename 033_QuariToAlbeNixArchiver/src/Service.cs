@@ -297,7 +297,7 @@ namespace QuariTo.AlbeNix.Archiver
                     WellKnownObjectMode.Singleton);
 
                 RemotingConfiguration.RegisterWellKnownServiceType(
-                    typeof(RemoteRestorer),
+                    typeof(Remoting.RemoteRestorer),
                     "QuariTo.AlbeNix.Archiver.Remoting.RemoteRestorer",
                     WellKnownObjectMode.Singleton);
 

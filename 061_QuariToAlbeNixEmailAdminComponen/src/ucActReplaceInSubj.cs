@@ -20,7 +20,6 @@ using Xceed.Utils.Exceptions;
 
 using QuariTo.Common;
 using QuariTo.Data.Common;
-using QuariTo.Editor.Syntax;
 using QuariTo.AlbeNix.Email.Resources;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Admin.Common;

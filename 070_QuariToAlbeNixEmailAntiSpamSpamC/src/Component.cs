@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using QuariTo.Logging;
 using QuariTo.AlbeNix.Email.Data.Common;
+using EmailBodyFormatTypeEnum = QuariTo.AlbeNix.Email.Data.Common.EmailBodyTypeEnum;
 
 namespace QuariTo.AlbeNix.Email.AntiSpam.SpamCharacteristics
 {

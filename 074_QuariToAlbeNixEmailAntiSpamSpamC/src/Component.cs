@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.Logging;
+using EmailBodyFormat = QuariTo.AlbeNix.Email.Data.Common.EmailBodyTypeEnum;
 
 
 namespace QuariTo.AlbeNix.Email.AntiSpam.SpamCharacteristics

@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using QuariTo.Logging;
 using QuariTo.Common;
 using System.Web;
+using EmailBodyFormatEnum = QuariTo.AlbeNix.Email.Data.Common.EmailBodyTypeEnum;
 
 namespace QuariTo.AlbeNix.Email.AntiSpam.SpamCharacteristics
 {

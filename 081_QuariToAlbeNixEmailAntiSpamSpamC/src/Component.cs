@@ -3,6 +3,7 @@ using QuariTo.AlbeNix.Email.Data.Common;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using EmailBodyFormatEnum = QuariTo.AlbeNix.Email.Data.Common.EmailBodyTypeEnum;
 
 /// <summary>
 /// Spam characteristic to check if message HTML body contains remote image or hyperlink to remote image.

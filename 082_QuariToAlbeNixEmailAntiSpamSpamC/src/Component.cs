@@ -74,7 +74,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.SpamCharacteristics
 
             // Only bodies that carry the HTML flag are inspected. Plain-text messages always come
             // back untriggered.
-            if ((mp.EmailBodyFormat & QuariTo.Common.FormatEnum.HTML) > 0)
+            if ((mp.EmailBodyFormat & Data.Common.EmailBodyTypeEnum.HTML) > 0)
             {
                 System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"\<img[^\>]+\>");
                 string body = mp.HtmlBody;

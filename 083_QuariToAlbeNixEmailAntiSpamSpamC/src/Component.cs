@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using QuariTo.Logging;
 using QuariTo.AlbeNix.Email.Data.Common;
 using System.Text.RegularExpressions;
+using PPEmailBodyFormatEnum = QuariTo.AlbeNix.Email.Data.Common.EmailBodyTypeEnum;
 
 namespace QuariTo.AlbeNix.Email.AntiSpam.SpamCharacteristics
 {

@@ -30,9 +30,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// Skip this color classification
     ///</summary>
     Skip = 9,
-		// Names the callers use that the members above lack.
+		// Names the callers use that the members above lack. A new fork (NotProcessed), the exclusion
+		// check's go-ahead (Proceed) and the undecided verdict the checks test (Unknown) are one status.
 		Block = 1000, Blocked_NotEnabled = 1001, CompletedNotSpam = 1002, CompletedSpam = 1003, Failed = 1004,
-		NotCheckedExcluded = 1005, NotProcessed = 1006, Proceed = 1007, SPAM = 1008, SUSPECT = 1009, Safe = 1010,
-		Spam = SPAM, TerminateSpam = 1011, Unknown = 1012, WhiteListed = Whitelisted,
+		NotCheckedExcluded = 1005, NotProcessed = Process, Proceed = Process, SPAM = 1008, SUSPECT = 1009, Safe = 1010,
+		Spam = SPAM, TerminateSpam = 1011, Unknown = Process, WhiteListed = Whitelisted,
   }
 }

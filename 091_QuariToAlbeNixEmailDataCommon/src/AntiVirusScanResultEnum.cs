@@ -71,9 +71,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// </summary>
     ErrorUnknown = 99,
 		// Names the callers use that the members above lack.
-		CLEAN = Clean, Disabled = 1000, ERROR = 1001, Encrypted = 1002, Error = ERROR, Expired = 1003,
-		HEURISTIC = 1004, MalwareFound = 1005, NoLicense = 1006, PASSWORD_PROTECTED = PasswordProtected,
-		SCANTIMEOUT = 1007, ScanError = 1008, Timeout = 1009, UNKNOWN = 1010, UnhandledException = 1011,
-		VIRUS_REMOVED = 1012, VIRUS_REMOVE_FAILED = 1013,
+		CLEAN = Clean, Disabled = 1000, ERROR = 1001, Encrypted = PasswordProtected, Error = ERROR, Expired = 1003,
+		HEURISTIC = Suspicious, MalwareFound = Infected, NoLicense = 1006, PASSWORD_PROTECTED = PasswordProtected,
+		SCANTIMEOUT = ErrorTimeout, ScanError = 1008, Timeout = ErrorTimeout, UNKNOWN = ErrorUnknown, UnhandledException = 1011,
+		VIRUS_REMOVED = Cleaned, VIRUS_REMOVE_FAILED = Infected,
   }
 }

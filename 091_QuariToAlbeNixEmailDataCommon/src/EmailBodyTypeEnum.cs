@@ -16,6 +16,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         Unknown = 9,
 		// Names the callers use that the members above lack.
-		HTML = Html, HtmlText = 1000, Plain = 1001, RTF = Rtf, RichText = 1002, Undefined = 1003,
+		HTML = Html, HtmlText = 1000, Plain = 1001, RTF = Rtf, RichText = 1002, Undefined = 1003, Text = PlainText,
+		TextBodyAvailable = PlainText, HtmlBodyAvailable = Html,
     }
 }

@@ -8,8 +8,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         AntiSpamCategory = 1,
 
         AntiVirusAction = 2,
-		// Names the callers use that the members above lack.
-		AntiSpam = 1000, AntiVirusCategory = 1001, Anti_Spam = AntiSpam, Antivirus = 1002, ScanContent = 1003,
-		SpamDetectionCategory = 1004,
+		// Names the callers use for the members above.
+		AntiSpam = AntiSpamCategory, Anti_Spam = AntiSpamCategory, SpamDetectionCategory = AntiSpamCategory,
+		AntiVirusCategory = AntiVirusAction, Antivirus = AntiVirusAction, ScanContent = AntiVirusAction,
     }
 }

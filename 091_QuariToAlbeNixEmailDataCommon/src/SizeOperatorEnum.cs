@@ -12,7 +12,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		NotBetween,
 		Unknown,
 		// Names the callers use that the members above lack.
-		Any = 1000, Bigger = 1001, Equal = 1002, Invalid = 1003, Larger = 1004, Less = 1005, MoreThan = 1006,
-		Outside = 1007, Smaller = 1008,
+		Any = 1000, Bigger = Between, Equal = Equals, Invalid = Unknown, Larger = GreaterThan, Less = NotBetween, MoreThan = GreaterThan,
+		Outside = NotBetween, Smaller = LessThan,
 	}
 }

@@ -14,6 +14,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Accepted = 1000, Deleted = 1001, DropSession = 1002, FAILURE = 1003, Failed = 1004, InvalidRecipient = 1005,
 		None = 1006, Pass = 1007, PositiveResponse = 1008, RecipientRejected = 1009,
 		RecipientVerificationRejected = 1010, SenderRejected = 1011, SenderTempRejected = 1012, TempReject = 1013,
-		Undefined = 1014,
+		// A command nothing has decided on yet: set as Undefined (108), tested as None (093).
+		Undefined = None,
 	}
 }

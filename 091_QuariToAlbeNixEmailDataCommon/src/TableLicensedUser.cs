@@ -57,14 +57,20 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 try
                 {
                     Name = ActiveDirectoryAccess.GetObjectName(entry);
-                    string cls = ActiveDirectoryAccess.GetObjectClass(entry);
-                    Type = cls == "group" ? UserTypeEnum.Group : cls == "contact" ? UserTypeEnum.Contact : cls == "publicFolder" ? UserTypeEnum.PublicFolder : UserTypeEnum.User;
+                    Type = GetType(entry);
                     ActiveDirectoryAccess.TryGetObjectGuid(ldapObject, out _guid);
                     string mail;
                     if (ActiveDirectoryAccess.TryGetObjectMail(ldapObject, out mail)) EmailAddress = mail;
                     AccountName = ActiveDirectoryAccess.GetObjectAccountName(ldapObject, false);
                 }
                 catch (Exception) { Name = null; }
+            }
+
+            /// <summary>The entry type of a directory object (engine auto-licensing).</summary>
+            public static UserTypeEnum GetType(DirectoryEntry entry)
+            {
+                string cls = ActiveDirectoryAccess.GetObjectClass(entry);
+                return cls == "group" ? UserTypeEnum.Group : cls == "contact" ? UserTypeEnum.Contact : cls == "publicFolder" ? UserTypeEnum.PublicFolder : UserTypeEnum.User;
             }
 
             public IInstallation Installation { get { return _installation; } }
@@ -184,12 +190,19 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 && !email.Contains("<>") && !email.StartsWith("<LDAP://");
         }
 
+        /// <summary>An entry added by the engine or a migration, in no admin folder.</summary>
+        public ILicensedUser AddLicensedUser(IUser user, UserTypeEnum type, string name, Guid guid, string emailAddress, string accountName,
+            UserPathTypeEnum pathType, ILdapCredentials credentials, string path, UserOptionsEnum options)
+        {
+            return AddLicensedUser(user, null, type, name, guid, emailAddress, accountName, pathType, credentials, path, options);
+        }
+
         public ILicensedUser AddLicensedUser(IUser user, IAdminFolder folder, UserTypeEnum type, string name, Guid guid, string emailAddress, string accountName,
             UserPathTypeEnum pathType, ILdapCredentials credentials, string path, UserOptionsEnum options)
         {
             Dictionary<string, object> row = new Dictionary<string, object>();
             row["InstallationId"] = CurrentInstallation.Id;
-            row["FolderId"] = folder.Id;
+            row["FolderId"] = folder == null ? 0 : folder.Id;
             row["Type"] = (short)type;
             row["Name"] = name ?? "";
             row["Guid"] = guid.ToString();

@@ -121,6 +121,22 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             return found ?? new TableAdminPermission.SimpleAdminPermission(allowIfNotFound);
         }
 
+        public ISimpleAdminPermission GetMonitoringPermissionsByFolderIDAndUser(int folderId, int? adminUserId, bool allowIfNotFound)
+        {
+            return adminUserId.HasValue ? GetMonitoringPermissionsByFolderIDAndUser(folderId, adminUserId.Value, allowIfNotFound) : new TableAdminPermission.SimpleAdminPermission(allowIfNotFound);
+        }
+
+        /// <summary>
+        /// A web manager user: global admins have all rights, local admins those of their admin
+        /// user, normal users those of their addresses.
+        /// </summary>
+        public ISimpleAdminPermission GetMonitoringPermissionsByFolderIDAndUser(int folderId, IWebManagerUserPermissions user, bool allowIfNotFound)
+        {
+            if (user.Type == AdminUserPermissionsTypeEnum.GlobalAdmin) return new TableAdminPermission.SimpleAdminPermission(true);
+            if (user.Type == AdminUserPermissionsTypeEnum.LocalAdmin) return GetMonitoringPermissionsByFolderIDAndUser(folderId, user.AdminUserId, allowIfNotFound);
+            return GetMonitoringPermissionsByFolderIDAndUser(folderId, user.EmailAddresses, allowIfNotFound);
+        }
+
         /// <summary>
         /// A normal user gets the rights of the first row that names one of its addresses.
         /// </summary>

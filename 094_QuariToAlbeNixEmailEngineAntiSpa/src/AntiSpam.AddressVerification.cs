@@ -8,6 +8,7 @@ using System.Threading;
 using QuariTo.Common;
 using QuariTo.Data.Common;
 using QuariTo.Dns;
+using MxLookup = QuariTo.Dns.MxLookup;
 using QuariTo.Logging;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Common;

@@ -54,7 +54,7 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
 
             try
             {
-                IPHostEntry iphost = Dns.GetHostEntry(_lookup);
+                IPHostEntry iphost = QuariTo.Dns.Utils.GetHostEntry(_lookup);
                 foreach (IPAddress ip in iphost.AddressList)
                 {
                     // Only an answer in the 127.x range counts as a listing. Any other returned

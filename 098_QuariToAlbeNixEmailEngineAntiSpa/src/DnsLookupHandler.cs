@@ -72,7 +72,7 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
             // Try lookup
             try
             {
-                IPHostEntry ipHostEntry = System.Net.Dns.GetHostEntry(_lookup);
+                IPHostEntry ipHostEntry = QuariTo.Dns.Utils.GetHostEntry(_lookup);
                 // Check result
                 foreach (IPAddress ipa in ipHostEntry.AddressList)
                 {

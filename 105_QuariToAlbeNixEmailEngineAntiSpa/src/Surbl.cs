@@ -182,7 +182,7 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
 
             try
             {
-                IPHostEntry host = Dns.GetHostEntry(_lookup);
+                IPHostEntry host = QuariTo.Dns.Utils.GetHostEntry(_lookup);
                 foreach (IPAddress address in host.AddressList)
                 {
                     // Only an answer in the 127.x loopback range counts as a listing. Any other

@@ -14,6 +14,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
         /// Equals 5; DidNotTriggerCanCache equals 6.
         /// </summary>
         TriggeredCanCache = Triggered | CanCacheResult,
-        DidNotTriggerCanCache = DidNotTrigger | CanCacheResult
+        DidNotTriggerCanCache = DidNotTrigger | CanCacheResult,
+        // The names the rule conditions (116) use.
+        True = Triggered,
+        Irrelevant = DidNotTrigger,
+        Executed = CanCacheResult,
+        Failed = Error
     }
 }

@@ -47,6 +47,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
         /// Starts with an empty recipient list; recipients are expected to be added later, for
         /// example by Fork.
         /// </summary>
+        /// <summary>A fork with no content yet (a notification the caller fills through its parser).</summary>
+        public EmailMessageFork(QuariTo.Common.ProductTypeEnum product, Email.Common.MailServerVersionEnum origin, Data.Common.IEmailMessageForkList parent, Data.Common.EmailMessageForkTypeEnum type, String key, Data.Common.EmailMessageForkContentLocationEnumEx contentLocation)
+            : this(product, origin, parent, type, key, contentLocation, null, null)
+        {
+        }
         public EmailMessageFork(QuariTo.Common.ProductTypeEnum product, Email.Common.MailServerVersionEnum origin, Data.Common.IEmailMessageForkList parent, Data.Common.EmailMessageForkTypeEnum type, String key, Data.Common.EmailMessageForkContentLocationEnumEx contentLocation, byte[] content, Data.Common.IProcessDocument pd)
             : this(product, origin, parent, type, key, new Data.Common.AlbeNixUserList(), contentLocation, content, pd)
         {

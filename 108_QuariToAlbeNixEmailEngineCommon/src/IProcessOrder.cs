@@ -11,7 +11,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		Error,
 		Neutral,
 		Unknown,
-		UnknownMechanism
+		UnknownMechanism,
+		// Names the reporting (114) uses.
+		None = NoRecord, NeutralRecord = Neutral,
+		// The later SPF names of the results that 104 checks (RFC 4408: "error" and "unknown").
+		TempError = Error, PermError = Unknown
 	}
 	/// <summary>
 	/// Process orders identify when in the rule's suite of tests the rule should be processed.
@@ -49,6 +53,17 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		AV_BITDEFENDER,
 		AV_KASPERSKY,
 		DNSWL_SENDER,
-		DNSWL_HEADERS
+		DNSWL_HEADERS,
+		// Names the anti-virus scanner (106) uses.
+		PP4_ENGINE_ANTI_VIRUS_KASPERSKY = AV_KASPERSKY, PP4_ENGINE_ANTI_VIRUS_BITDEFENDER = AV_BITDEFENDER,
+		// The names AntiSpam.Check (093) switches on for the stored process-order names above.
+		Whitelist_IP = WHITELIST_IP_SENDER, Whitelist_HeaderIP = WHITELIST_IP_HEADERS, Whitelist_Sender = WHITELIST_EMAIL_SENDER,
+		Whitelist_HeaderSender = WHITELIST_EMAIL_FROM, Whitelist_WordPhrase = WHITELIST_WORD, AddressBook = WHITELIST_EMAIL_DB,
+		Blacklist_IP = BLACKLIST_IP_SENDER, Blacklist_HeaderIP = BLACKLIST_IP_HEADERS, Blacklist_Sender = BLACKLIST_EMAIL_SENDER,
+		Blacklist_HeaderSender = BLACKLIST_EMAIL_FROM, Blacklist_WordPhrase = BLACKLIST_WORD, SPF_Sender = SPF_SENDER,
+		SPF_Header = SPF_REPLYTO, DNSWL_Sender = DNSWL_SENDER, DNSWL_Header = DNSWL_HEADERS, DNSBL_Sender = DNSBL_SENDER,
+		DNSBL_Header = DNSBL_HEADERS, IP_Blocklist = IPRANGE_SENDER, IP_Blocklist_Headers = IPRANGE_HEADERS, GEOIP = GEOIP_BLOCK,
+		Bayesian = BAYESIAN, Recipient_Verification = RECIPVER, Greylisting = GREYLIST, Sender_Callout = SENDERCALLOUT,
+		SpamChar_Language = SPAMCHAR_LANGUAGES, SpamChar_Component = SPAMCHAR_COMPONENTS, Challenge_Response = CR_ALL
 	}
 }

@@ -26,6 +26,12 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		/// A <see cref="ISmtpCommand"/> generated from a 'Routed Message' event.
 		/// </summary>
 		OnRoutedMessage,
+		// Names the reporting (114) and the request processor (092) use: the MAIL, RCPT and
+		// post-categorize commands, and the end-of-data events that no host here raises.
+		MailFrom = OnMailCommandHandler, RcptTo = OnRcptCommandHandler, Rcpt = OnRcptCommandHandler,
+		PostCategorizeCommand = OnRoutedMessage, Data = 100, BdatLast = 101,
+		// Names the anti-spam checks (093) use; no host here raises a connect command.
+		Mail = OnMailCommandHandler, Recipient = OnRcptCommandHandler, Message = OnRoutedMessage, Connect = 102,
 	}
 	#endregion
 	/// <summary>

@@ -18,6 +18,14 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		/// <summary>
 		/// The action originated with the monitoring folder.
 		/// </summary>
-		MonitoringFolder = 2
+		MonitoringFolder = 2,
+		/// <summary>
+		/// The message was reinjected with its process document (a pending file); its rules resume
+		/// after the last rule order.
+		/// </summary>
+		ProcessDocument = 3,
+		// Names the engine uses for the members above, and origins that no host here sets.
+		Monitoring = MonitoringFolder, PendingFile = ProcessDocument, External = Smtp,
+		Mapped = 10, Outbound = 11, Incoming = 12, Outgoing = 13
 	}
 }

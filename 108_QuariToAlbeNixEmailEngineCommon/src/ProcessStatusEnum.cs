@@ -16,6 +16,9 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		/// <summary>
 		/// Skip the message.
 		/// </summary>
-		Skip = 9
+		Skip = 9,
+		// Names the engine uses for the members above: a message still in processing (being
+		// delivered), one whose processing a stop action completed, one excluded by IP.
+		Processing = Process, Delivering = Process, Valid = Process, Completed = Stop, ExcludeProcess = Skip
 	}
 }

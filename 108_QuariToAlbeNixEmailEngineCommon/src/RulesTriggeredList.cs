@@ -18,6 +18,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
         /// Enumeration order is not guaranteed by Dictionary; it matches the order rules were added
         /// only while nothing has been removed. Returns null when the list is empty.
         /// </summary>
+        public void Add(KeyValuePair<IRule, IProcessDocumentItem> item)
+        {
+            Add(item.Key, item.Value);
+        }
+
         public IRule LastRule
         {
             get

@@ -7,6 +7,8 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 	{
 		Success = 1,
 		Skipped = 2,
-		Error = 8
+		Error = 8,
+		// Names the secondary actions (115) use.
+		Fail = Error, Unknown = 0
 	}
 }

@@ -6,7 +6,6 @@ using QuariTo.Common;
 using QuariTo.Logging;
 using QuariTo.AlbeNix.Email.Engine.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
-using QuariTo.AlbeNix.Email.Engine.Rules.Common;
 using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Common.Settings;
 using System.Xml;

@@ -480,7 +480,7 @@ namespace QuariTo.AlbeNix.Email.Engine
 
 							// We can't open a *FilterReader in read mode without declaring the character set, so we must resort to hackery.
 							// by initializing a FIlterReader with parse flag set, extract however much 'maxBufferSize' is...then close it
-							using (QuariTo.IFilter.FilterReader fr = new QuariTo.IFilter.FilterReader(attachmentTempFile))
+							using (QuariTo.Utils.IFilter.FilterReader fr = new QuariTo.Utils.IFilter.FilterReader(attachmentTempFile))
 							{
 								char[] buffer = new char[maxBufferSize];
 								int offSet = fr.Read(buffer, 0, buffer.Length);
@@ -544,7 +544,7 @@ namespace QuariTo.AlbeNix.Email.Engine
 
 							// We can't open a *FilterReader in read mode without declaring the character set, so we must resort to hackery.
 							// by initializing a FIlterReader with parse flag set, extract however much 'maxBufferSize' is...then close it
-							using (QuariTo.IFilter.FilterReader fr = new QuariTo.IFilter.FilterReader(attachmentTempFile))
+							using (QuariTo.Utils.IFilter.FilterReader fr = new QuariTo.Utils.IFilter.FilterReader(attachmentTempFile))
 							{
 								char[] buffer = new char[maxBufferSize];
 								int offSet = fr.Read(buffer, 0, buffer.Length);

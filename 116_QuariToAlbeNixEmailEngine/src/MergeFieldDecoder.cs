@@ -15,6 +15,7 @@ using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Engine.Users;
 using QuariTo.AlbeNix.Email.Engine.Common;
+using EmailBodyFormatEnum = QuariTo.AlbeNix.Email.Data.Common.EmailBodyTypeEnum;
 
 namespace QuariTo.AlbeNix.Email.Engine
 {

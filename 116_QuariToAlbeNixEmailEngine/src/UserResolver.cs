@@ -14,6 +14,7 @@ using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Engine.Common;
 using QuariTo.AlbeNix.Email.Common.Settings;
 using QuariTo.AlbeNix.Email.Common;
+using BufferedList = QuariTo.Utils.BufferedList;
 #endregion
 
 namespace QuariTo.AlbeNix.Email.Engine

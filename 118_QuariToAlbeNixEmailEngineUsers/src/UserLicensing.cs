@@ -9,7 +9,6 @@ using QuariTo.AlbeNix.Email.Engine.SystemEvents;
 using QuariTo.Logging;
 using QuariTo.Data.Common;
 using QuariTo.Common;
-using QuariTo.AlbeNix.Email.Data.Common.SystemEvents;
 
 namespace QuariTo.AlbeNix.Email.Engine.Users
 {

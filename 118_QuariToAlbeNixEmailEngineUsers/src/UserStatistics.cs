@@ -4,7 +4,6 @@ using System.IO;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Common;
 using System.Collections.Generic;
-using QuariTo.AlbeNix.Email.Common.SystemEvents;
 using System.Security.Cryptography;
 using QuariTo.Common;
 using QuariTo.Registry;

@@ -9,7 +9,6 @@ using System.IO;
 using QuariTo.AlbeNix.Email.Common.Settings;
 using QuariTo.Logging;
 using QuariTo.Data.Common;
-using QuariTo.AlbeNix.Email.Common.Misc;
 using QuariTo.Common;
 
 namespace QuariTo.AlbeNix.Email.MailBackup

@@ -9,57 +9,23 @@ namespace QuariTo.AlbeNix.Email.MailBackup
 	/// <summary>
 	/// One field of an archive table, turned into a SQL parameter for the table's insert.
 	/// </summary>
-	public class XmlDataField
+	public partial class XmlDataField
 	{
-		XmlDataTable _dataTable;
-		string _name;
-		SqlDbType _fieldType;
-		int _fieldSize;
-		XmlDataFieldEncodingTypes _sourceEncoding;
-		XmlDataFieldCompressionTypes _targetCompression;
-		string _compressionIndicatorField;
-		bool _fromExtFile;
-		bool _passParameter;
-		string _value = null;
-
 		SqlParameter _parameter;
-
-		public XmlDataField(XmlDataTable dataTable, string name, SqlDbType fieldType, int fieldSize, XmlDataFieldEncodingTypes sourceEncoding, XmlDataFieldCompressionTypes targetCompression, string compressionIndicatorField, bool fromExtFile, bool passParameter)
-		{
-			_dataTable = dataTable;
-			_name = name;
-			_fieldType = fieldType;
-			_fieldSize = fieldSize;
-			_sourceEncoding = sourceEncoding;
-			_targetCompression = targetCompression;
-			_compressionIndicatorField = compressionIndicatorField;
-			_fromExtFile = fromExtFile;
-			_passParameter = passParameter;
-		}
-
-		public string Value
-		{
-			set { _value = value; }
-		}
 
 		public XmlDataTable DataTable
 		{
-			get { return _dataTable; }
-		}
-
-		public string Name
-		{
-			get { return _name; }
+			get { return table; }
 		}
 
 		public string CompressionIndicatorField
 		{
-			get { return _compressionIndicatorField; }
+			get { return compressionIndField; }
 		}
 
 		public bool FromExtFile
 		{
-			get { return _fromExtFile; }
+			get { return fromExtFile; }
 		}
 
 		public SqlParameter Parameter
@@ -70,7 +36,7 @@ namespace QuariTo.AlbeNix.Email.MailBackup
 
 		public bool PassParameter
 		{
-			get { return _passParameter; }
+			get { return passAsParameter; }
 		}
 
 		private bool ByteArrayIsEmpty(byte[] bytes)
@@ -91,58 +57,58 @@ namespace QuariTo.AlbeNix.Email.MailBackup
 		{
 			if (PassParameter)
 			{
-				if (_sourceEncoding.Equals(XmlDataFieldEncodingTypes.Base64))
+				if (sourceenc.Equals(XmlDataFieldEncodingTypes.Base64))
 				{
 					// we allways use byte array for all parameters, to make sure that we get the correct 'terminating zero' on all strings
 					byte[] bytes;
 					// Zip target keeps the bytes compressed for the database; any other target
 					// stores them decompressed.
-					if (_targetCompression.Equals(XmlDataFieldCompressionTypes.Zip))
-						bytes = Convert.FromBase64String(_value);
+					if (targetcomp.Equals(XmlDataFieldCompressionTypes.Zip))
+						bytes = Convert.FromBase64String((string)val);
 					else
-						bytes = Decompress(Convert.FromBase64String(_value));
+						bytes = Decompress(Convert.FromBase64String((string)val));
 					Parameter.Value = bytes;
 				}
 				else
 				{
-					Parameter.Value = _value;
+					Parameter.Value = (string)val;
 				}
 				return Parameter;
 			}
 			else
 			{
-				switch (_fieldType)
+				switch (type)
 				{
 					case SqlDbType.BigInt:
-						return new SqlParameter("@" + _name + "_BigInt", SqlDbType.BigInt);
+						return new SqlParameter("@" + name + "_BigInt", SqlDbType.BigInt);
 					case SqlDbType.Int:
-						return new SqlParameter("@" + _name + "_Int", SqlDbType.Int);
+						return new SqlParameter("@" + name + "_Int", SqlDbType.Int);
 					case SqlDbType.SmallInt:
-						return new SqlParameter("@" + _name + "_SmallInt", SqlDbType.SmallInt);
+						return new SqlParameter("@" + name + "_SmallInt", SqlDbType.SmallInt);
 					case SqlDbType.TinyInt:
-						return new SqlParameter("@" + _name + "_TinyInt", SqlDbType.TinyInt);
+						return new SqlParameter("@" + name + "_TinyInt", SqlDbType.TinyInt);
 					case SqlDbType.Bit:
-						return new SqlParameter("@" + _name + "_Bit", SqlDbType.Bit);
+						return new SqlParameter("@" + name + "_Bit", SqlDbType.Bit);
 					case SqlDbType.Decimal:
-						return new SqlParameter("@" + _name + "_Decimal", SqlDbType.Decimal);
+						return new SqlParameter("@" + name + "_Decimal", SqlDbType.Decimal);
 					case SqlDbType.SmallMoney:
-						return new SqlParameter("@" + _name + "_SmallMoney", SqlDbType.SmallMoney);
+						return new SqlParameter("@" + name + "_SmallMoney", SqlDbType.SmallMoney);
 					case SqlDbType.Money:
-						return new SqlParameter("@" + _name + "_Money", SqlDbType.Money);
+						return new SqlParameter("@" + name + "_Money", SqlDbType.Money);
 					case SqlDbType.Float:
-						return new SqlParameter("@" + _name + "_Float", SqlDbType.Float);
+						return new SqlParameter("@" + name + "_Float", SqlDbType.Float);
 					case SqlDbType.Real:
-						return new SqlParameter("@" + _name + "_Real", SqlDbType.Real);
+						return new SqlParameter("@" + name + "_Real", SqlDbType.Real);
 					case SqlDbType.DateTime:
-						return new SqlParameter("@" + _name + "_DateTime", SqlDbType.DateTime);
+						return new SqlParameter("@" + name + "_DateTime", SqlDbType.DateTime);
 					case SqlDbType.SmallDateTime:
-						return new SqlParameter("@" + _name + "_SmallDateTime", SqlDbType.SmallDateTime);
+						return new SqlParameter("@" + name + "_SmallDateTime", SqlDbType.SmallDateTime);
 					case SqlDbType.Char:
 						// Char takes the raw text, while VarChar below is expected to be Base64
 						// and is decoded as UTF-8, decompressed first unless the target is Zip.
-						return new SqlParameter("@" + _name + "_Char", _value);
+						return new SqlParameter("@" + name + "_Char", (string)val);
 					case SqlDbType.VarChar:
-						return new SqlParameter("@" + _name + "_VarChar", ByteArrayToString((_targetCompression.Equals(XmlDataFieldCompressionTypes.Zip) ? Convert.FromBase64String(_value) : Decompress(Convert.FromBase64String(_value)))));
+						return new SqlParameter("@" + name + "_VarChar", ByteArrayToString((targetcomp.Equals(XmlDataFieldCompressionTypes.Zip) ? Convert.FromBase64String((string)val) : Decompress(Convert.FromBase64String((string)val)))));
 					default:
 						// Unlisted types get an unnamed parameter, so they never match an
 						// "_Unknown" name from InsertFieldName.
@@ -158,8 +124,7 @@ namespace QuariTo.AlbeNix.Email.MailBackup
 
 		private byte[] Decompress(byte[] data)
 		{
-            DPCompression.DataContainer container = new DPCompression.DataContainer(data);
-            return DPCompression.Container.Extract(container).Data;		
+            return ZipArchive.Decompress(data);
 		}
 
 		/// <summary>
@@ -170,11 +135,11 @@ namespace QuariTo.AlbeNix.Email.MailBackup
 			get
 			{
 				if (PassParameter)
-					return _name;
+					return name;
 				else
 				{
 					string addName;
-					switch (_fieldType)
+					switch (type)
 					{
 						// Timestamp maps to the BigInt suffix here, but GetValueParameter has no
 						// Timestamp case.
@@ -227,7 +192,7 @@ namespace QuariTo.AlbeNix.Email.MailBackup
 							addName = "_Unknown";
 							break;
 					}
-					return "@" + _name + addName;
+					return "@" + name + addName;
 				}
 			}
 		}

@@ -10,7 +10,7 @@ namespace QuariTo.AlbeNix.Email.MailBackup
 	/// <summary>
 	/// XML Element containing data about one specific table field.
 	/// </summary>
-	public class XmlDataField
+	public partial class XmlDataField
 	{
 		/// <summary>
 		/// Instantiates a new XmlDataField object.

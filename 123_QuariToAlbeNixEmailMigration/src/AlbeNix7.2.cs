@@ -5,7 +5,7 @@ using System.Text;
 using CodeBase;
 
 using QuariTo.Common;
-using QuariTo.Editor.DateTimePickerWF;
+using static QuariTo.Editor.DateTimePickerWF;
 using QuariTo.Logging;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
@@ -110,7 +110,7 @@ namespace QuariTo.AlbeNix.Email.Migration
                             // unique among the rows that are not deleted.
                             _tt[strTable].Add(iID.getInt(), t.AddSchedule(_user, f, ScheduleTypeEnum.Simple, strName.str(), strDescription.str(), (bUseWeek.getInt() == 1),
                                                                 (ScheduleWeekDisplayEnum)iWeekDisplay.getInt(), subWeek, (bUseDate.getInt() == 1),
-                                                                (iDateIgnoreYear.getInt() == 1), (DateOperatorEnum)iDateOP.getInt(), Common.DateTimeUtils.StrDateToDate(dDate1.str()), Common.DateTimeUtils.StrDateToDate(dDate2.str())).Id);
+                                                                (iDateIgnoreYear.getInt() == 1), (DateOperatorEnum)iDateOP.getInt(), QuariTo.Common.DateTimeUtils.StrDateToDate(dDate1.str()), QuariTo.Common.DateTimeUtils.StrDateToDate(dDate2.str())).Id);
                         }
                         d4.skip(1);
                     }

@@ -5,7 +5,7 @@ using System.Data.SqlTypes;
 using System.Text;
 using System.Security.Cryptography;
 using QuariTo.Editor;
-using QuariTo.Editor.DateTimePickerWF;
+using static QuariTo.Editor.DateTimePickerWF;
 using QuariTo.Data;
 using QuariTo.Data.Common;
 using QuariTo.Common;

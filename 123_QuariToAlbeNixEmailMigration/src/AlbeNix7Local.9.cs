@@ -6,11 +6,9 @@ using System.Collections.Generic;
 
 using CodeBase;
 using QuariTo.Common;
-using QuariTo.Common.Messaging;
 using QuariTo.Logging;
 using QuariTo.Data;
 using QuariTo.Data.Common;
-using QuariTo.Editors.Data.Common;
 using QuariTo.Zip;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Common;

@@ -20,6 +20,7 @@ using QuariTo.MergeFields;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Engine.Common;
 using QuariTo.AlbeNix.Email.Engine.Users;
+using EmailBodyFormat = QuariTo.AlbeNix.Email.Data.Common.EmailBodyTypeEnum;
 
 namespace QuariTo.AlbeNix.Email.Monitoring.Folders
 {

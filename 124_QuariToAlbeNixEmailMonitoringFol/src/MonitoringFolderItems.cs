@@ -1134,6 +1134,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
 
 										switch ( _msversion )
 										{
+											default:
 											case MailServerVersionEnum.Solid:
 												// On Solid, the file name prefix selects the
 												// processing mode: "__PP2__" when rules are to be
@@ -1288,6 +1289,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
 
 										switch ( _msversion )
 										{
+											default:
 											case MailServerVersionEnum.Solid:
 												outFileName = Path.Combine( mfi.PickupPath , string.Format("{0}{1}{2}.eml" , processRules ? "" : "__PP2__" , fromChallengeResponse ? "__PPCR__" : "" , mfi.Guid ) );
 

@@ -8,9 +8,7 @@ using QuariTo.Data.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Common.Settings;
-#if MIGRATION
 using QuariTo.AlbeNix.Email.Migration;
-#endif
 using System.Diagnostics;
 using System.IO;
 using QuariTo.Common;
@@ -70,7 +68,6 @@ namespace QuariTo.AlbeNix.Email.Utilities
                     case "-c":
                         ConfigureInstanceLocal(args[1], Convert.ToInt32(args[2]), args[3], args[4], CultureInfo.GetCultureInfo(args[5]));
                         break;
-#if MIGRATION
                     case "/pp6":
                     case "-pp6":
                     case "/pp7":
@@ -102,7 +99,6 @@ namespace QuariTo.AlbeNix.Email.Utilities
                         // writes to the path in args[5].
                         MigrateInstallationPP7Local(args[1], args[5], 1, args[6], true);
                         break;
-#endif
                     case "/buildgroupcache":
                     case "-buildgroupcache":
                         // With allUsers true the cache covers all users. The buildgroupcache2
@@ -278,7 +274,6 @@ namespace QuariTo.AlbeNix.Email.Utilities
             Console.WriteLine("Instance updated successfully.");
         }
 
-#if MIGRATION
         /// <summary>
         /// This copies settings from an older installation at src into instance id of the database
         /// under dst. asComponentPath is passed through to Migrate.
@@ -332,7 +327,6 @@ namespace QuariTo.AlbeNix.Email.Utilities
             }
         }
 
-#endif
 #if BAYESIAN
         /// <summary>
         /// This takes no arguments. TokenManager chooses its own source and target for the

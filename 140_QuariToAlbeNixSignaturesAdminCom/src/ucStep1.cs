@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using QuariTo.Common;
 using QuariTo.Editor;
 using QuariTo.ActiveDirectory;
-using QuariTo.Editor.Utilities;
 using QuariTo.AlbeNix.Signatures.Common;
 using QuariTo.AlbeNix.Signatures.Common.Settings;
 using QuariTo.AlbeNix.Signatures.Admin.Common;

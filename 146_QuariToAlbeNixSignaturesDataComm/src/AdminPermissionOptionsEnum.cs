@@ -7,6 +7,9 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
     {
         AllowIfNotFound = 0,
         DenyIfNotFound = 1,
-        NullIfNotFound = 2
+        NullIfNotFound = 2,
+        // names the callers use for the members above
+        ALL = AllowIfNotFound,
+        HonorHierarchy = AllowIfNotFound
     }
 }

@@ -466,19 +466,19 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
 
                     // The subject and plain text are parsed as plain text, so each part gets
                     // escaping that suits its format.
-                    mfp = new MergeFieldParser(subject, MergeFieldTextFormatEnum.PlainText, culture, BodyOrientation, cbo);
+                    mfp = new MergeFieldParser(subject, MergeFieldTextFormatEnum.PlainText, culture, (MergeFieldTexOrientationEnum)BodyOrientation, cbo);
                     mfp.GetMergeFieldValue += new GetMergeFieldValueHandler(this.GetMergeFieldValue);
                     subject = mfp.Parse();
 
-                    mfp = new MergeFieldParser(html, MergeFieldTextFormatEnum.HTML, culture, BodyOrientation, cbo);
+                    mfp = new MergeFieldParser(html, MergeFieldTextFormatEnum.HTML, culture, (MergeFieldTexOrientationEnum)BodyOrientation, cbo);
                     mfp.GetMergeFieldValue += new GetMergeFieldValueHandler(this.GetMergeFieldValue);
                     html = mfp.Parse();
 
-                    mfp = new MergeFieldParser(rtf, MergeFieldTextFormatEnum.RTF, culture, BodyOrientation, cbo);
+                    mfp = new MergeFieldParser(rtf, MergeFieldTextFormatEnum.RTF, culture, (MergeFieldTexOrientationEnum)BodyOrientation, cbo);
                     mfp.GetMergeFieldValue += new GetMergeFieldValueHandler(this.GetMergeFieldValue);
                     rtf = mfp.Parse();
 
-                    mfp = new MergeFieldParser(plain, MergeFieldTextFormatEnum.PlainText, culture, BodyOrientation, cbo);
+                    mfp = new MergeFieldParser(plain, MergeFieldTextFormatEnum.PlainText, culture, (MergeFieldTexOrientationEnum)BodyOrientation, cbo);
                     mfp.GetMergeFieldValue += new GetMergeFieldValueHandler(this.GetMergeFieldValue);
                     plain = mfp.Parse();
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 
 using Microsoft.Isam.Esent.Interop;
+using QuariTo.Data;
 
 namespace QuariTo.AlbeNix.Signatures.Data.Common
 {

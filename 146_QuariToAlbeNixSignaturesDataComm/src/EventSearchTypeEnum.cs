@@ -6,6 +6,8 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
     public enum EventSearchTypeEnum
     {
         Simple = 0,
-        Advanced = 1
+        Advanced = 1,
+        // names the callers use for the members above
+        All = Simple
     }
 }

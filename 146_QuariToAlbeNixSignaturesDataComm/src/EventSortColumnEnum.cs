@@ -10,6 +10,8 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
         Date = 0,
         Type = 1,
         Component = 2,
-        Message = 3
+        Message = 3,
+        // names the callers use for the members above
+        Time = Date
     }
 }

@@ -16,5 +16,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common {
         PGO = 10,
         POO = 12,
         POS = 15,
+        // names the callers use for the members above
+        Unknown = UNK
     }
 }

@@ -5,5 +5,12 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common {
     public enum LicenseCheckResultEnum {
         Process = 0,
         StopProcessing = 1,
+        // names the callers use for the members above
+        OK = Process,
+        NotOK = StopProcessing,
+        Invalid = StopProcessing,
+        OVERLICENSE = StopProcessing,
+        OverLicensed = StopProcessing,
+        Overlicensed = StopProcessing
     }
 }

@@ -13,5 +13,15 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common {
         G = 4,
         H = 5,
         F = 6,
+        // names the callers use for the members above
+        Evaluation = A,
+        Trial = A,
+        TrialAnonymous = A,
+        Production = B,
+        AdditionalUsers = C,
+        NotForResale = D,
+        Promotion = G,
+        SBS = H,
+        Free = F
     }
 }

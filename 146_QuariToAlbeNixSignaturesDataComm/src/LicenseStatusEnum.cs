@@ -19,5 +19,9 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common {
         /// The license expired.
         /// </summary>
         Expired,
+        // names the callers use for the members above
+        NA = Valid,
+        Eval7Days = ExpiresIn7Days,
+        Eval1Day = ExpiresIn1Day
     }
 }

@@ -18,5 +18,17 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common {
         /// Other must stay last. Adding a source means inserting it before Other.
         /// </summary>
         Other,              // All others that do not fit the first five.
+        // names the callers use for the members above
+        None = Unknown,
+        Directory = User,
+        Date = DateTime,
+        Counter = Counters,
+        Rule = Rules,
+        TYPE_DIRECTORY = User,
+        TYPE_MESSAGE = Message,
+        TYPE_DATE = DateTime,
+        TYPE_COUNTER = Counters,
+        TYPE_RULES = Rules,
+        TYPE_OTHER = Other
     }
 }

@@ -25,5 +25,10 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common {
         /// An Outlook rule.
         /// </summary>
         Outlook         = 3,
+    	// names the callers use for the members above
+    	EVALUATE = GoogleApps,
+    	O365Signature = Office365,
+    	Outbound = Office365,
+    	EmailOut = Outlook
     }
 }

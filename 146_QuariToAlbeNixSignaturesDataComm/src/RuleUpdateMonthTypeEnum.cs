@@ -13,5 +13,14 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
         /// Update the rule on a certain day of the week of a certain week of the month.
         /// </summary>
         DayOfMonth = 1,
+        // names the callers use for the members above
+        MonthDay = DayNumber,
+        ByDate = DayNumber,
+        Day = DayNumber,
+        Date = DayNumber,
+        MonthWeek = DayOfMonth,
+        ByWeekday = DayOfMonth,
+        Custom = DayOfMonth,
+        Weekday = DayOfMonth
     }
 }

@@ -15,5 +15,8 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common {
     	/// Update the rule once a month.
     	/// </summary>
     	Monthly		= 2,
+    	// names the callers use for the members above
+    	Days = Daily,
+    	Months = Monthly
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using QuariTo.Common;
 using QuariTo.Data;
 using QuariTo.Data.Common;
-using QuariTo.AlbeNix.Signatures.Common.DynamicUpdate;
 using QuariTo.AlbeNix.Signatures.Resources;
 
 namespace QuariTo.AlbeNix.Signatures.Data.Common

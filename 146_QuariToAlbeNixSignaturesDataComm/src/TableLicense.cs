@@ -9,6 +9,7 @@ using QuariTo.Licenses;
 using QuariTo.AlbeNix.Signatures.Common;
 using QuariTo.AlbeNix.Signatures.Common.Settings;
 using QuariTo.Registry;
+using Decoder = QuariTo.Licenses.Decoder;
 
 namespace QuariTo.AlbeNix.Signatures.Data.Common
 {

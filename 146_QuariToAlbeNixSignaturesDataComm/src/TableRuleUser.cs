@@ -12,6 +12,7 @@ using QuariTo.Office365;
 using QuariTo.AlbeNix.Signatures.Common;
 using QuariTo.AlbeNix.Signatures.Common.Settings;
 using QuariTo.AlbeNix.Signatures.Resources;
+using BufferedList = QuariTo.Utils.BufferedList;
 
 namespace QuariTo.AlbeNix.Signatures.Data.Common
 {

@@ -1,6 +1,7 @@
 using System;
 using QuariTo.Common;
 using QuariTo.AlbeNix.Signatures.Common;
+using Settings = QuariTo.AlbeNix.Signatures.Common.Settings;
 using QuariTo.AlbeNix.Signatures.Engine.Common;
 using QuariTo.NamedPipes;
 using QuariTo.Data.Common;

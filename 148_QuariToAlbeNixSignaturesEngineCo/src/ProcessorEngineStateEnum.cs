@@ -6,6 +6,10 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Common
     public enum ProcessorEngineStateEnum
     {
         Stopped,
-        Started
+        Started,
+        Stopping,
+        // names the engines use for the members above
+        Running = Started,
+        Active = Started
     }
 }

@@ -66,6 +66,16 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Common
             return def;
         }
 
+        public static T GetSystemParameter<T>(IDataSessionManager dsm, IInstallation installation, string name, T def)
+        {
+            if (typeof(T) == typeof(CultureInfo))
+                return (T)(object)GetSystemParameter(dsm, installation, name, (CultureInfo)(object)def);
+            if (typeof(T) == typeof(bool))
+                return (T)(object)GetSystemParameter(dsm, installation, name, (bool)(object)def);
+            string value = GetSystemParameter(dsm, installation, name, (string)null);
+            return value == null ? def : (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
+        }
+
         public static CultureInfo GetSystemParameter(IDataSessionManager dsm, IInstallation installation, string name, CultureInfo def)
         {
             using (IDataSession session = dsm.GetSession())

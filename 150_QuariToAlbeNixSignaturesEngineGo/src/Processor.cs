@@ -9,6 +9,7 @@ using System.Threading;
 
 using QuariTo.Common;
 using QuariTo.Data;
+using QuariTo.Data.Common;
 using QuariTo.Logging;
 
 using QuariTo.AlbeNix.Signatures.Common;
@@ -22,6 +23,8 @@ using QuariTo.AlbeNix.Signatures.Resources;
 
 namespace QuariTo.AlbeNix.Signatures.Engine.GoogleApps
 {
+	using Common = QuariTo.AlbeNix.Signatures.Common;
+
 	/// <summary>
 	/// Class for processing Google Apps signature changes
 	/// </summary>
@@ -272,7 +275,7 @@ namespace QuariTo.AlbeNix.Signatures.Engine.GoogleApps
 														_log.DebugFormat("Assigning signature '{0}' to '{1}/{2}'", rule.NewTemplate.Name, ruleUser.Name, ruleUser.EmailAddress);
 
 														// create serializable, do not cache and merge user fields in this case
-														ISerializableTemplate serializableTemplate = rule.NewTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tableRuleUser), ruleUser, googleAppsOptions, false, null, SystemParameters.GetSystemParameter(_dsm, instance, "SYS_FIELDS_USE_CULTURE", null));
+														ISerializableTemplate serializableTemplate = rule.NewTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tableRuleUser), ruleUser, googleAppsOptions, false, null, SystemParameters.GetSystemParameter<System.Globalization.CultureInfo>(_dsm, instance, "SYS_FIELDS_USE_CULTURE", null));
 
 														// perform email creation and delivery if required
 														if (rule.UpdateSettingsEx != null && rule.UpdateSettingsEx.EmailSignature == true)

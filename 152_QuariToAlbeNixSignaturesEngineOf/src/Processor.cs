@@ -229,7 +229,7 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Office365
                                                     try
                                                     {
                                                         _log.DebugFormat("Assigning signature '{0}' to '{1}/{2}'", rule.NewTemplate.Name, ruleUser.Name, ruleUser.EmailAddress);
-                                                        ISerializableTemplate template = rule.NewTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tableRuleUser), ruleUser, opt, false, null, SystemParameters.GetSystemParameter(_dsm,i, "SYS_FIELDS_USE_CULTURE", null));
+                                                        ISerializableTemplate template = rule.NewTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tableRuleUser), ruleUser, opt, false, null, SystemParameters.GetSystemParameter<System.Globalization.CultureInfo>(_dsm,i, "SYS_FIELDS_USE_CULTURE", null));
 
                                                         if (rule.UpdateSettingsEx != null && rule.UpdateSettingsEx.EmailSignature)
                                                         {

@@ -364,6 +364,11 @@ namespace QuariTo.AlbeNix.Signatures.Events
       }
     }
 
+    public void Add(int installationId, DateTime date, AlbeNixComponentEnum component, EventTypeEnum type, string description, byte[] data)
+    {
+      Add(installationId, date, component, type, description, data, Guid.NewGuid());
+    }
+
     public void Add(int installationId, DateTime date, AlbeNixComponentEnum component, EventTypeEnum type, string description, byte[] data, Guid dynamicUpdateGuid)
     {
       using (TableEventsEx eventsTable = new TableEventsEx(_localComputer, _dsm))

@@ -237,7 +237,9 @@ namespace QuariTo.Zip
         Deflated64 = 9,
         BZip2 = 12, 
         BWT = 18, 
-        PPMd = 98
+        PPMd = 98,
+        // The name the rules' compression action (115) uses.
+        Default = Deflated
     }
 
     public enum ZipCompressionLevelEnum
@@ -245,6 +247,8 @@ namespace QuariTo.Zip
         None = 0,
         Lowest = 1,
         Normal = 6, 
-        Highest = 9
+        Highest = 9,
+        // The name the rules' compression action (115) uses.
+        Stored = None
     }
 }

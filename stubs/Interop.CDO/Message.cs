@@ -18,23 +18,23 @@ namespace CDO
         void OpenObject(object Source, string InterfaceName);
     }
 
-    public interface IMessage
+    public partial interface IMessage
     {
         ADODB.Fields Fields { get; }
         IDataSource DataSource { get; }
         IBodyPart BodyPart { get; }
         IBodyParts Attachments { get; }
-        string TextBody { get; }
-        string HTMLBody { get; }
+        string TextBody { get; set; }
+        string HTMLBody { get; set; }
         IBodyPart TextBodyPart { get; }
         IBodyPart HTMLBodyPart { get; }
         DateTime SentOn { get; }
-        string From { get; }
-        string ReplyTo { get; }
-        string To { get; }
-        string CC { get; }
-        string BCC { get; }
-        string Subject { get; }
+        string From { get; set; }
+        string ReplyTo { get; set; }
+        string To { get; set; }
+        string CC { get; set; }
+        string BCC { get; set; }
+        string Subject { get; set; }
     }
 
     public interface IBodyPart
@@ -119,16 +119,16 @@ namespace CDO
         public IDataSource DataSource { get { return this; } }
         public IBodyPart BodyPart { get { return root; } }
         public IBodyParts Attachments { get { return attachments; } }
-        public string TextBody { get { return textBody; } }
-        public string HTMLBody { get { return htmlBody; } }
+        public string TextBody { get { return textBody; } set { SetBody(false, value); } }
+        public string HTMLBody { get { return htmlBody; } set { SetBody(true, value); } }
         public IBodyPart TextBodyPart { get { return textPart; } }
         public IBodyPart HTMLBodyPart { get { return htmlPart; } }
-        public string From { get { return Header("from"); } }
-        public string ReplyTo { get { return Header("reply-to"); } }
-        public string To { get { return Header("to"); } }
-        public string CC { get { return Header("cc"); } }
-        public string BCC { get { return Header("bcc"); } }
-        public string Subject { get { return Header("subject"); } }
+        public string From { get { return Header("from"); } set { SetHeader("From", value); } }
+        public string ReplyTo { get { return Header("reply-to"); } set { SetHeader("Reply-To", value); } }
+        public string To { get { return Header("to"); } set { SetHeader("To", value); } }
+        public string CC { get { return Header("cc"); } set { SetHeader("Cc", value); } }
+        public string BCC { get { return Header("bcc"); } set { SetHeader("Bcc", value); } }
+        public string Subject { get { return Header("subject"); } set { SetHeader("Subject", value); } }
 
         /// <summary>
         /// The Date header (RFC 2822) in local time; DateTime.MinValue when it is missing or
@@ -161,7 +161,7 @@ namespace CDO
     {
     }
 
-    public class BodyParts : IBodyParts
+    public partial class BodyParts : IBodyParts
     {
         private readonly List<IBodyPart> list = new List<IBodyPart>();
 

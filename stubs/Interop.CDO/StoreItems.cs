@@ -51,7 +51,7 @@ namespace CDO
     /// A mailbox user opened by "mailto:" URL; its folders are those of the mailbox
     /// (file://./backofficestorage/&lt;domain&gt;/MBX/&lt;alias&gt;/...).
     /// </summary>
-    public class Person : IDataSource
+    public partial class Person : IDataSource
     {
         private string mailbox;
 

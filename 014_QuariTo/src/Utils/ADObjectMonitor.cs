@@ -101,7 +101,9 @@ namespace QuariTo.Utils
                     de.RefreshCache(new [] { "modifyTimeStamp"});
                     if (de.Properties.Contains("modifyTimeStamp"))
                     {
-                        DateTime tmpLastModified = (DateTime)de.Properties["modifyTimeStamp"][0];
+                        // Mono's LDAP gives the generalized time as text (yyyyMMddHHmmssZ).
+                        object stamp = de.Properties["modifyTimeStamp"][0];
+                        DateTime tmpLastModified = stamp is DateTime ? (DateTime)stamp : DateTime.ParseExact(stamp.ToString().Substring(0, 14), "yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
 
                         if (lastModified != DateTime.MinValue)
                         {

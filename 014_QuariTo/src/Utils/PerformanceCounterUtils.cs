@@ -8,7 +8,12 @@ namespace QuariTo.Utils
 		/// <summary>
 		/// The value goes back through the ref argument; a nonzero return means success.
 		/// </summary>
-		[DllImport("kernel32.dll", EntryPoint="QueryPerformanceCounter")]
-		public static extern short QueryPerformanceCounter(ref long x);
+		// The high-resolution counter through Stopwatch, which reads QueryPerformanceCounter on
+		// Windows and the monotonic clock elsewhere (kernel32 is Windows only).
+		public static short QueryPerformanceCounter(ref long x)
+		{
+			x = System.Diagnostics.Stopwatch.GetTimestamp();
+			return 1;
+		}
 	}
 }

@@ -3,18 +3,18 @@ using System.Web;
 using System.DirectoryServices;
 using System.Data;
 using QuariTo.AlbeNix.Archiver.Resources;
-using Logger = QuariTo.Logger.Log;
 using Utils = QuariTo.Utils;
 using XMLUtils = QuariTo.Utils.XMLExImp;
 using Crypt = QuariTo.Utils.RijndaelEncryptor;
 using PPA = QuariTo.AlbeNix.Archiver;
 using Q = QuariTo.AlbeNix.Archiver.Queuing;
 using ADAccess = QuariTo.Utils.ADAccess;
-using QuariTo.AlbeNix.ArchiverMBX;
 using QuariTo.AlbeNix.Archiver.Restorer;
 
 namespace QuariTo.AlbeNix.Archiver.Restorer.Classes
 {
+	using Logger = QuariTo.Logger.Log;
+
 	/// <summary>
 	/// Builds restore links and replaces archived message bodies with those links.
 	/// </summary>

@@ -12,7 +12,7 @@ namespace QuariTo.AlbeNix.Archiver.Classes
 	/// <summary>
     /// Periodically processes the buffered file statistics
 	/// </summary>
-	public class XMLBuffer : ScheduleCheckEvent
+	public class XMLBuffer : Queues.ScheduleCheckEvent
 	{
 		/// <summary>
 		/// Uses the longer schedule interval; the statistics are also merged once at construction.

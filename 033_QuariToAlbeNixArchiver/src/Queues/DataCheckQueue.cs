@@ -13,9 +13,7 @@ namespace QuariTo.AlbeNix.Archiver.Queues {
 	using QuariTo.AlbeNix.Archiver.Enums;
 	using QuariTo.AlbeNix.Archiver.Queuing;
 	using QuariTo.AlbeNix.Archiver.XML;
-	using QuariTo.Scheduling;
 	using QuariTo.Utils;
-	using PPA.Archive.Utils;
 	
 	
 	/// <summary>

@@ -11,10 +11,8 @@ using QuariTo.Utils;
 using QuariTo.AlbeNix.Archiver.Enums;
 using QuariTo.AlbeNix.Archiver.XML;
 using QuariTo.Logger;
-using QuariTo.AlbeNix.Archiver.Reconcile;
 using QuariTo.AlbeNix.Archiver.Queuing;
 using QuariTo.AlbeNix.Archiver.Remoting;
-using QuariTo.Exchange;
 
 namespace QuariTo.AlbeNix.Archiver.Queues
 {

@@ -13,9 +13,7 @@ using System.IO;
 using System.Threading;
 using QuariTo.AlbeNix.Archiver;
 using QuariTo.AlbeNix.Archiver.Restorer;
-using QuariTo.AlbeNix.Archiver.Restorer.Retention;
 using QuariTo.Logger;
-using QuariTo.AlbeNix.Archiver.Restorer.Retention.Bins;
 using QuariTo.AlbeNix.Archiver.Classes.Storage;
 using Constants = QuariTo.AlbeNix.Archiver.Constants;
 

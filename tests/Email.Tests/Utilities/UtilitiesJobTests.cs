@@ -10,6 +10,8 @@ using Xunit;
 
 namespace Email.Tests.Utilities
 {
+    // Run redirects Console.Out, so the classes that call it run one at a time.
+    [Collection("Utilities program")]
     public class UtilitiesJobTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "UtilitiesJob" + Guid.NewGuid().ToString("N"));

@@ -48,5 +48,6 @@ namespace QuariTo.AlbeNix.Archiver
 		DATETIME = DateTime, TDATETIME = DateTime, DateTimeVariable = DateTime, DATE = Date, TDATE = Date,
 		BIT = Bit, bit = Bit, BOOLEAN = Bit, TBIT = Bit,
 		TENUM = Enum,
+		@long = BigInt, @int = Int, @string = NVarChar,
 	}
 }

@@ -79,11 +79,9 @@ namespace QuariTo.AlbeNix.Archiver.Queuing
             recentlyProcessedLargeMsgs = new Hashtable();
 
             msgQueueAdd = new MessageQueue(FormatQueuePath(QueueName));
-            msgQueueAdd.DefaultPropertiesToSend.Recoverable = true;
             msgQueueAdd.MessageReadPropertyFilter.SetAll();
 
             msgQueueRead = new MessageQueue(FormatQueuePath(QueueName));
-            msgQueueRead.DefaultPropertiesToSend.Recoverable = true;
             msgQueueRead.MessageReadPropertyFilter.SetAll();
         }
 
@@ -142,6 +140,8 @@ namespace QuariTo.AlbeNix.Archiver.Queuing
                     throw new Exception("Data is too large for queue (>3.8MB)");
                 }
 
+                // Set on each message: Mono's System.Messaging has no DefaultPropertiesToSend.
+                msg.Recoverable = true;
                 msg.Label = Guid.NewGuid().ToString();
                 msg.Extension = bodyBytes;
                 msg.Body = retryCount;
@@ -280,7 +280,8 @@ namespace QuariTo.AlbeNix.Archiver.Queuing
                 }
                 catch (MessageQueueException mex)
                 {
-                    if (mex.MessageQueueErrorCode != MessageQueueErrorCode.IOTimeout)
+                    // Mono's System.Messaging reports the wait on an empty queue as a Generic error.
+                    if (mex.MessageQueueErrorCode != MessageQueueErrorCode.IOTimeout && mex.Message != "No Message Available")
                     {
                         ErrorReporting.Report(mex);
                     }
@@ -332,6 +333,8 @@ namespace QuariTo.AlbeNix.Archiver.Queuing
             {
                 if (bodyStream != null)
                 {
+                    // Mono hands the body stream over positioned at its end.
+                    bodyStream.Position = 0;
                     XmlTextReader textReader = new XmlTextReader(bodyStream);
                     textReader.XmlResolver = null;
                     textReader.ReadStartElement("int");
@@ -403,6 +406,8 @@ namespace QuariTo.AlbeNix.Archiver.Queuing
             // The check ignores case. Paths already in format-name form are kept as they are, and
             // all other paths get the FormatName: prefix.
             if (queuePath.ToUpper().StartsWith("FORMATNAME:")) return queuePath;
+            // A plain path (host\private$\name) is no format name and stays as it is.
+            if (queuePath.IndexOf('=') < 0) return queuePath;
 
             return String.Format("FormatName:{0}", queuePath);
         }

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using QuariTo.Data.Common;
+using QuariTo.AlbeNix.Email.Data.Common;
+using Xunit;
+using static Email.Tests.Utilities.UtilitiesJobTests;
+
+namespace Email.Tests.Migration
+{
+    [Collection("Utilities program")]
+    public class MigrationJobTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "MigrationJob" + Guid.NewGuid().ToString("N"));
+
+        public MigrationJobTests() { Directory.CreateDirectory(Path.Combine(_dir, "v7")); }
+
+        public void Dispose() { Directory.Delete(_dir, true); }
+
+        [Fact]
+        public void ImportsAVersion7Installation()
+        {
+            string v7 = Path.Combine(_dir, "v7");
+            Dbf.Write(v7, "PP4_SYSPARAMS", new[] { "NAME:C:40", "VALUE:C:60" },
+                new object[] { "SYS_EMAIL_TO", "admin@example.com" }, new object[] { "SYS_EMAIL_FROM", "" });
+            // Version 7 kept admin users in the encrypted descriptor layout that version 8 reads.
+            string admins = QuariTo.Common.Encryption.EncryptString("CN=Mail Admins,DC=example,DC=com".PadRight(120));
+            Dbf.Write(v7, "PP4_ADMIN_USERS", new[] { "AD_USR_ID:N:10", "DESCRIPTOR:C:254" },
+                new object[] { 0, "" }, new object[] { 7, admins }, new object[] { "*", 8, admins });
+            Dbf.Write(v7, "PP4_COMPONENTS", new[] { "CMP_ID:N:10", "NAME:C:40", "GUID:C:36" },
+                new object[] { 3, "Templates", "e3d0226b-b7ad-48a0-a0f3-c22817f85a0d" });
+            Dbf.Write(v7, "PP4_FOLDERS", new[] { "FOLDER_ID:N:10", "PARENT_ID:N:10", "CMP_ID:N:10", "NAME:C:40", "DESC:C:80", "CREATE_SUB:N:1" },
+                new object[] { 1, -1, 3, "Templates", "", 1 }, new object[] { 2, 1, 3, "Notices", "Notice templates", 1 });
+            Dbf.Write(v7, "PP4_TEMPLATES", new[] { "TMPL_ID:N:10", "NAME:C:40", "DESC:C:80", "TYPE:N:5", "CODEPAGE:C:20", "SUBJECT:M:10",
+                "FORMAT:N:5", "HTML:M:10", "PLAIN:M:10", "RTF:M:10", "ATTACH:M:10", "FOLDER_ID:N:10" },
+                new object[] { 5, "Virus notice", "", 0, "", "Virus found", 0, "<p>Removed.</p>", "Removed.", "", "", 2 });
+            // An anti-spam category becomes a generic action; an old action id names it through its category.
+            Dbf.Write(v7, "PP4_ASCATEGORIES", new[] { "ARCHIVE_ID:N:10", "NAME:C:40", "DESC:C:80", "PRI_ACT:N:5", "ACT_DATA:C:60" },
+                new object[] { 11, "Spam", "Probable spam", (int)GenericPrimaryActionEnum.Identify, "" });
+            Dbf.Write(v7, "PP4_ASACTIONS", new[] { "ACT_ID:N:10", "ARCHIVE_ID:N:10" }, new object[] { 1000101, 11 });
+
+            Run("/d", _dir);
+            Run("/i", _dir, "Main", "First", "en-US");
+            Run("/pp7", v7, _dir, "1", v7);
+
+            WithDatabase(_dir, (computer, dsm) =>
+            {
+                IInstallation i;
+                using (TableInstallation t = new TableInstallation(computer, dsm)) i = t.GetInstallationByID(1);
+                using (TableSystemParameter t = new TableSystemParameter(i, dsm))
+                {
+                    Assert.Equal("admin@example.com", t.GetSystemParameterByName("SYS_EMAIL_TO").Value);
+                    Assert.Equal("", t.GetSystemParameterByName("SYS_EMAIL_FROM").Value);
+                }
+                using (TableAdminUser t = new TableAdminUser(i, dsm))
+                    Assert.Equal(2, t.Users.Count);
+                using (TableTemplate t = new TableTemplate(i, dsm))
+                {
+                    ITemplate template = t.GetTemplateByName("Virus notice");
+                    Assert.Equal("Virus found", template.Subject);
+                    Assert.Equal("Removed.", template.Plain);
+                    Assert.Equal("Notices", template.Folder.Name);
+                }
+                using (TableGenericAction t = new TableGenericAction(i, dsm))
+                using (TableSettings s = new TableSettings(i, dsm))
+                {
+                    IGenericAction spam = t.GetGenericActionByType(GenericActionTypeEnum.AntiSpam).Find(g => g.Name == "Spam");
+                    Assert.Equal(GenericPrimaryActionEnum.Identify, spam.PrimaryAction);
+                    Assert.Equal(spam.Id, s.GetSettingByName("PPE_KAV_INFECTED_ACTION").Data);
+                }
+            });
+        }
+    }
+}
