@@ -8,7 +8,7 @@ export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 passed=0; failed=0; status=0
 for dll in $(ls tests/*/*.Tests.csproj | sed 's#.*/\(.*\)\.csproj#bin/\1.dll#'); do
-  out=$(xvfb-run -a mono "$runner" "$dll" -noshadow 2>&1); rc=$?
+  out=$(timeout 1200 xvfb-run -a mono "$runner" "$dll" -noshadow 2>&1); rc=$?
   echo "$out"
   line=$(echo "$out" | grep -E "Total: [0-9]+" | tail -1)
   total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
