@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
+using Microsoft.Win32;
 
 namespace QuariTo.Common
 {
@@ -49,12 +50,23 @@ namespace QuariTo.Common
         }
 
         /// <summary>
-        /// The console's internal (installation administrator) login. No internal password is
-        /// held by this library, so every password is refused here.
+        /// The console's internal (installation administrator) login: true when the password is the
+        /// internal password that the installation stored, encrypted, in HKLM\SOFTWARE\QuariTo
+        /// InternalLogin. With none stored, or an empty password, every password is refused.
         /// </summary>
         public static bool IsInternalLogin(string password)
         {
-            return false;
+            if (string.IsNullOrEmpty(password)) return false;
+            try
+            {
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\QuariTo"))
+                {
+                    string stored = key == null ? null : key.GetValue("InternalLogin") as string;
+                    return !string.IsNullOrEmpty(stored) && Encryption.DecryptString(stored) == password;
+                }
+            }
+            catch (System.Security.Cryptography.CryptographicException) { return false; }
+            catch (FormatException) { return false; }
         }
 
         private const int LOGON32_LOGON_NETWORK = 3;

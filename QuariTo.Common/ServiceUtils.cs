@@ -24,6 +24,7 @@ namespace QuariTo.Common
             }
             catch (InvalidOperationException) { return false; }
             catch (System.ComponentModel.Win32Exception) { return false; }
+            catch (NotImplementedException) { return false; } // no service controller on this platform (Mono on Unix)
         }
 
         /// <summary>Starts the service and waits up to timeout for it to run; true when it runs.</summary>
@@ -42,6 +43,7 @@ namespace QuariTo.Common
             catch (System.ServiceProcess.TimeoutException) { return false; }
             catch (InvalidOperationException) { return false; }
             catch (System.ComponentModel.Win32Exception) { return false; }
+            catch (NotImplementedException) { return false; } // no service controller on this platform (Mono on Unix)
         }
 
         /// <summary>Stops the service and waits up to timeout; true when it has stopped.</summary>
@@ -60,6 +62,7 @@ namespace QuariTo.Common
             catch (System.ServiceProcess.TimeoutException) { return false; }
             catch (InvalidOperationException) { return false; }
             catch (System.ComponentModel.Win32Exception) { return false; }
+            catch (NotImplementedException) { return false; } // no service controller on this platform (Mono on Unix)
         }
     }
 }

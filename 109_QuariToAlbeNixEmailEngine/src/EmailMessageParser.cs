@@ -33,10 +33,11 @@ namespace QuariTo.AlbeNix.Email.Engine
 		public EmailMessageParser(Stream stm, IEmailAddress sender, IRecipientList recipients)
 		{
 			_msg = new CDO.MessageClass();
-			using (ADOStream ado = new ADOStream(stm))
-			{
-				_msg.DataSource.OpenObject(ado.ADOStreamObject, "_Stream");
-			}
+			ADODB.Stream ado = OpenStream();
+			stm.CopyTo(ado);
+			ado.Position = 0;
+			_msg.DataSource.OpenObject(ado, "_Stream");
+			ado.Close();
 			// The envelope comes from the injected X-sender / X-receiver lines unless it is given.
 			string hdrSender = Header("X-sender");
 			_sender = sender ?? new EmailAddress(string.IsNullOrEmpty(hdrSender) ? "<>" : hdrSender);
@@ -60,6 +61,25 @@ namespace QuariTo.AlbeNix.Email.Engine
 		public void Dispose()
 		{
 			_msg = null;
+		}
+
+		/// <summary> An open binary ADODB stream; it is closed, not released, as the message keeps no hold on it. </summary>
+		private static ADODB.Stream OpenStream()
+		{
+			ADODB.Stream ado = new ADODB.StreamClass();
+			ado.Type = ADODB.StreamTypeEnum.adTypeBinary;
+			ado.Open(System.Reflection.Missing.Value, ADODB.ConnectModeEnum.adModeUnknown, ADODB.StreamOpenOptionsEnum.adOpenStreamUnspecified, "", "");
+			return ado;
+		}
+
+		private byte[] ToArray()
+		{
+			ADODB.Stream ado = OpenStream();
+			_msg.DataSource.SaveToObject(ado, "_Stream");
+			ado.Position = 0;
+			byte[] content = (byte[])ado.Read(-1);
+			ado.Close();
+			return content;
 		}
 
 		private CDO.MimePart Root { get { return (CDO.MimePart)_msg.BodyPart; } }
@@ -111,12 +131,10 @@ namespace QuariTo.AlbeNix.Email.Engine
 		{
 			if (File.Exists(fileName))
 				File.Delete(fileName);
-			using (ADOStream ado = new ADOStream())
+			using (Stream stm = File.OpenWrite(fileName))
 			{
-				_msg.DataSource.SaveToObject(ado.ADOStreamObject, "_Stream");
-				ado.Position = 0;
-				using (Stream stm = File.OpenWrite(fileName))
-					ado.CopyTo(stm);
+				byte[] content = ToArray();
+				stm.Write(content, 0, content.Length);
 			}
 			if (_fork != null)
 				_fork.ContentModified = true;
@@ -232,11 +250,7 @@ namespace QuariTo.AlbeNix.Email.Engine
 		/// <summary> Attaches the message as it stands as a message/rfc822 attachment. </summary>
 		public void CreateAndAttachOriginalEmailMessage()
 		{
-			using (ADOStream ado = new ADOStream())
-			{
-				_msg.DataSource.SaveToObject(ado.ADOStreamObject, "_Stream");
-				_msg.AddAttachment(ado.ToArray(), "message/rfc822", "original.eml", null);
-			}
+			_msg.AddAttachment(ToArray(), "message/rfc822", "original.eml", null);
 			_modified = true;
 		}
 

@@ -12,9 +12,7 @@ using QuariTo.AlbeNix.Email.Migration;
 using System.Diagnostics;
 using System.IO;
 using QuariTo.Common;
-#if BAYESIAN
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter;
-#endif
 
 #endregion
 
@@ -42,12 +40,10 @@ namespace QuariTo.AlbeNix.Email.Utilities
                 // "/" or "-" prefix.
                 switch (args[0].ToLower())
                 {
-#if BAYESIAN
                     case "/b":
                     case "-b":
                         MigrateBayesianDatabase();
                         break;
-#endif
                     case "/d":
                     case "-d":
                         CreateDatabaseLocal(args[1]);
@@ -327,7 +323,6 @@ namespace QuariTo.AlbeNix.Email.Utilities
             }
         }
 
-#if BAYESIAN
         /// <summary>
         /// This takes no arguments. TokenManager chooses its own source and target for the
         /// conversion to ESENT.
@@ -341,7 +336,6 @@ namespace QuariTo.AlbeNix.Email.Utilities
 
             Console.WriteLine("Migration completed.");
         }
-#endif
 
         /// <summary>
         /// The order of steps is: stop the service, repair the database, rebuild the cache, set the

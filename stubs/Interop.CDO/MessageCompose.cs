@@ -48,8 +48,17 @@ namespace CDO
             return attachments[attachments.Count];
         }
 
+        /// <summary>Removes the attachment; a part taken before the message was rebuilt is found by its header fields and content.</summary>
         public void DeleteAttachment(IBodyPart part)
         {
+            MimePart old = (MimePart)part;
+            foreach (MimePart p in attachments)
+                if (p == old || (p.FileName == old.FileName && p.ContentMediaType == old.ContentMediaType
+                    && Convert.ToBase64String(p.DecodedContent) == Convert.ToBase64String(old.DecodedContent)))
+                {
+                    part = p;
+                    break;
+                }
             attachments.Remove(part);
             Rebuild();
         }

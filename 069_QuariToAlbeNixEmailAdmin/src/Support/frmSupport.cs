@@ -31,10 +31,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Support
 
 				ProductTypeEnum productType = (ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Settings.Default.ProductTypeName);
 				StringBuilder sb = new StringBuilder();
-				sb.AppendFormat("Product: {0}\r\n", productType);
+				sb.AppendFormat("Product: {0}\r\n", Settings.Default.ProductTypeName);
 				sb.AppendFormat("Version: {0}\r\n", RegistryAccess.GetLMValue(productType, "Version", typeof(frmSupport).Assembly.GetName().Version.ToString()));
-				foreach (AlbeNixPathEnum path in new AlbeNixPathEnum[] { AlbeNixPathEnum.InstallationPath, AlbeNixPathEnum.DataPath, AlbeNixPathEnum.LogPath })
-					sb.AppendFormat("{0}: {1}\r\n", path, ProductInformation.GetPath(productType, path));
+				sb.AppendFormat("Install path: {0}\r\n", ProductInformation.GetPath(productType, AlbeNixPathEnum.InstallationPath));
+				sb.AppendFormat("Data path: {0}\r\n", ProductInformation.GetPath(productType, AlbeNixPathEnum.DataPath));
+				sb.AppendFormat("Log path: {0}\r\n", ProductInformation.GetPath(productType, AlbeNixPathEnum.LogPath));
 				sb.AppendFormat("Computer: {0}\r\nOS: {1}\r\nCLR: {2}\r\n", Environment.MachineName, Environment.OSVersion, Environment.Version);
 				txtInfo.Text = sb.ToString();
 			}
