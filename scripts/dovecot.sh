@@ -54,7 +54,7 @@ service imap-login {
 }
 CONF
 if ! (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
-  dovecot -c "$dir/dovecot.conf"
+  dovecot -c "$dir/dovecot.conf" </dev/null >/dev/null 2>&1
   for i in $(seq 1 50); do (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break; sleep 0.2; done
 fi
 echo "127.0.0.1 $port $user $pass $dir/mail/$user/Maildir"
