@@ -1,136 +1,31 @@
 using System;
-using System.Diagnostics;
-using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Windows.Forms;
-using System.Xml;
-using Microsoft.Win32;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.Common;
-using QuariTo.Data.Common;
-using QuariTo.Logging;
-using QuariTo.Registry;
 using Xceed.SmartUI.Controls.TreeView;
 using Xunit;
 
 namespace Email.Tests.Admin
 {
-    // The console's connect: a DataManager on a pipe of its own serving a new database with one
-    // installation, the local computer as frmMain creates it, and the component DLLs from bin.
     [Collection("Admin console")]
-    public class AdminConsoleTests : IDisposable
+    public class AdminConsoleTests
     {
-        private const string Password = "Internal-Test-Pw1";
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "AdminConsole" + Guid.NewGuid().ToString("N"));
-        private readonly string _pipe = "ADMINTESTS" + Guid.NewGuid().ToString("N");
-        private readonly string _installPath = RegistryAccess.GetLMValue(ProductTypeEnum.Officer, "InstallPath", "");
-        private readonly object _internalLogin;
-        private readonly Process _dataManager;
-        private readonly Form _form = new Form();
-        private readonly Node _root = new Node("root", 0);
+        private readonly AdminFixture _f;
 
-        public AdminConsoleTests()
+        public AdminConsoleTests(AdminFixture f)
         {
-            Directory.CreateDirectory(_dir);
-            string db = Path.Combine(_dir, "AlbeNixEmail.edb"), bin = AppDomain.CurrentDomain.BaseDirectory;
-            AlbeNixDB.CreateDatabase(db);
-            Microsoft.Isam.Esent.Interop.Instance instance = new Microsoft.Isam.Esent.Interop.Instance("AdminConsole" + Guid.NewGuid().ToString("N"));
-            instance.Parameters.Recovery = false;
-            instance.Init();
-            using (QuariTo.Data.DataSessionManager dsm = new QuariTo.Data.DataSessionManager(instance, db))
-            using (TableInstallation t = new TableInstallation(new Computer(ProductTypeEnum.Officer, "127.0.0.1", 0), dsm))
-                t.AddInstallation(new User("AlbeNix"), "Main", "Main", Guid.NewGuid(), CultureInfo.GetCultureInfo("en-US"), _pipe);
-            instance.Term();
-
-            // the DataManager's console start with its files here, one pipe, no remoting
-            XmlDocument doc = new XmlDocument();
-            doc.Load(Path.Combine(bin, "QuariTo.DataManager.exe.config"));
-            Action<string, string> set = (name, value) => doc.SelectSingleNode("//setting[@name='" + name + "']/value").InnerXml = value;
-            Func<string, string> list = item => "<ArrayOfString><string>" + item + "</string></ArrayOfString>";
-            set("NumberOfPipeManagers", "1");
-            set("PipeManagerNames", list(_pipe));
-            set("ESEInstanceNames", list(Path.Combine(_dir, "ConfigInstance")));
-            set("ESEDBNames", list(db));
-            set("RequestProcessors", list(Path.Combine(bin, "AlbeNix.Email.Engine.dll")));
-            set("DebugLogFilename", Path.Combine(_dir, "DataManager.xml"));
-            set("TcpListenerPort", "0");
-            set("IpcListenerPort", new Random().Next(20000, 60000).ToString());
-            XmlElement migration = (XmlElement)doc.SelectSingleNode("//setting[@name='PerformanceMonitor']").CloneNode(true);
-            migration.SetAttribute("name", "MigrationMode");
-            migration["value"].InnerText = "True";
-            doc.SelectSingleNode("//setting").ParentNode.AppendChild(migration);
-            string exe = Path.Combine(_dir, "QuariTo.DataManager.exe");
-            File.Copy(Path.Combine(bin, "QuariTo.DataManager.exe"), exe);
-            doc.Save(exe + ".config");
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" /debug") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
-            psi.EnvironmentVariables["MONO_PATH"] = bin;
-            _dataManager = Process.Start(psi);
-            Assert.Contains("running", _dataManager.StandardOutput.ReadLine());
-
-            // the component DLLs are found in the install folder; the installation holds an internal password
-            RegistryAccess.SetLMValue(ProductTypeEnum.Officer, "InstallPath", bin);
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\QuariTo"))
-            {
-                _internalLogin = key.GetValue("InternalLogin");
-                key.SetValue("InternalLogin", Encryption.EncryptString(Password));
-            }
-
-            SmartTreeView tree = new SmartTreeView();
-            tree.ItemsImageList = new ImageList();
-            tree.ItemsImageList.Images.Add(new System.Drawing.Bitmap(16, 16));
-            tree.Items.Add(_root);
-            _form.Controls.Add(tree);
-            _form.Show();
-        }
-
-        public void Dispose()
-        {
-            _form.Dispose();
-            RegistryAccess.SetLMValue(ProductTypeEnum.Officer, "InstallPath", _installPath);
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\QuariTo"))
-                if (_internalLogin == null) key.DeleteValue("InternalLogin", false); else key.SetValue("InternalLogin", _internalLogin);
-            _dataManager.StandardInput.WriteLine();
-            if (!_dataManager.WaitForExit(30000)) _dataManager.Kill();
-            try { Directory.Delete(_dir, true); } catch (IOException) { }
-        }
-
-        // The installation node as frmMain.CreateNode makes it for the local computer.
-        private IAlbeNixEmailInstallation Installation(bool administrator)
-        {
-            AlbeNixEmailComputer computer = new AlbeNixEmailComputer(_root, administrator, ProductTypeEnum.Officer, "%LOCAL%", "127.0.0.1",
-                new AlbeNixEmailPipeNames(_pipe, null, null, null), 0, null, new Log("AdminConsoleTests", Path.Combine(_dir, "admin.log"), "1MB"));
-            IInstallation installation = computer.Installations.Single();
-            Node node = new Node(installation.Name);
-            _root.Items.Add(node);
-            AlbeNixEmailInstallation pid = new AlbeNixEmailInstallation(installation, node, computer.AdministratorPermissions);
-            node.Tag = pid;
-            return pid;
+            _f = f;
         }
 
         [Fact]
         public void InternalLoginConnectsUnlicensedAndLoadsTheOptionsComponentByFileName()
         {
-            Assert.True(Security.IsInternalLogin(Password));
-            IAlbeNixEmailInstallation installation = Installation(false);
+            Assert.True(Security.IsInternalLogin(AdminFixture.Password));
+            IAlbeNixEmailInstallation installation = _f.Installation(false);
 
             // with no key the licence check opens the evaluation dialog; it is closed unanswered
-            bool evaluationShown = false;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is frmEvalLicense).ToList())
-                {
-                    evaluationShown = true;
-                    f.Close();
-                }
-            };
-            timer.Start();
-            using (ProgressForm pf = new ProgressForm("connect", false))
-                installation.Connect(pf, new Credentials(CredentialsTypeEnum.Windows, "operator", "internal"), ConnectionOptionsEnum.Standard);
-            timer.Dispose();
-
+            bool evaluationShown = _f.Connect(installation);
             Assert.True(installation.Connected);
             Assert.True(installation.User.IsAdministrator);
             Assert.True(evaluationShown);
@@ -149,15 +44,18 @@ namespace Email.Tests.Admin
             Assert.False(Security.IsInternalLogin(""));
 
             // no admin users listed: only an administrator of the computer may connect
-            IAlbeNixEmailInstallation installation = Installation(false);
+            IAlbeNixEmailInstallation installation = _f.Installation(false);
             Assert.Throws<PermissionException>(() => installation.Connect(new ProgressForm("connect", false), new Credentials(CredentialsTypeEnum.Windows, "operator", ""), ConnectionOptionsEnum.Standard));
 
             // admin users listed: an administrator who is not among them is refused as well
-            using (TableAdminUser users = new TableAdminUser(installation, _pipe))
-                users.AddUser(new User("AlbeNix"), @"DOMAIN\someone", true);
-            installation = Installation(true);
-            Assert.Throws<PermissionException>(() => installation.Connect(new ProgressForm("connect", false), new Credentials(CredentialsTypeEnum.Windows, "operator", ""), ConnectionOptionsEnum.Standard));
-            Assert.False(installation.Connected);
+            using (TableAdminUser users = new TableAdminUser(installation, _f.Pipe))
+            {
+                IAdminUser someone = users.AddUser(new User("AlbeNix"), @"DOMAIN\someone", true);
+                installation = _f.Installation(true);
+                Assert.Throws<PermissionException>(() => installation.Connect(new ProgressForm("connect", false), new Credentials(CredentialsTypeEnum.Windows, "operator", ""), ConnectionOptionsEnum.Standard));
+                Assert.False(installation.Connected);
+                users.DeleteUser(someone);
+            }
         }
     }
 }
