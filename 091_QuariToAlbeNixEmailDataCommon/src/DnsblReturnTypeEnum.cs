@@ -16,8 +16,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// </summary>
     Standard = 2,
 		// Names the callers use that the members above lack.
-		All = 1000, Any = 1001, AnyValue = 1002, Default = 1003, Host = 1004, IpMask = 1005, Match = 1006,
-		RESULT_ANY = 1007, RESULT_IP_ADDRESS = 1008, ReturnValue = 1009, Specific = 1010, SpecificValue = 1011,
-		Specified = 1012,
+		// Any answer, or an answer within the stored mask.
+		All = AnyResult, Any = AnyResult, AnyValue = AnyResult, Default = AnyResult, Host = AnyResult, IpMask = AnyResult,
+		Match = AnyResult, RESULT_ANY = AnyResult,
+		RESULT_IP_ADDRESS = Standard, ReturnValue = Standard, Specific = Standard, SpecificValue = Standard, Specified = Standard,
   }
 }

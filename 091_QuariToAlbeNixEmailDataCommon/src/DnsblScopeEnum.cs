@@ -18,6 +18,6 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// </summary>
     Headers = 2,
 		// Names the callers use that the members above lack.
-		All = 1000, Blacklist = 1001, DnsWhitelist = 1002, HeaderIP = 1003, SCOPE_ALL = 1004,
+		All = Both, SCOPE_ALL = Both, DnsWhitelist = Both, HeaderIP = Headers, Blacklist = 1001,
   }
 }

@@ -14,7 +14,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// </summary>
     Whitelist = 2,
 		// Names the callers use that the members above lack.
-		Def_StopList = 1000, DnsWhitelist = 1001, DnsblWhiteList = 1002, Dnswl = 1003, IP = 1004, RealTime = 1005,
-		Rejection = 1006, TYPE_SENDERIP = 1007,
+		// The block lists (the engine reads IP) and the allow lists (the engine reads DnsWhitelist).
+		IP = Standard, RealTime = Standard, Rejection = Standard, TYPE_SENDERIP = Standard,
+		Def_StopList = Whitelist, DnsWhitelist = Whitelist, DnsblWhiteList = Whitelist, Dnswl = Whitelist,
   }
 }

@@ -10,10 +10,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		BlacklistWordPhrase = 4,
 		// Names the callers use that the members above lack.
 		AntiSpam_Bulk = 1000, AntiSpam_Bulk_Content = 1001, AntiSpam_Regular = 1002, AntiSpam_Regular_Content = 1003,
-		Black = 1004, BlackList = 1005, Blacklist = BlackList, BlacktermList = 1006, Custom = 1007, DNBL = 1008,
-		DNWL = 1009, EmailBlacklist = 1010, EmailFrom = 1011, EmailWhitelist = 1012, Files = 1013, Global = 1014,
-		IBL = 1015, IWL = 1016, InternalEmail = 1017, Keywords = 1018, UserWhitelistExclude = 1019, White = 1020,
-		WhiteList = 1021, Whitelist = WhiteList, WhitetermList = 1022, WordBlacklist = 1023, WordWhitelist = 1024,
-		blacklist = BlackList, whitelist = WhiteList,
+		// The names of the four built-in lists (the engine, the admin and the web pages each use their own).
+		Black = BlacklistEmail, BlackList = BlacklistEmail, Blacklist = BlacklistEmail, EmailBlacklist = BlacklistEmail, blacklist = BlacklistEmail,
+		White = WhitelistEmail, WhiteList = WhitelistEmail, Whitelist = WhitelistEmail, EmailWhitelist = WhitelistEmail, whitelist = WhitelistEmail,
+		WordBlacklist = BlacklistWordPhrase, WordWhitelist = WhitelistWordPhrase,
+		BlacktermList = 1006, Custom = 1007, DNBL = 1008, DNWL = 1009, EmailFrom = 1011, Files = 1013, Global = 1014,
+		IBL = 1015, IWL = 1016, InternalEmail = 1017, Keywords = 1018, UserWhitelistExclude = 1019, WhitetermList = 1022,
 	}
 }
