@@ -7,8 +7,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		WhitelistIP = 2,
 		BlacklistIP = 3,
 		// Names the callers use that the members above lack.
-		Black = 1000, BlackList = 1001, Blacklist = BlackList, Block = 1002, DenyAccess = 1003, DenyAccessNow = 1004,
-		Error = 1005, GreyList = 1006, Group = 1007, IpRangeBlacklist = 1008, IpRangeFrom = 1009, Predefined = 1010,
-		Regex = 1011, Spam = 1012, White = 1013, WhiteList = 1014, Whitelist = WhiteList,
+		// The block and allow lists under the names that the engine, the admin, the rules and the web pages use,
+		// and the IP component's ranges (Spam), which the engine's range check reads as Group.
+		Black = BlacklistIP, BlackList = BlacklistIP, Blacklist = BlacklistIP, Block = BlacklistIP, IpRangeBlacklist = BlacklistIP,
+		White = WhitelistIP, WhiteList = WhitelistIP, Whitelist = WhitelistIP,
+		DenyAccess = 1003, DenyAccessNow = 1004, Error = 1005, GreyList = 1006, Group = 1007, IpRangeFrom = 1009,
+		Predefined = 1010, Regex = 1011, Spam = Group,
 	}
 }
