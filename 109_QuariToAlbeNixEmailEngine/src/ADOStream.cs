@@ -88,7 +88,9 @@ namespace QuariTo.AlbeNix.Email.Engine
                     {
                         this._stm.Close();
                     }
-                    Marshal.FinalReleaseComObject(this._stm);
+                    // The ADODB stand-in is a plain .NET object, not a COM object.
+                    if (Marshal.IsComObject(this._stm))
+                        Marshal.FinalReleaseComObject(this._stm);
                 }
                 this._stm = null;
             }

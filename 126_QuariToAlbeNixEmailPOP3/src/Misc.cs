@@ -187,10 +187,13 @@ namespace QuariTo.AlbeNix.Email.POP3
 						stream.Position = 0;
 						string strResult = stream.ReadText(-1);
 						stream.Close();
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(stream);
+						// The CDO and ADODB stand-ins are plain .NET objects, not COM objects.
+						if (System.Runtime.InteropServices.Marshal.IsComObject(stream))
+							System.Runtime.InteropServices.Marshal.ReleaseComObject(stream);
 						stream = null;
 						dataSource = null;
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(msg);
+						if (System.Runtime.InteropServices.Marshal.IsComObject(msg))
+							System.Runtime.InteropServices.Marshal.ReleaseComObject(msg);
 						msg = null;
 						done = true;
 
