@@ -55,7 +55,7 @@ if ! listening "$ldapport"; then
   printf 'include /etc/ldap/schema/core.schema\ninclude %s\nmodulepath /usr/lib/ldap\nmoduleload back_mdb\ndatabase mdb\nsuffix "%s"\nrootdn "cn=admin,%s"\nrootpw secret\ndirectory %s\n' \
     "$root/033_QuariToAlbeNixArchiver/ldap/res-ppa.schema" "$basedn" "$basedn" "$ldap/db" > "$ldap/slapd.conf"
   /usr/sbin/slapadd -f "$ldap/slapd.conf" -l "$ldap/data.ldif" 2>/dev/null
-  /usr/sbin/slapd -f "$ldap/slapd.conf" -h "ldap://127.0.0.1:$ldapport/"
+  /usr/sbin/slapd -f "$ldap/slapd.conf" -h "ldap://127.0.0.1:$ldapport/" </dev/null >/dev/null 2>&1
   wait_for "$ldapport"
 fi
 
