@@ -2,12 +2,10 @@ using System;
 
 namespace QuariTo.Common
 {
-    public interface IDomainUser
+    public interface IDomainUser : IUser
     {
-        string Name { get; }
         string Domain { get; }
         string User { get; }
-        int Hash { get; }
     }
 
     /// <summary>

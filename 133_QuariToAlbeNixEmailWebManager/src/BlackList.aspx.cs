@@ -91,7 +91,7 @@ namespace QuariTo.AlbeNix.Email.WebManager
 				char [] split = { '\n' , ';', ',' };
 				string[] list = txtList.Text.Split(split);
 				
-				IList<object> filteredList = new System.Collections.Generic.List<object>();
+				List<object> filteredList = new System.Collections.Generic.List<object>();
 				
 				foreach (string address in list)
 				{

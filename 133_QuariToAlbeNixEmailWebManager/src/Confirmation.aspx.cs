@@ -17,10 +17,6 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using QuariTo.AlbeNix.Email.Data;
 using QuariTo.AlbeNix.Email.Data.Common;
-using QuariTo.AlbeNix.Email.Authentication;
-using AlbeNix.Email.Common;
-using AlbeNix.Email.History;
-using AlbeNix.Email.Events;
 
 namespace QuariTo.AlbeNix.Email.WebManager
 {

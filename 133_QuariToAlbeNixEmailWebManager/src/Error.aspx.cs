@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
 using QuariTo.Common;
+using QuariTo.AlbeNix.Email.Data.Common;
 
 namespace QuariTo.AlbeNix.Email.WebManager
 {

@@ -301,7 +301,7 @@ namespace QuariTo.AlbeNix.Email.WebManager
 				if (Request.Form["hidAction"] != null && Request.Form["hidAction"].Length > 0
 					&& Request.Form["hidSelectedMessages"] != null && Request.Form["hidSelectedMessages"].Length > 0)
 				{
-					IList<object> events = new List<object>();
+					List<object> events = new List<object>();
 					foreach (string eventId in Request.Form["hidSelectedMessages"].Split(",".ToCharArray()))
 					{
 						IEventEx ev = BaseEventList.GetItem(this.InstallationId, Convert.ToInt32(eventId));

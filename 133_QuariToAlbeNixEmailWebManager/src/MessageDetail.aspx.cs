@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using QuariTo.AlbeNix.Email.Data.Common;
-using QuariTo.AlbeNix.Email.Data.Managers;
 using System.Text;
 using QuariTo.AlbeNix.Email.WebManager;
 

@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using QuariTo.AlbeNix.Email.Data.Common;
-using QuariTo.CommonExtensions;
 using QuariTo.AlbeNix.Email.WebManager.UserControls;
 using QuariTo.Common;
 using QuariTo.Registry;

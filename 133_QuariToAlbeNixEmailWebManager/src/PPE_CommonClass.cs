@@ -9,7 +9,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using QuariTo.AlbeNix.Email.Configuration;
 using QuariTo.AlbeNix.Email.Data.Common;
 using System.Net;
 using QuariTo.AlbeNix.Email.Events;

@@ -13,7 +13,6 @@ using System.Net;
 
 using QuariTo.Common;
 using QuariTo.Logging;
-using QuariTo.Classes;
 using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Common.Settings;
 using QuariTo.AlbeNix.Email.Data.Common;

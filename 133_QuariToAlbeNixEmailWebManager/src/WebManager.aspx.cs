@@ -15,7 +15,6 @@ using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Monitoring.Folders;
 using QuariTo.AlbeNix.Email.History;
 using QuariTo.AlbeNix.Email.Events;
-using QuariTo.AlbeNix.Email.WebManager.BO;
 using QuariTo.Logging;
 
 namespace QuariTo.AlbeNix.Email.WebManager
