@@ -28,12 +28,23 @@ namespace Xsp4
             string bin = Path.Combine(root, "bin");
             Directory.CreateDirectory(bin);
             File.Copy(typeof(Program).Assembly.Location, Path.Combine(bin, Path.GetFileName(typeof(Program).Assembly.Location)), true);
-            Host host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", root);
-            host.Start(address, port);
             Console.WriteLine("Listening on address: {0}", address);
             Console.WriteLine("Root directory: {0}", root);
-            Console.WriteLine("Listening on port: {0}", port);
-            Thread.Sleep(Timeout.Infinite);
+            // ASP.NET unloads the site's domain when its files change; a new one then takes over
+            for (bool first = true; ; first = false)
+            {
+                Host host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", root);
+                host.Start(address, port);
+                if (first) Console.WriteLine("Listening on port: {0}", port);
+                while (Alive(host)) Thread.Sleep(500);
+            }
+        }
+
+        private static bool Alive(Host host)
+        {
+            try { return host.Alive(); }
+            catch (AppDomainUnloadedException) { return false; }
+            catch (System.Runtime.Remoting.RemotingException) { return false; }
         }
     }
 
@@ -46,16 +57,25 @@ namespace Xsp4
             return null;
         }
 
+        public bool Alive()
+        {
+            return true;
+        }
+
         public void Start(string address, int port)
         {
+            AppDomain.CurrentDomain.DomainUnload += delegate { _listener.Close(); };
             _listener = new HttpListener();
             _listener.Prefixes.Add("http://" + (address == "0.0.0.0" ? "*" : address) + ":" + port + "/");
             _listener.Start();
             new Thread(() =>
             {
-                while (true)
+                while (_listener.IsListening)
                 {
-                    HttpListenerContext context = _listener.GetContext();
+                    HttpListenerContext context;
+                    try { context = _listener.GetContext(); }
+                    catch (HttpListenerException) { return; }
+                    catch (ObjectDisposedException) { return; }
                     ThreadPool.QueueUserWorkItem(c => HttpRuntime.ProcessRequest(new Request((HttpListenerContext)c)), context);
                 }
             }) { IsBackground = true }.Start();

@@ -1,0 +1,1 @@
+<%@ Application Inherits="QuariTo.AlbeNix.Email.WebManager.Global" %>

@@ -1,0 +1,94 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="QuariTo.AlbeNix.Email.WebManager.MessageHistory" %>
+<%@ Register TagPrefix="uc" TagName="CustomAction" Src="~/UserControls/CustomActionUserControl.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Navigator" Src="~/UserControls/NavigatorUserControl.ascx" %>
+<%@ Register TagPrefix="uc" TagName="StatusBar" Src="~/UserControls/StatusBarUserControl.ascx" %>
+<%@ Register TagPrefix="uc" TagName="LinkTable" Src="~/UserCntlLinkTable.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Search" Src="~/UserCntlSearch.ascx" %>
+<html>
+<head><title>AlbeNix Email</title>
+<script type="text/javascript">
+function SetCookieValue(name, value) { document.cookie = name + "=" + escape(value); }
+function SelectMessage(box) {
+  var s = document.getElementById("hidSelectedMessages"), l = s.value ? s.value.split(",") : [];
+  var i = l.indexOf(box.value); if (box.checked && i < 0) l.push(box.value); if (!box.checked && i >= 0) l.splice(i, 1);
+  s.value = l.join(",");
+}
+function SetAction(action) { document.getElementById("hidAction").value = action; return true; }
+</script>
+</head>
+<body>
+<form id="Form1" runat="server">
+<uc:Search id="UserCntlSearch1" runat="server" />
+<span id="lblPageTitle" runat="server"></span>
+<input type="hidden" id="hidCurrentSortColumn" runat="server" />
+<input type="hidden" id="hidCurrentSortOrder" runat="server" />
+<input type="hidden" id="hidSearchFreeTextSearch" runat="server" />
+<input type="hidden" id="hidSearchAdvShow" runat="server" />
+<input type="hidden" id="hidSearchAdvCancel" runat="server" />
+<input type="hidden" id="hidSearchAdvSender" runat="server" />
+<input type="hidden" id="hidSearchAdvRecipient" runat="server" />
+<input type="hidden" id="hidSearchAdvSubject" runat="server" />
+<input type="hidden" id="hidSearchAdvDateFrom" runat="server" />
+<input type="hidden" id="hidSearchAdvDateTo" runat="server" />
+<input type="hidden" id="hidSearchAdvAction" runat="server" />
+<input type="hidden" id="hidMessageNoMessagesSelected" runat="server" />
+<input type="hidden" id="hidMessageAlert" runat="server" />
+<input type="hidden" id="hidPageSize" runat="server" />
+<input type="hidden" id="hidCurrentLanguage" runat="server" />
+<asp:TextBox id="hidSelectedMessages" runat="server" />
+<asp:TextBox id="hidAction" runat="server" />
+<input type="hidden" id="hidDateFormat" runat="server" />
+<uc:LinkTable id="userMenu" runat="server" />
+<asp:ValidationSummary id="ValSummary" runat="server" />
+<div id="advancedsearch" runat="server">
+<span id="lblGeneralData" runat="server"></span>
+<asp:Label id="lblSender" runat="server" />
+<asp:TextBox id="txtSearchSender" runat="server" />
+<asp:Label id="lblRecipient" runat="server" />
+<asp:TextBox id="txtSearchRecipient" runat="server" />
+<asp:Label id="lblSubject" runat="server" />
+<asp:TextBox id="txtSearchSubject" runat="server" />
+<span id="lblFilterByDate" runat="server"></span>
+<asp:Label id="lblDateFrom" runat="server" />
+<asp:TextBox id="txtSearchDateFrom" runat="server" />
+<asp:Label id="lblDateTo" runat="server" />
+<asp:TextBox id="txtSearchDateTo" runat="server" />
+<span id="lblFilterByAction" runat="server"></span>
+<asp:Label id="lblAction" runat="server" />
+<select id="cmbsearchAction" runat="server"></select>
+<asp:CompareValidator id="valFromDate" runat="server" ControlToValidate="txtSearchDateFrom" Operator="DataTypeCheck" Type="Date" Display="Dynamic" Text="*" />
+<asp:CompareValidator id="valToDate" runat="server" ControlToValidate="txtSearchDateTo" Operator="DataTypeCheck" Type="Date" Display="Dynamic" Text="*" />
+<input type="button" id="btnAdvFindClear" runat="server" value="btnAdvFindClear" />
+<input type="button" id="btnAdvFindClose" runat="server" value="btnAdvFindClose" />
+<asp:Button id="btnAdvFind" runat="server" OnClick="btnAdvFind_Click" />
+</div>
+<div id="gridTopPagination" runat="server">
+<uc:CustomAction id="customActionTop" runat="server" />
+<asp:Label id="lblMessages" runat="server" />
+<asp:Label id="lblStartIndex" runat="server" />
+<asp:Label id="lblNoMessagesSeparator" runat="server" />
+<asp:Label id="lblEndIndex" runat="server" />
+<asp:Label id="lblOf" runat="server" />
+<asp:Label id="lblTotalMsg" runat="server" />
+<uc:Navigator id="navigatorTop" runat="server" />
+<asp:Repeater id="rpt" runat="server">
+<HeaderTemplate><table border="1"><tr><th></th><th>%GRIDHEADER_IPADDRESS%</th><th>%GRIDHEADER_DATE%</th><th>%GRIDHEADER_SENDER%</th><th>%GRIDHEADER_RECIPIENT%</th><th>%GRIDHEADER_SUBJECT%</th><th>%GRIDHEADER_ACTION%</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><input type="checkbox" value="<%# Eval("Id") %>" onclick="SelectMessage(this)" /></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("IpAddress"))) %></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Date"))) %></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Sender"))) %></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Recipients"))) %></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Subject"))) %></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("ActionDescription"))) %></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+</div>
+<div id="gridBottomPagination" runat="server">
+<uc:CustomAction id="customActionBottom" runat="server" />
+<asp:Label id="lblMessages2" runat="server" />
+<asp:Label id="lblStartIndex2" runat="server" />
+<asp:Label id="lblNoMessagesSeparator2" runat="server" />
+<asp:Label id="lblEndIndex2" runat="server" />
+<asp:Label id="lblOf2" runat="server" />
+<asp:Label id="lblTotalMsg2" runat="server" />
+<uc:Navigator id="navigatorBottom" runat="server" />
+<span id="lblNoMessagesFound" runat="server"></span>
+<uc:StatusBar id="statusBar" runat="server" />
+</div>
+</form>
+</body>
+</html>
