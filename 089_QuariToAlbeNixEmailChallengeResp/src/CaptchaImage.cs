@@ -201,7 +201,12 @@ namespace QuariTo.AlbeNix.Email.ChallengeResponse
             matrix.Translate(0F, 0F);
             // The perspective warp maps the rectangle onto those four points. The untouched matrix
             // adds no other movement.
-            path.Warp(points, rect, matrix, WarpMode.Perspective, 0F);
+            // Mono's libgdiplus does not implement Warp and leaves the path without its text; the
+            // text is drawn unwarped there.
+            GraphicsPath warped = (GraphicsPath)path.Clone();
+            warped.Warp(points, rect, matrix, WarpMode.Perspective, 0F);
+            if (warped.PointCount >= path.PointCount)
+                path = warped;
 
             // Draw the text.
             HatchBrush hatchBrush = new HatchBrush(HatchStyle.Wave, fontColor, backColor);
