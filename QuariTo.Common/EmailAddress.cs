@@ -27,6 +27,14 @@ namespace QuariTo.Common
             if (!string.IsNullOrEmpty(displayName)) _displayName = displayName.Trim().Trim('"').Trim();
         }
 
+        /// <summary>An address with the DSN notifications its recipient asked for; any flags enum with
+        /// the RFC 3461 bits (success 1, failure 2, delay 4, never 8) is taken, as the mail servers' own.</summary>
+        public EmailAddress(string emailAddress, Enum reports)
+        {
+            Parse(emailAddress);
+            _reports = (RecipientDsnRequestedEnum)Convert.ToInt32(reports);
+        }
+
         private void Parse(string s)
         {
             s = (s ?? "").Trim();

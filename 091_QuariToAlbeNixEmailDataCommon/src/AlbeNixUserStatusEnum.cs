@@ -6,7 +6,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		Deliver,
 		Delete,
 		// Names the callers use that the members above lack.
-		AcceptedRecipient = 1000, Blocked = 1001, Deleted = 1002, Licensed = 1003, None = 1004, Normal = 1005,
-		Routable = 1006,
+		AcceptedRecipient = 1000, Normal = 1005, Routable = 1006,
+		// A recipient the engine leaves to be delivered, or takes away (the hosts 110 and 112 read these).
+		Licensed = Deliver, None = Deliver, Blocked = Delete, Deleted = Delete,
 	}
 }

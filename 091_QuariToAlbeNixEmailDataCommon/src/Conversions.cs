@@ -63,7 +63,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         /// <param name="unit">Unit</param>
         /// <param name="tounit">Size to convert to (KB, MB, or bytes)</param>
         /// <returns>size in tounit</returns>
-        public static long ConvertByteSize(long size, SizeUnitEnum unit, SizeUnitEnum tounit)
+        public static long ConvertByteSize(this long size, SizeUnitEnum unit, SizeUnitEnum tounit)
         {
             long bytes = GetByteSize(size, unit);
 

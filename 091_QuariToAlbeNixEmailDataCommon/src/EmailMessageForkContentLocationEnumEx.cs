@@ -11,7 +11,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         Stream = 2,
 		// Names the callers use that the members above lack.
-		Buffer = 1000, Db = 1001, DocumentItem = 1002, ExternalLocal = 1003, Internal = 1004, Memory = 1005,
-		NamedPipe = 1006,
+		Buffer = 1000, Db = 1001, DocumentItem = 1002,
+		// The hosts' names (110, 112): content kept in the command (sent over the pipe or TCP) or in a
+		// local file beside it.
+		Internal = Buffer, Memory = Buffer, NamedPipe = Buffer, ExternalLocal = File,
     }
 }

@@ -11,6 +11,6 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         Deliver = 2,
 		// Names the callers use that the members above lack.
-		DeleteAfter = 1000, Foldering = 1001, Move = 1002,
+		DeleteAfter = Delete, Foldering = 1001, Move = MoveToFolder,
     }
 }

@@ -10,7 +10,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         Admin = 1,
 		// Names the callers use that the members above lack.
-		Administrative = 1000, FOLDER_REPORT_TYPE_ADMINISTRATOR = 1001, FOLDER_REPORT_TYPE_USER = 1002,
-		IndividualReport = 1003, OverallReport = 1004, Person = 1005, UserReport = 1006,
+		Administrative = Admin, FOLDER_REPORT_TYPE_ADMINISTRATOR = Admin, FOLDER_REPORT_TYPE_USER = User,
+		IndividualReport = User, OverallReport = Admin, Person = User, UserReport = User,
     }
 }

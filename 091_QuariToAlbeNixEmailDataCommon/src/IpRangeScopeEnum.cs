@@ -8,6 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		Headers = 2,
 		NotAvailable = 3,
 		// Names the callers use that the members above lack.
-		All = 1000, External = 1001, Legacy = 1002,
+		// All is the IP wizard's first scope, sender and headers.
+		All = Both, External = 1001, Legacy = 1002,
 	}
 }

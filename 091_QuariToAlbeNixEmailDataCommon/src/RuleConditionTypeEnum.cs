@@ -8,7 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Condition,
 		Exception,
 		// Names the callers use that the members above lack.
-		Except = 1000, Exclusion = 1001, Inclusion = 1002, Normal = 1003, RULE_CONDITION = 1004,
-		RULE_EXCEPTION = 1005,
+		Except = 1000, Exclusion = 1001, Inclusion = 1002, Normal = 1003, RULE_CONDITION = Condition,
+		RULE_EXCEPTION = Exception,
 	}
 }

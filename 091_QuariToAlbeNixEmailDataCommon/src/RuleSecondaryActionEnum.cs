@@ -44,14 +44,14 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		AddStaionary = 60,
 		RandomDisclaimer = 61,
 		// Names the callers use that the members above lack.
-		ADD_X_HEADER = AddXHeader, ActionSpamConfidenceLevel = 1000, AddRecipientToFilter = 1001,
-		AddSenderFilter = 1002, AddToBayesian = 1003, AddVCard = 1004, Addtag = 1005, ChangeReplyTo = 1006,
-		CompressFilesInMessage = 1007, ConvertBodyToPlainText = 1008, CustomDSN = 1009, DecompressFiles = 1010,
-		LogMessageToFile = 1011, ModifyMessageRandomDisclaimerAction = 1012, Msg_ConvertToPlain = 1013, Print = 1014,
-		RemoteAddDisclaimerToFooter = 1015, RemoteAddDisclaimerToHeader = 1016, RemoveDeliveryReq = 1017,
-		RemoveRecipientEmailFromFilter = 1018, RemoveRecipientFilter = 1019, RemoveSenderEmailFromFilter = 1020,
-		RemoveSenderFilter = 1021, ReplaceInSubject = 1022, SAChangeFrom = 1023, SaveAttach = 1024,
-		SaveAttachments = 1025, SendBCC = 1026, SendBlindCarbonCopy = 1027, SendNetSendMessageToUser = 1028,
-		SendNotification = 1029, SetPriority = 1030, change_recipient_domain = ChangeRecipientDomain,
+		ADD_X_HEADER = AddXHeader, ActionSpamConfidenceLevel = SetSCL, AddRecipientToFilter = AddRecipientEmailToFilter,
+		AddSenderFilter = AddSenderEmailToFilter, AddToBayesian = AddToBayesianFilter, AddVCard = 1004, Addtag = AddTagToSubject, ChangeReplyTo = ChangeReplyToAddress,
+		CompressFilesInMessage = 1007, ConvertBodyToPlainText = ConvertToPlainText, CustomDSN = CustomizeDSN, DecompressFiles = 1010,
+		LogMessageToFile = LogMessage, ModifyMessageRandomDisclaimerAction = RandomDisclaimer, Msg_ConvertToPlain = ConvertToPlainText, Print = PrintMessage,
+		RemoteAddDisclaimerToFooter = 1015, RemoteAddDisclaimerToHeader = 1016, RemoveDeliveryReq = RemoveDeliveryRequest,
+		RemoveRecipientEmailFromFilter = RemoveRecipientEmailToFilter, RemoveRecipientFilter = RemoveRecipientEmailToFilter, RemoveSenderEmailFromFilter = RemoveSenderEmailToFilter,
+		RemoveSenderFilter = RemoveSenderEmailToFilter, ReplaceInSubject = 1022, SAChangeFrom = ChangeFromAddress, SaveAttach = SaveAttachmentsToFolder,
+		SaveAttachments = SaveAttachmentsToFolder, SendBCC = 1026, SendBlindCarbonCopy = 1027, SendNetSendMessageToUser = SendNetMessage,
+		SendNotification = SendEmailNotification, SetPriority = ChangePriority, change_recipient_domain = ChangeRecipientDomain,
 	}
 }

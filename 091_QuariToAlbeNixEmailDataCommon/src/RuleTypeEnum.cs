@@ -21,7 +21,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		CategoryFilter = 1020, Common = 1021, ContentFilter = 1022, DURINGOFFICE = 1023, Decrypter = 1024,
 		Delivery = 1025, DisclaimerRule = 1026, EXOutbound = 1027, EX_InboundType = 1028, Email = 1029,
 		EntireMessage = 1030, FileDecryption = 1031, FileEncryption = 1032, FileFilter = 1033, Filter = 1034,
-		GeneralArchivingRule = 1035, GeneralMirrorRule = 1036, Generic = 1037, Global = 1038, GlobalMessage = 1039,
+		GeneralArchivingRule = 1035, GeneralMirrorRule = 1036, Generic = General, Global = 1038, GlobalMessage = 1039,
 		Handover = 1040, Header = 1041, INBOUND = 1042, INFILTER = 1043, INTERNAL = 1044, InBound = INBOUND,
 		Inbound = INBOUND, Incoming = 1045, Ingoing_Service = 1046, Input = 1047, InputInternalOutput = 1048,
 		InputOutput = 1049, Internal = INTERNAL, Internal_Service = 1050, JournalingInbound = 1051,

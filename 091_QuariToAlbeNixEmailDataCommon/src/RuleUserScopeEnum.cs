@@ -9,7 +9,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Exclude = 1,
 		// Names the callers use that the members above lack.
 		All = 1000, Condition = 1001, EXCLUDE = Exclude, Exception = 1002, ExcludeLicensedUser = 1003,
-		IncludeLicensedUser = 1004, Individually = 1005, NORMAL = 1006, Normal = NORMAL, Recipient = 1007,
+		IncludeLicensedUser = 1004, Individually = 1005, NORMAL = Include, Normal = NORMAL, Recipient = 1007,
 		Selected = 1008, User = 1009, UserExclude = 1010,
 	}
 }

@@ -8,6 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		AnyResult = 1,
 		Standard,
 		// Names the callers use that the members above lack.
-		All = 1000, Any = 1001, Default = 1002, Mask = 1003, Shortcut = 1004, Specific = 1005,
+		// Any answer (the engine's Shortcut), or an answer within the stored mask.
+		All = AnyResult, Any = AnyResult, Default = AnyResult, Shortcut = AnyResult, Mask = Standard, Specific = Standard,
 	}
 }

@@ -296,6 +296,16 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             }
         }
 
+        /// <summary>Reads the installation's next batch of up to readMax users; false once a batch is empty.</summary>
+        public bool ReadNext(int readMax, out List<ILicensedUser> rows)
+        {
+            rows = new List<ILicensedUser>();
+            List<Dictionary<string, object>> rowsRead = null;
+            if (ReadNext("INSTALLATION", CurrentInstallation.Id, readMax, out rowsRead))
+                foreach (Dictionary<string, object> row in rowsRead) rows.Add(ToObject(row));
+            return rows.Count > 0;
+        }
+
         /// <summary>The number of entries that use a licence.</summary>
         public int LicensedUserCount
         {

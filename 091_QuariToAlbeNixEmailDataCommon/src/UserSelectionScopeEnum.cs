@@ -9,6 +9,6 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		OneLevel,
 		Subtree,
 		// Names the callers use that the members above lack.
-		Base = 1000, GlobalServer = 1001, Included = 1002, Recursive = 1003,
+		Base = None, GlobalServer = 1001, Included = 1002, Recursive = 1003,
 	}
 }

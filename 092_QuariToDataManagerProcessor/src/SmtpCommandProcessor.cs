@@ -216,7 +216,8 @@ namespace QuariTo.DataManager.Processor
                                                 {
                                                     item.AddAttribute("message", string.Format("Excluded from processing ({0})", cmd.IpAddress));
                                                 }
-                                                else if (cmd.MessageOrigin.Type == MessageOriginTypeEnum.External &&
+                                                // MAIL and RCPT carry no content to parse yet.
+                                                else if (cmd.MessageOrigin.Type == MessageOriginTypeEnum.External && cmd.Type == SmtpCommandTypeEnum.PostCategorizeCommand &&
                                                          (fork.Parser.FindHeader("X-pp-notification").Count > 0))
                                                 {
                                                     item.AddAttribute("message", "Excluded from processing (x-pp-notification header found)");

@@ -32,6 +32,8 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		PostCategorizeCommand = OnRoutedMessage, Data = 100, BdatLast = 101,
 		// Names the anti-spam checks (093) use; no host here raises a connect command.
 		Mail = OnMailCommandHandler, Recipient = OnRcptCommandHandler, Message = OnRoutedMessage, Connect = 102,
+		// Names the Exchange 2003 and 2007 hosts (110, 112) log.
+		MAIL = OnMailCommandHandler, RCPT = OnRcptCommandHandler, RoutedMessage = OnRoutedMessage, PostCategorize = OnRoutedMessage,
 	}
 	#endregion
 	/// <summary>

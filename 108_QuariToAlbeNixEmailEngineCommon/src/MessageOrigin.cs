@@ -30,7 +30,8 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 			_type = type;
 			_fromChallengeResponse = false;
 			_fromPOP3 = false;
-			_monitoringFolderIpAddress = IPAddress.None;
+			// A copy of IPAddress.None: the shared instance is of a type that Mono can't serialize.
+			_monitoringFolderIpAddress = new IPAddress(IPAddress.None.GetAddressBytes());
 			_monitoringFolderLastOrderId = -1;
 			_isAuthenticated = false;
 		}
@@ -50,7 +51,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		public MessageOrigin(MessageOriginTypeEnum type, bool fromChallengeResponse, bool fromPOP3, IPAddress monitoringFolderIpAddress, int lastOrderId, bool isAuthenticated)
 			: this(type, fromChallengeResponse, fromPOP3)
 		{
-			_monitoringFolderIpAddress = monitoringFolderIpAddress;
+			_monitoringFolderIpAddress = monitoringFolderIpAddress == null ? null : new IPAddress(monitoringFolderIpAddress.GetAddressBytes());
 			_monitoringFolderLastOrderId = lastOrderId;
 			_isAuthenticated = isAuthenticated;
 		}

@@ -12,7 +12,9 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		/// <summary>
 		/// Message is a journaling report.
 		/// </summary>
-		Journaling = 2
+		Journaling = 2,
+		// Names the Exchange 2003 and 2007 hosts (110, 112) use.
+		Delivery = Normal, Message = Normal, Journal = Journaling
 	}
 	/// <summary>
 	/// The explicit values 0 to 3 are fixed, so reordering the names does not shift them.

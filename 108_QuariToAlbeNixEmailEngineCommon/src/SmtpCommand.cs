@@ -95,7 +95,8 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
             _orgSubject = orgSubject;
 
             /* Data which can't be set */
-            _ipAddress = ipAddress;
+            // A copy: IPAddress.None and the other shared addresses are of a type that Mono can't serialize.
+            _ipAddress = ipAddress == null ? null : new IPAddress(ipAddress.GetAddressBytes());
             _helo = helo;
             // Starts false and is only set later through FromDMZ.
             _fromDMZ = false;

@@ -10,6 +10,7 @@ using QuariTo.AlbeNix.Email.Common.Settings;
 using QuariTo.AlbeNix.Email.Engine.Common;
 using QuariTo.Registry;
 using System.Text.RegularExpressions;
+using Constants = QuariTo.AlbeNix.Email.Common.Constants;
 
 namespace QuariTo.AlbeNix.Email.Engine.Ex2003
 {
@@ -36,7 +37,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
         private static Guid PROPERTY_RANGE_ALLOC_GUID = new Guid("{581CBB2E-F6F9-4178-AE5F-52533EB8FA34}");
         private static readonly uint PROPERTY_RANGE_ALLOC_COUNT = 50;
         private static uint PROPERTY_RANGE_START = 0;
-        private static readonly string REGEX_MASK_TRIM_COMMAND = @"[^:]+\:s*[^\S]";
+        private static readonly string REGEX_MASK_TRIM_COMMAND = @"[^:]+\:\s*";
         private static readonly string REGEX_MASK_TRIM_PRVS = @"prvs=[^=]*=";
         private static readonly string REGEX_EXTRACT_EMAIL_ADDRESS = @"[^\w]*(?<email>.+@[^>| ]+)";
 

@@ -172,11 +172,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
             }
             finally
             {
-                if (pServer != null)
+                if (pServer != null && Marshal.IsComObject(pServer))
                 {
                     Marshal.ReleaseComObject(pServer);
                 }
-                if (pSession != null)
+                if (pSession != null && Marshal.IsComObject(pSession))
                 {
                     Marshal.ReleaseComObject(pSession);
                 }
@@ -187,11 +187,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
                 {
                     log.Info("OnMailFromCommand: Sync completion");
                     // Release COM objects
-                    if (pMsg != null)
+                    if (pMsg != null && Marshal.IsComObject(pMsg))
                     {
                         Marshal.ReleaseComObject(pMsg);
                     }
-                    if (pContext != null)
+                    if (pContext != null && Marshal.IsComObject(pContext))
                     {
                         Marshal.ReleaseComObject(pContext);
                     }
@@ -296,11 +296,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
             }
             finally
             {
-                if (pServer != null)
+                if (pServer != null && Marshal.IsComObject(pServer))
                 {
                     Marshal.ReleaseComObject(pServer);
                 }
-                if (pSession != null)
+                if (pSession != null && Marshal.IsComObject(pSession))
                 {
                     Marshal.ReleaseComObject(pSession);
                 }
@@ -308,11 +308,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
                 {
                     log.Info("OnRcptToCommand: Sync completion");
                     // Release COM objects
-                    if (pMsg != null)
+                    if (pMsg != null && Marshal.IsComObject(pMsg))
                     {
                         Marshal.ReleaseComObject(pMsg);
                     }
-                    if (pContext != null)
+                    if (pContext != null && Marshal.IsComObject(pContext))
                     {
                         Marshal.ReleaseComObject(pContext);
                     }
@@ -482,11 +482,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
                 {
                     log.Info("OnMessagePostCategorize: Sync completion");
                     // Release COM objects
-                    if (pIMailMsg != null)
+                    if (pIMailMsg != null && Marshal.IsComObject(pIMailMsg))
                     {
                         Marshal.ReleaseComObject(pIMailMsg);
                     }
-                    if (pINotify != null)
+                    if (pINotify != null && Marshal.IsComObject(pINotify))
                     {
                         Marshal.ReleaseComObject(pINotify);
                     }
@@ -674,7 +674,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
                     log.Error("PostCatCommandHandler_Completed: Error while processing request, skipping...");
                     return;
                 }
-                MessageEx emailMessage = new MessageEx(handler.MailMsg);
+                MessageEx emailMessage = new MessageEx((MailMsg)handler.MailMsg);
                 // The new recipient list collects only the recipients who stay on the original
                 // message. WriteList later replaces the original list with it, so any recipient
                 // that no fork adds here is removed from the original.

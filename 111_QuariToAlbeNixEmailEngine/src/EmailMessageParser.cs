@@ -1485,7 +1485,7 @@ namespace QuariTo.AlbeNix.Email.Engine
 							using (StreamEx bodySx = new StreamEx(stmBody))
 							{
 								byte[] bodyBuffer = bodySx.ReadAll();
-								IMonitoringEmailTnefBody tnefBody = new MonitoringEmailTnefBody(msg.Body.BodyFormat, bodyBuffer);
+								IMonitoringEmailTnefBody tnefBody = new MonitoringEmailTnefBody((MonitoringEmailTnefBodyFormatEnum)msg.Body.BodyFormat, bodyBuffer);
 								bp.TnefBody = tnefBody;
 							}
 						}
@@ -1545,7 +1545,7 @@ namespace QuariTo.AlbeNix.Email.Engine
 		{
 			get
 			{
-				return _msg.Priority;
+				return (EmailPriorityEnum)_msg.Priority;
 			}
 			set
 			{
@@ -1573,10 +1573,10 @@ namespace QuariTo.AlbeNix.Email.Engine
 							}
 					}
 				}
-				this._msg.Priority = value;
+				this._msg.Priority = (Priority)value;
 			}
 		}
-		public EmailSensitivityEnum Sensitivity { get { return _msg.Sensitivity; } }
+		public EmailSensitivityEnum Sensitivity { get { return (EmailSensitivityEnum)_msg.Sensitivity; } }
 		public bool HasReadReceipt { get { return _msg.DispositionNotificationTo != null; } }
 		public string MessageClass { get { return _msg.MapiMessageClass; } }
 		public int SCL

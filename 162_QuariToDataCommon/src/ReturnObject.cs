@@ -91,5 +91,11 @@ namespace QuariTo.Data.Common
             }
             return ro;
         }
+
+        /// <summary>Deserializes a reply in the default (binary) formatting.</summary>
+        public static ReturnObject Deserialize(byte[] buf)
+        {
+            return Deserialize(buf, RequestFormattingTypeEnum.Default);
+        }
     }
 }

@@ -35,6 +35,7 @@ namespace CrystalDecisions.CrystalReports.Engine
                 foreach (ParameterValue v in p.CurrentValues)
                     if (v is ParameterDiscreteValue)
                         lines.Add(p.Name + "\t" + ((ParameterDiscreteValue)v).Value);
+            AddDataLines(lines);
             foreach (Table t in database.Tables)
                 lines.Add(t.Location + "\t" + t.LogOnInfo.ConnectionInfo.ServerName + "\t" + t.LogOnInfo.ConnectionInfo.DatabaseName);
             switch (formatType)

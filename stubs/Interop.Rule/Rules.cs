@@ -1,5 +1,5 @@
 // Stand-in for Interop.Rule (the Exchange rule.dll COM component; not served by any registry): the rules of
-// a folder, kept in memory per folder; deletions take effect on Update. Written from the callers only.
+// a folder, kept in memory per folder; additions and deletions take effect on Update. Written from the callers only.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,11 +11,29 @@ namespace Interop.Rule
     {
         public string Name { get; set; }
         public int index { get; internal set; }
+        public object Condition { get; set; }
+        public ArrayList Actions { get; } = new ArrayList();
+    }
+
+    /// <summary>Matches when the property (PropertyType, a MAPI tag) holds Value (Operator 1: substring).</summary>
+    public class ContentCondition
+    {
+        public int PropertyType { get; set; }
+        public int Operator { get; set; }
+        public object Value { get; set; }
+    }
+
+    /// <summary>What a matching rule does (ActionType 1: move to the folder in Arg).</summary>
+    public class Action
+    {
+        public int ActionType { get; set; }
+        public object Arg { get; set; }
     }
 
     public interface Rules : IEnumerable
     {
         object Folder { get; set; }
+        Rule Add(object Index = null);
         void Delete(object Index);
         void Update();
     }
@@ -52,6 +70,15 @@ namespace Interop.Rule
                 for (int i = 0; i < rules.Count; i++)
                     rules[i].index = i + 1;
             }
+        }
+
+        public Rule Add(object Index = null)
+        {
+            Rule rule = new Rule();
+            rules.Add(rule);
+            for (int i = 0; i < rules.Count; i++)
+                rules[i].index = i + 1;
+            return rule;
         }
 
         public void Delete(object Index)

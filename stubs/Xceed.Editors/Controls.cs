@@ -8,9 +8,12 @@ using System.Windows.Forms;
 namespace Xceed.Editors
 {
 	/// <summary>A container with an optional border; the border is drawn inside the client area.</summary>
-	public class WinPanel : Xceed.UI.ThemedScrollableControl
+	public class WinPanel : Xceed.UI.ThemedScrollableControl, System.ComponentModel.ISupportInitialize
 	{
 		EnhancedBorderStyle borderStyle = EnhancedBorderStyle.None;
+
+		public void BeginInit() { SuspendLayout(); }
+		public void EndInit() { ResumeLayout(); }
 
 		public WinPanel()
 		{

@@ -88,6 +88,14 @@ namespace Xceed.Grid.Collections
 	{
 		internal SelectedRowList(Action changed) : base(changed) { }
 		public override void Add(Row item) { if (!Contains(item)) base.Add(item); }
+		public static explicit operator Xceed.Utils.Collections.ListBase(SelectedRowList rows) => new RowListBase(rows);
+		class RowListBase : Xceed.Utils.Collections.ListBase
+		{
+			readonly SelectedRowList rows;
+			public RowListBase(SelectedRowList rows) { this.rows = rows; }
+			public override int Count => rows.Count;
+			public override IEnumerator GetEnumerator() => rows.Items.GetEnumerator();
+		}
 	}
 
 	public class DataRowList : GridList<DataRow>

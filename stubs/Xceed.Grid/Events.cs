@@ -16,7 +16,7 @@ namespace Xceed.Grid
 		Left, Right
 	}
 	public enum HorizontalAlignment { Left, Near = Left, Center, Right, Far = Right }
-	public enum ShowPlusMinus { WhenRequired, HasChildrenRows, Always, Never }
+	public enum ShowPlusMinus { WhenRequired, HasChildrenRows, Always, Never, WhenChildrenPresent = HasChildrenRows }
 	public enum ShowFixedColumnSplitter { WhenFixedColumns, Never, Always }
 
 	/// <summary>Paints the value of a cell; returns false to let the grid paint the text.</summary>

@@ -229,6 +229,8 @@ namespace Xceed.SmartUI
 
 		public int Add(string text) { return Add(ownerItem != null ? ownerItem.CreateChild(text) : new SmartItem(text)); }
 
+		public int Add(string text, int imageIndex) { int i = Add(text); this[i].ImageIndex = imageIndex; return i; }
+
 		public void AddRange(object[] items) { foreach (SmartItem item in items) Add(item); }
 
 		public void Insert(int index, SmartItem item)

@@ -66,6 +66,16 @@ namespace Xceed.SmartUI.Controls.TreeView
 		public Node(string text, int imageIndex) : this(text) { ImageIndex = imageIndex; }
 
 		public int OverImageIndex { get; set; }
+		// The image list of the node's tree (one is created when the tree has none yet).
+		public ImageList ImageList
+		{
+			get
+			{
+				SmartControl c = ParentSmartControl;
+				if (c != null && c.ItemsImageList == null) c.ItemsImageList = new ImageList();
+				return c != null ? c.ItemsImageList : null;
+			}
+		}
 		public event EventHandler ExpandedChanged;
 		public event EventHandler DoubleClick;
 

@@ -30,8 +30,10 @@ namespace Email.Tests.Services
 
         public void Dispose()
         {
-            RegistryAccess.SetLMValue(ProductTypeEnum.Officer, "PPUpdatePath", _updatePath);
-            RegistryAccess.SetLMValue(ProductTypeEnum.Officer, "PickupPath", _pickupPath);
+            // a value that was not there is removed again: an empty update path stops the updater's thread
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(RegistryAccess.GetProductPath(ProductTypeEnum.Officer, true), true))
+                foreach (string[] value in new[] { new[] { "PPUpdatePath", _updatePath }, new[] { "PickupPath", _pickupPath } })
+                    if (value[1] == "") key.DeleteValue(value[0], false); else key.SetValue(value[0], value[1]);
             try { Directory.Delete(_dir, true); } catch (IOException) { }
         }
 

@@ -8,6 +8,7 @@ using Xunit;
 namespace Email.Tests.Web
 {
     /// <summary>The web manager served from a copy of its folder whose Web.config names the signed-in user.</summary>
+    [Collection("DataManager on the remoting port")]
     public class WebManagerTests : IDisposable
     {
         private readonly string _installPath = RegistryAccess.GetLMValue(ProductTypeEnum.Officer, "InstallPath", "");
