@@ -69,7 +69,15 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
         AntiVirus,
         Rules,
         MailBackup,
-        FolderAction
+        FolderAction,
+        History,
+        Monitoring = AntiSpam,
+        Antivirus = AntiVirus,
+        Archiving = MailBackup,
+        FromFolder = FolderAction,
+        RuleHistory = Rules,
+        AVHistory = AntiVirus,
+        ArchHistory = MailBackup
     }
 
     #endregion
@@ -106,6 +114,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
         PolicyRule = 1,
         ArchivingRule = 2,
         ReportingRule = 3,
+        // names the policy rule wizard steps (063, 064) use
+        Full = PolicyRule, Summarized = PolicyRule, ConditionsAndExceptions = PolicyRule, Actions = PolicyRule,
+        FormattedFull = PolicyRule, WIZARD_END = PolicyRule, ShortEditor = PolicyRule, Short = PolicyRule,
+        // names the folder report wizard steps (057) use
+        ItemUsers = ReportingRule, USERS = ReportingRule, AdminRecipient = ReportingRule, FolderReportFrom = ReportingRule,
+        ComponentsFolderReport = ReportingRule, Summary = ReportingRule, RDT_COMPONENT = ReportingRule,
+        // names the mail backup (archiving) rule steps (055) use
+        CONDITION_OPTIONS = ArchivingRule, Conditions = ArchivingRule, Step2 = ArchivingRule, MailBackup = ArchivingRule,
     }
 
     #endregion

@@ -264,6 +264,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
 
 		#region Misc Functions
+		/// <summary>Updates the status bar with no progress (the form 057 calls).</summary>
+		public void UpdateStatusbar(string Text, string Itemcount) { UpdateStatusbar(Text, Itemcount, 0); }
+
 		/// <summary>
 		/// Updates the status bar.  This should only be called from within the taskpad control.
 		/// </summary>

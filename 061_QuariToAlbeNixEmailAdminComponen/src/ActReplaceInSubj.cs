@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.Common;
 
-using Xceed.Grid.Data;
 
 using QuariTo.Common;
 using QuariTo.Data.Common;

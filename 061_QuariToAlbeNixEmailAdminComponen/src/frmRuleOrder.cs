@@ -315,7 +315,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							}
 							row.Cells["TYPE"].Value = ResourceUtils.GetString("PP4_RULES_TASKLIST_LISTVIEW_TYPE_GENRAL");
 							break;
-						case RuleTypeEnum.ContentFilter:
+						case RuleTypeEnum.Content:
 							if (_installation.License.Application == LicenseApplicationTypeEnum.Unlimited ||
 								_installation.License.Application == LicenseApplicationTypeEnum.Personal ||
 								_installation.License.Application == LicenseApplicationTypeEnum.Small ||
@@ -329,7 +329,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							}
 							row.Cells["TYPE"].Value = ResourceUtils.GetString("PP4_RULES_TASKLIST_LISTVIEW_TYPE_CONTENT");
 							break;
-						case RuleTypeEnum.FileFilter:
+						case RuleTypeEnum.File:
 							if (_installation.License.Application == LicenseApplicationTypeEnum.Unlimited ||
 								_installation.License.Application == LicenseApplicationTypeEnum.Personal ||
 								_installation.License.Application == LicenseApplicationTypeEnum.Small ||

@@ -11,12 +11,8 @@ using System.Security.Principal;
 using System.Security.Cryptography;
 
 using Xceed.Grid;
-using Xceed.Grid.Data;
-using Xceed.Grid.Caching;
 using Xceed.UI;
-using Xceed.Utils.Data;
 using Xceed.Utils.Collections;
-using Xceed.Utils.Exceptions;
 
 using QuariTo.Common;
 using QuariTo.Data.Common;

@@ -1334,7 +1334,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
               newDataRow.EndEdit();  
             }
           }
-          filterTable.Connection = null;
+          filterTable.Dispose();
           gridAvailable.EndInit();
           // The width is nudged after EndInit, probably to make the grid re-lay out its rows.
           gridAvailable.Width += 1;

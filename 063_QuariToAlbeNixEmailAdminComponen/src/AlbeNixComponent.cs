@@ -7,10 +7,6 @@ using System.ComponentModel;
 
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls.TreeView;
-using Xceed.SmartUI.UIStyle.Mozilla;
-using Xceed.SmartUI.UIStyle.Office2007;
-using Xceed.SmartUI.UIStyle.Windows;
-using White = Xceed.SmartUI.UIStyle.White;
 
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Resources;

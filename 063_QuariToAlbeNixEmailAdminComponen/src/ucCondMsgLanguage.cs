@@ -835,7 +835,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             this.contextMenuBarItems.Size = new System.Drawing.Size(620, 24);
             this.contextMenuBarItems.TabIndex = 107;
             this.contextMenuBarItems.Text = "contextMenuBarItems";
-            this.contextMenuBarItems.UIStyle = Xceed.SmartUI.UIStyle.OfficeXP;
+            this.contextMenuBarItems.UIStyle = Xceed.SmartUI.UIStyle.UIStyle.OfficeXP;
             this.contextMenuBarItems.Visible = false;
             // 
             // contextMenuItemParent

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using QuariTo.AlbeNix.Email.Resources;
 using QuariTo.AlbeNix.Email.Admin.Common;
-using QuariTo.AlbeNix.Email.BLL;
 using QuariTo.AlbeNix.Email.Data;
 
 namespace QuariTo.AlbeNix.Email.Admin.Component

@@ -9,7 +9,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Resources;
-using Xceed.SmartUI.Controls.ButtonPanel;
 
 namespace QuariTo.AlbeNix.Email.Admin.Component
 {

@@ -8,9 +8,6 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     using Resources;
     using Xceed.SmartUI.UIStyle;
     using Xceed.SmartUI;
-    using Xceed.SmartUI.Controls.ButtonPad;
-    using Xceed.SmartUI.Controls.Taskpad;
-    using Xceed.SmartUI.Controls.ToolStrip;
 
     public partial class ucActRemoveDeliveryReq : ucBaseRuleDialog
     {

@@ -190,10 +190,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         {
             List<ucBaseWizard> pages = new List<ucBaseWizard>();
 
-            // The type argument has to be a boxed ScheduleTypeEnum, or the cast throws. Only Daily
+            // The type argument has to be a boxed ScheduleTypeEnum, or the cast throws. Only Normal
             // schedules get the ucStep1 page.
             ScheduleTypeEnum scheduleType = (ScheduleTypeEnum)(type);
-            if(scheduleType == ScheduleTypeEnum.Daily)
+            if(scheduleType == ScheduleTypeEnum.Normal)
                pages.Add(new ucStep1());
             pages.Add(new ucStep2());
             pages.Add(new ucStepModified());

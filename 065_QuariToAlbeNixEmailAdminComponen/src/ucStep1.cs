@@ -6,7 +6,6 @@ using System.Data;
 using Xceed.Editors;
 using Xceed.UI;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.WebForm;
 using System.Reflection;
 
 using QuariTo.Common;
@@ -15,7 +14,6 @@ using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Resources;
 
 using QuariTo.AlbeNix.Email.Admin.Common;
-using QuariTo.AlbeNix.Email.Admin.Component.Schedules;
 
 namespace QuariTo.AlbeNix.Email.Admin.Component
 {
@@ -128,9 +126,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				// dates set to now; an existing one is supplied earlier by LoadPropertyData.
 				if (ItemDataList.Object == null)
 					ItemDataList.Object = new TableSchedule.Schedule(Folder.Installation, Folder, 
-						-1,TableSchedule.ScheduleType.ReportEmail, "", "", 
+						-1, !string.IsNullOrEmpty(ItemDataList.Preset) ? (ScheduleTypeEnum)Enum.Parse(typeof(ScheduleTypeEnum), ItemDataList.Preset) : ScheduleTypeEnum.Normal, "", "", 
 						false, ScheduleWeekDisplayEnum.FirstToLastDay, null, false, false, 
-						DateOperatorEnum.Eq, DateTime.Now, DateTime.Now,
+						DateOperatorEnum.Equals, DateTime.Now, DateTime.Now,
 						new UserModification(Installation.User, DateTime.Now),
 						new UserModification(Installation.User, DateTime.Now)
 						);
@@ -140,7 +138,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				// it keeps the designer default.
 				if (chkWeek.Checked && (ItemDataList.Object as ISchedule).WeekSchedule != null)
 				{
-					dateTimePickerWF.Interval	= (ItemDataList.Object as ISchedule).WeekScheduleDisplay;
+					dateTimePickerWF.Interval	= (QuariTo.Editor.DateTimePickerWF.ScheduleInterval)(ItemDataList.Object as ISchedule).WeekScheduleDisplay;
 					dateTimePickerWF.Week		= (ItemDataList.Object as ISchedule).WeekSchedule;
 				}
 
@@ -169,7 +167,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				(ItemDataList.Object as ISchedule).UseWeekSchedule = chkWeek.Checked;
 				(ItemDataList.Object as ISchedule).WeekSchedule = dateTimePickerWF.Week;
-				(ItemDataList.Object as ISchedule).WeekScheduleDisplay = dateTimePickerWF.Interval;
+				(ItemDataList.Object as ISchedule).WeekScheduleDisplay = (ScheduleWeekDisplayEnum)dateTimePickerWF.Interval;
 
 				(ItemDataList.Object as ISchedule).UseDateSchedule = chkDate.Checked;
 				(ItemDataList.Object as ISchedule).DateOperator = (DateOperatorEnum) comboDate.SelectedIndex;
@@ -436,7 +434,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			this.dateTimePickerWF.Enabled = false;
 			this.dateTimePickerWF.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.dateTimePickerWF.GridBackgroundColor = System.Drawing.SystemColors.Window;
-			this.dateTimePickerWF.Interval = QuariTo.Editor.DateTimePickerWF.ScheduleInterval.FiveMinute;
+			this.dateTimePickerWF.Interval = QuariTo.Editor.DateTimePickerWF.ScheduleInterval.FullHour;
 			this.dateTimePickerWF.Location = new System.Drawing.Point(16, 0);
 			this.dateTimePickerWF.Name = "dateTimePickerWF";
 			this.dateTimePickerWF.SelectedColor1 = System.Drawing.Color.LightSkyBlue;

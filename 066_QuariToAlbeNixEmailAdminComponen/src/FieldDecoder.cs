@@ -49,9 +49,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
         /// </summary>
         public string DecodeFields(ILicensedUser user, CultureInfo culture, PP4Editors format, string inputVal) {
             string val = inputVal;
-            // The RTF editor can hand back the placeholder brackets URL-encoded. Turning "%25["
+            // The HTML editor can hand back the placeholder brackets URL-encoded. Turning "%25["
             // and "]%25" back into "%[" and "]%" lets the placeholder pattern below find them.
-            if (format == PP4Editors.Rtf && val.Contains("%25[") && val.Contains("]%25")) {
+            if (format == PP4Editors.Html && val.Contains("%25[") && val.Contains("]%25")) {
                 while (val.IndexOf("%25[") != -1) val = val.Replace("%25[", "%[");
                 while (val.IndexOf("]%25") != -1) val = val.Replace("]%25", "]%");
             }
@@ -87,11 +87,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                 // The HTML editor can leave non-breaking spaces or URL-encoded spaces inside a
                 // field code. These are normalised to plain spaces so the code can be looked up by
                 // name.
-                if (format == PP4Editors.Rtf) {
+                if (format == PP4Editors.Html) {
                     while (fieldCode.IndexOf("&nbsp;") != -1) fieldCode = fieldCode.Replace("&nbsp;", " ");
                     while (fieldCode.IndexOf("%20") != -1) fieldCode = fieldCode.Replace("%20", " ");
                 }
-                else if (format == PP4Editors.Rtf2 && full.IndexOf("\\u") != -1) {
+                else if (format == PP4Editors.Rtf && full.IndexOf("\\u") != -1) {
                     // handle different unicode2 representations
                     foreach (Match unicodem in Regex.Matches(fieldCode, @"\\u(?<ascii>\d+)\?", RegexOptions.IgnoreCase)) {
                         if (unicodem.Groups["ascii"].Value != null) fieldCode = fieldCode.Replace(unicodem.Value, Convert.ToString((char)Int32.Parse(unicodem.Groups["ascii"].Value)));
@@ -222,7 +222,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                                                     // user's GUID and the attribute, then referenced by
                                                     // an IMG tag, in the HTML editor only. Other formats
                                                     // get no value, and the default applies.
-                                                    if (format == PP4Editors.Rtf && entry.Properties.Contains(mf.Code)) {
+                                                    if (format == PP4Editors.Html && entry.Properties.Contains(mf.Code)) {
                                                         byte[] imageBytes = (byte[])entry.Properties[mf.Code][0];
                                                         ImageFormatEnum imageFormat = ImageUtils.GetImageFormat(imageBytes);
                                                         string imageFilename = string.Format("{0}_{1}.{2}", user.Guid, mf.Code, imageFormat);
@@ -434,7 +434,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                                             case "GR_IMAGE":
                                                 // The default is appended to the image URL, so it
                                                 // can carry query options such as a size.
-                                                if (format == PP4Editors.Rtf) replacement = string.Format("<IMG src=\"{0}{1}\" />", gravatarEmail.ImageUrl.ToString(), defaultValue);
+                                                if (format == PP4Editors.Html) replacement = string.Format("<IMG src=\"{0}{1}\" />", gravatarEmail.ImageUrl.ToString(), defaultValue);
                                                 else replacement = string.Format("{0}{1}", gravatarEmail.ImageUrl.ToString(), defaultValue);
                                                 break;
                                             case "GR_IMAGE_URL": replacement = gravatarEmail.ImageUrl.ToString(); break;
@@ -445,7 +445,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                                             case "GR_LOCATION": replacement = gravatarEmail.Location; break;
                                             case "GR_ABOUT": replacement = gravatarEmail.Notes; break;
                                             case "GR_PROFILE":
-                                                if (format == PP4Editors.Rtf) replacement = string.Format("<A href=\"{0}\">{1}</A>", gravatarEmail.Url.ToString(), gravatarEmail.DisplayName);
+                                                if (format == PP4Editors.Html) replacement = string.Format("<A href=\"{0}\">{1}</A>", gravatarEmail.Url.ToString(), gravatarEmail.DisplayName);
                                                 else replacement = gravatarEmail.Url.ToString();
                                                 break;
                                             case "GR_PROFILE_URL": replacement = gravatarEmail.Url.ToString(); break;
@@ -485,12 +485,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                 // Each "{id=param=param}" block in the format is a text function. Blocks are
                 // applied left to right and removed once used. The rest of the format is kept as a
                 // prefix. RTF escapes the braces as "\{" and "\}".
-                while (formatString.IndexOf(format == PP4Editors.Rtf2 ? "\\{" : "{") != -1 && formatString.IndexOf(format == PP4Editors.Rtf2 ? "\\}" : "}") != -1) {
-                    int startAt = formatString.IndexOf(format == PP4Editors.Rtf2 ? "\\{" : "{");
-                    int endAt = formatString.IndexOf(format == PP4Editors.Rtf2 ? "\\}" : "}");
+                while (formatString.IndexOf(format == PP4Editors.Rtf ? "\\{" : "{") != -1 && formatString.IndexOf(format == PP4Editors.Rtf ? "\\}" : "}") != -1) {
+                    int startAt = formatString.IndexOf(format == PP4Editors.Rtf ? "\\{" : "{");
+                    int endAt = formatString.IndexOf(format == PP4Editors.Rtf ? "\\}" : "}");
                     // The block is cut from its first opening brace to the first closing brace.
                     // The outer braces and backslashes are then trimmed to leave "id=params".
-                    string extF = formatString.Substring(startAt, (endAt - startAt) + (format == PP4Editors.Rtf2 ? 2 : 1)).Trim(format == PP4Editors.Rtf2 ? "\\{}".ToCharArray() : "{}".ToCharArray());
+                    string extF = formatString.Substring(startAt, (endAt - startAt) + (format == PP4Editors.Rtf ? 2 : 1)).Trim(format == PP4Editors.Rtf ? "\\{}".ToCharArray() : "{}".ToCharArray());
                     // Parameters are split on "=", so a parameter can never contain "=" itself.
                     List<string> extFunction = CreateDataList(extF, '=');
                     if (extFunction.Count > 0) {
@@ -504,7 +504,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                                 replacement = replacement.Replace(extFunction[1], string.Concat(extFunction[1], "\r\n"));
                                 break;
                             case "r":	// replace
-                                if (format == PP4Editors.Rtf) secondParam = secondParam.Replace("&nbsp;", " ");
+                                if (format == PP4Editors.Html) secondParam = secondParam.Replace("&nbsp;", " ");
                                 // A first parameter of "\n" stands for any line break, whether
                                 // CRLF, CR or LF.
                                 if (firstParam.Equals("\\n")) {
@@ -525,7 +525,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                                 break;
                             case "ut":	// uppercase words after tag
                                 if (firstParam.Length > 0) {
-                                    if (format == PP4Editors.Rtf) firstParam = firstParam.Replace("&nbsp;", " ");
+                                    if (format == PP4Editors.Html) firstParam = firstParam.Replace("&nbsp;", " ");
                                     StringBuilder sb2 = new StringBuilder();
                                     bool pos2 = false;
                                     foreach (char c in replacement) {
@@ -553,7 +553,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                                 break;
                             case "lt":	// lowercase words after tag
                                 if (firstParam.Length > 0) {
-                                    if (format == PP4Editors.Rtf) firstParam = firstParam.Replace("&nbsp;", " ");
+                                    if (format == PP4Editors.Html) firstParam = firstParam.Replace("&nbsp;", " ");
                                     StringBuilder sb2 = new StringBuilder();
                                     bool pos2 = false;
                                     foreach (char c in replacement) {
@@ -577,9 +577,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                     // block text round-trips through the trim exactly.
                     formatString = formatString.Replace(
                                                         string.Format("{0}{1}{2}",
-                                                                      format == PP4Editors.Rtf2 ? "\\{" : "{",
+                                                                      format == PP4Editors.Rtf ? "\\{" : "{",
                                                                       extF,
-                                                                      format == PP4Editors.Rtf2 ? "\\}" : "}"),
+                                                                      format == PP4Editors.Rtf ? "\\}" : "}"),
                                                         "");
                 }
                 #endregion
@@ -589,7 +589,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                         // it becomes a real line break for each format.
                         formatString = formatString.Replace("\\n", "\r\n");
                         break;
-                    case PP4Editors.Rtf:
+                    case PP4Editors.Html:
                         formatString = formatString.Replace("\\n", "<br/>\r\n");
                         replacement = replacement.Replace("\r\n", "\n");
                         replacement = replacement.Replace("\n", "<br/>\r\n");
@@ -609,7 +609,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                         }
                         replacement = sb.ToString();
                         break;
-                    case PP4Editors.Rtf2:
+                    case PP4Editors.Rtf:
                         // An escaped "\\n" in RTF is first reduced to "\n", so that it also
                         // becomes a line break.
                         formatString = formatString.Replace("\\\\n", "\\n");

@@ -142,7 +142,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         foreach (IMergeField mergeField in mergeFields.MergeFields)
         {
           // Without the category column only directory fields are shown
-          if (colType.Visible || mergeField.Type == MergeFieldTypeEnum.mergeFieldTypeDirectory)
+          if (colType.Visible || mergeField.Type == MergeFieldTypeEnum.User)
           {
             Xceed.Grid.DataRow datarow = gridItems.DataRows.AddNew();
 
@@ -156,25 +156,25 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
             switch (mergeField.Type)
             {
-              case MergeFieldTypeEnum.mergeFieldTypeDirectory:
+              case MergeFieldTypeEnum.User:
                 datarow.Cells["TYPE"].Value = ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_DIRECTORY");
                 break;
-              case MergeFieldTypeEnum.mergeFieldTypeMessage:
+              case MergeFieldTypeEnum.Message:
                 datarow.Cells["TYPE"].Value = ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_MESSAGE");
                 break;
-              case MergeFieldTypeEnum.mergeFieldTypeDate:
+              case MergeFieldTypeEnum.DateTime:
                 datarow.Cells["TYPE"].Value = ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_DATE");
                 break;
-              case MergeFieldTypeEnum.mergeFieldTypeCounter:
+              case MergeFieldTypeEnum.Counters:
                 datarow.Cells["TYPE"].Value = ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_COUNTER");
                 break;
-              case MergeFieldTypeEnum.mergeFieldTypeRule:
+              case MergeFieldTypeEnum.Rules:
                 datarow.Cells["TYPE"].Value = ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_RULE");
                 break;
-              case MergeFieldTypeEnum.mergeFieldTypeOther:
+              case MergeFieldTypeEnum.Other:
                 datarow.Cells["TYPE"].Value = ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_OTHER");
                 break;
-              case MergeFieldTypeEnum.mergeFieldTypeGravatar:
+              case MergeFieldTypeEnum.Gravatar:
                 datarow.Cells["TYPE"].Value = ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_GRAVATAR");
                 break;
             }
@@ -375,31 +375,31 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
       if (String.Compare(description, ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_DIRECTORY")) == 0)
       {
-        type = MergeFieldTypeEnum.mergeFieldTypeDirectory;
+        type = MergeFieldTypeEnum.User;
       }
       else if (String.Compare(description, ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_MESSAGE")) == 0)
       {
-        type = MergeFieldTypeEnum.mergeFieldTypeMessage;
+        type = MergeFieldTypeEnum.Message;
       }
       else if (String.Compare(description, ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_DATE")) == 0)
       {
-        type = MergeFieldTypeEnum.mergeFieldTypeDate;
+        type = MergeFieldTypeEnum.DateTime;
       }
       else if (String.Compare(description, ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_COUNTER")) == 0)
       {
-        type = MergeFieldTypeEnum.mergeFieldTypeCounter;
+        type = MergeFieldTypeEnum.Counters;
       }
       else if (String.Compare(description, ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_RULE")) == 0)
       {
-        type = MergeFieldTypeEnum.mergeFieldTypeRule;
+        type = MergeFieldTypeEnum.Rules;
       }
       else if (String.Compare(description, ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_OTHER")) == 0)
       {
-        type = MergeFieldTypeEnum.mergeFieldTypeOther;
+        type = MergeFieldTypeEnum.Other;
       }
       else if (String.Compare(description, ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_COMBOTYPES_GRAVATAR")) == 0)
       {
-        type = MergeFieldTypeEnum.mergeFieldTypeGravatar;
+        type = MergeFieldTypeEnum.Gravatar;
       }
 
       return type;

@@ -377,7 +377,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 RestoreGridSelection(this.gridItems);
                 // The item count is shown after the selection is restored and before Loading is
                 // cleared.
-                UpdateStatusbar("", ResourceUtils.GetString("ALLFORMS_TASKLIST_LBLITEMCOUNT", this.gridItems.DataRows.Count.ToString()));
+                UpdateStatusbar("", ResourceUtils.GetString("ALLFORMS_TASKLIST_LBLITEMCOUNT", this.gridItems.DataRows.Count.ToString()), 0);
                 Loading = false;
             }
             catch (Exception ex)
@@ -437,7 +437,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 //---
                 // Should we display the export preview templates (debugging feature)
                 //---
-                this.contextMenuItemExportPreview.Visible = (this.gridItems.SelectedRows.Count > 0) && this.Permissions.Create && this.Permissions.Edit && this.Installation.GetSystemParameter<bool>("SYS_TEMPLATES_SHOW_EXPORT_PREVIEW", false);
+                this.contextMenuItemExportPreview.Visible = (this.gridItems.SelectedRows.Count > 0) && this.Permissions.Create && this.Permissions.Edit && this.Installation.GetSystemParameter("SYS_TEMPLATES_SHOW_EXPORT_PREVIEW", false);
                 //---
                 //  Should we display the user move option?
                 //---
@@ -1097,7 +1097,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                             // hand.
                             table.DeleteTemplate(template);
                             row.Remove();
-                            UpdateStatusbar("", ResourceUtils.GetString("ALLFORMS_TASKLIST_LBLITEMCOUNT", this.gridItems.DataRows.Count.ToString()));
+                            UpdateStatusbar("", ResourceUtils.GetString("ALLFORMS_TASKLIST_LBLITEMCOUNT", this.gridItems.DataRows.Count.ToString()), 0);
                         }
                     }
                 }

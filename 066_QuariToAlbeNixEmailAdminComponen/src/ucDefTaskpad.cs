@@ -5,8 +5,6 @@ using System.Reflection;
 
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Resources;
-using QuariTo.AlbeNix.Email.Admin.Common.Business;
-using QuariTo.AlbeNix.Email.Admin.Common.Descriptions;
 using QuariTo.ActiveDirectory;
 
 using Xceed.SmartUI;

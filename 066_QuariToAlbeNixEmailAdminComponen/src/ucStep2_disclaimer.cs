@@ -141,7 +141,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                                 lst.AddCategoryItem(ResourceUtils.GetString("PP_UICOMPONENTS_EDITOR_FIELD_MENU_DATETIME"), f.Name);
                                 break;
 
-                            case MergeFieldTypeEnum.Counter:
+                            case MergeFieldTypeEnum.Counters:
 
                                 lst.AddCategoryItem(ResourceUtils.GetString("PP_UICOMPONENTS_EDITOR_FIELD_MENU_COUNTERS"), f.Name);
                                 break;
@@ -186,7 +186,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             try
             {
                 Installation.SetSystemParameter("SYS_TEMPLATE_WORDWRAP", multiEditor.WordWrap);
-                (ItemDataList.Object as ITemplate).Format = multiEditor.EditorFormat;
+                (ItemDataList.Object as ITemplate).Format = (TemplateFormatEnum)multiEditor.EditorFormat;
                 (ItemDataList.Object as ITemplate).Html = StringUtils.StripLineBreaks(multiEditor.HtmlText, "\r\n");
                 (ItemDataList.Object as ITemplate).Rtf = StringUtils.StripLineBreaks(multiEditor.RtfText, "\r\n");
                 (ItemDataList.Object as ITemplate).Plain = StringUtils.StripLineBreaks(multiEditor.PlainText, "\r\n");

@@ -161,7 +161,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							case MergeFieldTypeEnum.Gravatar:
 								loFieldNamesList.AddCategoryItem(ResourceUtils.GetString("PP_UICOMPONENTS_EDITOR_FIELD_MENU_GRAVATAR"), loItem.Name);
 								break;
-							case MergeFieldTypeEnum.Mail:
+							case MergeFieldTypeEnum.Message:
 								loMailFields.Add(loItem.Name);
 								// editor field,  message menu
 								loFieldNamesList.AddCategoryItem(ResourceUtils.GetString("PP_UICOMPONENTS_EDITOR_FIELD_MENU_MESSAGE"), loItem.Name);
@@ -171,7 +171,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 								// editor field, datetime menu
 								loFieldNamesList.AddCategoryItem(ResourceUtils.GetString("PP_UICOMPONENTS_EDITOR_FIELD_MENU_DATETIME"), loItem.Name);
 								break;
-							case MergeFieldTypeEnum.Counter:
+							case MergeFieldTypeEnum.Counters:
 								loCounterFields.Add(loItem.Name);
 								// editor field, counter menu
 								loFieldNamesList.AddCategoryItem(ResourceUtils.GetString("PP_UICOMPONENTS_EDITOR_FIELD_MENU_COUNTERS"), loItem.Name);
@@ -212,7 +212,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				}
 				// Format is applied after both bodies are loaded and is taken even when the bodies
 				// are empty.
-				this.multiEditor.EditorFormat = ((ITemplate)base.ItemDataList.Object).Format;
+				this.multiEditor.EditorFormat = (PP4EditorFormat)((ITemplate)base.ItemDataList.Object).Format;
 
 				foreach (IAttachmentName tempAttachmentName in ((ITemplate)base.ItemDataList.Object).Attachments.Items)
 				{
@@ -246,10 +246,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				base.Installation.SetSystemParameter("SYS_TEMPLATE_WORDWRAP", this.multiEditor.WordWrap);
 
-				((ITemplate)base.ItemDataList.Object).Format = this.multiEditor.EditorFormat;
+				((ITemplate)base.ItemDataList.Object).Format = (TemplateFormatEnum)this.multiEditor.EditorFormat;
 				((ITemplate)base.ItemDataList.Object).Subject = this.tagEditor.TagText;
-				((ITemplate)base.ItemDataList.Object).Html = this.multiEditor.HtmlText.StripLineBreaks("\r\n");
-				((ITemplate)base.ItemDataList.Object).Plain = this.multiEditor.PlainText.StripLineBreaks("\r\n");
+				((ITemplate)base.ItemDataList.Object).Html = StringUtils.StripLineBreaks(this.multiEditor.HtmlText, "\r\n");
+				((ITemplate)base.ItemDataList.Object).Plain = StringUtils.StripLineBreaks(this.multiEditor.PlainText, "\r\n");
 
 				((ITemplate)base.ItemDataList.Object).Attachments = new AttachmentNameList(
 							XceedUtils.GetAllRowsColumnString(this.gridAttachments.DataRows, "PATHFILENAME", true).ToArray()

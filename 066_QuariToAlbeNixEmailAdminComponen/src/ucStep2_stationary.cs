@@ -136,7 +136,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				base.Installation.SetSystemParameter("SYS_TEMPLATE_WORDWRAP", this.multiEditor.WordWrap);
 
 				//Set the data in the template object
-				(base.ItemDataList.Object as ITemplate).Format=this.multiEditor.EditorFormat;
+				(base.ItemDataList.Object as ITemplate).Format=(TemplateFormatEnum)this.multiEditor.EditorFormat;
 				(base.ItemDataList.Object as ITemplate).Html=StringUtils.StripLineBreaks(this.multiEditor.HtmlText, "\r\n");
 				(base.ItemDataList.Object as ITemplate).Rtf=StringUtils.StripLineBreaks(this.multiEditor.RtfText, "\r\n");
 				(base.ItemDataList.Object as ITemplate).Plain=StringUtils.StripLineBreaks(this.multiEditor.PlainText, "\r\n");

@@ -15,7 +15,6 @@ using QuariTo.Editor;
 using QuariTo.Editor.Misc;
 
 using QuariTo.Common;
-using QuariTo.Common.ActiveDirectory;
 
 using QuariTo.AlbeNix.Email.Data.Common;
 
@@ -228,7 +227,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 				// The format is set after both bodies are loaded, so the editor shows the stored
 				// format.
-				multiEditor.EditorFormat = ((ITemplate)ItemDataList.Object).Format;
+				multiEditor.EditorFormat = (PP4EditorFormat)((ITemplate)ItemDataList.Object).Format;
 
 				// Each attachment row keeps its source object in Tag. The IMAGE value 0 picks the
 				// first image in the attachment image list.
@@ -264,7 +263,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 				// set
 				((ITemplate)ItemDataList.Object).From = new EmailAddress(txtFrom.Text);
-				((ITemplate)ItemDataList.Object).Format = multiEditor.EditorFormat;
+				((ITemplate)ItemDataList.Object).Format = (TemplateFormatEnum)multiEditor.EditorFormat;
 				((ITemplate)ItemDataList.Object).Subject = tagEditor.TagText;
 				((ITemplate)ItemDataList.Object).Html = StringUtils.StripLineBreaks(multiEditor.HtmlText, "\r\n");
 				((ITemplate)ItemDataList.Object).Plain = StringUtils.StripLineBreaks(multiEditor.PlainText, "\r\n");
