@@ -74,6 +74,40 @@ namespace QuariTo.Exchange.Sisa
 
             return true;
         }
+        /// <summary>
+        /// Adds an inbox rule that moves messages whose transport headers hold condition to the
+        /// folder folderName. Returns false and sets errorMessage on any failure.
+        /// </summary>
+        public bool CreateRule(string mailServer, string userName, string folderName, string ruleName, string condition, out string errorMessage)
+        {
+            errorMessage = "";
+
+            try
+            {
+                if (string.IsNullOrEmpty(mailServer)) mailServer = System.Environment.MachineName;
+
+                MAPI.Session session = new MAPI.Session();
+                session.Logon("", "", false, true, true, true, mailServer + "\n" + userName);
+
+                Rules cdoRules = new RulesClass();
+                cdoRules.Folder = (object)(MAPI.Folder)session.Inbox;
+                Interop.Rule.Rule rule = cdoRules.Add();
+                rule.Name = ruleName;
+                // PR_TRANSPORT_MESSAGE_HEADERS, substring match
+                rule.Condition = new ContentCondition { PropertyType = 0x007D001E, Operator = 1, Value = condition };
+                rule.Actions.Add(new Interop.Rule.Action { ActionType = 1, Arg = folderName });
+
+                cdoRules.Update();
+                session.Logoff();
+            }
+            catch (Exception ex)
+            {
+                errorMessage = ex.Message;
+                return false;
+            }
+
+            return true;
+        }
         #endregion Methods
     }
 }

@@ -10,7 +10,6 @@ using Xceed.SmartUI.Controls.TabStrip;
 using Xceed.SmartUI.Controls.TreeView;
 using Xceed.SmartUI.Controls.ToolBar;
 using Xceed.UI;
-using Xceed.UI.Utils;
 using QuariTo.Common;
 using QuariTo.AlbeNix.Email.Resources;
 using QuariTo.AlbeNix.Email.Data;

@@ -7,23 +7,15 @@ using System.Windows.Forms;
 using System.Text;
 using Xceed.Grid;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.ButtonBar;
-using Xceed.SmartUI.Controls.Navigation;
-using Xceed.SmartUI.Controls.Outlook2003;
-using Xceed.SmartUI.Controls.PropertyGrid;
-using Xceed.SmartUI.Controls.RichButton;
 
 using QuariTo.Common;
 using QuariTo.Data.Common;
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian;
 using QuariTo.AlbeNix.Email.Admin.Common;
-using QuariTo.AlbeNix.Email.Admin.Common.List;
-using QuariTo.AlbeNix.Email.Admin.Common.Misc;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Monitoring.Folders;
 using QuariTo.AlbeNix.Email.Common.Settings;
 using QuariTo.AlbeNix.Email.Resources;
-using ListEntryCollection=QuariTo.AlbeNix.Email.Admin.Common.List.ListEntryCollection;
 
 namespace QuariTo.AlbeNix.Email.Admin.Component
 {
@@ -152,12 +144,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				}
 
 
-				BayesianFilter.Learner learner = null;
+				AntiSpam.Bayesian.BayesianFilter.Learner learner = null;
 				try
 				{
-					learner = (BayesianFilter.Learner)RemoteUtils.Connect(
+					learner = (AntiSpam.Bayesian.BayesianFilter.Learner)RemoteUtils.Connect(
 						Installation.Computer,
-						typeof(BayesianFilter.Learner),
+						typeof(AntiSpam.Bayesian.BayesianFilter.Learner),
 						Settings.Default.UseNetSecurity);
 				}
 				catch(Exception ex)

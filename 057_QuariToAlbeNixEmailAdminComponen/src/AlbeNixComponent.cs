@@ -10,8 +10,6 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     using System.Windows.Forms;
 
     using Xceed.SmartUI;
-    using Xceed.SmartUI.Controls.ButtonItem;
-    using Xceed.SmartUI.Controls.TaskPane;
     using Xceed.SmartUI.Controls.TreeView;
 
     using QuariTo.Common;

@@ -893,8 +893,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			
 				// An unchecked bound becomes DateTime.MinValue or MaxValue, leaving that end of
 				// the range open.
-				options.DateFrom   =  this.chkDateFrom.Checked ? this.dateFrom.Value : DateTime.MinValue;
-				options.DateTo     =  this.chkDateTo.Checked ? this.dateTo.Value : DateTime.MaxValue;
+				options.DateFrom   =  this.chkDateFrom.Checked ? (DateTime)this.dateFrom.Value : DateTime.MinValue;
+				options.DateTo     =  this.chkDateTo.Checked ? (DateTime)this.dateTo.Value : DateTime.MaxValue;
 
 				// Texts are passed as typed, without trimming, and an empty box gives an empty
 				// string.

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Xml;
 using QuariTo.Common;
 using QuariTo.Data.Common;
-using QuariTo.Data.Common.AccessControl;
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Admin.Component.Properties;

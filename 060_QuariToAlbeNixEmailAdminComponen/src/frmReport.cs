@@ -840,16 +840,16 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				// Crystal Reports 9のライセンスを変更
 				string keypath = @"SOFTWARE\Crystal Decisions\Crystal Reports\VSNET\Keycodes\CR9 NET";
 
-				RegistryKey key = Registry.LocalMachine.OpenSubKey(keypath, true);
+				RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keypath, true);
 				try
 				{
 					// A missing key is created and then opened again for writing.
 					if ( key == null )
 					{
-						Registry.LocalMachine.CreateSubKey(keypath);
+						Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keypath);
 					}
 
-					key = Registry.LocalMachine.OpenSubKey(keypath, true);
+					key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keypath, true);
 					key.SetValue(null, "<CRYSTAL_REPORTS_KEYCODE>");
 				}
 				catch {}

@@ -193,7 +193,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                             {
                                 try
                                 {
-                                    using (System.DirectoryServices.DirectorySearcher dirSearcher = new System.DirectoryServices.DirectorySearcher(rootEntry, us.Filter, new string[] { "objectClass" }, us.Scope))
+                                    using (System.DirectoryServices.DirectorySearcher dirSearcher = new System.DirectoryServices.DirectorySearcher(rootEntry, us.Filter, new string[] { "objectClass" }, (System.DirectoryServices.SearchScope)us.Scope))
                                     {
                                         // The search runs only to prove the filter parses and runs
                                         // under this root and scope; its results are not used.

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Xceed.Editors;
 using Xceed.Grid;
 using Xceed.Grid.Editors;
-using Xceed.Grid.Panels;
 using Xceed.UI;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Resources;

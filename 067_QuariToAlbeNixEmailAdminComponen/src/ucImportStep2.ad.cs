@@ -1942,7 +1942,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                                 SearchRoot = c_UserSelection.GetDirectoryEntry(),
                                 Filter = c_UserSelection.Filter,
                                 PageSize = 100000,
-                                SearchScope = c_UserSelection.Scope
+                                SearchScope = (SearchScope)c_UserSelection.Scope
                             })
                             {
                                 c_dirSearcher.PropertiesToLoad.Add("objectClass");

@@ -58,7 +58,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
                 // The font is set before the saved size is restored so that the layout uses the
                 // final font.
-                FontUtils.UpdateFont(this);
+                Resources.FontUtils.UpdateFont(this);
                 LayoutUtils.LoadControlSize(
                     System.Reflection.Assembly.GetExecutingAssembly(), this);
 

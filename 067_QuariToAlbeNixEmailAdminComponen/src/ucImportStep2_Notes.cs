@@ -203,7 +203,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				InitializeComponent();
 
-				FontUtils.UpdateFont(this);
+				Resources.FontUtils.UpdateFont(this);
 				LayoutUtils.LoadControlSize(System.Reflection.Assembly.GetExecutingAssembly(), this);
 
 				lblServer.Text = ResourceUtils.GetString("PP4_USERS_IMPORT_WIZARD_STEP2_NOTES_LBLSERVER");
@@ -425,7 +425,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 										searcher.PageSize = 100000;
 									}
 
-									searcher.SearchScope = userSelection.Scope;
+									searcher.SearchScope = (SearchScope)userSelection.Scope;
 									searcher.PropertiesToLoad.Add("objectClass");
 									searcher.PropertiesToLoad.Add("cn");
 									searcher.PropertiesToLoad.Add("mail");

@@ -245,8 +245,10 @@ namespace Xceed.Grid
 	}
 
 	/// <summary>A template of the child grid of a data row; the stand-in keeps its settings.</summary>
-	public class DetailGrid : GridElement
+	public class DetailGrid : GridElement, System.ComponentModel.ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		public ColumnList Columns { get; } = new ColumnList(null, null);
 		public DataRow DataRowTemplate { get; set; }
 		public RowList HeaderRows { get; } = new RowList(null);
