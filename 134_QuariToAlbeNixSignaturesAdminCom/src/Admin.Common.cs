@@ -12,6 +12,7 @@ using QuariTo.Data.Common;
 using QuariTo.Common;
 using QuariTo.Registry;
 using QuariTo.AlbeNix.Signatures.Data.Common;
+using Settings = QuariTo.AlbeNix.Signatures.Common.Settings;
 
 namespace QuariTo.AlbeNix.Signatures.Admin.Common
 {

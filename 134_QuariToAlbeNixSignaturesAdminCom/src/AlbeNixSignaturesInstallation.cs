@@ -23,6 +23,7 @@ using Xceed.SmartUI.Controls.TreeView;
 using Xceed.SmartUI;
 using Xceed.Zip;
 
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
 namespace QuariTo.AlbeNix.Signatures.Admin.Common
 {
   public class AlbeNixSignaturesInstallation : IAlbeNixSignaturesInstallation
@@ -282,6 +283,17 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
     }
 
     [DebuggerStepThrough]
+    /// <summary>The typed overload for T (int, bool, DateTime, string or CultureInfo).</summary>
+    public T GetSystemParameter<T>(string name, T defValue)
+    {
+      object d = defValue;
+      if (typeof(T) == typeof(CultureInfo)) return (T)(object)GetSystemParameter(name, (CultureInfo)d);
+      if (typeof(T) == typeof(int)) return (T)(object)GetSystemParameter(name, (int)d);
+      if (typeof(T) == typeof(bool)) return (T)(object)GetSystemParameter(name, (bool)d);
+      if (typeof(T) == typeof(DateTime)) return (T)(object)GetSystemParameter(name, (DateTime)d);
+      return (T)(object)GetSystemParameter(name, (string)d);
+    }
+
     public CultureInfo GetSystemParameter(string name, CultureInfo defValue)
     {
       if (!_connected)
@@ -406,7 +418,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
         _connected = true;
 
         bool bNewLicense = false;
-        if ((_license == null) || (_license.Application == ApplicationLicenseEnum.Undefined))
+        if ((_license == null) || (_license.Application == LicenseApplicationTypeEnum.Unknown))
         {
           bNewLicense = true;
           // licenses not found!

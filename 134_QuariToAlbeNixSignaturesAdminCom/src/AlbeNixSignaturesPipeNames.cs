@@ -11,6 +11,11 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
         string _events;
         string _history;
 
+        // The console names only the configuration pipe, which also holds the admin folders.
+        public AlbeNixSignaturesPipeNames(string configuration) : this(configuration, configuration, null, null)
+        {
+        }
+
         public AlbeNixSignaturesPipeNames(string configuration, string folders, string events, string _history)
         {
             _configuration = configuration;

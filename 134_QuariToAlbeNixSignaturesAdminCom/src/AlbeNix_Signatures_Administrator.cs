@@ -1,3 +1,4 @@
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
 namespace QuariTo.AlbeNix.Signatures.Admin.Common {
     using System;
     using System.Reflection;

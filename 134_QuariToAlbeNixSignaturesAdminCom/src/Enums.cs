@@ -14,7 +14,14 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 	public enum LDAPQueryMode 
 	{
 		Standard, 
-		Advanced 
+		Advanced,
+		// names the rule wizards use: picked directory objects, or a search filter
+		Ldap = Standard,
+		Browse = Standard,
+		User = Standard,
+		LDIF = Advanced,
+		Search = Advanced,
+		Custom = Advanced
 	}
 
 	public enum LDAPSearchConditionEnum 
@@ -23,6 +30,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 		StartsWith,
 		EndsWith,
 		Present,
-		NotPresent 
+		NotPresent,
+		BeginsWith = StartsWith
 	}
 }

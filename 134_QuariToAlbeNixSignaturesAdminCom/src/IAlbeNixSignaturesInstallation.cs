@@ -58,6 +58,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 		DateTime GetSystemParameter(string name, DateTime defValue);
 		string GetSystemParameter(string name, string defValue);
 		CultureInfo GetSystemParameter(string name, CultureInfo defValue);
+		T GetSystemParameter<T>(string name, T defValue);
 		void SetSystemParameter(string name, int val);
 		void SetSystemParameter(string name, bool val);
 		void SetSystemParameter(string name, DateTime val);

@@ -31,7 +31,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
             RegistryKey regkeyInterface = null;
             try
             {
-                regkeyHKLM = Registry.LocalMachine;
+                regkeyHKLM = Microsoft.Win32.Registry.LocalMachine;
                 regkeyInterface = regkeyHKLM.OpenSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Layout");
                 if (regkeyInterface == null)
                 {
@@ -69,7 +69,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
                 // layout key.
                 FileInfo fminf = new FileInfo(assembly.Location);
                 string filename = fminf.Name;
-                regkeyHKLM = Registry.LocalMachine;
+                regkeyHKLM = Microsoft.Win32.Registry.LocalMachine;
                 regkeyInterface = regkeyHKLM.OpenSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Layout\\" + filename);
                 if (regkeyInterface == null)
                     return false;
@@ -107,7 +107,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 
             try
             {
-                regkeyHKLM = Registry.LocalMachine;
+                regkeyHKLM = Microsoft.Win32.Registry.LocalMachine;
                 regkeyInterface = regkeyHKLM.OpenSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Layout\\" + ComponentName);
                 if (regkeyInterface == null)
                     return false;
@@ -147,7 +147,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
             {
                 FileInfo fminf = new FileInfo(assembly.Location);
                 string filename = fminf.Name;
-                regkeyHKLM = Registry.LocalMachine;
+                regkeyHKLM = Microsoft.Win32.Registry.LocalMachine;
                 regkeyInterface = regkeyHKLM.OpenSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Layout\\" + filename);
                 if (regkeyInterface == null)
                     return false;
@@ -186,7 +186,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 
             try
             {
-                regkeyHKLM = Registry.LocalMachine;
+                regkeyHKLM = Microsoft.Win32.Registry.LocalMachine;
                 regkeyInterface = regkeyHKLM.OpenSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Layout\\" + ComponentName);
                 if (regkeyInterface == null)
                     return false;
@@ -375,7 +375,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
             {
                 FileInfo fminf = new FileInfo(assembly.Location);
                 string filename = fminf.Name;
-                regkeyHKLM = Registry.LocalMachine;
+                regkeyHKLM = Microsoft.Win32.Registry.LocalMachine;
                 regkeyInterface = regkeyHKLM.OpenSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Layout\\" + filename, true);
                 if (regkeyInterface == null)
                 {
@@ -425,7 +425,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 
             try
             {
-                regkeyHKLM = Registry.LocalMachine;
+                regkeyHKLM = Microsoft.Win32.Registry.LocalMachine;
                 regkeyInterface = regkeyHKLM.OpenSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Layout\\" + ComponentName, true);
                 if (regkeyInterface == null)
                 {
@@ -476,7 +476,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
             {
                 FileInfo fminf = new FileInfo(assembly.Location);
                 string filename = fminf.Name;
-                regkeyHKLM = Registry.LocalMachine;
+                regkeyHKLM = Microsoft.Win32.Registry.LocalMachine;
                 regkeyInterface = regkeyHKLM.OpenSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Layout\\" + filename, true);
                 if (regkeyInterface == null)
                 {
@@ -524,7 +524,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 
             try
             {
-                regkeyHKLM = Registry.LocalMachine;
+                regkeyHKLM = Microsoft.Win32.Registry.LocalMachine;
                 regkeyInterface = regkeyHKLM.OpenSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Layout\\" + ComponentName, true);
                 if (regkeyInterface == null)
                 {
@@ -737,7 +737,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
         /// </summary>
         public static bool SkipWelcomStepInWizard(string WizardName)
         {
-            RegistryKey regkeyHKLM = Registry.LocalMachine;
+            RegistryKey regkeyHKLM = Microsoft.Win32.Registry.LocalMachine;
             RegistryKey regkeySettings = regkeyHKLM.OpenSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Wizards");
 
             try
@@ -766,7 +766,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
         /// </summary>
         public static void SetSkipWelcomStepInWizard(string WizardName)
         {
-            RegistryKey regkeyHKLM = Registry.LocalMachine;
+            RegistryKey regkeyHKLM = Microsoft.Win32.Registry.LocalMachine;
             RegistryKey regkeySettings = regkeyHKLM.CreateSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Wizards");
             regkeySettings.Close();
             regkeySettings = regkeyHKLM.OpenSubKey("Software\\QuariTo\\AlbeNix\\Signatures\\2\\Wizards", true);

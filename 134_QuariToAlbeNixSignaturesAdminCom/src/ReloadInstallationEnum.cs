@@ -6,6 +6,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 	public enum ReloadInstallationEnum 
 	{
 		Reload, 
-		None 
+		None,
+		Yes = Reload,
+		No = None
 	}
 }

@@ -169,5 +169,6 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
     {
         None = 0,
         RunConfigurationWizard = 1,
+        Connect = 2,
     }
 }

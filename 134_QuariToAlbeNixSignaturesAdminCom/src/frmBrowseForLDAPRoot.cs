@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.ComponentModel;
 using System.DirectoryServices;
-using ActiveDs;
 using QuariTo.Common;
 using QuariTo.ActiveDirectory;
 using QuariTo.AlbeNix.Signatures.Resources;

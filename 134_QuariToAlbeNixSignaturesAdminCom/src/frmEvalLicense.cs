@@ -15,8 +15,8 @@ using QuariTo.Logging;
 using QuariTo.Licenses;
 using QuariTo.AlbeNix.Signatures.Data.Common;
 using QuariTo.AlbeNix.Signatures.Resources;
-using Common20 = QuariTo.AlbeNix.Signatures.Common20;
 
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
 namespace QuariTo.AlbeNix.Signatures.Admin.Common
 {
 	/// <summary>

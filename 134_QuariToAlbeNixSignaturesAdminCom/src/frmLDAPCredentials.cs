@@ -10,6 +10,8 @@ using QuariTo.AlbeNix.Signatures.Resources;
 using QuariTo.AlbeNix.Signatures.Common;
 using QuariTo.AlbeNix.Signatures.Common.Settings;
 
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
+using frmSelectComputer = QuariTo.AlbeNix.Email.Admin.Common.frmSelectComputer;
 namespace QuariTo.AlbeNix.Signatures.Admin.Common {
     public class frmLDAPCredentials : Form {
         private Panel panelCaption;

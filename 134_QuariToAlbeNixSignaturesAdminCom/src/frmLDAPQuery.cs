@@ -15,7 +15,6 @@ using Xceed.Editors;
 using Xceed.Grid;
 using Xceed.Grid.Collections;
 using Xceed.Grid.Editors;
-using Xceed.Grid.Indexing;
 using Xceed.SmartUI;
 using Xceed.Utils.Collections;
 using DataRow = Xceed.Grid.DataRow;
@@ -266,7 +265,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common {
     /// Clicking anywhere in the read-only text area toggles the drop-down.
     /// </summary>
     private void combo_TextBoxArea_Click(object sender, EventArgs e) {
-      (((sender as ComboBoxTextBoxArea).Parent as WinComboBox).DroppedDown = !((sender as ComboBoxTextBoxArea).Parent as WinComboBox).DroppedDown);
+      ((sender as ComboBoxTextBoxArea).Parent as WinComboBox).DroppedDown = !((sender as ComboBoxTextBoxArea).Parent as WinComboBox).DroppedDown;
     }
 
     private void btnBrowse_Click(object sender, EventArgs e) {

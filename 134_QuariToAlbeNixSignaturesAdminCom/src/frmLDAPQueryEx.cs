@@ -20,6 +20,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common {
     using System.DirectoryServices.ActiveDirectory;
     using System.DirectoryServices;
     using DataRow = Xceed.Grid.DataRow;
+    using Panel = System.Windows.Forms.Panel;
+    using CriteriaConditionEnum = LDAPSearchConditionEnum;
 
     /// <summary>
     /// Dialog that searches the directory in two modes. Standard filters by object type at a

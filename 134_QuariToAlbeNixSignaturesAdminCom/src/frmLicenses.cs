@@ -4,12 +4,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.ButtonGrid;
-using Xceed.SmartUI.Controls.Wizard;
 using Xceed.Grid;
 using Xceed.Editors;
 using Xceed.Grid.Editors;
-using Xceed.Grid.Interaction;
 using Xceed.Grid.Collections;
 
 using QuariTo.Common;
@@ -18,6 +15,8 @@ using QuariTo.AlbeNix.Signatures.Common;
 using QuariTo.AlbeNix.Signatures.Data.Common;
 using QuariTo.AlbeNix.Signatures.Resources;
 
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
+using frmAddLicense = QuariTo.AlbeNix.Email.Admin.Common.frmAddLicense;
 namespace QuariTo.AlbeNix.Signatures.Admin.Common {
 	public class frmLicenses:System.Windows.Forms.Form {
 		private System.Windows.Forms.Panel panelTop;

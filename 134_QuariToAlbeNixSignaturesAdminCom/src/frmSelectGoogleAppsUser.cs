@@ -199,7 +199,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
             {
                 // Only a live fetch writes the cache, so a list read from the cache is never saved
                 // back.
-                Administration admin = new Administration(_credentials, CommonSettings.GoogleApps.Proxy);
+                QuariTo.GoogleApps.Administration admin = new QuariTo.GoogleApps.Administration(_credentials, CommonSettings.GoogleApps.Proxy);
 
                 objects = admin.GetObjectList();
 

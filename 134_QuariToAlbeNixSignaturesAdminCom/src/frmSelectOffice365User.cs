@@ -9,7 +9,6 @@ using QuariTo.Office365;
 using QuariTo.AlbeNix.Signatures.Common.Settings;
 using QuariTo.AlbeNix.Signatures.Data;
 using QuariTo.AlbeNix.Signatures.Data.Common;
-using QuariTo.AlbeNix.Signatures.Data.Entities;
 using QuariTo.AlbeNix.Signatures.Resources;
 using QuariTo.Common;
 using Xceed.Editors;

@@ -10,6 +10,7 @@ using QuariTo.AlbeNix.Signatures.Resources;
 using System.Reflection;
 
 
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
 namespace QuariTo.AlbeNix.Signatures.Admin.Common
 {
     public partial class frmSelectTemplate : Form

@@ -9,7 +9,6 @@ using System.Data;
 using Xceed.Editors;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls;
-using Xceed.SmartUI.Controls.Buttonbar;
 
 using QuariTo.Common;
 using QuariTo.AlbeNix.Signatures.Data.Common;

@@ -8,7 +8,6 @@ using System.Data;
 using Xceed.Editors;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls;
-using Xceed.SmartUI.Controls.Buttonbar;
 
 using QuariTo.Common;
 using QuariTo.Data.Common;

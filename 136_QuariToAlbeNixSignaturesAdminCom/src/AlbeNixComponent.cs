@@ -8,10 +8,7 @@ using System.IO.IsolatedStorage;
 
 using Xceed.Grid;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.GroupBox;
-using Xceed.SmartUI.Resources;
 using Xceed.SmartUI.Controls.TreeView;
-using Xceed.SmartUI.Controls.ButtonItem;
 
 
 using QuariTo.Data.Common;
@@ -70,8 +67,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
         {
             _installation = installation;
 
-            // Valid only when the licence's application flags include the Exchange bit.
-            _licenseIsValid = ((installation.License.Application & SyvaNor.Common.License.Applications.Exchange) > 0);
+            // Valid only for a valid licence whose application flags include the Exchange bit.
+            _licenseIsValid = installation.License.IsValid && ((installation.License.Application & QuariTo.AlbeNix.Signatures.Data.Common.LicenseApplicationTypeEnum.PEX) > 0);
             _parentNode = parentNode;
             // The folder is registered first; name and description are then written again on the
             // returned folder.

@@ -23,6 +23,7 @@ using Xceed.SmartUI.Controls.ToolBar;
 using Xceed.SmartUI.Controls.MenuBar;
 using MenuItem = Xceed.SmartUI.Controls.MenuBar.MenuItem;
 
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
 namespace QuariTo.AlbeNix.Signatures.Admin.Component
 {
 	///<summary>

@@ -8,8 +8,6 @@ using Xceed.Editors;
 
 using Xceed.Grid;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.GroupBox;
-using Xceed.SmartUI.Resources;
 
 using QuariTo.AlbeNix.Signatures.Admin.Common;
 using QuariTo.AlbeNix.Signatures.Admin.Component.Properties;

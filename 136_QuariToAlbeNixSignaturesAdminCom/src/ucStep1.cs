@@ -14,6 +14,7 @@ using QuariTo.AlbeNix.Signatures.Data.Common;
 using QuariTo.AlbeNix.Signatures.Resources;
 
 
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
 namespace QuariTo.AlbeNix.Signatures.Admin.Component
 {
 	/// <summary>

@@ -9,12 +9,10 @@ using Xceed.SmartUI.Controls.TreeView;
 
 using QuariTo.Logging;
 using QuariTo.Common;
-using QuariTo.Licensing;
 using QuariTo.GoogleApps;
 using QuariTo.ActiveDirectory;
 
 using QuariTo.AlbeNix.Signatures.Common;
-using QuariTo.AlbeNix.Signatures.Common20;
 using QuariTo.AlbeNix.Signatures.Resources;
 using QuariTo.AlbeNix.Signatures.Data.Common;
 
@@ -77,7 +75,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
             this._installation = installation;
             // A nonzero result of the mask means the license includes this module's application
             // bit; without that bit the component still loads but reports itself unlicensed.
-            this._licenseIsValid = (installation.License.Application & ApplicationType.PPV4_GoogleApps) > 0;
+            this._licenseIsValid = installation.License.IsValid && (installation.License.Application & LicenseApplicationTypeEnum.PGA) > 0;
             this._parentNode = parentNode;
             
             // The parent folder is registered before its name and description are assigned again

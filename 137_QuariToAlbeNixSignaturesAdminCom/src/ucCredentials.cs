@@ -11,6 +11,7 @@ using QuariTo.AlbeNix.Signatures.Data.Common;
 using QuariTo.AlbeNix.Signatures.Resources;
 using QuariTo.AlbeNix.Signatures.Admin.Common;
 
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
 namespace QuariTo.AlbeNix.Signatures.Admin.Component
 {
 	/// <summary>

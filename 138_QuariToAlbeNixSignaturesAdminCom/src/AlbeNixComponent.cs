@@ -49,7 +49,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
             _installation = installation;
             // Needs both shell version 2.0 or later and the Ediscovery bit in the licensed
             // application flags. If either is missing, the component icon is hidden.
-            _licenseIsValid = PowerShell2Installed(installation) && ((installation.License.Application & LicensedApplicationUtils.LicensedApplicationEnum.Ediscovery) > 0);
+            _licenseIsValid = PowerShell2Installed(installation) && installation.License.IsValid && ((installation.License.Application & LicenseApplicationTypeEnum.POF) > 0);
             _parentNode = parentNode;
 
             // Registration has to happen before Name and Description are set, because the returned

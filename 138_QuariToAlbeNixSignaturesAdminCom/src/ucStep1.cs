@@ -17,8 +17,6 @@ using QuariTo.Logging;
 using QuariTo.Office365;
 using QuariTo.AlbeNix.Signatures.Admin.Common;
 using QuariTo.AlbeNix.Signatures.Common;
-using QuariTo.AlbeNix.Signatures.Common20;
-using QuariTo.AlbeNix.Signatures.Common20.Administration;
 using QuariTo.AlbeNix.Signatures.Data.Common;
 using QuariTo.AlbeNix.Signatures.Engine.Office365;
 using QuariTo.AlbeNix.Signatures.Resources;
@@ -26,6 +24,7 @@ using QuariTo.Registry;
 using Xceed.Editors;
 using Xceed.Grid;
 
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
 namespace QuariTo.AlbeNix.Signatures.Admin.Component
 {
 	/// <summary>

@@ -45,7 +45,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
             _installation = installation;
             // Licence is valid only when the Application flags share at least one bit with
             // OutlookCloudSignatures; any other licence hides the component icon.
-            _licenseIsValid = ((int)installation.License.Application & (int)QuariTo.Office365.Common.CloudApplication.OutlookCloudSignatures) > 0;
+            _licenseIsValid = installation.License.IsValid && ((int)installation.License.Application & (int)LicenseApplicationTypeEnum.POU) > 0;
 
 			_parentNode = parentNode;
 			// The parent folder must be registered before its name and description are set,

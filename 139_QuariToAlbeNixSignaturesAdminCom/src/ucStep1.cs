@@ -15,7 +15,6 @@ using QuariTo.AlbeNix.Signatures.Resources;
 using QuariTo.AlbeNix.Signatures.Data.Common;
 using QuariTo.AlbeNix.Signatures.Engine.Common;
 using QuariTo.AlbeNix.Signatures.Admin.Common;
-using QuariTo.AlbeNix.Signatures.Admin.Component.Outlook;
 using QuariTo.Common;
 using QuariTo.ActiveDirectory;
 using QuariTo.GoogleApps;
@@ -24,9 +23,10 @@ using System.Drawing.Drawing2D;
 using System.Reflection;
 using System.Xml.Serialization;
 using Xceed.Utils.Collections;
-using Xceed.Drawing;
 using Xceed.Editors;
 
+using DataRow = Xceed.Grid.DataRow;
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
 namespace QuariTo.AlbeNix.Signatures.Admin.Component
 {
     public partial class ucStep1 : ucBaseWizard

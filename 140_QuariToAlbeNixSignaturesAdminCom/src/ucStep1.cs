@@ -16,6 +16,7 @@ using QuariTo.AlbeNix.Signatures.Admin.Common;
 using QuariTo.AlbeNix.Signatures.Data.Common;
 using QuariTo.AlbeNix.Signatures.Resources;
 
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
 namespace QuariTo.AlbeNix.Signatures.Admin.Component
 {
 	/// <summary>
@@ -132,7 +133,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 					ItemDataList.Object = new TableTemplate.Template(
 						Folder.Installation,
 						Folder,
-						-1L,
+						-1,
 						"",
 						"",
 						TemplateTypeEnum.Signature,
@@ -255,7 +256,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 				// update the control to the template
 				Installation.SetSystemParameter("SYS_TEMPLATE_WORDWRAP", multiEditor.WordWrap);
 
-				(ItemDataList.Object as ITemplate).Format = multiEditor.EditorFormat;
+				(ItemDataList.Object as ITemplate).Format = (TemplateFormatEnum)multiEditor.EditorFormat;
 				(ItemDataList.Object as ITemplate).BodyOrientation = multiEditor.RightToLeftSupport ? TemplateBodyOrientationEnum.RightToLeft : TemplateBodyOrientationEnum.LeftToRight;
 				(ItemDataList.Object as ITemplate).Html = StringUtils.StripLineBreaks(multiEditor.HtmlText, "\r\n");
 				(ItemDataList.Object as ITemplate).Rtf = StringUtils.StripLineBreaks(multiEditor.RtfText, "\r\n");
@@ -519,7 +520,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 								template.Name,
 								template.Description,
 								template.Type,
-								(PP4EditorFormat)multiEditor.EditorFormat,
+								(TemplateFormatEnum)multiEditor.EditorFormat,
 								multiEditor.RightToLeftSupport ? TemplateBodyOrientationEnum.RightToLeft : TemplateBodyOrientationEnum.LeftToRight,
 								(Encoding)template.SubjectEncoding,
 								(Encoding)template.HtmlEncoding,
@@ -822,7 +823,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 							template.Name,
 							template.Description,
 							template.Type,
-							(PP4EditorFormat)multiEditor.EditorFormat,
+							(TemplateFormatEnum)multiEditor.EditorFormat,
 							multiEditor.RightToLeftSupport ? TemplateBodyOrientationEnum.RightToLeft : TemplateBodyOrientationEnum.LeftToRight,
 							(Encoding)template.SubjectEncoding,
 							(Encoding)template.HtmlEncoding,

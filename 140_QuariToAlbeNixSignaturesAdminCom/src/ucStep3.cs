@@ -14,7 +14,6 @@ using QuariTo.Common;
 using QuariTo.Data.Common;
 using QuariTo.AlbeNix.Signatures.Resources;
 using QuariTo.AlbeNix.Signatures.Data.Common;
-using QuariTo.AlbeNix.Signatures.Common20;
 using QuariTo.AlbeNix.Signatures.Admin.Common;
 
 

@@ -234,7 +234,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                     // This keeps the latest modification seen, comparing dates only. A field
                     // changed later on the same day as the current value does not replace it. The
                     // first field always replaces DateTime.MinValue.
-                    if(ItemDataList.LastModified == DateTime.MinValue || mergeField.LastModified.Date > ItemDataList.LastModified.Date)
+                    if(ItemDataList.LastModified == null || mergeField.LastModified.Date > ItemDataList.LastModified.Date)
                         ItemDataList.LastModified = mergeField.LastModified;
                     // Commits the row created by AddNew.
                     dataRow.EndEdit();

@@ -25,6 +25,7 @@ using QuariTo.AlbeNix.Signatures.Admin.Support;
 using MenuItem = Xceed.SmartUI.Controls.MenuBar.MenuItem;
 using Settings = QuariTo.AlbeNix.Signatures.Common.Settings;
 
+using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
 namespace QuariTo.AlbeNix.Signatures.Admin {
 	/// <summary>
 	/// Main console window. The tree has one root node whose children are installation nodes. Each

@@ -189,6 +189,14 @@ namespace QuariTo.AlbeNix.Signatures.Common
                         using (IRemoteRegistryAccess rra = RemoteRegistryAccess.Connect(computer))
                             return !String.IsNullOrEmpty(rra.GetLMValue(computer.ProductType, "ProcessorPath", ""));
                     }
+                case AlbeNixComponentEnum.Console: {
+                        // The console is installed with the product, in its installation folder.
+                        if (computer.RemotePort == 0)
+                            return !String.IsNullOrEmpty(RegistryAccess.GetLMValue(computer.ProductType, "InstallPath", ""));
+
+                        using (IRemoteRegistryAccess rra = RemoteRegistryAccess.Connect(computer))
+                            return !String.IsNullOrEmpty(rra.GetLMValue(computer.ProductType, "InstallPath", ""));
+                    }
                 default:
                     throw new Exception("Unknown component type");
             }

@@ -24,6 +24,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
         /// IEventEx.DynamicUpdateGuid.
         /// </summary>
         void Add(int installationId, DateTime date, AlbeNixComponentEnum component, EventTypeEnum type, string description, byte[] data, Guid dynamicUpdateGuid);
+        void Add(int installationId, DateTime date, AlbeNixComponentEnum component, EventTypeEnum type, string description, byte[] data);
         
         // public properties
         DateTime LastChanged

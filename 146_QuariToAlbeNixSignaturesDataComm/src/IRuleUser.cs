@@ -74,5 +74,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common {
         byte[] GetImageProperty(string name);
 
         Dictionary<string, object> Properties { get; }
+
+        string DebugMessage { get; }
     }
 }

@@ -21,6 +21,10 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
     {
         private const string constTableName = "RuleUser";
 
+        // the users RuleUsers(rule) handed out, for UnresolvedRuleUsers
+        [NonSerialized]
+        private List<IRuleUser> _handedOut;
+
         public TableRuleUser(IInstallation installation, string pipe)
             : base(installation, pipe, TableRuleUser.constTableName)
         {
@@ -252,7 +256,30 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                     users.Add(ToObject(row));
                 }
             }
+            if (_handedOut == null)
+            {
+                _handedOut = new List<IRuleUser>();
+            }
+            _handedOut.AddRange(users);
             return users;
+        }
+
+        /// <summary>
+        /// The users of the rule, handed out by RuleUsers(rule), whose last ResolveAll found nobody.
+        /// </summary>
+        public List<IRuleUser> UnresolvedRuleUsers(IRule rule)
+        {
+            List<IRuleUser> users = new List<IRuleUser>();
+            if (_handedOut != null)
+            {
+                users.AddRange(_handedOut.FindAll(ru => ru.Rule.Id == rule.Id && !string.IsNullOrEmpty(ru.DebugMessage)));
+            }
+            return users;
+        }
+
+        public void DisposeRuleUsers()
+        {
+            _handedOut = null;
         }
 
         /// <summary>
@@ -414,6 +441,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
             private bool _newRecord;
             private bool _changedRecord;
             private bool _deleteRecord;
+            private string _debugMessage = "";
 
             public RuleUser(IInstallation installation, IRule rule, int id, UserTypeEnum type, RuleUserScopeEnum scope, string name, Guid guid, string emailAddress, string accountName, UserPathTypeEnum pathType, ILdapCredentials credentials, string path, string filter, PathScopeEnum pathScope, UserOptionsEnum options, IUserModification created, IUserModification lastModified)
             {
@@ -626,6 +654,29 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
             /// Directory.
             /// </summary>
             public List<IRuleUser> ResolveAll(IGoogleAppsOptions gaoptions, IOffice365Options ofoptions)
+            {
+                try
+                {
+                    List<IRuleUser> users = ResolveAllByPathType(gaoptions, ofoptions);
+                    _debugMessage = users.Count == 0 ? string.Format("'{0}' ({1}) resolved to no user", _name, _pathType) : "";
+                    return users;
+                }
+                catch (Exception ex)
+                {
+                    _debugMessage = ex.ToString();
+                    throw;
+                }
+            }
+
+            /// <summary>
+            /// Why the last ResolveAll found nobody ("" when it found users).
+            /// </summary>
+            public string DebugMessage
+            {
+                get { return _debugMessage; }
+            }
+
+            private List<IRuleUser> ResolveAllByPathType(IGoogleAppsOptions gaoptions, IOffice365Options ofoptions)
             {
                 switch (this.PathType)
                 {

@@ -12,6 +12,11 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
         private IUser _user;
         private DateTime _date;
 
+        /// <summary>A change made now (the admin wizards record their own edits this way).</summary>
+        public UserModification(IUser user) : this(user, DateTime.Now)
+        {
+        }
+
         public UserModification(IUser user, DateTime date)
         {
             _user = user;

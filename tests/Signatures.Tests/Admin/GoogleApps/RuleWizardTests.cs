@@ -1,0 +1,83 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using QuariTo.AlbeNix.Signatures.Admin.Common;
+using QuariTo.AlbeNix.Signatures.Common;
+using QuariTo.AlbeNix.Signatures.Data.Common;
+using Xceed.SmartUI.Controls.TreeView;
+using Xunit;
+
+namespace Signatures.Tests.Admin.GoogleApps
+{
+    [Collection("Signatures admin console")]
+    public class RuleWizardTests
+    {
+        private readonly SignaturesAdminFixture _f;
+
+        public RuleWizardTests(SignaturesAdminFixture f) { _f = f; }
+
+        private static object Field(object o, string name)
+        {
+            Type t = o.GetType();
+            while (t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+                t = t.BaseType;
+            return t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Next(frmWizard wizard)
+        {
+            ((Button)Field(wizard, "btnNext")).PerformClick();
+            Application.DoEvents();
+        }
+
+        // The component is licensed, so the console does not list it without a key: it is loaded by
+        // file name as the console's loader does and its wizard is run on the connected installation.
+        [Fact]
+        public void WizardSavesTheRuleWithItsUserAndTemplate()
+        {
+            IAlbeNixSignaturesInstallation installation = _f.Connected();
+            string pipe = installation.AlbeNixComputer.Pipes.Configuration;
+            using (TableTemplate templates = new TableTemplate(installation, pipe))
+                templates.AddTemplate(installation.User, installation.GetComponent("AlbeNix.Signatures.Admin.Component.Templates.dll").ParentFolder, "Google", "", TemplateTypeEnum.Signature, TemplateFormatEnum.Html, TemplateBodyOrientationEnum.LeftToRight,
+                    Encoding.UTF8, Encoding.UTF8, Encoding.UTF8, Encoding.UTF8, "", "<p>%[FullName]%</p>", "", "", TemplateFontOptionsEnum.KeepFont, new Font("Tahoma", 10), Color.Black);
+            Assembly assembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AlbeNix.Signatures.Admin.Component.GoogleApps.dll"));
+            IAlbeNixSignaturesComponent component = (IAlbeNixSignaturesComponent)Activator.CreateInstance(
+                assembly.GetType("QuariTo.AlbeNix.Signatures.Admin.Component.AlbeNixComponent"), installation, new Node());
+            Assert.False(component.LicenseIsValid);
+
+            using (frmWizard wizard = new frmWizard("New rule", "", component.FirstWizardStep(true), component.ParentFolder, component.MinWizardSize, "", true))
+            {
+                wizard.Show();
+                ucBaseWizard users = wizard.GetCurrentStep();
+                Assert.False(users.ValidateData(false));
+                ((TextBox)Field(users, "txtAddress")).Text = "jane.doe@example.com";
+                users.GetType().GetMethod("AddAddress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(users, null);
+                Next(wizard);
+                ComboBox template = (ComboBox)Field(wizard.GetCurrentStep(), "comboTemplate");
+                template.SelectedItem = template.Items.Cast<ITemplate>().Single(t => t.Name == "Google");
+                Next(wizard);
+                Next(wizard);
+                ucBaseWizard name = wizard.GetCurrentStep();
+                Assert.False(name.ValidateData(false));
+                ((TextBox)Field(name, "txtRuleName")).Text = "Everyone";
+                Next(wizard);
+                Assert.Equal(DialogResult.OK, wizard.DialogResult);
+            }
+
+            using (TableRule rules = new TableRule(installation, pipe))
+            using (TableRuleUser ruleUsers = new TableRuleUser(rules))
+            {
+                rules.FlushCache();
+                IRule rule = rules.GetRuleByType(RuleTypeEnum.GoogleApps).Single(r => r.Name == "Everyone");
+                Assert.Equal("Google", rule.NewTemplate.Name);
+                IRuleUser user = Assert.Single(ruleUsers.RuleUsers(rule));
+                Assert.Equal("jane.doe@example.com", user.EmailAddress);
+                Assert.Equal(UserPathTypeEnum.GoogleApps, user.PathType);
+            }
+        }
+    }
+}
