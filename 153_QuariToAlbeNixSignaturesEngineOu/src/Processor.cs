@@ -13,12 +13,12 @@ using QuariTo.AlbeNix.Signatures.Common.Settings;
 using QuariTo.AlbeNix.Signatures.Engine.SystemEvents;
 using QuariTo.AlbeNix.Signatures.Common;
 using QuariTo.Logging;
-using QuariTo.AlbeNix.Signatures.Data.Common.Exceptions;
 using QuariTo.AlbeNix.Signatures.Profiles;
 using QuariTo.AlbeNix.Signatures.Engine.Licensing;
 using QuariTo.Data.Common;
 using QuariTo.Common;
 using QuariTo.Data;
+using IJobOptions = QuariTo.AlbeNix.Signatures.Data.Common.IComponentOptions;
 
 
 namespace QuariTo.AlbeNix.Signatures.Engine.Outlook
@@ -404,11 +404,11 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Outlook
 
                                                             if (pendingUpdateRu != null && _pendingUpdates.ContainsKey(pendingUpdateRu))
                                                             {
-                                                                _pendingUpdates[pendingUpdateRu] = new ClientUpdate(rule.Id, rule.Name, DateTime.Now, rule.NewTemplate == null ? null : rule.NewTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tru), pendingUpdateRu, jobOptions, true, CommonSettings.Default.OutlookHtmlImageBasePath, Engine.Common.SystemParameters.GetSystemParameter(_dsm, inst, "SYS_FIELDS_USE_CULTURE", null)), rule.ReplyTemplate == null ? null : rule.ReplyTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tru), pendingUpdateRu, jobOptions, true, CommonSettings.Default.OutlookHtmlImageBasePath, Engine.Common.SystemParameters.GetSystemParameter(_dsm, inst, "SYS_FIELDS_USE_CULTURE", null)));
+                                                                _pendingUpdates[pendingUpdateRu] = new ClientUpdate(rule.Id, rule.Name, DateTime.Now, rule.NewTemplate == null ? null : rule.NewTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tru), pendingUpdateRu, jobOptions, true, CommonSettings.Default.OutlookHtmlImageBasePath, Engine.Common.SystemParameters.GetSystemParameter<System.Globalization.CultureInfo>(_dsm, inst, "SYS_FIELDS_USE_CULTURE", null)), rule.ReplyTemplate == null ? null : rule.ReplyTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tru), pendingUpdateRu, jobOptions, true, CommonSettings.Default.OutlookHtmlImageBasePath, Engine.Common.SystemParameters.GetSystemParameter<System.Globalization.CultureInfo>(_dsm, inst, "SYS_FIELDS_USE_CULTURE", null)));
                                                             }
                                                             else
                                                             {
-                                                                _pendingUpdates.Add(ru, new ClientUpdate(rule.Id, rule.Name, rule.LastUpdated, rule.NewTemplate == null ? null : rule.NewTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tru), ru, jobOptions, true, CommonSettings.Default.OutlookHtmlImageBasePath, Engine.Common.SystemParameters.GetSystemParameter(_dsm, inst, "SYS_FIELDS_USE_CULTURE", null)), rule.ReplyTemplate == null ? null : rule.ReplyTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tru), ru, jobOptions, true, CommonSettings.Default.OutlookHtmlImageBasePath, Engine.Common.SystemParameters.GetSystemParameter(_dsm, inst, "SYS_FIELDS_USE_CULTURE", null))));
+                                                                _pendingUpdates.Add(ru, new ClientUpdate(rule.Id, rule.Name, rule.LastUpdated, rule.NewTemplate == null ? null : rule.NewTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tru), ru, jobOptions, true, CommonSettings.Default.OutlookHtmlImageBasePath, Engine.Common.SystemParameters.GetSystemParameter<System.Globalization.CultureInfo>(_dsm, inst, "SYS_FIELDS_USE_CULTURE", null)), rule.ReplyTemplate == null ? null : rule.ReplyTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tru), ru, jobOptions, true, CommonSettings.Default.OutlookHtmlImageBasePath, Engine.Common.SystemParameters.GetSystemParameter<System.Globalization.CultureInfo>(_dsm, inst, "SYS_FIELDS_USE_CULTURE", null))));
                                                             }
                                                         }
                                                         catch (Exception rex)
