@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using QuariTo.Common;
+using QuariTo.Data.Common;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 using static QuariTo.AlbeNix.Email.Data.Common.TableFilterElem;

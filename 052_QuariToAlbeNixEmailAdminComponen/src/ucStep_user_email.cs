@@ -6,10 +6,8 @@ using Xceed.Editors;
 using Xceed.Grid;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls;
-using Xceed.SmartUI.Controls.ProgressBar;
 using Xceed.SmartUI.Controls.StatusBar;
 using Xceed.SmartUI.Controls.ToolBar;
-using Xceed.SmartUI.Controls.TreeList;
 
 
 using QuariTo.Common;

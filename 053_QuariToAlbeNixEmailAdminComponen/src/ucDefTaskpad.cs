@@ -22,7 +22,6 @@ using QuariTo.Common;
 using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Common.Settings;
 using QuariTo.AlbeNix.Email.Admin.Common;
-using QuariTo.AlbeNix.Email.Admin.Common.Settings;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.History;
 using QuariTo.AlbeNix.Email.Monitoring.Folders;
@@ -569,7 +568,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						EmailAddress a = new EmailAddress(s);
 						//
 						if((mfis as IWebManagerFilterOperations).ExistsInWhitelistExclude(Installation.Id, a)) { l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, FilterAddSkippedEnum.AddressFoundInWhitelistExcludeList)); }
-						else l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, (mfis as IWebManagerFilterOperations).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, a, (Installation.User.IsAdministrator ? null : Settings.Default.User))));
+						else l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, (mfis as IWebManagerFilterOperations).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, a, (Installation.User.IsAdministrator ? null : new User(new DomainUser(Installation.User.Name).User)))));
 					}
 				}
 			}
@@ -609,7 +608,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						EmailAddress a = new EmailAddress(new EmailAddress(s).EmailDomain);
 						//
 						if((mfis as IWebManagerFilterOperations).ExistsInWhitelistExclude(Installation.Id, a)) { l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, FilterAddSkippedEnum.AddressFoundInWhitelistExcludeList)); }
-						else l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, (mfis as IWebManagerFilterOperations).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, a, (Installation.User.IsAdministrator ? null : Settings.Default.User))));
+						else l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, (mfis as IWebManagerFilterOperations).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, a, (Installation.User.IsAdministrator ? null : new User(new DomainUser(Installation.User.Name).User)))));
 					}
 				}
 			}
@@ -701,8 +700,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					{
 						EmailAddress a = new EmailAddress(s);
 						//
-						if((mfis as IWebManagerFilterOperations).ExistsInFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, a, (Installation.User.IsAdministrator ? null : Settings.Default.User))) { l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, FilterAddSkippedEnum.AddressFoundInWhitelist)); }
-						else l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, (mfis as IWebManagerFilterOperations).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Blacklist, a, (Installation.User.IsAdministrator ? null : Settings.Default.User))));
+						if((mfis as IWebManagerFilterOperations).ExistsInFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, a, (Installation.User.IsAdministrator ? null : new User(new DomainUser(Installation.User.Name).User)))) { l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, FilterAddSkippedEnum.AddressFoundInWhitelist)); }
+						else l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, (mfis as IWebManagerFilterOperations).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Blacklist, a, (Installation.User.IsAdministrator ? null : new User(new DomainUser(Installation.User.Name).User)))));
 					}
 				}
 			}
@@ -741,8 +740,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					{
 						EmailAddress a = new EmailAddress(new EmailAddress(s).EmailDomain);
 						//
-						if((mfis as IWebManagerFilterOperations).ExistsInFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, a, (Installation.User.IsAdministrator ? null : Settings.Default.User))) { l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, FilterAddSkippedEnum.AddressFoundInWhitelist)); }
-						else l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, (mfis as IWebManagerFilterOperations).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Blacklist, a, (Installation.User.IsAdministrator ? null : Settings.Default.User))));
+						if((mfis as IWebManagerFilterOperations).ExistsInFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, a, (Installation.User.IsAdministrator ? null : new User(new DomainUser(Installation.User.Name).User)))) { l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, FilterAddSkippedEnum.AddressFoundInWhitelist)); }
+						else l.Add(new KeyValuePair<string, FilterAddSkippedEnum>(a.Address, (mfis as IWebManagerFilterOperations).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Blacklist, a, (Installation.User.IsAdministrator ? null : new User(new DomainUser(Installation.User.Name).User)))));
 					}
 				}
 			}

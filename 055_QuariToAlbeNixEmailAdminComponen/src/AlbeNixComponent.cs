@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Reflection;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls.TreeView;
-using Xceed.Editors.Common;
-using Xceed.Editors.Validators;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Resources;

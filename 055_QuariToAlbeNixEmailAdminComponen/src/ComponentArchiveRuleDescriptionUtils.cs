@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Xceed.Editors.Common;
 using QuariTo.Editor;
 using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Admin.Common;

@@ -12,7 +12,7 @@ using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Resources;
 
-using AlbeNix.Email.MailBackup;
+using QuariTo.AlbeNix.Email.MailBackup;
 
 using QuariTo.Common;
 using QuariTo.ActiveDirectory;
@@ -25,8 +25,6 @@ using Xceed.Editors;
 using Xceed.Utils;
 using Xceed.SmartUI.Controls.MenuBar;
 using Xceed.SmartUI.Controls.ToolBar;
-using Xceed.SmartUI.Controls.StatusBar;
-using Xceed.UI.Common;
 using Xceed.SmartUI.UIStyle;
 
 #endregion Using directives
@@ -457,7 +455,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							SettingTypeEnum.Mailbackup,
 							"PPE_MAILBACKUP",
 							SettingVersionEnum.Version1,
-							new MailBackup(false, null, null, new TimeSpanEx(TimeSpanExOperatorEnum.Days, 90), 
+							new Data.Common.MailBackup(false, null, null, new TimeSpanEx(TimeSpanExOperatorEnum.Days, 90), 
 							MailBackupCompressionTypeEnum.WinZip, MailBackupUserScopeEnum.Exclude,
 							false, ConditionOperatorEnum.And, false, ConditionOperatorEnum.And));
 					}
