@@ -11,6 +11,7 @@ using Xceed.Editors;
 using Xceed.SmartUI.Controls.MenuBar;
 using Xceed.Utils.Collections;
 
+using QuariTo.Common;
 using QuariTo.Data.Common;
 using QuariTo.Data;
 
@@ -627,7 +628,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 					// Property pages are chosen by the action's Type. The dialog edits the tagged
 					// object, and a reload follows only when it returns true.
-					if (this.Folder.ItemProperties(this.FindForm(), this.Folder.Component.GetPropertyPages(((IGenericAction)row.Tag).Type), ((IGenericAction)row.Tag), ResourceUtils.GetString("PP4_CATEGORIES_PROPERTIES_CAPTION", ((Cell)row).Cells["NAME"].Value.ToString()), ResourceUtils.GetString("PP4_CATEGORIES_PROPERTIES_LBLTITLE"), ResourceUtils.GetString("PP4_CATEGORIES_PROPERTIES_LBLTITLEDESC"), "", "", false))
+					if (this.Folder.ItemProperties(this.FindForm(), this.Folder.Component.GetPropertyPages(((IGenericAction)row.Tag).Type), ((IGenericAction)row.Tag), ResourceUtils.GetString("PP4_CATEGORIES_PROPERTIES_CAPTION", row.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("PP4_CATEGORIES_PROPERTIES_LBLTITLE"), ResourceUtils.GetString("PP4_CATEGORIES_PROPERTIES_LBLTITLEDESC"), "", "", false))
 					{
 						this.UpdateInformation();
 					}

@@ -13,8 +13,6 @@ using QuariTo.AlbeNix.Email.Resources;
 using Xceed.UI;
 using Xceed.Editors;
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.ButtonItem;
-using Xceed.SmartUI.Controls.ComboBox;
 using Xceed.SmartUI.Controls.MenuBar;
 using Xceed.SmartUI.Controls.ToolBar;
 

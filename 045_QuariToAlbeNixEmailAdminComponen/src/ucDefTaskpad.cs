@@ -5,8 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using Xceed.SmartUI;
-using Xceed.SmartUI.Controls.BarUtility;
-using Xceed.SmartUI.Controls.TabWindow;
 using Xceed.SmartUI.Controls.ToolBar;
 using Xceed.SmartUI.Controls.MenuBar;
 using Xceed.SmartUI.UIStyle;
@@ -14,7 +12,6 @@ using Xceed.UI;
 using Xceed.Grid;
 using Xceed.Editors;
 using Xceed.SmartUI.Controls;
-using Xceed.SmartUI.Controls.MdiClientController;
 
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Resources;

@@ -248,6 +248,34 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 		}
 
 		/// <summary>
+		/// Writes the notification back as Init reads it: none when no receiver is ticked, and
+		/// the From box as the sender, then "^" and the reply address.
+		/// </summary>
+		public override bool ValidateData(bool ShowMessages)
+		{
+			try
+			{
+				string[] from = txtFrom.Text.Split('^');
+				(ItemDataList.Object as IGenericAction).Notification =
+					!(chkAcceptSender.Checked || chkAcceptSenderManager.Checked || chkAcceptRecipient.Checked || chkAcceptRecipientManager.Checked || chkAcceptAdministrator.Checked || chkAcceptOther.Checked) ? null :
+					new Notification(new EmailAddress(from[0]), from.Length > 1 ? new EmailAddress(from[1]) : null,
+						chkAcceptSender.Checked, chkAcceptSender.Checked ? txtAcceptSender.Tag as ITemplate : null,
+						chkAcceptSenderManager.Checked, chkAcceptSenderManager.Checked ? txtAcceptSenderManager.Tag as ITemplate : null,
+						chkAcceptRecipient.Checked, chkAcceptRecipient.Checked ? txtAcceptRecipient.Tag as ITemplate : null,
+						chkAcceptRecipientManager.Checked, chkAcceptRecipientManager.Checked ? txtAcceptRecipientManager.Tag as ITemplate : null,
+						chkAcceptAdministrator.Checked, chkAcceptAdministrator.Checked ? txtAcceptAdministrator.Tag as ITemplate : null,
+						chkAcceptOther.Checked, chkAcceptOther.Checked ? txtAcceptOther.Tag as ITemplate : null,
+						chkAcceptOther.Checked ? new RecipientList(txtAcceptOtherAddress.Text) : null);
+			}
+			catch (Exception ex)
+			{
+				frmException frmE = new frmException(ex);
+				frmE.ShowDialog();
+			}
+			return true;
+		}
+
+		/// <summary>
 		/// A fresh step instance is built on each move, so this step does not keep the values of
 		/// the previous one.
 		/// </summary>

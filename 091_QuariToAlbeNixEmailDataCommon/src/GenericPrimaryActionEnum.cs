@@ -16,6 +16,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		// Names the callers use for the members above.
 		Move = MoveToFolder, RedirectTo = Redirect, Block = Reject,
 		// Names the callers use that the members above lack.
-		Delete = 1000, Deliver = 1001, Ignore = 1002,
+		// The anti-spam wizard's reject, and the delivery that the reporter and the rules engine read
+		// with "JUNK" or "SKIP" in its data.
+		Delete = Reject, Deliver = Identify, Ignore = Identify,
     }
 }

@@ -10,21 +10,6 @@ using Xceed.UI;
 using Xceed.Grid;
 
 using Xceed.SmartUI.Controls;
-using Xceed.SmartUI.Controls.ButtonEdit;
-using Xceed.SmartUI.Controls.ColorPicker;
-using Xceed.SmartUI.Controls.ComboBox;
-using Xceed.SmartUI.Controls.DateTimePicker;
-using Xceed.SmartUI.Controls.DockableObject;
-using Xceed.SmartUI.Controls.DockMenu;
-using Xceed.SmartUI.Controls.CheckComboBox;
-using Xceed.SmartUI.Controls.MenuSpinner;
-using Xceed.SmartUI.Controls.InfoBox;
-using Xceed.SmartUI.Controls.MaskedEdit;
-using Xceed.SmartUI.Controls.ShortcutBar;
-using Xceed.SmartUI.Controls.SplitContainer;
-using Xceed.SmartUI.Controls.Spinner;
-using Xceed.SmartUI.Controls.Spinner.TimePicker;
-using Xceed.SmartUI.Controls.TabPages;
 using Xceed.SmartUI.Controls.TreeView;
 
 using Xceed.Editors;

@@ -15,7 +15,6 @@ using Xceed.SmartUI.Controls.MenuBar;
 
 using QuariTo.Common;
 using QuariTo.Logging;
-using QuariTo.Logging.Definitions;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Data.Common;

@@ -9,7 +9,7 @@ using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.Common;
 using QuariTo.Data.Common;
-using QuariTo.AlbeNix.Email.Data.Common.RecipientLookup;
+using static QuariTo.AlbeNix.Email.Data.Common.RecipientLookup;
 
 namespace QuariTo.AlbeNix.Email.Admin.Component
 {

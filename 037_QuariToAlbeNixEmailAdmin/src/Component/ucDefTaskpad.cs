@@ -11,6 +11,7 @@ using QuariTo.AlbeNix.Email.Resources;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Common.Settings;
+using Settings = QuariTo.AlbeNix.Email.Common.Settings.Settings;
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common;
 
 namespace QuariTo.AlbeNix.Email.Admin.Component

@@ -11,7 +11,6 @@ using QuariTo.AlbeNix.Email.Common.Settings;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.GreyListing;
 using QuariTo.AlbeNix.Email.GreyListing.Common;
-using QuariTo.AlbeNix.Email.Folders;
 using QuariTo.AlbeNix.Email.Resources;
 
 

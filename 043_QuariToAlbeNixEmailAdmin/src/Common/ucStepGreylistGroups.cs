@@ -9,7 +9,6 @@ using Xceed.Editors;
 using Xceed.Utils.Collections;
 using Xceed.Grid.Viewers;
 using Xceed.Grid.Collections;
-using Xceed.Grid.Interfaces;
 
 using QuariTo.Data.Common;
 using QuariTo.Common;
@@ -17,7 +16,6 @@ using QuariTo.AlbeNix.Email;
 using QuariTo.AlbeNix.Email.Common.Settings;
 using QuariTo.AlbeNix.Email.GreyListing.Common;
 using QuariTo.AlbeNix.Email.Resources;
-using QuariTo.AlbeNix.Email.Admin.Forms;
 using QuariTo.AlbeNix.Email.GreyListing;
 
 using Group = QuariTo.AlbeNix.Email.GreyListing.Common.Group;

@@ -1792,14 +1792,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							EmailAddress emailAddress = new EmailAddress(address);
 
 							// Check if we whitelist this
-							if (mfis.ExistsInWhitelistExclude(Installation.Id, emailAddress))
+							if (((IWebManagerFilterOperations)mfis).ExistsInWhitelistExclude(Installation.Id, emailAddress))
 							{
 								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, FilterAddSkippedEnum.ExistsInWhitelistExcludes));
 							}
 							else
 							{
 								// Add
-								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, mfis.AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User))));
+								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, ((IWebManagerFilterOperations)mfis).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User))));
 							}
 						}
 					}
@@ -1861,14 +1861,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							EmailAddress emailAddress = new EmailAddress(new EmailAddress(address).EmailDomain);
 
 							// Check if we whitelist this
-							if (mfis.ExistsInWhitelistExclude(Installation.Id, emailAddress))
+							if (((IWebManagerFilterOperations)mfis).ExistsInWhitelistExclude(Installation.Id, emailAddress))
 							{
 								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, FilterAddSkippedEnum.ExistsInWhitelistExcludes));
 							}
 							else
 							{
 								// Add
-								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, mfis.AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User))));
+								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, ((IWebManagerFilterOperations)mfis).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User))));
 							}
 						}
 					}
@@ -1937,7 +1937,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							else
 							{
 								// Add
-								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(ipAddress.ToString(), mfis.AddToFilter(Installation.Id, IpRangeTypeEnum.Whitelist, ipAddress)));
+								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(ipAddress.ToString(), ((IWebManagerFilterOperations)mfis).AddToFilter(Installation.Id, IpRangeTypeEnum.Whitelist, ipAddress)));
 							}
 						}
 					}
@@ -2002,14 +2002,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							EmailAddress emailAddress = new EmailAddress(address);
 
 							// Check if it is whitelisted
-							if (mfis.ExistsInFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User)))
+							if (((IWebManagerFilterOperations)mfis).ExistsInFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User)))
 							{
 								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, FilterAddSkippedEnum.Exists));
 							}
 							else
 							{
 								// Add
-								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, mfis.AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Blacklist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User))));
+								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, ((IWebManagerFilterOperations)mfis).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Blacklist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User))));
 							}
 						}
 					}
@@ -2071,14 +2071,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							EmailAddress emailAddress = new EmailAddress(new EmailAddress(address).EmailDomain);
 
 							// Check if it is whitelisted
-							if (mfis.ExistsInFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User)))
+							if (((IWebManagerFilterOperations)mfis).ExistsInFilter(Installation.Id, PredefinedFilterTypeEnum.Whitelist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User)))
 							{
 								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, FilterAddSkippedEnum.Exists));
 							}
 							else
 							{
 								// Add
-								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, mfis.AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Blacklist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User))));
+								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(emailAddress.Address, ((IWebManagerFilterOperations)mfis).AddToFilter(Installation.Id, PredefinedFilterTypeEnum.Blacklist, emailAddress, (Installation.User.IsAdministrator ? null : Installation.User))));
 							}
 						}
 					}
@@ -2142,14 +2142,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							{
 								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(ipAddress.ToString(), FilterAddSkippedEnum.IpAddressInternal));
 							}
-							else if (mfis.ExistsInFilter(Installation.Id, IpRangeTypeEnum.Whitelist, ipAddress))
+							else if (((IWebManagerFilterOperations)mfis).ExistsInFilter(Installation.Id, IpRangeTypeEnum.Whitelist, ipAddress))
 							{
 								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(ipAddress.ToString(), FilterAddSkippedEnum.Exists));
 							}
 							else
 							{
 								// Add
-								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(ipAddress.ToString(), mfis.AddToFilter(Installation.Id, IpRangeTypeEnum.Blacklist, ipAddress)));
+								skipped.Add(new KeyValuePair<string, FilterAddSkippedEnum>(ipAddress.ToString(), ((IWebManagerFilterOperations)mfis).AddToFilter(Installation.Id, IpRangeTypeEnum.Blacklist, ipAddress)));
 							}
 						}
 					}

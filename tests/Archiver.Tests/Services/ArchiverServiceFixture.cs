@@ -51,6 +51,12 @@ namespace Archiver.Tests.Services
             typeof(Service).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, args);
         }
 
+        /// <summary>One of the service's private parts (its storage monitor, content remover ...).</summary>
+        public T Part<T>(string field)
+        {
+            return (T)typeof(Service).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service);
+        }
+
         public static string DataFailedFolder { get { return Path.Combine(RegistryAccess.GetPPAString(Constants.regDataPath), "DataFailed"); } }
 
         public static bool WaitFor(Func<bool> condition, int seconds = 90)

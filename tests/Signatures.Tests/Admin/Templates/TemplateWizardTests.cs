@@ -35,10 +35,10 @@ namespace Signatures.Tests.Admin.Templates
                 wizard.Show();
                 Field<QuariTo.Editor.MultiEditor2>(wizard.GetCurrentStep(), "multiEditor").HtmlText = "<p>Regards, %[FullName]%</p>";
                 Next(wizard);
-                Assert.IsType<ucStep2>(wizard.GetCurrentStep());
+                Assert.Equal(typeof(ucStep2).FullName, wizard.GetCurrentStep().GetType().FullName);
                 Next(wizard);
                 ucBaseWizard last = wizard.GetCurrentStep();
-                Assert.IsType<ucStep3>(last);
+                Assert.Equal(typeof(ucStep3).FullName, last.GetType().FullName);
 
                 // the name is required: an empty one keeps the wizard on its last step
                 Assert.False(last.ValidateData(false));

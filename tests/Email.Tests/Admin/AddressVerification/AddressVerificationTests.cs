@@ -1,0 +1,64 @@
+extern alias AddressVerification;
+using System.Linq;
+using System.Windows.Forms;
+using QuariTo.AlbeNix.Email.Admin.Common;
+using QuariTo.AlbeNix.Email.Data.Common;
+using QuariTo.AlbeNix.Email.Resources;
+using Xceed.Editors;
+using Xceed.SmartUI.Controls.TreeView;
+using Xunit;
+using R = AddressVerification::QuariTo.AlbeNix.Email.Admin.Component;
+
+namespace Email.Tests.Admin
+{
+    [Collection("Admin console")]
+    public class AddressVerificationTests
+    {
+        private readonly IAlbeNixEmailInstallation _installation;
+        private readonly R.AlbeNixComponent _component;
+
+        public AddressVerificationTests(AdminFixture f)
+        {
+            _installation = f.Connected();
+            _component = new R.AlbeNixComponent(_installation, new Node());
+            Assert.False(_component.LicenseIsValid);
+        }
+
+        [Fact]
+        public void NodeHangsUnderAntiSpamAndItsWizardAddsAFilterLookupPoint()
+        {
+            Assert.Equal("AlbeNix.Email.Admin.Component.AntiSpam.dll", _component.ParentComponentName);
+            Assert.Equal(ResourceUtils.GetString("PP4_ANTISPAM_COMPONENT_FOLDER_RECIPVER_NAME"), _component.ParentFolder.Name);
+            Assert.IsType<R.ucDefTaskpad>(_component.GetDefaultTaskpad(null, _component));
+            // the setting as the installation's migration creates it
+            using (TableSettings settings = new TableSettings(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+                if (settings.GetSettingByName("PPE_AS_HARVEST") == null)
+                    settings.UpdateSetting(_installation.User, SettingTypeEnum.Internal, "PPE_AS_HARVEST", SettingVersionEnum.DefaultVersion,
+                        new AddressHarvest(false, 2, false, false, new QuariTo.Common.TimeSpanEx(QuariTo.Common.TimeSpanExOperatorEnum.None, 10)));
+
+            using (RuleWizard wizard = new RuleWizard(_component))
+            {
+                RuleWizard.Field<RadioButton>(wizard.Step, "radioFilter").Checked = true;
+                wizard.Next();
+                Assert.IsType<R.ucStep2_FILTER>(wizard.Step);
+                // a domain and a filter are needed
+                RuleWizard.Field<RadioButton>(wizard.Step, "radioDomain").Checked = true;
+                Assert.False(wizard.Step.ValidateData(false));
+                RuleWizard.Field<WinTextBox>(wizard.Step, "txtDomain").Text = "example.org";
+                Assert.False(wizard.Step.ValidateData(false));
+                RuleWizard.Field<WinTextBox>(wizard.Step, "txtFilter").Tag = 42;
+                wizard.Next();
+                Assert.True(wizard.Dialogs.Count == 0, string.Join("\n", wizard.Dialogs));
+            }
+
+            using (TableSettings settings = new TableSettings(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+            {
+                IRecipientLookup point = ((IAddressHarvest)settings.GetSettingByName("PPE_AS_HARVEST").Data).LookupPoints.Cast<IRecipientLookup>().Single(p => p.Type == RecipientLookupTypeEnum.Filter);
+                Assert.False(point.AnyDomain);
+                Assert.Equal("example.org", point.Domain.Value);
+                Assert.Equal("42", point.Path);
+                Assert.Contains(_component.GetPropertyPages(point.Type), p => p is R.ucStep2_FILTER);
+            }
+        }
+    }
+}

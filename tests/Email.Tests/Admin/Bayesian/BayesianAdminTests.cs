@@ -1,0 +1,78 @@
+extern alias BayesianAdmin;
+using System;
+using System.IO;
+using QuariTo.AlbeNix.Email.Admin.Common;
+using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Storage;
+using QuariTo.Data.Common;
+using QuariTo.AlbeNix.Email.Data.Common;
+using QuariTo.AlbeNix.Email.Resources;
+using Xceed.Editors;
+using Xceed.SmartUI.Controls.TreeView;
+using Xunit;
+using Y = BayesianAdmin::QuariTo.AlbeNix.Email.Admin.Component;
+using YC = BayesianAdmin::QuariTo.AlbeNix.Email.Admin.Common;
+
+namespace Email.Tests.Admin
+{
+    [Collection("Admin console")]
+    public class BayesianAdminTests
+    {
+        private readonly IAlbeNixEmailInstallation _installation;
+        private readonly Y.AlbeNixComponent _component;
+
+        public BayesianAdminTests(AdminFixture f)
+        {
+            _installation = f.Connected();
+            _component = new Y.AlbeNixComponent(_installation, new Node());
+            Assert.False(_component.LicenseIsValid);
+        }
+
+        [Fact]
+        public void TaskPadCreatesTheFilterSettingsAndItsPageSavesTheCategory()
+        {
+            Assert.Equal("AlbeNix.Email.Admin.Component.AntiSpam.dll", _component.ParentComponentName);
+            Assert.Equal(ResourceUtils.GetString("PP4_ANTISPAM_COMPONENT_FOLDER_BAYESIAN_NAME"), _component.ParentFolder.Name);
+            Assert.IsType<Y.ucDefTaskpad>(DialogAnswer.OpenTaskpad(_component));
+
+            ISetting setting;
+            using (TableSettings settings = new TableSettings(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+                setting = settings.GetSettingByName("PPE_BAYESIAN");
+            Assert.False(((IBayesianFilter)setting.Data).EnableProtection);
+
+            ucBaseWizard[] pages = DialogAnswer.Properties(_component, setting, _component.GetPropertyPages(null));
+            Assert.IsType<YC.ucStep_Bayesian>(pages[0]);
+            Assert.False(pages[0].ValidateData(false));
+            IGenericAction category = DialogAnswer.Category(_installation, _component.ParentFolder, "Bayesian spam");
+            RuleWizard.Field<WinTextBox>(pages[0], "txtCategory").Tag = category;
+            Assert.True(pages[0].ValidateData(false));
+            Assert.True(pages[0].SavePropertyData());
+
+            using (TableSettings settings = new TableSettings(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+                Assert.Equal(category.Id, ((IBayesianFilter)settings.GetSettingByName("PPE_BAYESIAN").Data).GenericActionId);
+        }
+
+        [Fact]
+        public void ImportedCsvMessagesAreLearnedOnTheirSide()
+        {
+            // the store of a new installation, as the filter's tests make it
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Email.Tests.Bayesian.BayesianFilterTests).TypeHandle);
+            DialogAnswer.OpenTaskpad(_component);
+            string run = Guid.NewGuid().ToString("N").Substring(0, 8), csv = Path.GetTempFileName();
+            // the export's columns are tab-separated
+            File.WriteAllText(csv, "Subject\tBody\r\noffer" + run + "\tcheap" + run + " pills" + run + "\r\n");
+            try
+            {
+                Assert.True(Y.BayeisanImportUtils.ImportCSV(_installation, null, csv, false));
+            }
+            finally
+            {
+                File.Delete(csv);
+            }
+            long ham, spam;
+            using (IDataSession ds = CommonData.CachedData.DataSession)
+                CommonData.CachedData.GetTokenCounters(ds, "cheap" + run, CommonData.CachedData.GetLanguageForCharset(ds, null), out ham, out spam);
+            Assert.Equal(0, ham);
+            Assert.Equal(1, spam);
+        }
+    }
+}
