@@ -2,6 +2,7 @@ using System;
 using System.ServiceProcess;
 using QuariTo.Common;
 using QuariTo.Logging;
+using DataManagerStateEnum = QuariTo.DataManager.DataManagerStateEnum;
 using QuariTo.Registry;
 using QuariTo.AlbeNix.Signatures.Client.Outlook.Properties;
 

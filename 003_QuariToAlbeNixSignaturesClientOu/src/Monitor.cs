@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Threading;
 using QuariTo.Common;
 using QuariTo.Logging;
+using DataManagerStateEnum = QuariTo.DataManager.DataManagerStateEnum;
 using QuariTo.AlbeNix.Signatures.Client.Outlook.ClientAccessWCF;
 using QuariTo.AlbeNix.Signatures.Client.Outlook.Properties;
 using QuariTo.AlbeNix.Signatures.Common;

@@ -75,9 +75,6 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Sisa.Properties {
 namespace QuariTo.AlbeNix.Signatures.Engine.Sisa.Properties {
     
     
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0" +
-        ".0.0")]
     internal sealed partial class Settings {
         
         public Settings() {

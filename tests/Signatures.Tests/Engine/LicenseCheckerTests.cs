@@ -1,8 +1,11 @@
 using System;
+using System.Collections;
+using System.Reflection;
 using System.IO;
 using QuariTo.AlbeNix.Signatures.Common;
 using QuariTo.AlbeNix.Signatures.Data.Common;
 using QuariTo.AlbeNix.Signatures.Engine.Licensing;
+using QuariTo.AlbeNix.Signatures.Engine.SystemEvents;
 using QuariTo.AlbeNix.Signatures.Resources;
 using QuariTo.Common;
 using QuariTo.Logging;
@@ -16,6 +19,13 @@ namespace Signatures.Tests.Engine
     {
         private readonly SignaturesDatabase _db = new SignaturesDatabase();
         private readonly SmtpSink _smtp = new SmtpSink();
+
+        public LicenseCheckerTests()
+        {
+            // the notices go out once a day per process: as in a DataManager just started, whatever ran before
+            foreach (string name in new[] { "_ExpiredEval", "_sendEmail" })
+                ((IDictionary)typeof(SystemNotifciations).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        }
 
         public void Dispose() { _smtp.Dispose(); _db.Dispose(); }
 

@@ -125,7 +125,6 @@ namespace Signatures.Tests.Engines
         [Fact]
         public void GoogleAppsRuleGivesTheUserTheSignatureWithTheirProfileName()
         {
-            CommonSettings.GoogleApps.GoogleAppsPropertyTranslationList["cn"] = "Name.FullName";
             Contact profile = new Contact();
             profile.Name.FullName = "Ann B. Able";
             new ContactsRequest(new RequestSettings("test", "admin", "x")).Insert(new Uri("https://www.google.com/m8/feeds/profiles/domain/ga-job.example/full/annable"), profile);
