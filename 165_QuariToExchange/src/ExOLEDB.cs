@@ -222,7 +222,9 @@ namespace QuariTo.Exchange
                     //Close the record.
                     record.Close();
                 //release the record.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(record);
+                // The ADODB stand-in is a plain .NET object, not a COM object.
+                if (System.Runtime.InteropServices.Marshal.IsComObject(record))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(record);
                 record = null;
             }
         }
@@ -269,7 +271,9 @@ namespace QuariTo.Exchange
                     //Close the record.
                     record.Close();
                 //release the record.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(record);
+                // The ADODB stand-in is a plain .NET object, not a COM object.
+                if (System.Runtime.InteropServices.Marshal.IsComObject(record))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(record);
                 record = null;
             }
             //Return the result.
@@ -407,7 +411,9 @@ namespace QuariTo.Exchange
                     //Close the record.
                     recordset.Close();
                 //release the record.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(recordset);
+                // The ADODB stand-in is a plain .NET object, not a COM object.
+                if (System.Runtime.InteropServices.Marshal.IsComObject(recordset))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(recordset);
                 recordset = null;
             }
             //Return the result.
@@ -449,7 +455,9 @@ namespace QuariTo.Exchange
             catch
             {
                 //The connection failed, return false.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(connection);
+                // The ADODB stand-in is a plain .NET object, not a COM object.
+                if (System.Runtime.InteropServices.Marshal.IsComObject(connection))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(connection);
                 connection = null;
                 return false;
             }
@@ -605,7 +613,9 @@ namespace QuariTo.Exchange
                         //Close the connection.
                         _connection.Close();
                     //release the connection.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_connection);
+                    // The ADODB stand-in is a plain .NET object, not a COM object.
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(_connection))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(_connection);
                     _connection = null;
                 }
             }
