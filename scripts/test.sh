@@ -12,6 +12,13 @@ for dll in $(ls tests/*/*.Tests.csproj | sed 's#.*/\(.*\)\.csproj#bin/\1.dll#');
   timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow >"$log" 2>&1; rc=$?
   out=$(cat "$log"); echo "$out"
   line=$(echo "$out" | grep -E "Total: [0-9]+" | tail -1)
+  if [ -z "$line" ]; then
+    # the runner ended without its summary (Mono itself aborted): that run counts for nothing, run it once more
+    echo "$dll: no summary, running it again"
+    timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow >"$log" 2>&1; rc=$?
+    out=$(cat "$log"); echo "$out"
+    line=$(echo "$out" | grep -E "Total: [0-9]+" | tail -1)
+  fi
   total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
   bad=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3/')
   set -- $bad
