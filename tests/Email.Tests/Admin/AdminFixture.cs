@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml;
 using Microsoft.Win32;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
@@ -48,29 +47,7 @@ namespace Email.Tests.Admin
             instance.Term();
 
             // the DataManager's console start with its files here, one pipe, no remoting
-            XmlDocument doc = new XmlDocument();
-            doc.Load(Path.Combine(bin, "QuariTo.DataManager.exe.config"));
-            Action<string, string> set = (name, value) => doc.SelectSingleNode("//setting[@name='" + name + "']/value").InnerXml = value;
-            Func<string, string> list = item => "<ArrayOfString><string>" + item + "</string></ArrayOfString>";
-            set("NumberOfPipeManagers", "1");
-            set("PipeManagerNames", list(Pipe));
-            set("ESEInstanceNames", list(Path.Combine(Dir, "ConfigInstance")));
-            set("ESEDBNames", list(db));
-            set("RequestProcessors", list(Path.Combine(bin, "AlbeNix.Email.Engine.dll")));
-            set("DebugLogFilename", Path.Combine(Dir, "DataManager.xml"));
-            set("TcpListenerPort", "0");
-            set("IpcListenerPort", new Random().Next(20000, 60000).ToString());
-            XmlElement migration = (XmlElement)doc.SelectSingleNode("//setting[@name='PerformanceMonitor']").CloneNode(true);
-            migration.SetAttribute("name", "MigrationMode");
-            migration["value"].InnerText = "True";
-            doc.SelectSingleNode("//setting").ParentNode.AppendChild(migration);
-            string exe = Path.Combine(Dir, "QuariTo.DataManager.exe");
-            File.Copy(Path.Combine(bin, "QuariTo.DataManager.exe"), exe);
-            doc.Save(exe + ".config");
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" /debug") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
-            psi.EnvironmentVariables["MONO_PATH"] = bin;
-            _dataManager = Process.Start(psi);
-            Assert.Contains("running", _dataManager.StandardOutput.ReadLine());
+            _dataManager = Email.Tests.DataManager.DataManagerTests.StartDataManager(Dir, db, Pipe);
 
             // the component DLLs are found in the install folder; the installation holds an internal password
             RegistryAccess.SetLMValue(ProductTypeEnum.Officer, "InstallPath", bin);

@@ -39,7 +39,7 @@ namespace Email.Tests.DataManager
 
         // The DataManager's console start beside its settings, with its files in the test folder,
         // one pipe manager on a pipe of its own and no remoting, so that it runs beside a service.
-        private Process StartDataManager(string pipe)
+        internal static Process StartDataManager(string dir, string db, string pipe)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             XmlDocument doc = new XmlDocument();
@@ -48,17 +48,17 @@ namespace Email.Tests.DataManager
             Func<string, string> list = item => "<ArrayOfString><string>" + item + "</string></ArrayOfString>";
             set("NumberOfPipeManagers", "1");
             set("PipeManagerNames", list(pipe));
-            set("ESEInstanceNames", list(Path.Combine(_dir, "ConfigInstance")));
-            set("ESEDBNames", list(_db));
+            set("ESEInstanceNames", list(Path.Combine(dir, "ConfigInstance")));
+            set("ESEDBNames", list(db));
             set("RequestProcessors", list(Path.Combine(bin, "AlbeNix.Email.Engine.dll")));
-            set("DebugLogFilename", Path.Combine(_dir, "DataManager.xml"));
+            set("DebugLogFilename", Path.Combine(dir, "DataManager.xml"));
             set("TcpListenerPort", "0");
             set("IpcListenerPort", new Random().Next(20000, 60000).ToString());
             XmlElement migration = (XmlElement)doc.SelectSingleNode("//setting[@name='PerformanceMonitor']").CloneNode(true);
             migration.SetAttribute("name", "MigrationMode");
             migration["value"].InnerText = "True";
             doc.SelectSingleNode("//setting").ParentNode.AppendChild(migration);
-            string exe = Path.Combine(_dir, "QuariTo.DataManager.exe");
+            string exe = Path.Combine(dir, "QuariTo.DataManager.exe");
             File.Copy(Path.Combine(bin, "QuariTo.DataManager.exe"), exe);
             doc.Save(exe + ".config");
 
@@ -73,7 +73,7 @@ namespace Email.Tests.DataManager
         public void PipeManagerWithProcessorAnswersDBCommand()
         {
             string pipe = "EMAILTESTS" + Guid.NewGuid().ToString("N");
-            using (Process dataManager = StartDataManager(pipe))
+            using (Process dataManager = StartDataManager(_dir, _db, pipe))
             {
                 try
                 {
