@@ -7,17 +7,18 @@ dotnet build AlbeNix.slnx -nologo -v q -clp:ErrorsOnly || exit 1
 export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 passed=0; failed=0; status=0; log=$(mktemp)
-for dll in $(ls tests/*/*.Tests.csproj | sed 's#.*/\(.*\)\.csproj#bin/\1.dll#'); do
-  # into a file: a server that a test starts may keep a pipe open after the run ends
-  timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow >"$log" 2>&1; rc=$?
+# into a file: a server that a test starts may keep a pipe open after the run ends
+run() {
+  timeout 900 xvfb-run -a mono "$runner" "$1" -noshadow >"$log" 2>&1; rc=$?
   out=$(cat "$log"); echo "$out"
   line=$(echo "$out" | grep -E "Total: [0-9]+" | tail -1)
+}
+for dll in $(ls tests/*/*.Tests.csproj | sed 's#.*/\(.*\)\.csproj#bin/\1.dll#'); do
+  run "$dll"
   if [ -z "$line" ]; then
     # the runner ended without its summary (Mono itself aborted): that run counts for nothing, run it once more
     echo "$dll: no summary, running it again"
-    timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow >"$log" 2>&1; rc=$?
-    out=$(cat "$log"); echo "$out"
-    line=$(echo "$out" | grep -E "Total: [0-9]+" | tail -1)
+    run "$dll"
   fi
   total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
   bad=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3/')
