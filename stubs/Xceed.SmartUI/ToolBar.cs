@@ -109,6 +109,9 @@ namespace Xceed.SmartUI.Controls.ToolBar
 		internal override ToolStripItem CreateNative()
 		{
 			ToolStripComboBox c = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+			// Mono's finalizer of a tool strip host disposes its combo box on the finalizer thread,
+			// where the tool strip's layout throws and ends the process: the strip disposes it instead.
+			GC.SuppressFinalize(c);
 			c.SelectedIndexChanged += delegate { if (!filling && SelectedItemChanged != null) SelectedItemChanged(this, EventArgs.Empty); };
 			return c;
 		}
