@@ -233,8 +233,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 this.comboPrimaryAction.Items.Clear();
                 this.comboPrimaryAction.Items.Add(new object[] { ResourceUtils.GetString("PP4_RULES_ACTIONS_PRIACCEPT_NAME"), 
                     (Int16)(Int32)RuleActionEnum.Accept });
-                // the primary actions of general, content and file rules (ComponentRuleDescriptionUtils opens Move and Redirect)
-                this.comboPrimaryAction.Items.Add(new object[] { ResourceUtils.GetString("PP4_RULES_ACTIONS_PRIDELETE_NAME"), (Int16)(Int32)RuleActionEnum.Delete });
+                // Move and Redirect, whose data ComponentRuleDescriptionUtils asks for; the Delete that
+                // ucStep1 gives a new rule is not offered, so Init resets such a rule to Accept.
                 this.comboPrimaryAction.Items.Add(new object[] { ResourceUtils.GetString("PP4_RULES_ACTIONS_PRIMOVE_NAME"), (Int16)(Int32)RuleActionEnum.Move });
                 this.comboPrimaryAction.Items.Add(new object[] { ResourceUtils.GetString("PP4_RULES_ACTIONS_PRIREDIRECT_NAME"), (Int16)(Int32)RuleActionEnum.Redirect });
 

@@ -120,11 +120,12 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 			newStep.Folder = _folder;
 			newStep.Dock = DockStyle.Fill;
 			panelUCClient.Controls.Add(newStep);
-			newStep.Init(out title, out titleDesc, out information, out img, out imgIcon, out iStepCount, out iStep, out prevEnabled, out nextEnabled);
+			newStep.Init(out title, out titleDesc, out information, out img, out imgIcon, out iStep, out iStepCount, out prevEnabled, out nextEnabled);
 			newStep.Loading = false;
 
 			Text = _dialogCaption;
-			if (iStepCount > 0)
+			// A step numbered 0 (the welcome step) shows no step in the caption and no title panel.
+			if (iStep > 0)
 				Text += ResourceUtils.GetString("FRM_WIZARD_CAPTION_STEP", iStepCount.ToString(), iStep.ToString());
 			lblTitle.Text = title;
 			lblTitleDesc.Text = titleDesc;
@@ -138,7 +139,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 					old.Leaving();
 				panelUCClient.Controls.RemoveAt(0);
 			}
-			panelDesc.Visible = iStepCount != 0;
+			panelDesc.Visible = iStep != 0;
 			newStep.Focus();
 		}
 	}

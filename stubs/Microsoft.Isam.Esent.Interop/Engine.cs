@@ -12,6 +12,9 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 
+// esentutl (stubs/esentutl) repairs a database file through Db.Load and Db.Save.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("esentutl")]
+
 namespace Microsoft.Isam.Esent.Interop
 {
     internal sealed class Column

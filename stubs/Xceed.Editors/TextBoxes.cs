@@ -207,10 +207,24 @@ namespace Xceed.Editors
 		protected override void OnLayout(LayoutEventArgs e)
 		{
 			base.OnLayout(e);
+			// The text area takes what the docked children (buttons, or another editor such as a
+			// header value beside its name) leave; buttons that are not docked go to the right.
 			Rectangle r = ClientRectangle;
 			foreach (Control c in Controls)
 			{
-				if (c == textBoxArea || !c.Visible || !(c is Button)) continue;
+				if (c == textBoxArea || !c.Visible) continue;
+				switch (c.Dock)
+				{
+					case DockStyle.Left: r = Rectangle.FromLTRB(Math.Max(r.Left, c.Right), r.Top, r.Right, r.Bottom); break;
+					case DockStyle.Right: r = Rectangle.FromLTRB(r.Left, r.Top, Math.Min(r.Right, c.Left), r.Bottom); break;
+					case DockStyle.Top: r = Rectangle.FromLTRB(r.Left, Math.Max(r.Top, c.Bottom), r.Right, r.Bottom); break;
+					case DockStyle.Bottom: r = Rectangle.FromLTRB(r.Left, r.Top, r.Right, Math.Min(r.Bottom, c.Top)); break;
+				}
+			}
+			r.Width = Math.Max(0, r.Width);
+			foreach (Control c in Controls)
+			{
+				if (c == textBoxArea || !c.Visible || !(c is Button) || c.Dock != DockStyle.None) continue;
 				int w = Math.Min(c.Width > 0 ? c.Width : 17, r.Width);
 				c.SetBounds(r.Right - w, r.Top, w, r.Height);
 				r.Width -= w;

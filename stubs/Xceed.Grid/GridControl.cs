@@ -669,7 +669,8 @@ namespace Xceed.Grid
 			if (e.KeyCode == Keys.F2 || (e.KeyCode == Keys.Space && (cell.Value is bool || IsCheckEditor(cell.Editor)))) { BeginCellEdit(cell); e.Handled = true; }
 		}
 
-		/// <summary>Enter or Tab commits the edited cell, Escape cancels it; Enter on an insertion row inserts it.</summary>
+		/// <summary>Enter or Tab commits the edited cell, Escape cancels it; Enter on an insertion row inserts it;
+		/// Tab (Shift+Tab) then edits the row's next (previous) cell that can be edited.</summary>
 		bool DialogKey(Keys keyData)
 		{
 			Keys key = keyData & Keys.KeyCode;
@@ -680,6 +681,17 @@ namespace Xceed.Grid
 				if ((editControl as WinTextBoxBase)?.DroppedDown == true || (editControl as ComboBox)?.DroppedDown == true) return false;
 				if (key == Keys.Escape) CancelCellEdit(); else CommitCellEdit();
 				if (editingCell == null && key == Keys.Enter && cell.ParentRow is InsertionRow) cell.ParentRow.EndEdit();
+				if (editingCell == null && key == Keys.Tab)
+				{
+					int step = (keyData & Keys.Shift) != 0 ? -1 : 1;
+					for (int c = viewCols.IndexOf(cell.ParentColumn) + step; c >= 0 && c < viewCols.Count; c += step)
+					{
+						Cell next = cell.ParentRow.Cells[viewCols[c].FieldName];
+						if (next == null || !next.Visible || next.IsReadOnly || !next.CanBeCurrent) continue;
+						BeginCellEdit(next);
+						break;
+					}
+				}
 				return true;
 			}
 			if (key != Keys.Enter || !(cell?.ParentRow is InsertionRow) || !cell.ParentRow.IsBeingEdited) return false;

@@ -74,7 +74,7 @@ namespace Email.Tests.Admin
             using (TableRuleAction actions = new TableRuleAction(_installation, Pipe))
             {
                 Assert.Equal(RuleTypeEnum.General, rule.Type);
-                Assert.Equal(RuleActionEnum.Delete, rule.PrimaryAction);  // the general rule default, kept by the actions page
+                Assert.Equal(RuleActionEnum.Accept, rule.PrimaryAction);  // the actions page resets the Delete default to Accept
                 IRuleCondition condition = conditions.RuleConditions(rule).Single();
                 Assert.Equal(RuleConditionEnum.MessageIsSCL, condition.Condition);
                 Assert.Equal(">5", condition.ConditionData);
