@@ -8,6 +8,7 @@ using QuariTo.AlbeNix.Signatures.Admin.Common;
 using QuariTo.AlbeNix.Signatures.Resources;
 using Settings = QuariTo.AlbeNix.Signatures.Common.Settings;
 using ProgressForm = QuariTo.AlbeNix.Email.Admin.Common.ProgressForm;
+using EmailSettings = QuariTo.AlbeNix.Email.Common.Settings;
 
 namespace QuariTo.AlbeNix.Signatures.Admin
 {
@@ -24,6 +25,11 @@ namespace QuariTo.AlbeNix.Signatures.Admin
 				settings.AdministrationLogMaxSize,
 				(LogFormatEnum)Enum.Parse(typeof(LogFormatEnum), settings.AdministrationLogFormat));
 			log.Info("Starting the administration console");
+
+			// The Email admin forms that the console shows (ProgressForm, frmLogin...) read the Email settings, which
+			// a Signatures installation carries in its own folder, not in an Email product's one.
+			SettingLoader.Load(Path.Combine(ProductInformation.GetPath(ProductTypeEnum.PP_Signatures, AlbeNixPathEnum.InstallationPath), "AlbeNix.Email.Common.dll.config"),
+				typeof(EmailSettings.CommonSettings), EmailSettings.Settings.Default);
 
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);

@@ -235,6 +235,8 @@ namespace QuariTo.AlbeNix.Signatures.Common
 						// The element name must match the ReadingSignatureType member exactly,
 						// which the IsStartElement check above guarantees.
 						ReadingSignatureType sigType = (ReadingSignatureType)Enum.Parse(typeof(ReadingSignatureType), xr.Name);
+						// An empty part (<RTF encoding="utf-8" />, a template without RTF) has no text to read.
+						bool emptyPart = xr.IsEmptyElement;
 
 						//encoding and types
 						if (xr.MoveToFirstAttribute())
@@ -262,7 +264,7 @@ namespace QuariTo.AlbeNix.Signatures.Common
 						}
 
 						//text
-						if (xr.Read())
+						if (!emptyPart && xr.Read())
 						{
 							switch (sigType)
 							{

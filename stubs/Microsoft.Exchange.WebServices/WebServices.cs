@@ -1,9 +1,14 @@
 // Stand-in for Microsoft.Exchange.WebServices (the EWS Managed API; not served by any registry, and no Exchange
 // server can be had): the objects keep what the callers set; the mailboxes' user configurations (Folder.Bind,
 // UserConfiguration.Bind/Save/Update) are kept in memory per impersonated mailbox, once a service URL is set;
-// autodiscover and sending mail throw ServiceRequestException (no server). Written from the callers only.
+// autodiscover and sending mail throw ServiceRequestException (no server). The server's mailboxes are the
+// addresses listed in the environment variable EWS_MAILBOXES (separated by ';' or ','): each holds its
+// OWA.UserOptions, as after its first Outlook Web Access sign-in. Each configuration saved is also appended to
+// the file named by EWS_DUMP. Written from the callers only.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
 
 namespace Microsoft.Exchange.WebServices.Data
@@ -135,6 +140,10 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             lock (_mailboxes)
                 Mailbox(_service)[_key] = new Dictionary<string, object>(Dictionary);
+            string dump = Environment.GetEnvironmentVariable("EWS_DUMP");
+            if (!String.IsNullOrEmpty(dump))
+                File.AppendAllText(dump, String.Format("{0} {1}:{2}{3}", _service.ImpersonatedUserId != null ? _service.ImpersonatedUserId.Id : "", _key,
+                    String.Concat(Dictionary.Select(e => Environment.NewLine + "  " + e.Key + " = " + e.Value)), Environment.NewLine));
         }
 
         private static string Key(string name, FolderId folder) { return folder.FolderName + "/" + name; }
@@ -146,7 +155,12 @@ namespace Microsoft.Exchange.WebServices.Data
             {
                 Dictionary<string, Dictionary<string, object>> configurations;
                 if (!_mailboxes.TryGetValue(mailbox, out configurations))
+                {
                     _mailboxes.Add(mailbox, configurations = new Dictionary<string, Dictionary<string, object>>());
+                    // a mailbox of the server's
+                    if (mailbox.Length > 0 && (Environment.GetEnvironmentVariable("EWS_MAILBOXES") ?? "").Split(';', ',').Any(m => String.Equals(m.Trim(), mailbox, StringComparison.OrdinalIgnoreCase)))
+                        configurations.Add(Key("OWA.UserOptions", new FolderId(WellKnownFolderName.Root)), new Dictionary<string, object>());
+                }
                 return configurations;
             }
         }
