@@ -13,7 +13,7 @@ values="InstallPath=$bin ProcessorPath=$bin ASComponentPath=$bin ToolsPath=$bin 
  DataPath=$data/Data LogPath=$data/Logs TempPath=$data/Temp PickupPath=$data/Pickup AltPickupPath=$data/Pickup
  PendingPath=$data/Pending SisaPendingPath=$data/SisaPending QueuePath=$data/Queue ReportPath=$data/Reports
  MailBackupPendingPath=$data/MailBackup KlavDataPath=$data/Kaspersky BDDataPath=$data/BitDefender
- BDUpdatePath=$data/BitDefender BDRemoteUpdatePath=$data/BitDefender AuditLogPath=$data/Audit"
+ BDUpdatePath=$data/BitDefender BDRemoteUpdatePath=$data/BitDefender AuditLogPath=$data/Audit BDInstalled=1"
 code="var t = (QuariTo.Common.ProductTypeEnum)System.Enum.Parse(typeof(QuariTo.Common.ProductTypeEnum), \"Officer\");"
 for kv in $values; do code="$code QuariTo.Registry.RegistryAccess.SetLMValue(t, \"${kv%%=*}\", @\"${kv#*=}\");"; done
 code="$code QuariTo.Registry.RegistryAccess.SetLMValue(t, \"BayesianConnectionString\", @\"Data Source=$data/Data/Bayesian.db\");"

@@ -11,6 +11,8 @@ using QuariTo.AlbeNix.Email.Common.Settings;
 using QuariTo.AlbeNix.Email.Migration;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
+using QuariTo.AlbeNix.Email.Resources;
 using QuariTo.Common;
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter;
 
@@ -58,7 +60,7 @@ namespace QuariTo.AlbeNix.Email.Utilities
                         break;
                     case "/i":
                     case "-i":
-                        CreateInstanceLocal(args[1], args[2], args[3], CultureInfo.GetCultureInfo(args[4]));
+                        CreateInstanceLocal(args[1], args[2], args[3], CultureInfo.GetCultureInfo(args[4]), true);
                         break;
                     case "/c":
                     case "-c":
@@ -76,7 +78,7 @@ namespace QuariTo.AlbeNix.Email.Utilities
                     case "-ipp6":
                     case "/ipp7" :
                     case "-ipp7":
-                        CreateInstanceLocal(args[2], args[3], args[4], CultureInfo.GetCultureInfo(args[5]));
+                        CreateInstanceLocal(args[2], args[3], args[4], CultureInfo.GetCultureInfo(args[5]), false);
                         // args[2] is both the new instance's database path and the migration
                         // destination. The migration always targets instance id 1. Adverts are
                         // verified unless the eighth argument is exactly "/noadver", and that
@@ -90,7 +92,7 @@ namespace QuariTo.AlbeNix.Email.Utilities
                         CreateDatabaseLocal(args[1]);
                         CreateEventDatabaseLocal(args[1]);
                         CreateHistoryDatabaseLocal(args[1]);
-                        CreateInstanceLocal(args[1], args[2], args[3], CultureInfo.GetCultureInfo(args[4]));
+                        CreateInstanceLocal(args[1], args[2], args[3], CultureInfo.GetCultureInfo(args[4]), false);
                         // The databases and the instance are created under args[1], but migration
                         // writes to the path in args[5].
                         MigrateInstallationPP7Local(args[1], args[5], 1, args[6], true);
@@ -171,7 +173,7 @@ namespace QuariTo.AlbeNix.Email.Utilities
         /// This adds a new installation under a fresh Guid. It stops with an error when the name is
         /// already taken, and in that case it leaves the table unchanged.
         /// </summary>
-        private static void CreateInstanceLocal(string path, string name, string description, CultureInfo ci)
+        private static void CreateInstanceLocal(string path, string name, string description, CultureInfo ci, bool withDefaults)
         {
             IComputer localComputer =
                 new Computer((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Settings.Default.ProductTypeName),
@@ -214,12 +216,64 @@ namespace QuariTo.AlbeNix.Email.Utilities
                             return;
                         }
 
-                        tableInstallation.AddInstallation(new User("AlbeNix"), name, description, Guid.NewGuid(), ci, Settings.Default.ConfigurationPipeName);
+                        IInstallation installation = tableInstallation.AddInstallation(new User("AlbeNix"), name, description, Guid.NewGuid(), ci, Settings.Default.ConfigurationPipeName);
+                        // a migration brings the settings and templates of the old installation
+                        if (withDefaults)
+                            CreateInstallationDefaults(installation, dataSessionManager);
                     }
                 }
             }
 
             Console.WriteLine("Instance create successfully.");
+        }
+
+        // The system templates of the notices that SystemNotifciations mails to the administrator:
+        // name, subject, text.
+        private static readonly string[][] SystemTemplates = new string[][]
+        {
+            new string[] { "%SYSTEM_OVERLICENSING_DETECTED%", "AlbeNix Email: more users than the license allows",
+                "AlbeNix Email counts more licensed users than its license allows, so mail of the users over the limit is not processed. Add licenses or remove users from the licensed users." },
+            new string[] { "%SYSTEM_EVAL_EXPIRE_7DAYS%", "AlbeNix Email: the evaluation expires in 7 days",
+                "The evaluation period of AlbeNix Email expires in 7 days. Enter a license key in the administration console to go on processing mail after that day." },
+            new string[] { "%SYSTEM_EVAL_EXPIRE_1DAY%", "AlbeNix Email: the evaluation expires tomorrow",
+                "The evaluation period of AlbeNix Email expires tomorrow. Enter a license key in the administration console to go on processing mail." },
+            new string[] { "%SYSTEM_EVAL_EXPIRED%", "AlbeNix Email: the evaluation has expired",
+                "The evaluation period of AlbeNix Email has expired and mail is no longer processed. Enter a license key in the administration console." },
+            new string[] { "%AUTOLICENSE_USERLIMIT%", "AlbeNix Email: automatic licensing has reached the user limit",
+                "Automatic licensing of new users has stopped: all user licenses are in use. Add licenses or remove users from the licensed users." },
+            new string[] { "%SYSTEM_AV_LICENSE_EXPIRE_7DAYS%", "AlbeNix Email: the Kaspersky anti-virus license expires in 7 days",
+                "The Kaspersky anti-virus license expires in 7 days. Renew it to keep mail scanned for viruses." },
+            new string[] { "%SYSTEM_AV_LICENSE_EXPIRE_1DAY%", "AlbeNix Email: the Kaspersky anti-virus license expires tomorrow",
+                "The Kaspersky anti-virus license expires tomorrow. Renew it to keep mail scanned for viruses." },
+            new string[] { "%SYSTEM_AV_LICENSE_EXPIRED%", "AlbeNix Email: the Kaspersky anti-virus license has expired",
+                "The Kaspersky anti-virus license has expired and mail is no longer scanned by Kaspersky. Renew the license." },
+            new string[] { "%SYSTEM_BDAV_LICENSE_EXPIRE_7DAYS%", "AlbeNix Email: the BitDefender anti-virus license expires in 7 days",
+                "The BitDefender anti-virus license expires in 7 days. Renew it to keep mail scanned for viruses." },
+            new string[] { "%SYSTEM_BDAV_LICENSE_EXPIRE_1DAY%", "AlbeNix Email: the BitDefender anti-virus license expires tomorrow",
+                "The BitDefender anti-virus license expires tomorrow. Renew it to keep mail scanned for viruses." },
+            new string[] { "%SYSTEM_BDAV_LICENSE_EXPIRED%", "AlbeNix Email: the BitDefender anti-virus license has expired",
+                "The BitDefender anti-virus license has expired and mail is no longer scanned by BitDefender. Renew the license." },
+        };
+
+        /// <summary>
+        /// What a new installation holds before its console is first opened: the monitoring display
+        /// setting with the defaults of the folders' Options page, and the system templates in the
+        /// Templates component's folder, which the console then finds by its name.
+        /// </summary>
+        private static void CreateInstallationDefaults(IInstallation installation, DataSessionManager dsm)
+        {
+            User user = new User("AlbeNix");
+            using (TableSettings settings = new TableSettings(installation, dsm))
+                settings.UpdateSetting(user, SettingTypeEnum.UserPreference, "PPE_MONITORING_FOLDER_DISPLAY", SettingVersionEnum.v1, new MonitoringFolderDisplaySettings(MonitoringFolderPagingEnum.Secured, 100));
+            using (TableAdminFolder folders = new TableAdminFolder(installation, dsm))
+            using (TableTemplate templates = new TableTemplate(installation, dsm))
+            {
+                IAdminFolder folder = folders.AddAdminFolder(user, null, "AlbeNix.Email.Admin.Component.Templates.dll",
+                    ResourceUtils.GetString("PP4_TEMPLATES_COMPONENT_NAME"), ResourceUtils.GetString("PP4_TEMPLATES_COMPONENT_DESC"), true, true);
+                foreach (string[] t in SystemTemplates)
+                    templates.AddTemplate(user, folder, t[0], "", TemplateTypeEnum.Notification, PredefinedTemplateTypeEnum.None, null, TemplateFormatEnum.HtmlPlain,
+                        Encoding.UTF8, Encoding.UTF8, Encoding.UTF8, Encoding.UTF8, t[1], "<p>" + t[2] + "</p>", "", t[2], new AttachmentNameList());
+            }
         }
 
         /// <summary>
