@@ -26,8 +26,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// The license provided has expired.
     /// </summary>
     ErrorLicenseExpired = 4,
-		// Names the callers use that the members above lack.
-		Expired = 1000, IncorrectApplication = 1001, Invalid = 1002, InvalidSerialNumber = 1003,
-		MismatchEngine = 1004, Ok = 1005, SerialNumberExpired = 1006,
+		// Names the callers use for the members above.
+		Ok = Success, Invalid = ErrorInvalidSerialNumber, InvalidSerialNumber = ErrorInvalidSerialNumber,
+		IncorrectApplication = ErrorInvalidApplicationCode, MismatchEngine = ErrorInvalidApplicationCode,
+		Expired = ErrorLicenseExpired, SerialNumberExpired = ErrorLicenseExpired,
   }
 }

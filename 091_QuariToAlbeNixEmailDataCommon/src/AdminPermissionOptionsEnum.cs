@@ -22,7 +22,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// Returns null if not found.
     /// </summary>
     NullIfNotFound = 2,
-		// Names the callers use that the members above lack.
-		DoNotUseAnyCache = 1000, None = 1001,
+		// Names the callers use for the members above: the default, which their callers read without a null test.
+		None = AllowIfNotFound, DoNotUseAnyCache = AllowIfNotFound,
   }
 }

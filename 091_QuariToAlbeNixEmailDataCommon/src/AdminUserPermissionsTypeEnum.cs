@@ -27,8 +27,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     None = 3,
 		// Names the callers use for the members above.
 		AdminUser = AlbeNixUser, LocalAdmin = AlbeNixUser, GlobalAdmin = Administrator, NormalUser = LicensedUser,
-		// Names the callers use that the members above lack.
-		Admin = 1000, AdministratorFull = 1001, Global = 1002, IndependentAdmins = 1003, Manager = 1004,
-		NotAllowed = 1005, Super = 1006, SuperAdmin = 1007, Undefined = 1008, strAdmin = 1009,
+		// The web manager's admin pages and actions, and its users with no rights.
+		Admin = Administrator, AdministratorFull = Administrator, Global = Administrator, IndependentAdmins = Administrator,
+		Manager = Administrator, Super = Administrator, SuperAdmin = Administrator, strAdmin = Administrator,
+		NotAllowed = None, Undefined = None,
   }
 }

@@ -5,9 +5,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum AlbeNixUserStatusEnum {
 		Deliver,
 		Delete,
-		// Names the callers use that the members above lack.
-		AcceptedRecipient = 1000, Normal = 1005, Routable = 1006,
-		// A recipient the engine leaves to be delivered, or takes away (the hosts 110 and 112 read these).
-		Licensed = Deliver, None = Deliver, Blocked = Delete, Deleted = Delete,
+		// A recipient the engine leaves to be delivered, or takes away (the hosts 110 and 112 read these);
+		// challenge/response holds the message in its folder, so its recipients are taken away.
+		Licensed = Deliver, None = Deliver, Normal = Deliver, Blocked = Delete, Deleted = Delete, AcceptedRecipient = Delete,
+		// No member: nothing sets it; the fork's pickup file leaves out recipients of this status.
+		Routable = 1006,
 	}
 }

@@ -30,10 +30,15 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// Skip this color classification
     ///</summary>
     Skip = 9,
-		// Names the callers use that the members above lack. A new fork (NotProcessed), the exclusion
-		// check's go-ahead (Proceed) and the undecided verdict the checks test (Unknown) are one status.
-		Block = 1000, Blocked_NotEnabled = 1001, CompletedNotSpam = 1002, CompletedSpam = 1003, Failed = 1004,
-		NotCheckedExcluded = 1005, NotProcessed = Process, Proceed = Process, SPAM = 1008, SUSPECT = 1009, Safe = 1010,
-		Spam = SPAM, TerminateSpam = 1011, Unknown = Process, WhiteListed = Whitelisted,
+		// Names the callers use for the members above. A new fork (NotProcessed), the exclusion check's
+		// go-ahead (Proceed), the undecided verdict the checks test (Unknown) and a checked fork found
+		// clean (CompletedNotSpam) are one status; a spam verdict stops; an excluded fork or anti-spam
+		// switched off skips the checks; a DNS allow-list hit is whitelisted; "challenge all" is C/R.
+		NotProcessed = Process, Proceed = Process, Unknown = Process, CompletedNotSpam = Process,
+		Block = Stop, SPAM = Stop, Spam = Stop, TerminateSpam = Stop, CompletedSpam = Stop,
+		NotCheckedExcluded = Skip, Blocked_NotEnabled = Skip, WhiteListed = Whitelisted, Safe = Whitelisted,
+		SUSPECT = ChallengeResponse,
+		// No member: nothing sets it; the reporter counts every fork not marked failed.
+		Failed = 1004,
   }
 }

@@ -29,8 +29,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// The Antivirus engine has not been started properly because there is a pending update.
     /// </summary>
     ErrorPendingUpdate = 4,
-		// Names the callers use that the members above lack.
-		EngineCrash = 1000, FileCorrupt = 1001, PendingUpdate = 1002, PendingUpdateError = 1003, Starting = 1004,
-		StartingError = 1005, Updating = 1006,
+		// Names the callers use for the members above.
+		StartingError = Error, EngineCrash = Error, FileCorrupt = ErrorPendingUpdate,
+		PendingUpdate = ErrorPendingUpdate, PendingUpdateError = ErrorPendingUpdate,
+		// No member: passing states the BitDefender engine sets and the scanner waits on by these names.
+		Starting = 1004, Updating = 1006,
   }
 }

@@ -10,7 +10,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// No update options.
     /// </summary>
     None = 0,
-		// Names the callers use that the members above lack.
-		Default = 1000,
+		// Names the callers use for the members above.
+		Default = None,
   }
 }

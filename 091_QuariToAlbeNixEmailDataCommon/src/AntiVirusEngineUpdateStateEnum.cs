@@ -21,7 +21,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// The update agent is currently performing an update.
     /// </summary>
     Running = 2,
-		// Names the callers use that the members above lack.
-		NotRunning = 1000,
+		// Names the callers use for the members above.
+		NotRunning = Stopped,
   }
 }

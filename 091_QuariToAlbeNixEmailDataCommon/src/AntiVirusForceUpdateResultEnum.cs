@@ -14,7 +14,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// The AlbeNix update agent already is performing another update at this time.
     /// </summary>
     AlreadyRunning = 1,
-		// Names the callers use that the members above lack.
-		UpdaterCurrentlyRunning = 1000,
+		// Names the callers use for the members above.
+		UpdaterCurrentlyRunning = AlreadyRunning,
   }
 }

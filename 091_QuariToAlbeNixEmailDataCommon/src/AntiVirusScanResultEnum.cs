@@ -70,10 +70,13 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// Other undefined result status.
     /// </summary>
     ErrorUnknown = 99,
-		// Names the callers use that the members above lack.
-		CLEAN = Clean, Disabled = 1000, ERROR = 1001, Encrypted = PasswordProtected, Error = ERROR, Expired = 1003,
-		HEURISTIC = Suspicious, MalwareFound = Infected, NoLicense = 1006, PASSWORD_PROTECTED = PasswordProtected,
-		SCANTIMEOUT = ErrorTimeout, ScanError = 1008, Timeout = ErrorTimeout, UNKNOWN = ErrorUnknown, UnhandledException = 1011,
-		VIRUS_REMOVED = Cleaned, VIRUS_REMOVE_FAILED = Infected,
+		// Names the callers use for the members above.
+		CLEAN = Clean, Encrypted = PasswordProtected, HEURISTIC = Suspicious, MalwareFound = Infected,
+		PASSWORD_PROTECTED = PasswordProtected, SCANTIMEOUT = ErrorTimeout, Timeout = ErrorTimeout, UNKNOWN = ErrorUnknown,
+		VIRUS_REMOVED = Cleaned, VIRUS_REMOVE_FAILED = Infected, ERROR = ErrorUnknown, Error = ErrorUnknown,
+		UnhandledException = ErrorUnknown, Disabled = ErrorInstanceDisabled, Expired = ErrorNoValidInstanceLicense,
+		NoLicense = ErrorNoValidInstanceLicense,
+		// The scanners combine it with the reason (ScanError | Disabled): the bits the 96-99 errors share.
+		ScanError = ErrorInstanceDisabled,
   }
 }

@@ -19,8 +19,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// Skip this color classification
     ///</summary>
     Skip = 9,
-		// Names the callers use that the members above lack.
-		AffectedByVirus = 1000, Clean = 1001, Dirty = 1002, NotChecked = 1003, NotProcessed = 1004,
-		StoppedProcessing = 1005,
+		// Names the callers use for the members above: the engines scan while the status is still Process,
+		// a stop action ends it, and an unscanned fork is skipped.
+		NotProcessed = Process, Clean = Process, Dirty = Stop, AffectedByVirus = Stop, StoppedProcessing = Stop,
+		NotChecked = Skip,
   }
 }

@@ -29,7 +29,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// A audit log for deliver copy item.
     /// </summary>
     DeliverCopy = 5,
-		// Names the callers use that the members above lack.
-		Copy = 1000,
+		// Names the callers use for the members above.
+		Copy = DeliverCopy,
   }
 }

@@ -19,7 +19,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         WhitelistDomain = 16,
 
         WhitelistIp = 32,
-		// Names the callers use that the members above lack.
-		EmailAddressSender = 1000, IPAddress = 1001, Ip = 1002, None = 1003, UNKNOWN = 1004,
+		// Names the callers use for the members above: what the events list may block.
+		None = Nothing, UNKNOWN = Nothing, IPAddress = BlacklistIp, Ip = BlacklistIp,
+		EmailAddressSender = BlacklistEmail,
     }
 }

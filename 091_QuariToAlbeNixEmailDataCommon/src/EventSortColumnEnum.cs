@@ -12,7 +12,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Component = 2,
 
         Message = 3,
-		// Names the callers use that the members above lack.
-		Description = 1000, Event = 1001,
+		// Names the callers use for the members above.
+		Description = Message, Event = Type,
     }
 }

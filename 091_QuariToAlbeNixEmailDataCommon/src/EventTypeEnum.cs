@@ -19,7 +19,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         AntiVirusAlert = 5,
 
         LicensingError = 6,
-		// Names the callers use that the members above lack.
-		AntiVirus = 1000, AntiVirusError = 1001, Information = 1002, SystemError = 1003, Task = 1004, Update = 1005,
+		// Names the callers use for the members above (updates, anti-spam rejections, virus alerts, add-on
+		// licence expiry).
+		AntiVirus = UpdateSuccessful, Update = UpdateSuccessful, AntiVirusError = UpdateFail,
+		Information = AntiSpamReject, Task = AntiVirusAlert, SystemError = LicensingError,
     }
 }

@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     public enum GlobalSettingTypeEnum
     {
         Standard = 1,
-		// Names the callers use that the members above lack.
-		GlobalSettings = 1000, UpdateSetting = 1001,
+		// Names the callers use for the members above.
+		GlobalSettings = Standard, UpdateSetting = Standard,
     }
 }

@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     public enum GlobalSettingVersionEnum
     {
         AlbeNixEmail8 = 1,
-		// Names the callers use that the members above lack.
-		Version2_5_1 = 1000, v1 = 1001,
+		// Names the callers use for the members above.
+		Version2_5_1 = AlbeNixEmail8, v1 = AlbeNixEmail8,
     }
 }

@@ -10,8 +10,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         MonitoringFolder = 1,
 
         ChallengeResponse = 2,
-		// Names the callers use that the members above lack.
-		CHALLENGERESPONSE = ChallengeResponse, Message = 1000, None = 1001, PICKUPFOLDER = 1002, Pending = 1003,
-		Unknown = 1004,
+		// Names the callers use for the members above (the hosts' pickup-folder and pending names are a message
+		// released from a monitoring folder).
+		CHALLENGERESPONSE = ChallengeResponse, Message = NewMessage, None = NewMessage,
+		PICKUPFOLDER = MonitoringFolder, Pending = MonitoringFolder, Unknown = MonitoringFolder,
     }
 }

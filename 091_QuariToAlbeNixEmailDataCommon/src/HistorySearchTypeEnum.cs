@@ -8,7 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Simple = 0,
 
         Advanced = 1,
-		// Names the callers use that the members above lack.
-		FreeText = 1000, Generic = 1001,
+		// Names the callers use for the members above.
+		FreeText = Simple, Generic = Simple,
     }
 }

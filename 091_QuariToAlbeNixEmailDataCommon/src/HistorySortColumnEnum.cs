@@ -16,7 +16,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         IpAddress = 4,
 
         Action = 5,
-		// Names the callers use that the members above lack.
-		From = 1000, FromIP = 1001, Recipients = 1002, To = 1003,
+		// Names the callers use for the members above.
+		From = Sender, FromIP = IpAddress, Recipients = Recipient, To = Recipient,
     }
 }

@@ -10,7 +10,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         LastDay = 1,
 
         SinceStart = 2,
-		// Names the callers use that the members above lack.
-		Day = 1000, Hour = 1001, OneDay = 1002, OneMonth = 1003, OneWeek = 1004,
+		// Names the callers use for the members above.
+		Hour = LastHour, Day = LastDay, OneDay = LastDay,
+		// Periods with no member: the history keeps them beside the day, and only hours and days roll over.
+		OneMonth = 1003, OneWeek = 1004,
     }
 }

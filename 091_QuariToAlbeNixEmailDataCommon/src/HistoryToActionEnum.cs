@@ -14,8 +14,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Delete = 3,
 
         MoveToJunkFolder = 4,
-		// Names the callers use that the members above lack.
-		Blocked = 1000, DeliverToFolder = 1001, Junk = 1002, MonitoringFolder = 1003, Move = 1004, None = 1005,
-		Undefined = 1006, Unknown = 1007,
+		// Names the callers use for the members above (Unknown: released from a monitoring folder).
+		None = Deliver, Undefined = Deliver, Unknown = Deliver, DeliverToFolder = MoveToMonitoringFolder,
+		MonitoringFolder = MoveToMonitoringFolder, Move = MoveToMonitoringFolder, Blocked = Delete,
+		Junk = MoveToJunkFolder,
     }
 }

@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		Product = 0,
 		AddOn = 1,
 		Maintenance = 2,
-		// Names the callers use that the members above lack.
-		User = 1000,
+		// Names the callers use for the members above.
+		User = Product,
 	}
 }

@@ -11,9 +11,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		H = 5,
 		F = 6,
         I = 7,
-		// Names the callers use that the members above lack.
-		AdditionalUsers = 1000, Evaluation = 1001, EvaluationArchiver = 1002, Maintenance = 1003,
-		NotForResale = 1004, Production = 1005, Promotion = 1006, StickerBeggarsSoftware = 1007,
-		TrialForFamilyID = 1008, Unknown = 1009,
+		// Names the callers use for the members above: the licence types of the letters (the
+		// evaluation kinds are A, the Small Business Server licence H, maintenance the Email product's I).
+		Evaluation = A, EvaluationArchiver = A, TrialForFamilyID = A, Production = B, AdditionalUsers = C,
+		NotForResale = D, Promotion = G, StickerBeggarsSoftware = H, Maintenance = I,
+		// No letter: what the admin's licence object holds when the decoder names no licence.
+		Unknown = 1009,
 	}
 }

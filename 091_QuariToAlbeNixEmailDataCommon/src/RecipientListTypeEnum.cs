@@ -6,10 +6,13 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		DisplayNameAndEmailAddress = 1,
 		EmailAddressOnly = 2,
 		DisplayNameOnly = 3,
-		// Names the callers use that the members above lack.
-		AddressOnly = 1000, CommaSemiColonSeparated = 1001, CommaSeparated = 1002, DisplayName = 1003, Email = 1004,
-		EmailAddress = 1005, EmailAddressCollectionOutlook = 1006, EmailAddressThisLine = 1007, Friendly = 1008,
-		MailAddresses = 1009, NoNameCommaDelimited = 1010, RECIP_LIST_ADDRESSES = 1011, RawAddresses = 1012,
-		RawNames = 1013, RecipientAndRealRecipient = 1014, Semicolon = 1015, Simple = 1016, UINameThisLine = 1017,
+		// Names the callers use for the members above.
+		AddressOnly = EmailAddressOnly, CommaSemiColonSeparated = EmailAddressOnly, Email = EmailAddressOnly,
+		EmailAddress = EmailAddressOnly, EmailAddressThisLine = EmailAddressOnly, MailAddresses = EmailAddressOnly,
+		NoNameCommaDelimited = EmailAddressOnly, RECIP_LIST_ADDRESSES = EmailAddressOnly,
+		RawAddresses = EmailAddressOnly, Semicolon = EmailAddressOnly, Simple = EmailAddressOnly,
+		CommaSeparated = DisplayNameAndEmailAddress, EmailAddressCollectionOutlook = DisplayNameAndEmailAddress,
+		RecipientAndRealRecipient = DisplayNameAndEmailAddress, DisplayName = DisplayNameOnly,
+		Friendly = DisplayNameOnly, RawNames = DisplayNameOnly, UINameThisLine = DisplayNameOnly,
 	}
 }

@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// Normal is 1, so 0 is not a member.
 		/// </summary>
 		Normal = 1,
-		// Names the callers use that the members above lack.
-		Combined = 1000, Daily = 1001, Filepath = 1002, Simple = 1003,
+		// Names the callers use for the members above.
+		Simple = Normal, Combined = Normal, Filepath = Normal,
 	}
 }

@@ -8,7 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		FullHour = 1,
 		HalfHour = 2,
 		QuarterHour = 4,
-		// Names the callers use that the members above lack.
-		FirstToLastDay = 1000,
+		// Names the callers use for the members above.
+		FirstToLastDay = FullHour,
 	}
 }

@@ -6,11 +6,13 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// The numbering starts at 1, so 0 is not a member.
 		/// </summary>
 		AlbeNixEmail8 = 1,
-		// Names the callers use that the members above lack.
-		Current = 1000, DefaultVersion = 1001, GlobalSetting = 1002, Installed = 1003, Invalid = 1004, One = 1005,
-		PP5_V1_0_RTM = 1006, PPE_700 = 1007, ProductVersion = 1008, Revision1 = 1009, Settings = 1010, V1 = 1011,
-		Ver100 = 1012, Ver2 = 1013, Version1 = 1014, Version2 = 1015, Version2_5_1 = 1016, VersionOne = 1017,
-		Version_1 = Version1, Version_30_10 = 1018, WebManagerOptionsVersion1 = 1019, _1 = 1020, v1 = V1,
-		v1_0 = 1021,
+		// Names the callers use for the only setting version (settings are found by name alone).
+		Current = AlbeNixEmail8, DefaultVersion = AlbeNixEmail8, GlobalSetting = AlbeNixEmail8,
+		Installed = AlbeNixEmail8, Invalid = AlbeNixEmail8, One = AlbeNixEmail8, PP5_V1_0_RTM = AlbeNixEmail8,
+		PPE_700 = AlbeNixEmail8, ProductVersion = AlbeNixEmail8, Revision1 = AlbeNixEmail8,
+		Settings = AlbeNixEmail8, V1 = AlbeNixEmail8, Ver100 = AlbeNixEmail8, Ver2 = AlbeNixEmail8,
+		Version1 = AlbeNixEmail8, Version2 = AlbeNixEmail8, Version2_5_1 = AlbeNixEmail8,
+		VersionOne = AlbeNixEmail8, Version_1 = AlbeNixEmail8, Version_30_10 = AlbeNixEmail8,
+		WebManagerOptionsVersion1 = AlbeNixEmail8, _1 = AlbeNixEmail8, v1 = AlbeNixEmail8, v1_0 = AlbeNixEmail8,
 	}
 }

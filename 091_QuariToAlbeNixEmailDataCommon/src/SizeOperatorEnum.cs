@@ -11,8 +11,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Between,
 		NotBetween,
 		Unknown,
-		// Names the callers use that the members above lack.
-		Any = 1000, Bigger = Between, Equal = Equals, Invalid = Unknown, Larger = GreaterThan, Less = NotBetween, MoreThan = GreaterThan,
+		// Names the callers use for the members above (Any: no size condition).
+		Any = Unknown, Bigger = Between, Equal = Equals, Invalid = Unknown, Larger = GreaterThan, Less = NotBetween, MoreThan = GreaterThan,
 		Outside = NotBetween, Smaller = LessThan,
 	}
 }

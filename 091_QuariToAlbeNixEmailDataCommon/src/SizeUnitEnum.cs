@@ -8,8 +8,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Bytes = 0,
 		KB,
 		MB,
-		// Names the callers use that the members above lack.
-		B = 1000, Byte = 1001, KByte = 1002, Kb = KB, KiloByte = 1003, KiloBytes = 1004, Kilobyte = KiloByte,
-		Kilobytes = KiloBytes, MegaByte = 1005, MegaBytes = 1006, Megabyte = MegaByte, Megabytes = MegaBytes,
+		// Names the callers use for the members above.
+		B = Bytes, Byte = Bytes, KByte = KB, Kb = KB, KiloByte = KB, KiloBytes = KB, Kilobyte = KB, Kilobytes = KB,
+		MegaByte = MB, MegaBytes = MB, Megabyte = MB, Megabytes = MB,
 	}
 }

@@ -7,7 +7,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// </summary>
 		Stopped = 0,
 		Started,
-		// Names the callers use that the members above lack.
-		Stopping = 1000,
+		// Names the callers use for the members above.
+		Stopping = Stopped,
 	}
 }

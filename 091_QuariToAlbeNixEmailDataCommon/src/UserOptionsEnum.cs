@@ -7,7 +7,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// </summary>
 		None = 0,
 		JunkFolderEnabled = 1,
-		// Names the callers use that the members above lack.
-		AutoSpamCheck = 1000, Default = None, JunkEnabled = JunkFolderEnabled, SafetyPatrol = 1001,
+		// Names the callers use for the members above (the v7 migration's junk flag).
+		Default = None, JunkEnabled = JunkFolderEnabled, AutoSpamCheck = JunkFolderEnabled, SafetyPatrol = JunkFolderEnabled,
 	}
 }

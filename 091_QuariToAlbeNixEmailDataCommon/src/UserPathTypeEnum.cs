@@ -10,8 +10,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Exchange55,
 		Domino,
 		Other,
-		// Names the callers use that the members above lack.
-		AD = 1000, ADBacked = 1001, Computer = 1002, DefinedByUser = 1003, DominoPerson = 1004, NoPath = 1005,
-		Notes = 1006, Path = 1007, Undefined = 1008, Unset = 1009,
+		// Names the callers use for the members above: directory paths, Notes, manual entries; a new
+		// selection starts as Other, which no import choice matches.
+		AD = ActiveDirectory, ADBacked = ActiveDirectory, Computer = ActiveDirectory, NoPath = ActiveDirectory,
+		Path = ActiveDirectory, Notes = Domino, DominoPerson = Domino, DefinedByUser = Manual, Unset = Manual,
+		Undefined = Other,
 	}
 }

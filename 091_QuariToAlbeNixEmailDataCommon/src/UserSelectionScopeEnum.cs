@@ -8,7 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		None = 0,
 		OneLevel,
 		Subtree,
-		// Names the callers use that the members above lack.
-		Base = None, GlobalServer = 1001, Included = 1002, Recursive = 1003,
+		// Names the callers use for the members above (the engine searches Recursive selections as a subtree).
+		Base = None, GlobalServer = Subtree, Included = Subtree, Recursive = Subtree,
 	}
 }

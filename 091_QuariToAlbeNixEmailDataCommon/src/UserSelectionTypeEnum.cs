@@ -7,7 +7,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// </summary>
 		All = 1,
 		Filter,
-		// Names the callers use that the members above lack.
-		Forest = 1000, MailboxStore = 1001, Path = 1002, Selected = 1003, User = 1004,
+		// Names the callers use for the members above: a path or store taken whole, or searched with a filter.
+		Forest = All, Path = All, MailboxStore = All, User = All, Selected = Filter,
 	}
 }

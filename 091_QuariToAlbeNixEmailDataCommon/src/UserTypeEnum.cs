@@ -15,12 +15,12 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		LDAPQuery,
 		LDAPFilter,
 		Other,
-		// Names the callers use that the members above lack.
-		Account = 1000, ActiveDirectoryGroup = 1001, ActiveDirectoryUser = 1002, Administrator = 1003,
-		Auditor = 1004, ComplianceOfficer = 1005, DirectoryFilter = 1006, DirectoryGroup = 1007,
-		DirectoryQuery = 1008, DistributionList = 1009, Individual = 1010, Internal = 1011, LDAPAddress = 1012,
-		LdapContact = 1013, Mail = 1014, MailGroup = 1015, NDRRecipient = 1016, None = 1017, Normal = 1018,
-		NotesAddress = 1019, NotesGroup = 1020, Recipient = 1021, SEGR = 1022, Superuser = 1023,
-		SystemAdministrator = 1024, System_Administrator = SystemAdministrator,
+		// Names the callers use for the members above ("<LDAP://...>" entries are LDAP queries, "<>" the postmaster).
+		Account = User, ActiveDirectoryUser = User, Individual = User, Internal = User, Mail = User, Normal = User,
+		Recipient = User, ActiveDirectoryGroup = Group, DistributionList = Group, MailGroup = Group,
+		DirectoryGroup = LDAPQueryGroup, DirectoryQuery = LDAPQuery, LdapContact = LDAPQuery,
+		LDAPAddress = LDAPQuery, DirectoryFilter = LDAPFilter, NDRRecipient = Postmaster,
+		// No member: Domino groups and addresses, which the rule engine resolves by these names.
+		NotesAddress = 1019, NotesGroup = 1020,
 	}
 }

@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using AlbeNix.Email.Engine.HostExample;
+using QuariTo.AlbeNix.Email.Common;
 using QuariTo.AlbeNix.Email.Common.Settings;
+using QuariTo.Common;
 using Xunit;
 
 namespace Email.Tests.Hosts
@@ -80,14 +82,19 @@ namespace Email.Tests.Hosts
             string eml = Path.Combine(_dir, "in.eml");
             File.WriteAllText(eml, Clean);
             Assert.Equal(0, host(eml));
-            // the DataManager ran the post-categorize processing; with no licence key its users are unlicensed
-            using (StreamReader log = new StreamReader(new FileStream(Path.Combine(_dir, "DataManager.xml"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-            {
-                string text = log.ReadToEnd();
-                Assert.Contains("PostCategorizeCommandProcessor: Started processing", text);
-                Assert.Contains("Recipient &apos;bob@example.com&apos; is NOT licensed.", text);
-            }
+            // with no licence key the installation is an evaluation that has expired: the DataManager
+            // stops at its gate and processes nothing, and the host delivers the message as it came
+            string text = ReadShared(Path.Combine(_dir, "DataManager.xml"));
+            Assert.Contains("Eval:True", text);
+            Assert.Contains("ProcessSmtpCommand: No valid product license found, skipping", text);
+            Assert.DoesNotContain("PostCategorizeCommandProcessor: Started processing", text);
             return File.ReadAllText(Directory.GetFiles(_pickup).Single());
+        }
+
+        private static string ReadShared(string file)
+        {
+            using (StreamReader log = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return log.ReadToEnd();
         }
 
         [Fact]
@@ -112,6 +119,9 @@ namespace Email.Tests.Hosts
             // the agent stamps the message it has processed, so a second pass skips it
             Assert.Contains("X-AlbeNix-Fork:", delivered);
             Assert.Contains("Hello Bob.", delivered);
+            // the agent's log gives the size of the message (under 1 KB) in kilobytes
+            string sinkLog = ReadShared(Path.Combine(ProductInformation.GetPath(ProductTypeEnum.Officer, AlbeNixPathEnum.ProductEventLogs), Settings.Default.SinkLogFilename));
+            Assert.EndsWith("Size: 1KB", sinkLog.Split('\n').Last(l => l.Contains("OnRoutedMessageHandler: Size:")).TrimEnd());
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using QuariTo.Data.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 using Xunit;
@@ -38,6 +39,13 @@ namespace Email.Tests.Migration
                 new object[] { 11, "Spam", "Probable spam", (int)GenericPrimaryActionEnum.Identify, "" });
             Dbf.Write(v7, "PP4_ASACTIONS", new[] { "ACT_ID:N:10", "ARCHIVE_ID:N:10" }, new object[] { 1000101, 11 });
 
+            // A version 7 schedule: the week in quarter-hour fields, one character a weekday.
+            string[] quarters = Enumerable.Range(0, 96).Select(q => string.Format("WK{0:00}{1:00}{2:00}{3:00}:C:7", q / 4, q % 4 * 15,
+                (q + 1) / 4 % 24, (q + 1) % 4 * 15)).ToArray();
+            Dbf.Write(v7, "PP4_SCHEDULES", new[] { "SCH_ID:N:10", "NAME:C:40", "DESC:C:80", "USE_WEEK:N:1", "WEEK_DISP:N:5", "USE_DATE:N:1",
+                "IGNORE_YR:N:1", "DATE_OP:N:5", "DATE_1:C:14", "DATE_2:C:14" }.Concat(quarters).ToArray(),
+                new object[] { 4, "Office hours", "", 1, 4, 0, 0, 0, "", "" }.Concat(quarters.Select(q => (object)"1111100")).ToArray());
+
             Run("/d", _dir);
             Run("/i", _dir, "Main", "First", "en-US");
             Run("/pp7", v7, _dir, "1", v7);
@@ -66,6 +74,13 @@ namespace Email.Tests.Migration
                     IGenericAction spam = t.GetGenericActionByType(GenericActionTypeEnum.AntiSpam).Find(g => g.Name == "Spam");
                     Assert.Equal(GenericPrimaryActionEnum.Identify, spam.PrimaryAction);
                     Assert.Equal(spam.Id, s.GetSettingByName("PPE_KAV_INFECTED_ACTION").Data);
+                }
+                // the schedule is one that the rules' schedule list and its property pages take
+                using (TableSchedule t = new TableSchedule(i, dsm))
+                {
+                    ISchedule schedule = t.Schedules.Single(s => s.Name == "Office hours");
+                    Assert.Equal(ScheduleTypeEnum.Normal, schedule.Type);
+                    Assert.True(schedule.WeekSchedule.Days[4].Hours[23].FortyFiveToZero);
                 }
             });
         }

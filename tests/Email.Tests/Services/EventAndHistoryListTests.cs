@@ -60,7 +60,8 @@ namespace Email.Tests.Services
             Assert.Equal(new[] { "disk nearly full", "backup done" }, events.Items(1, 0, -1).Select(e => e.Description));
             Assert.Equal(new[] { "disk nearly full" }, events.Items(1, start).Select(e => e.Description));
             Assert.Equal("backup done", events.GetItem(1, events.Items(1, 1, 1)[0].Id).Description);
-            Assert.Equal(new[] { "disk nearly full" }, events.Search(1, new EventSearchOptions { Type = EventSearchTypeEnum.Simple, FreeText = "DISK" }, 0, -1,
+            // the web manager's free-text search
+            Assert.Equal(new[] { "disk nearly full" }, events.Search(1, new EventSearchOptions { Type = EventSearchTypeEnum.FreeText, FreeText = "DISK" }, 0, -1,
                 EventSortColumnEnum.Date, GenericSortDirectionEnum.Descending).Select(e => e.Description));
 
             // the service restarted: the list is read from the event database
@@ -97,6 +98,24 @@ namespace Email.Tests.Services
             Assert.Equal("quarterly figures", entry.Subject);
             Assert.Equal(0, history.ItemCount(2));
             Assert.Equal(1, new HistoryListEx(_log, dsm).ItemCount(1));
+        }
+
+        [Fact]
+        public void EngineActionsAreDescribedAndFoundByTheirText()
+        {
+            HistoryListEx history = new HistoryListEx(_log, Open("AlbeNixHistory.edb", AlbeNixDB.CreateHistoryDatabase));
+            AlbeNixUserList recipients = new AlbeNixUserList();
+            recipients.Add(new AlbeNixUser(new EmailAddress("bob@example.org")));
+            // as the engine's fork and rules record them: a message left alone, one put in a folder
+            history.Add(1, DateTime.Now, TimeSpan.Zero, IPAddress.Loopback, new AlbeNixUser(new EmailAddress("ann@example.com")), recipients,
+                "minutes", 3, HistoryFromActionEnum.None, "", HistoryToActionEnum.Undefined, "", "", null);
+            history.Add(1, DateTime.Now, TimeSpan.Zero, IPAddress.Loopback, new AlbeNixUser(new EmailAddress("ann@example.com")), recipients,
+                "offer", 3, HistoryFromActionEnum.None, "", HistoryToActionEnum.DeliverToFolder, "Quarantine", "", null);
+
+            IHistoryEx found = Assert.Single(history.Search(1, new HistorySearchOptions { Type = HistorySearchTypeEnum.FreeText, FreeText = "quarantine" }, 0, -1,
+                HistorySortColumnEnum.Date, GenericSortDirectionEnum.Descending));
+            Assert.Equal("offer", found.Subject);
+            Assert.Contains("Quarantine", found.ActionDescription);
         }
     }
 }

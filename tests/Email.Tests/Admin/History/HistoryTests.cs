@@ -48,6 +48,7 @@ namespace Email.Tests.Admin
                 taskpad.UpdateInformation();
                 DataRow row = RuleWizard.Field<GridControl>(taskpad, "gridItems").DataRows.Cast<DataRow>().Single();
                 Assert.Equal("anna@example.com", row.Cells["SENDER"].Value);
+                Assert.Equal("bob@example.com", row.Cells["RECIPIENTS"].Value);
                 Assert.Equal("Quarterly figures", row.Cells["SUBJECT"].Value);
                 Assert.Equal("192.0.2.7", row.Cells["IP_ADDRESS"].Value);
 
