@@ -33,13 +33,16 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 		}
 
 		/// <summary>
-		/// The text of an outcome is the resource FRM_ADDTOFILTERRESULT_&lt;NAME&gt;; outcomes
-		/// without one show their name.
+		/// The text of an outcome is the resource FRM_ADDTOFILTERRESULT_&lt;NAME&gt; of its first declared
+		/// name (the callers' names are aliases of it); outcomes without one show their name.
 		/// </summary>
 		public static string GetResultText(FilterAddSkippedEnum result)
 		{
-			string text = ResourceUtils.GetString("FRM_ADDTOFILTERRESULT_" + result.ToString().ToUpperInvariant());
-			return String.IsNullOrEmpty(text) ? result.ToString() : text;
+			string name = result.ToString();
+			foreach (System.Reflection.FieldInfo field in typeof(FilterAddSkippedEnum).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+				if (result.Equals(field.GetValue(null))) { name = field.Name; break; }
+			string text = ResourceUtils.GetString("FRM_ADDTOFILTERRESULT_" + name.ToUpperInvariant());
+			return String.IsNullOrEmpty(text) ? name : text;
 		}
 
 		private void InitializeComponent()

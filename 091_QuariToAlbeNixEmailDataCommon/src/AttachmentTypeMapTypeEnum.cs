@@ -9,7 +9,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// A standard mime type map. Maps mime information to a mime-media type object.
     /// </summary>
     Standard = 1,
-		// Names the callers use that the members above lack.
-		Binary = 1000, Filename = 1001,
+		// Names the callers use for the members above.
+		Binary = Standard, Filename = Standard,
   }
 }

@@ -9,7 +9,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// A standard attachment type. Compares only mime information.
     /// </summary>
     Standard = 1,
-		// Names the callers use that the members above lack.
-		Email = 1000, Extension = 1001, TypedExtension = 1002,
+		// Names the callers use for the members above.
+		Email = Standard, Extension = Standard, TypedExtension = Standard,
   }
 }

@@ -13,8 +13,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// Autoreply object of the type AutoReply.
     /// </summary>
     Normal = 1,
-		// Names the callers use that the members above lack.
-		AutoReplyWithAttachment = 1000, Automated = 1001, NoReply = 1002, StandardReply = 1003, Status = 1004,
-		TemplateReply = 1005,
+		// Names the callers use for the members above.
+		AutoReplyWithAttachment = Normal, Automated = Normal, NoReply = Normal, Status = Normal,
+		// Read only beside NoReply in the auto-reply list's switch (050) and set by nothing.
+		StandardReply = 1003, TemplateReply = 1005,
   }
 }

@@ -16,8 +16,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// If all conditions match.
     /// </summary>
     And = 1,
-		// Names the callers use that the members above lack.
-		AND = And, ANDConditions = 1000, AllOfAllSelected = 1001, AnyOfAllSelected = 1002, OR = Or,
-		ORConditions = 1003,
+		// Names the callers use for the members above.
+		AND = And, ANDConditions = And, AllOfAllSelected = And, AnyOfAllSelected = Or, OR = Or,
+		ORConditions = Or,
   }
 }

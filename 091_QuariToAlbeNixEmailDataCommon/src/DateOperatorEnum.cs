@@ -29,8 +29,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// Measured date is not between two dates.
     /// </summary>
     NotBetween = 4,
-		// Names the callers use that the members above lack.
-		Bigger = 1000, Eq = 1001, Equal = 1002, Larger = 1003, Less = 1004, LessThan = 1005, MoreThan = 1006,
-		Smaller = 1007,
+		// Names the callers use for the members above.
+		Bigger = Between, Eq = Equals, Equal = Equals, Larger = After, Less = NotBetween, LessThan = Before, MoreThan = After,
+		Smaller = Before,
   }
 }

@@ -17,7 +17,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     /// Lookup only the message headers.
     /// </summary>
     Headers = 2,
-		// Names the callers use that the members above lack.
-		All = Both, SCOPE_ALL = Both, DnsWhitelist = Both, HeaderIP = Headers, Blacklist = 1001,
+		// Names the callers use for the members above.
+		All = Both, SCOPE_ALL = Both, DnsWhitelist = Both, HeaderIP = Headers, Blacklist = Sender,
   }
 }

@@ -15,8 +15,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Rtf = 4,
 
         Unknown = 9,
-		// Names the callers use that the members above lack.
-		HTML = Html, HtmlText = 1000, Plain = 1001, RTF = Rtf, RichText = 1002, Undefined = 1003, Text = PlainText,
+		// Names the callers use for the members above.
+		HTML = Html, HtmlText = Html, Plain = PlainText, RTF = Rtf, RichText = Rtf, Undefined = None, Text = PlainText,
 		TextBodyAvailable = PlainText, HtmlBodyAvailable = Html,
     }
 }

@@ -10,8 +10,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         File = 1,
 
         Stream = 2,
-		// Names the callers use that the members above lack.
-		Buffer = 1000, Db = 1001, DocumentItem = 1002,
+		// Names the callers use for the members above.
+		Buffer = Stream, Db = Stream, DocumentItem = Stream,
 		// The hosts' names (110, 112): content kept in the command (sent over the pipe or TCP) or in a
 		// local file beside it.
 		Internal = Buffer, Memory = Buffer, NamedPipe = Buffer, ExternalLocal = File,

@@ -14,13 +14,16 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         BlindCopy = 3,
 
         Notification = 4,
-		// Names the callers use that the members above lack.
-		Attachments = 1000, Bcc = 1001, File = 1002, Friendlist = 1003, HomeDistribution = 1004,
-		HomeFilteringSend = 1005, Immediate = 1006, Journal = 1007,
+		// Names the callers use for the members above.
+		Bcc = BlindCopy, File = LicensedUsers, Friendlist = UnlicensedUsers, HomeDistribution = BlindCopy,
+		HomeFilteringSend = Notification, Immediate = LicensedUsers, Journal = Notification,
 		// The fork MAIL FROM opens (LicensedUsers) is the one the post-categorize command reuses as the
 		// original and the processor checks as the licensed users' fork.
 		Licensed = LicensedUsers, Original = LicensedUsers,
-		OriginalMessage = 1010, Queued = 1011, Regular = 1012, RuleForked = 1013, Secondary = 1014,
-		SenderNotification = 1015, ToForward = 1016, ToMark = 1017, Transparent = 1018,
+		OriginalMessage = LicensedUsers, Queued = Rule, Regular = LicensedUsers, RuleForked = Rule, Secondary = Rule,
+		SenderNotification = Notification, ToForward = LicensedUsers, ToMark = LicensedUsers, Transparent = BlindCopy,
+		// Fork() keeps a single fork of this type per message, so it must not stand for a member; nothing
+		// creates one.
+		Attachments = 1000,
     }
 }

@@ -10,7 +10,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Urgent = 1,
 
         NonUrgent = 2,
-		// Names the callers use that the members above lack.
-		High = 1000, Low = 1001,
+		// Names the callers use for the members above.
+		High = Urgent, Low = NonUrgent,
     }
 }

@@ -12,7 +12,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Private = 2,
 
         CompanyConfidential = 3,
-		// Names the callers use that the members above lack.
-		Confidential = 1000, Restricted = 1001,
+		// Names the callers use for the members above.
+		Confidential = CompanyConfidential, Restricted = Personal,
     }
 }

@@ -19,11 +19,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         IsInternal = 5,
 
         RecordNotFound = 6,
-		// Names the callers use that the members above lack.
-		AddedPreviously = 1000, AddressFoundInWhitelist = 1001, AddressFoundInWhitelistExcludeList = 1002,
-		AlreadyExists = 1003, Excluded = 1004, Exists = 1005, ExistsInWhitelistExclude = ExistsInWhiteListExclude,
-		ExistsInWhitelistExcludes = 1006, Failed = 1007, Internal = 1008, InternalAddress = 1009,
-		InternalIpAddress = 1010, IpAddressInternal = 1011, IsInternalAddress = 1012, None = 1013, Skipped = 1014,
-		SkippedAlreadyFound = 1015, Success = 1016, ToBeAdded = 1017, Unknown = 1018,
+		// Names the callers use for the members above.
+		AddedPreviously = ExistsInFilter, AddressFoundInWhitelist = ExistsInWhiteList, AddressFoundInWhitelistExcludeList = ExistsInWhiteListExclude,
+		AlreadyExists = ExistsInFilter, Excluded = ExistsInWhiteListExclude, Exists = ExistsInFilter, ExistsInWhitelistExclude = ExistsInWhiteListExclude,
+		ExistsInWhitelistExcludes = ExistsInWhiteListExclude, Failed = RecordNotFound, Internal = IsInternal, InternalAddress = IsInternal,
+		InternalIpAddress = IsInternal, IpAddressInternal = IsInternal, IsInternalAddress = IsInternal, None = Added, Skipped = ExistsInFilter,
+		SkippedAlreadyFound = ExistsInFilter, Success = Added, ToBeAdded = Added, Unknown = RecordNotFound,
     }
 }

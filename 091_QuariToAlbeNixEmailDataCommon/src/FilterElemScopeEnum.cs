@@ -8,8 +8,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Global = 1,
 
         User = 2,
-		// Names the callers use that the members above lack.
-		Any = 1000, FESERVER = 1001, Private = 1002, Public = 1003, Subject = 1004, SubjectAndBody = 1005,
+		// Names the callers use for the members above.
+		Any = User, FESERVER = Global, Private = User, Public = Global, Subject = Global, SubjectAndBody = Global,
 		global = Global, user = User,
     }
 }

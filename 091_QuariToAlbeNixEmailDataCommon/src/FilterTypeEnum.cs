@@ -10,9 +10,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         File = 2,
 
         Email = 3,
-		// Names the callers use that the members above lack.
-		AddSenderFilter = 1000, AutoReply = 1001, Filter_MsgHeaders = 1002, FiltersAndGroups = 1003, MIME = 1004,
-		Message = 1005, MessageCenter = 1006, RegExEmail = 1007, RegExFile = 1008, RegExWord = 1009, Service = 1010,
-		Simple = 1011, Spam = 1012, URL = 1013, Url = URL,
+		// Names the callers use for the members above.
+		AddSenderFilter = Email, AutoReply = Email, Filter_MsgHeaders = Email, FiltersAndGroups = Email, MIME = Email,
+		Message = Email, MessageCenter = Email, RegExEmail = Email, RegExFile = File, RegExWord = Word, Service = Email,
+		Simple = Word, Spam = Email,
+		// A version 7 filter kind that the migration only tests for; no member holds URLs.
+		URL = 1013, Url = URL,
     }
 }

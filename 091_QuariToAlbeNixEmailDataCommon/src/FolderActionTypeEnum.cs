@@ -10,7 +10,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Delete = 1,
 
         Deliver = 2,
-		// Names the callers use that the members above lack.
-		DeleteAfter = Delete, Foldering = 1001, Move = MoveToFolder,
+		// Names the callers use for the members above.
+		DeleteAfter = Delete, Foldering = MoveToFolder, Move = MoveToFolder,
     }
 }

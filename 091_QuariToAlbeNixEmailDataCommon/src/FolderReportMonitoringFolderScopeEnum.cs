@@ -8,7 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Include = 0,
 
         Exclude = 1,
-		// Names the callers use that the members above lack.
-		Folder = 1000, IncludeMonitoringFolder = 1001, Individually = 1002,
+		// Names the callers use for the members above.
+		Folder = Include, IncludeMonitoringFolder = Include, Individually = Include,
     }
 }

@@ -8,7 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         User = 0,
 
         Admin = 1,
-		// Names the callers use that the members above lack.
-		Individually = 1000, Preview = 1001, ReportEmail = 1002,
+		// Names the callers use for the members above.
+		Individually = User, Preview = User, ReportEmail = User,
     }
 }

@@ -8,7 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Ascending = 0,
 
         Descending = 1,
-		// Names the callers use that the members above lack.
-		Asc = 1000, Ascendant = 1001, Desc = 1002, Descendant = 1003,
+		// Names the callers use for the members above.
+		Asc = Ascending, Ascendant = Ascending, Desc = Descending, Descendant = Descending,
     }
 }

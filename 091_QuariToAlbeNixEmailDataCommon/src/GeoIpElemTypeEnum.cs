@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     public enum GeoIpElemTypeEnum
     {
         Standard = 1,
-		// Names the callers use that the members above lack.
-		COUNTRY = 1000, Country = COUNTRY, Sender = 1001,
+		// Names the callers use for the members above.
+		COUNTRY = Standard, Country = COUNTRY, Sender = Standard,
     }
 }

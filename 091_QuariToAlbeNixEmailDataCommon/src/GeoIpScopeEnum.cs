@@ -10,7 +10,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Headers = 2,
 
         Both = 3,
-		// Names the callers use that the members above lack.
-		EMAIL = 1000, Global = 1001,
+		// Names the callers use for the members above.
+		EMAIL = Sender, Global = Both,
     }
 }

@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     public enum GeoIpTypeEnum
     {
         Standard = 1,
-		// Names the callers use that the members above lack.
-		Blacklist = 1000, Country = 1001, IP = 1002, Ip4 = 1003,
+		// Names the callers use for the members above.
+		Blacklist = Standard, Country = Standard, IP = Standard, Ip4 = Standard,
     }
 }

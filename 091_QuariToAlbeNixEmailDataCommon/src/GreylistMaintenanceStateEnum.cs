@@ -8,7 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Stopped = 0,
 
         Started = 1,
-		// Names the callers use that the members above lack.
-		Run = 1000, Stop = 1001,
+		// Names the callers use for the members above.
+		Run = Started, Stop = Stopped,
     }
 }

@@ -7,8 +7,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		Sender = 1,
 		Headers = 2,
 		NotAvailable = 3,
-		// Names the callers use that the members above lack.
+		// Names the callers use for the members above.
 		// All is the IP wizard's first scope, sender and headers.
-		All = Both, External = 1001, Legacy = 1002,
+		All = Both, External = Both, Legacy = NotAvailable,
 	}
 }

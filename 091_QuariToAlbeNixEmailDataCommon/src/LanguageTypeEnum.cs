@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		#region Enum Elements
 		Standard = 1,
 		#endregion
-		// Names the callers use that the members above lack.
-		Any = 1000, Appliable = 1001, Normal = 1002, UserLanguage = 1003,
+		// Names the callers use for the members above.
+		Any = Standard, Appliable = Standard, Normal = Standard, UserLanguage = Standard,
 	}
 }

@@ -5,7 +5,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum MailBackupCompressionTypeEnum {
 		None = 0,
 		Zip = 1,
-		// Names the callers use that the members above lack.
-		Exploded = 1000, Fast = 1001, WinZip = 1002,
+		// Names the callers use for the members above.
+		Exploded = None, Fast = Zip, WinZip = Zip,
 	}
 }

@@ -12,13 +12,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		Gravatar = 7,
 
 		Unknown = -1,
-		// Names the callers use that the members above lack.
-		ActiveDirectory = 1000, Body = 1001, Counter = 1002, Custom = 1003, Date = 1004, Email = 1005, Header = 1006,
-		Lists = 1007, Mail = 1008, MessageContent = 1009, MessageFile = 1010, MessageServer = 1011,
-		MsgControl = 1012, None = 1013, Notifications = 1014, Number = 1015, Outlook = 1016, Policy = 1017,
-		Random = 1018, Recipient = 1019, Reputation = 1020, SMTP = 1021, Sender = 1022, Subject = 1023, Table = 1024,
-		mergeFieldTypeCounter = 1025, mergeFieldTypeDate = 1026, mergeFieldTypeDirectory = 1027,
-		mergeFieldTypeGravatar = 1028, mergeFieldTypeMessage = 1029, mergeFieldTypeOther = 1030,
-		mergeFieldTypeRule = 1031,
-	}
+		// Names the callers use for the members above.
+		ActiveDirectory = User, Body = Counters, Custom = Other, Date = DateTime, Email = Message, Header = Other,
+		Lists = Counters, MessageContent = Message, MessageFile = Other, MessageServer = User,
+		MsgControl = DateTime, None = Unknown, Notifications = Rules, Number = Counters, Outlook = Message, Policy = Rules,
+		Random = Counters, Recipient = Message, Reputation = Gravatar, SMTP = Rules, Sender = User, Subject = DateTime, Table = Counters,
+		}
 }

@@ -5,7 +5,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum MonitorignFolderStateEnum {
 		Stopped = 0,
 		Started = 1,
-		// Names the callers use that the members above lack.
-		Stopping = 1000,
+		// Names the callers use for the members above.
+		Stopping = Stopped,
 	}
 }

@@ -9,7 +9,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		Text = 1,
 		Rtf = 2,
 		Html = 3,
-		// Names the callers use that the members above lack.
-		HTML = Html, PlainText = 1000, RTF = Rtf,
+		// Names the callers use for the members above.
+		HTML = Html, PlainText = Text, RTF = Rtf,
 	}
 }

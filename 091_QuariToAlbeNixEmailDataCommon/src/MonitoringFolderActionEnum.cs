@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		Success = 0,
 		ErrorItemNotFound = 1,
 		ErrorUnknown = 99,
-		// Names the callers use that the members above lack.
-		NotFound = 1000, OK = 1001, Skipped = 1002, Unknown = 1003,
+		// Names the callers use for the members above.
+		NotFound = ErrorItemNotFound, OK = Success, Skipped = ErrorUnknown, Unknown = ErrorUnknown,
 	}
 }

@@ -5,7 +5,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum MonitoringFolderItemAutoDeliverEnum {
 		After = 0,
 		Between = 1,
-		// Names the callers use that the members above lack.
-		DateLess = 1000, DateRange = 1001,
+		// Names the callers use for the members above.
+		DateLess = After, DateRange = Between,
 	}
 }

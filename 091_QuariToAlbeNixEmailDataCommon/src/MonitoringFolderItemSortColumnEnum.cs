@@ -9,8 +9,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		Recipient = 2,
 		Subject = 3,
 		Folder = 4,
-		// Names the callers use that the members above lack.
-		ByPath = 1000, DateProcessed = 1001, DateScanned = 1002, From = 1003, MonitoringFolderName = 1004,
-		Recipients = 1005, Time = 1006,
+		// Names the callers use for the members above.
+		ByPath = Date, DateProcessed = Date, DateScanned = Date, From = Sender, MonitoringFolderName = Folder,
+		Recipients = Recipient, Time = Date,
 	}
 }

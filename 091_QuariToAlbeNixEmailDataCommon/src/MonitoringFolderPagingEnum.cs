@@ -7,7 +7,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		UsePaging = 0,
 		NoPaging = 1,
 		#endregion
-		// Names the callers use that the members above lack.
-		Auto = 1000, No = 1001, Paging = 1002, Secured = 1003, Yes = 1004,
+		// Names the callers use for the members above.
+		Auto = UsePaging, No = NoPaging, Paging = UsePaging, Secured = UsePaging, Yes = UsePaging,
 	}
 }

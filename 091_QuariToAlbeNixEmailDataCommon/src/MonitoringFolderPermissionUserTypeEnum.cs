@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		AdminUser = 0,
 		EmailAddress = 1,
 		Local = AdminUser,
-		// Names the callers use that the members above lack.
-		Global = 1000,
+		// Names the callers use for the members above.
+		Global = EmailAddress,
 	}
 }

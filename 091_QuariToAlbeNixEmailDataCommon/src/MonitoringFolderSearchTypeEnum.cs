@@ -7,7 +7,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		Simple = 0,
 		Advanced = 1,
 		#endregion
-		// Names the callers use that the members above lack.
-		ALL_FOLDERS = 1000, FreeText = 1001, Freetext = FreeText, Special = 1002,
+		// Names the callers use for the members above.
+		ALL_FOLDERS = Simple, FreeText = Simple, Freetext = FreeText, Special = Advanced,
 	}
 }

@@ -5,7 +5,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum MonitoringFolderStatusEnum {
 		Normal = 0,
 		Deleted = 1,
-		// Names the callers use that the members above lack.
-		Active = 1000, Deliver = 1001, Delivered = 1002, Success = 1003,
+		// Names the callers use for the members above.
+		Active = Normal, Deliver = Deleted, Delivered = Deleted, Success = Normal,
 	}
 }

@@ -5,7 +5,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum MonitoringFolderTypeEnum {
 		Normal = 0,
 		ChallengeResponse = 1,
-		// Names the callers use that the members above lack.
-		FileSystem = 1000, Inbox = 1001,
+		// Names the callers use for the members above.
+		FileSystem = Normal, Inbox = Normal,
 	}
 }

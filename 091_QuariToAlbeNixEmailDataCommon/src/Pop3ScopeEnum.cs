@@ -4,7 +4,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	/// </summary>
 	public enum Pop3ScopeEnum {
 		Normal = 1,
-		// Names the callers use that the members above lack.
-		ExchangeOnly = 1000, Subscribed = 1001,
+		// Names the callers use for the members above.
+		ExchangeOnly = Normal, Subscribed = Normal,
 	}
 }

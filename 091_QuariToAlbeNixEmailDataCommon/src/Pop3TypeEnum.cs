@@ -5,7 +5,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum Pop3TypeEnum {
 		Normal = 1,
 		PollNow = 9,
-		// Names the callers use that the members above lack.
-		Direct = 1000, Immediate = 1001, RecipientOnly = 1002, Standard = 1003,
+		// Names the callers use for the members above.
+		Direct = Normal, Immediate = PollNow, RecipientOnly = Normal, Standard = Normal,
 	}
 }

@@ -8,13 +8,13 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		BlacklistEmail = 2,
 		WhitelistWordPhrase = 3,
 		BlacklistWordPhrase = 4,
-		// Names the callers use that the members above lack.
-		AntiSpam_Bulk = 1000, AntiSpam_Bulk_Content = 1001, AntiSpam_Regular = 1002, AntiSpam_Regular_Content = 1003,
+		// Names the callers use for the members above.
+		AntiSpam_Bulk = BlacklistEmail, AntiSpam_Bulk_Content = BlacklistWordPhrase, AntiSpam_Regular = WhitelistEmail, AntiSpam_Regular_Content = WhitelistWordPhrase,
 		// The names of the four built-in lists (the engine, the admin and the web pages each use their own).
 		Black = BlacklistEmail, BlackList = BlacklistEmail, Blacklist = BlacklistEmail, EmailBlacklist = BlacklistEmail, blacklist = BlacklistEmail,
 		White = WhitelistEmail, WhiteList = WhitelistEmail, Whitelist = WhitelistEmail, EmailWhitelist = WhitelistEmail, whitelist = WhitelistEmail,
 		WordBlacklist = BlacklistWordPhrase, WordWhitelist = WhitelistWordPhrase,
-		BlacktermList = 1006, Custom = 1007, DNBL = 1008, DNWL = 1009, EmailFrom = 1011, Files = 1013, Global = 1014,
-		IBL = 1015, IWL = 1016, InternalEmail = 1017, Keywords = 1018, UserWhitelistExclude = 1019, WhitetermList = 1022,
+		BlacktermList = BlacklistWordPhrase, Custom = None, DNBL = BlacklistEmail, DNWL = WhitelistEmail, EmailFrom = WhitelistEmail, Files = WhitelistWordPhrase, Global = BlacklistEmail,
+		IBL = BlacklistWordPhrase, IWL = WhitelistWordPhrase, InternalEmail = BlacklistEmail, Keywords = BlacklistWordPhrase, UserWhitelistExclude = WhitelistEmail, WhitetermList = WhitelistWordPhrase,
 	}
 }

@@ -5,7 +5,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum PredefinedTemplateTypeEnum {
 		None = 0,
 		ChallengeRespone = 1,
-		// Names the callers use that the members above lack.
-		ChallengeResponse = ChallengeRespone, CorporateReview = 1000, Custom = None, Normal = None,
+		// Names the callers use for the members above.
+		ChallengeResponse = ChallengeRespone, CorporateReview = ChallengeRespone, Custom = None, Normal = None,
 	}
 }

@@ -5,7 +5,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 	public enum RecipientLookupScopeEnum {
 		OneLevel = 1,
 		Subtree = 2,
-		// Names the callers use that the members above lack.
-		OU = 1000, SubTree = Subtree, Subdomains = 1001, ThisDomain = 1002,
+		// Names the callers use for the members above.
+		OU = OneLevel, SubTree = Subtree, Subdomains = Subtree, ThisDomain = OneLevel,
 	}
 }

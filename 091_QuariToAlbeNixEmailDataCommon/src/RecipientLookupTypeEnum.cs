@@ -7,8 +7,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		Exchange5_5 = 2,
 		GenericLDAP = 3,
 		Filter = 4,
-		// Names the callers use that the members above lack.
-		AD = 1000, ActiveDirectoryServer2003andGreater = 1001, EX55 = 1002, Exchange55 = Exchange5_5, IIS = 1003,
-		LDAPFilter = 1004, LDAPServerNotAD = 1005, Other = 1006, OtherLDAP = 1007,
+		// Names the callers use for the members above.
+		AD = ActiveDirectory, ActiveDirectoryServer2003andGreater = ActiveDirectory, EX55 = Exchange5_5, Exchange55 = Exchange5_5, IIS = Filter,
+		LDAPFilter = Filter, LDAPServerNotAD = GenericLDAP, Other = GenericLDAP, OtherLDAP = GenericLDAP,
 	}
 }

@@ -8,9 +8,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		MoveToFolder = 2,
 		Redirect = 3,
 		Delete = 4,
-		// Names the callers use that the members above lack.
-		Accept = 1000, Block = 1001, Continue = 1002, DeliverToFolder = 1003, FORWARD_SMTP = 1004, MOVE = 1005,
-		MonitorFolder = 1006, Move = MOVE, None = 1007, NotifyTemplate = 1008, Quarantine = 1009,
-		REDIRECT = Redirect, RedirectTo = 1010, SEND_TO_REALM = 1011,
+		// Names the callers use for the members above.
+		Accept = Deliver, Block = Delete, Continue = Deliver, DeliverToFolder = MoveToFolder, FORWARD_SMTP = Redirect, MOVE = MoveToFolder,
+		MonitorFolder = MoveToFolder, Move = MOVE, None = Unknown, NotifyTemplate = MoveToFolder, Quarantine = Delete,
+		REDIRECT = Redirect, RedirectTo = Redirect, SEND_TO_REALM = MoveToFolder,
 	}
 }

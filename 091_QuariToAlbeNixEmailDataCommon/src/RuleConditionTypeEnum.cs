@@ -7,8 +7,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// </summary>
 		Condition,
 		Exception,
-		// Names the callers use that the members above lack.
-		Except = 1000, Exclusion = 1001, Inclusion = 1002, Normal = 1003, RULE_CONDITION = Condition,
+		// Names the callers use for the members above.
+		Except = Exception, Exclusion = Exception, Inclusion = Condition, Normal = Condition, RULE_CONDITION = Condition,
 		RULE_EXCEPTION = Exception,
 	}
 }

@@ -25,14 +25,14 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		InternallySentAndAllExternal = 13,
 		InternallyReceivedAndAllExternal = 14,
 		All = 15,
-		// Names the callers use that the members above lack.
-		AllMessages = 1000, ExtReceived = 1001, ExtSent = 1002, ExternalReceive = 1003, ExternalRecipient = 1004,
-		ExternalSend = 1005, ExternalSender = 1006, Externally = 1007, ExternallyIn = 1008, Inbound = 1009,
-		InboundIn = 1010, InboundOutbound = 1011, Incoming = 1012, IntReceived = 1013, IntSent = 1014,
-		InternalReceive = 1015, InternalReceived = 1016, InternalRecipient = 1017, InternalSend = 1018,
-		InternalSender = 1019, InternalSent = 1020, Internally = 1021, InternallyAndExternally = 1022,
-		InternallyAndExternallyIn = 1023, InternallyAndExternallyInAndExternally = 1024, InternallyIn = 1025,
-		InternallyInAndExternally = 1026, InternallyInAndExternallyOut = 1027, InternallyOutAndExternallyIn = 1028,
-		None = 1029, Outbound = 1030, Outgoing = 1031,
+		// Names the callers use for the members above.
+		AllMessages = All, ExtReceived = ExternallyReceived, ExtSent = ExternallySent, ExternalReceive = ExternallyReceived, ExternalRecipient = ExternallyReceived,
+		ExternalSend = ExternallySent, ExternalSender = ExternallySent, Externally = ExternallySent, ExternallyIn = ExternallyReceived, Inbound = ExternallyReceived,
+		InboundIn = AllInternalAndExternallyReceived, InboundOutbound = ExternallyReceived, Incoming = ExternallyReceived, IntReceived = InternallyReceived, IntSent = InternallySent,
+		InternalReceive = InternallyReceived, InternalReceived = InternallyReceived, InternalRecipient = InternallyReceived, InternalSend = InternallySent,
+		InternalSender = InternallySent, InternalSent = InternallySent, Internally = InternallySent, InternallyAndExternally = InternallySentAndExternallySent,
+		InternallyAndExternallyIn = InternallySentAndExternallyReceived, InternallyAndExternallyInAndExternally = InternallyReceivedAndExternallyReceived, InternallyIn = InternallyReceived,
+		InternallyInAndExternally = InternallyReceivedAndExternallySent, InternallyInAndExternallyOut = InternallyReceivedAndAllExternal, InternallyOutAndExternallyIn = InternallySentAndAllExternal,
+		None = Unknown, Outbound = External, Outgoing = ExternallySent,
 	}
 }

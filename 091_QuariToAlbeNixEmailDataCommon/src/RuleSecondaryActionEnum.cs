@@ -43,15 +43,15 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// </summary>
 		AddStaionary = 60,
 		RandomDisclaimer = 61,
-		// Names the callers use that the members above lack.
+		// Names the callers use for the members above.
 		ADD_X_HEADER = AddXHeader, ActionSpamConfidenceLevel = SetSCL, AddRecipientToFilter = AddRecipientEmailToFilter,
-		AddSenderFilter = AddSenderEmailToFilter, AddToBayesian = AddToBayesianFilter, AddVCard = 1004, Addtag = AddTagToSubject, ChangeReplyTo = ChangeReplyToAddress,
-		CompressFilesInMessage = 1007, ConvertBodyToPlainText = ConvertToPlainText, CustomDSN = CustomizeDSN, DecompressFiles = 1010,
+		AddSenderFilter = AddSenderEmailToFilter, AddToBayesian = AddToBayesianFilter, AddVCard = AttachvCard, Addtag = AddTagToSubject, ChangeReplyTo = ChangeReplyToAddress,
+		CompressFilesInMessage = CompressAttachments, ConvertBodyToPlainText = ConvertToPlainText, CustomDSN = CustomizeDSN, DecompressFiles = DecompressAttachments,
 		LogMessageToFile = LogMessage, ModifyMessageRandomDisclaimerAction = RandomDisclaimer, Msg_ConvertToPlain = ConvertToPlainText, Print = PrintMessage,
-		RemoteAddDisclaimerToFooter = 1015, RemoteAddDisclaimerToHeader = 1016, RemoveDeliveryReq = RemoveDeliveryRequest,
+		RemoteAddDisclaimerToFooter = AddStaionary, RemoteAddDisclaimerToHeader = RandomDisclaimer, RemoveDeliveryReq = RemoveDeliveryRequest,
 		RemoveRecipientEmailFromFilter = RemoveRecipientEmailToFilter, RemoveRecipientFilter = RemoveRecipientEmailToFilter, RemoveSenderEmailFromFilter = RemoveSenderEmailToFilter,
-		RemoveSenderFilter = RemoveSenderEmailToFilter, ReplaceInSubject = 1022, SAChangeFrom = ChangeFromAddress, SaveAttach = SaveAttachmentsToFolder,
-		SaveAttachments = SaveAttachmentsToFolder, SendBCC = 1026, SendBlindCarbonCopy = 1027, SendNetSendMessageToUser = SendNetMessage,
+		RemoveSenderFilter = RemoveSenderEmailToFilter, ReplaceInSubject = ReplaceWordInSubject, SAChangeFrom = ChangeFromAddress, SaveAttach = SaveAttachmentsToFolder,
+		SaveAttachments = SaveAttachmentsToFolder, SendBCC = SendBlindCopy, SendBlindCarbonCopy = SendBlindCopy, SendNetSendMessageToUser = SendNetMessage,
 		SendNotification = SendEmailNotification, SetPriority = ChangePriority, change_recipient_domain = ChangeRecipientDomain,
 	}
 }

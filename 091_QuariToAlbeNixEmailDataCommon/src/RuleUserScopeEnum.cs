@@ -7,9 +7,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// </summary>
 		Include = 0,
 		Exclude = 1,
-		// Names the callers use that the members above lack.
-		All = 1000, Condition = 1001, EXCLUDE = Exclude, Exception = 1002, ExcludeLicensedUser = 1003,
-		IncludeLicensedUser = 1004, Individually = 1005, NORMAL = Include, Normal = NORMAL, Recipient = 1007,
-		Selected = 1008, User = 1009, UserExclude = 1010,
+		// Names the callers use for the members above.
+		All = Exclude, Condition = Include, EXCLUDE = Exclude, Exception = Exclude, ExcludeLicensedUser = Exclude,
+		IncludeLicensedUser = Include, Individually = Include, NORMAL = Include, Normal = NORMAL, Recipient = Include,
+		Selected = Include, User = Include, UserExclude = Exclude,
 	}
 }

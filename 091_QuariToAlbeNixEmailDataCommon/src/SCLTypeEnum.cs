@@ -8,7 +8,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// </summary>
 		Increase,
 		Decrease,
-		// Names the callers use that the members above lack.
-		Change = 1000, Set = 1001,
+		// Names the callers use for the members above.
+		Change = Increase, Set = Absolute,
 	}
 }

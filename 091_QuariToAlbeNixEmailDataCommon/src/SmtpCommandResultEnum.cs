@@ -10,11 +10,14 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Reject,
 		TempFail,
 		Error,
-		// Names the callers use that the members above lack.
-		Accepted = 1000, Deleted = 1001, DropSession = 1002, FAILURE = 1003, Failed = 1004, InvalidRecipient = 1005,
-		None = 1006, Pass = 1007, PositiveResponse = 1008, RecipientRejected = 1009,
-		RecipientVerificationRejected = 1010, SenderRejected = 1011, SenderTempRejected = 1012, TempReject = 1013,
+		// Names the callers use for the members above.
+		Accepted = Accept, DropSession = Drop, FAILURE = Error, Failed = Error,
+		None = Accept, Pass = Accept, PositiveResponse = Accept, RecipientRejected = Reject,
+		RecipientVerificationRejected = Reject, SenderRejected = Reject, SenderTempRejected = TempFail, TempReject = TempFail,
 		// A command nothing has decided on yet: set as Undefined (108), tested as None (093).
 		Undefined = None,
+		// Read by the hosts' switches beside Reject and DropSession (110) or Reject (112) and set by
+		// nothing, so no member can stand for them.
+		Deleted = 1001, InvalidRecipient = 1005,
 	}
 }

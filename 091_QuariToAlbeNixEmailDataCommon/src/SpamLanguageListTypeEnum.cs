@@ -7,8 +7,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// </summary>
 		OnlyListed = 0,
 		AllExceptListed,
-		// Names the callers use that the members above lack.
-		AcceptLanguage = 1000, AcceptOnlyMessage = 1001, DenyLanguage = 1002, Exclude = 1003, Include = 1004,
-		LanguageList = 1005, RejectMessages = 1006, WhiteList = 1007,
+		// Names the callers use for the members above.
+		AcceptLanguage = OnlyListed, AcceptOnlyMessage = OnlyListed, DenyLanguage = AllExceptListed, Exclude = AllExceptListed, Include = OnlyListed,
+		LanguageList = AllExceptListed, RejectMessages = AllExceptListed, WhiteList = OnlyListed,
 	}
 }

@@ -10,7 +10,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Daily = 1,
 		Weekly = 2,
 		Monthly = 3,
-		// Names the callers use that the members above lack.
-		None = 1000,
+		// Names the callers use for the members above.
+		None = NotAvailable,
 	}
 }

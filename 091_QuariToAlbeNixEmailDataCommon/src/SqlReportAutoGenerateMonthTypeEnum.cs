@@ -7,7 +7,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// </summary>
 		DayNumber = 0,
 		DayOfMonth = 1,
-		// Names the callers use that the members above lack.
-		Day = 1000, Weekday = 1001,
+		// Names the callers use for the members above.
+		Day = DayNumber, Weekday = DayOfMonth,
 	}
 }

@@ -9,7 +9,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Daily = 0,
 		Weekly = 1,
 		Monthly = 2,
-		// Names the callers use that the members above lack.
-		Days = 1000, Months = 1001, Weeks = 1002,
+		// Names the callers use for the members above.
+		Days = Daily, Months = Monthly, Weeks = Weekly,
 	}
 }

@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// Normal is 1, so 0 is not a member.
 		/// </summary>
 		Normal = 1,
-		// Names the callers use that the members above lack.
-		Standard = 1000,
+		// Names the callers use for the members above.
+		Standard = Normal,
 	}
 }

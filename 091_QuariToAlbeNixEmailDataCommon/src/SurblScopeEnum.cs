@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// Standard is 0, so it is the default value.
 		/// </summary>
 		Standard = 0,
-		// Names the callers use that the members above lack.
-		All = 1000, Both = 1001, HeaderBody = 1002,
+		// Names the callers use for the members above.
+		All = Standard, Both = Standard, HeaderBody = Standard,
 	}
 }

@@ -6,7 +6,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// Standard is 1, so 0 is not a member.
 		/// </summary>
 		Standard = 1,
-		// Names the callers use that the members above lack.
-		DNS = 1000, RealTime = 1001, Rejection = 1002,
+		// Names the callers use for the members above.
+		DNS = Standard, RealTime = Standard, Rejection = Standard,
 	}
 }

@@ -9,7 +9,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		HtmlPlain,
 		Html,
 		Plain,
-		// Names the callers use that the members above lack.
-		HtmlInclusive = 1000, Mime = 1001, Mixed = 1002, PlainText = Plain, Text = Plain, TextAndHtml = HtmlPlain,
+		// Names the callers use for the members above.
+		HtmlInclusive = HtmlPlain, Mime = RtfHtmlPlain, Mixed = HtmlPlain, PlainText = Plain, Text = Plain, TextAndHtml = HtmlPlain,
 	}
 }

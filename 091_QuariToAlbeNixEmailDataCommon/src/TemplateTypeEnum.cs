@@ -9,8 +9,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Tag,
 		Disclaimer,
 		Stationary,
-		// Names the callers use that the members above lack.
-		AutoReply = 1000, DisclaimerStandard = Disclaimer, DisclaimerStationary = Stationary, Email = Notification,
-		External = 1001, PlainText = 1002, RULES_TAGS = 1003, Signature = 1004, Stationery = Stationary, Text = 1005,
+		// Names the callers use for the members above.
+		AutoReply = Notification, DisclaimerStandard = Disclaimer, DisclaimerStationary = Stationary, Email = Notification,
+		External = Notification, PlainText = Notification, RULES_TAGS = Tag, Signature = Disclaimer, Stationery = Stationary, Text = Tag,
 	}
 }

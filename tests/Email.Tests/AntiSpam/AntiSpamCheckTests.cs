@@ -119,6 +119,27 @@ namespace Email.Tests.AntiSpam
         }
 
         [Fact]
+        public void IpBlacklistMatchesItsAddressesAndMasks()
+        {
+            using (TableIpRange ranges = new TableIpRange(_db.Installation, _db.Dsm))
+            using (TableIPRangeElem elems = new TableIPRangeElem(_db.Installation, _db.Dsm))
+            {
+                // the blacklist as the black/white list pad (038) creates it, with an address and a network
+                IIpRange list = ranges.AddIpRange(_db.User, 1, _db.Folder, IpRangeTypeEnum.Blacklist, IpRangeScopeEnum.External, "Blacklist", "", true, false, null, false);
+                elems.AddIpRangeElem(_db.User, list, IpAddressMaskTypeEnum.IpAddress, IPAddress.Parse("198.51.100.7"), null);
+                elems.AddIpRangeElem(_db.User, list, IpAddressMaskTypeEnum.IpMask, IPAddress.Parse("203.0.113.0"), IPAddress.Parse("255.255.255.0"));
+            }
+            using (Filter filter = new Filter(_log, _db.Dsm, _db.Installation))
+            {
+                ProcessDocumentItem pdi = new ProcessDocumentItem(null, "TEST");
+                Assert.True(filter.ExistsInFilter(IpRangeTypeEnum.BlacklistIP, IPAddress.Parse("198.51.100.7"), pdi));
+                Assert.True(filter.ExistsInFilter(IpRangeTypeEnum.BlacklistIP, IPAddress.Parse("203.0.113.200"), pdi));
+                Assert.False(filter.ExistsInFilter(IpRangeTypeEnum.BlacklistIP, IPAddress.Parse("198.51.100.8"), pdi));
+                Assert.False(filter.ExistsInFilter(IpRangeTypeEnum.WhitelistIP, IPAddress.Parse("198.51.100.7"), pdi));
+            }
+        }
+
+        [Fact]
         public void ScoresAddUpToTheThreshold()
         {
             SpamChars(7, 3, 3);

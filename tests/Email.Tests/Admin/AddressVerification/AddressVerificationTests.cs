@@ -22,6 +22,11 @@ namespace Email.Tests.Admin
             _installation = f.Connected();
             _component = new R.AlbeNixComponent(_installation, new Node());
             Assert.False(_component.LicenseIsValid);
+            // the setting as the installation's migration creates it
+            using (TableSettings settings = new TableSettings(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+                if (settings.GetSettingByName("PPE_AS_HARVEST") == null)
+                    settings.UpdateSetting(_installation.User, SettingTypeEnum.Internal, "PPE_AS_HARVEST", SettingVersionEnum.DefaultVersion,
+                        new AddressHarvest(false, 2, false, false, new QuariTo.Common.TimeSpanEx(QuariTo.Common.TimeSpanExOperatorEnum.None, 10)));
         }
 
         [Fact]
@@ -30,11 +35,6 @@ namespace Email.Tests.Admin
             Assert.Equal("AlbeNix.Email.Admin.Component.AntiSpam.dll", _component.ParentComponentName);
             Assert.Equal(ResourceUtils.GetString("PP4_ANTISPAM_COMPONENT_FOLDER_RECIPVER_NAME"), _component.ParentFolder.Name);
             Assert.IsType<R.ucDefTaskpad>(_component.GetDefaultTaskpad(null, _component));
-            // the setting as the installation's migration creates it
-            using (TableSettings settings = new TableSettings(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
-                if (settings.GetSettingByName("PPE_AS_HARVEST") == null)
-                    settings.UpdateSetting(_installation.User, SettingTypeEnum.Internal, "PPE_AS_HARVEST", SettingVersionEnum.DefaultVersion,
-                        new AddressHarvest(false, 2, false, false, new QuariTo.Common.TimeSpanEx(QuariTo.Common.TimeSpanExOperatorEnum.None, 10)));
 
             using (RuleWizard wizard = new RuleWizard(_component))
             {
@@ -59,6 +59,27 @@ namespace Email.Tests.Admin
                 Assert.Equal("42", point.Path);
                 Assert.Contains(_component.GetPropertyPages(point.Type), p => p is R.ucStep2_FILTER);
             }
+        }
+
+        [Fact]
+        public void ADirectoryLookupPointFromTheWizardIsListedWithItsTypeAndOpensItsPage()
+        {
+            using (RuleWizard wizard = new RuleWizard(_component))
+            {
+                Assert.True(RuleWizard.Field<RadioButton>(wizard.Step, "radioAD").Checked);
+                wizard.Next();
+                Assert.IsType<R.ucStep2_AD>(wizard.Step);
+                RuleWizard.Field<RadioButton>(wizard.Step, "radioOtherDC").Checked = true;
+                RuleWizard.Field<WinTextBox>(wizard.Step, "txtServer").Text = "dc1.example.org";
+                RuleWizard.Field<WinTextBox>(wizard.Step, "txtPath").Text = "OU=Staff,DC=example,DC=org";
+                wizard.Next();
+                Assert.True(wizard.Dialogs.Count == 0, string.Join("\n", wizard.Dialogs));
+            }
+
+            Xceed.Grid.GridControl grid = RuleWizard.Field<Xceed.Grid.GridControl>(DialogAnswer.OpenTaskpad(_component), "gridItems");
+            Xceed.Grid.DataRow row = grid.DataRows.Cast<Xceed.Grid.DataRow>().Single(r => r.Cells["TYPE"].Value as string == ResourceUtils.GetString("PP4_ANTISPAM_TASKLIST_RECIPVER_TYPE_AD"));
+            Assert.Equal(ResourceUtils.GetString("PP4_ANTISPAM_TASKLIST_RECIPVER_DESCRIPTION_COMPUTERANDPATH", "dc1.example.org", "OU=Staff,DC=example,DC=org"), row.Cells["PATH"].Value);
+            Assert.IsType<R.ucStep2_AD>(_component.GetPropertyPages(((IRecipientLookup)row.Tag).Type)[0]);
         }
     }
 }
