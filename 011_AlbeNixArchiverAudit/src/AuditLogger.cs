@@ -152,7 +152,7 @@ namespace AlbeNix.Archiver.Audit
                 ArchiverSProc.Variable v = new ArchiverSProc.Variable();
                 v.name = "@AUDITLOGTYPEID";
                 v.VALUE = ali.auditLogTypeID;
-                v.type = XmlVariableTypeEnum.Integer;
+                v.type = XmlVariableTypeEnum.Char;
                 v.length = 10;
                 v.direction = XmlVariableDirectionEnum.In;
                 v.encoding = XmlValueEncodingTypeEnum.USascii;

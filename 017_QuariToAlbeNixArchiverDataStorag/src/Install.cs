@@ -42,17 +42,14 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.ppaData.Table.sql"));
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.ppaDataStorageFlag.Table.sql"));
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.Information.DatabaseSize.StoredProcedure.sql"));
-            scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.Information.DatabaseSizeEx.StoredProcedure.sql"));
 
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.DataStorage.GetData.StoredProcedure.sql"));
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.DataStorage.GetDataChunkCount.StoredProcedure.sql"));
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.DataStorage.ReadDataChunk.StoredProcedure.sql"));
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.DataStorage.RemoveData.StoredProcedure.sql"));
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.DataStorage.RemoveDataChunk.StoredProcedure.sql"));
-            scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.DataStorage.StoreData.StoredProcedure.sql"));
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.DataStorage.StoreLocation.StoredProcedure.sql"));
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.DataStorage.StoreChunk.StoredProcedure.sql"));
-            scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.DataStorage.VerifyIntegrity.StoredProcedure.sql"));
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.DataStorage.VerifyIntegrityChunk.StoredProcedure.sql"));
             scripts.Add(srm.Get("QuariTo.AlbeNix.Archiver.Data.Storage.Resources.AlbeNix.Archiver.Data.CreateTableZeroRecords.StoredProcedure.sql"));
 

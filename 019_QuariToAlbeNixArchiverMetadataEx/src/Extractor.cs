@@ -659,7 +659,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
                 // are not held until finalization. The message object itself is returned
                 // unreleased, and Analyze releases it in its finally block.
                 objStream.Close();
-                // The CDO and ADODB stand-ins are plain .NET objects, not COM objects.
+                // Only COM objects are released; a managed object is left to the garbage collector.
                 if (Marshal.IsComObject(objStream))
                     Marshal.ReleaseComObject(objStream);
                 objStream = null;

@@ -50,13 +50,10 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
             // script names below are appended to it.
             String iResName = "QuariTo.AlbeNix.Archiver.Metadata.Extractors.Resources." + iDriver + ".";
 
-            // The message table comes first, then the format and recipient lookup tables, each
-            // followed by the table that uses it. Keep this order if a later table refers to an
-            // earlier one.
+            // The message table comes first, then the format and recipient tables. Keep this order
+            // if a later table refers to an earlier one.
             iList.Add(iSqlResources.Get(iResName + "ppaEmailMessage.Table.sql"));    
-            iList.Add(iSqlResources.Get(iResName + "ppaEmailMessageFormatType.Table.sql"));  
             iList.Add(iSqlResources.Get(iResName + "ppaEmailMessageFormat.Table.sql"));    
-            iList.Add(iSqlResources.Get(iResName + "ppaEmailMessageRecipientType.Table.sql"));  
             iList.Add(iSqlResources.Get(iResName + "ppaEmailMessageRecipient.Table.sql"));  
 
 
@@ -68,16 +65,12 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
             // These are the advanced-search criteria scripts. Each name is the search element
             // followed by an operator suffix, such as C, DNC, E, IA or IB. Some of these names are
             // used again in the CreateSearchCriteria calls further down.
-            iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentCount.E.sql"));
-            iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentCount.IGT.sql"));
-            iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentCount.ILT.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentName.C.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentName.DNC.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentName.DNEW.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentName.DNSWT.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentName.EW.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentName.SWT.sql"));
-            iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentSize.E.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentSize.AL.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentSize.amost.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.AttachmentType.DNE.sql"));
@@ -110,8 +103,6 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.Priority.E.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.ReadReq.N.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.ReadReq.Y.sql"));
-            iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.Resent.N.sql"));
-            iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.Resent.Y.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.Signature.N.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.Signature.Y.sql"));
             iList.Add(iSqlResources.Get(iResName + "PPA.Search.Advanced.Criteria.EML.Subject.C.sql"));
@@ -135,12 +126,8 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
             iList.Add(iSqlResources.Get(iResName + "AlbeNix.Archiver.MetaData.Email.GetMessageID.sql"));
             iList.Add(iSqlResources.Get(iResName + "AlbeNix.Archiver.MetaData.Email.GetHeader.sql"));          
 
-            // These are the stubbed-item count and listing procedures.
-            iList.Add(iSqlResources.Get(iResName + "AlbeNix.Archiver.MetaData.GetStubbedItemsNumber.sql"));
+            // This is the stubbed-item listing procedure.
             iList.Add(iSqlResources.Get(iResName + "AlbeNix.Archiver.MetaData.GetStubbedItems.sql"));
-
-            // The update script is kept last, after every object it may alter has been listed.
-            iList.Add(iSqlResources.Get(iResName + "PPA.Email.UpdateScripts.sql"));
                                                                
             foreach (SqlResScript iResScript in iList) {
                try {

@@ -8,8 +8,10 @@ BEGIN
   SET l_ERRORCODE = 0;
   SET l_METADATASTORAGEID = (SELECT metaDataStorageID FROM ppaMetaDataStorage WHERE contentID = l_CID AND encryptionID = l_ENID AND dataVaultID = l_DATAVAULTID);
   IF l_METADATASTORAGEID IS NULL THEN
+    -- The document type that an extractor maps the content type (else the extension) to.
     INSERT INTO ppaMetaDataStorage (contentID, encryptionID, dataID, dataVaultID, dataVaultLocationID, documentTypeID, contentType, size, dateStored)
-      VALUES (l_CID, l_ENID, IFNULL(l_DATAID, 0), l_DATAVAULTID, l_DATAVAULTLOCATIONID, l_DOCUMENTTYPEID, l_CONTENTTYPE, IFNULL(l_SIZE, 0), NOW());
+      VALUES (l_CID, l_ENID, IFNULL(l_DATAID, 0), l_DATAVAULTID, l_DATAVAULTLOCATIONID, COALESCE((SELECT documentTypeID FROM ppaMetaDataContentType WHERE contentType = l_CONTENTTYPE),
+        (SELECT documentTypeID FROM ppaMetaDataContentType WHERE contentType = l_EXTENSION), l_DOCUMENTTYPEID), l_CONTENTTYPE, IFNULL(l_SIZE, 0), NOW());
     SET l_METADATASTORAGEID = LAST_INSERT_ID();
   ELSE
     SET l_ERRORCODE = 1;

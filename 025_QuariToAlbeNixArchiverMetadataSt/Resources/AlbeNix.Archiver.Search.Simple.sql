@@ -4,6 +4,6 @@ BEGIN
     FROM ppaMetaDataSourceLocation l JOIN ppaMetaDataStorage s ON s.metaDataStorageID = l.metaDataStorageID
     LEFT JOIN ppaMetaDataFullText t ON t.metaDataStorageID = s.metaDataStorageID
     WHERE (l.name LIKE CONCAT('%', l_SearchCriteria, '%') OR t.dataFullText LIKE CONCAT('%', l_SearchCriteria, '%'))
-      AND (IFNULL(l_USERGUID, '') IN ('', '00000000-0000-0000-0000-000000000000') OR l_USERGUID IN (l.userGuid, l.managerGuid) OR l_GROUPGUID IN (l.userGuid, l.managerGuid))
+      AND AlbeNix_Archiver_Search_Permission(l.metaDataSourceLocationID, l_USERGUID, l_GROUPGUID)
     ORDER BY l.dateCreated DESC;
 END

@@ -200,7 +200,7 @@ namespace QuariTo.AlbeNix.Archiver
 
 		public static string GetHeader(int metadataID)
 		{
-			DataTable t = Query("AlbeNix.Archiver.Search.GetDetails", V("@METADATAID", metadataID, XmlVariableTypeEnum.BigInt));
+			DataTable t = Query("AlbeNix.Archiver.MetaData.Email.GetHeader", Id(metadataID));
 			return t.Rows.Count > 0 ? Convert.ToString(t.Rows[0][0]) : "";
 		}
 

@@ -44,7 +44,7 @@ namespace Archiver.Tests.Extractors
                     Assert.True(email.Load(ComponentLoadMode.LoadScripts, ComponentStorageDriveType.MYSQL, out doc), name);
                     Assert.Equal(MetaStorageResult.NoErrors, driver.Store(cs, doc));
                 }
-                Assert.Equal(7L, Convert.ToInt64(MariaDb.Scalar(db, "SELECT COUNT(*) FROM information_schema.VIEWS WHERE TABLE_SCHEMA = DATABASE()")));
+                Assert.Equal(9L, Convert.ToInt64(MariaDb.Scalar(db, "SELECT COUNT(*) FROM information_schema.VIEWS WHERE TABLE_SCHEMA = DATABASE()")));
 
                 // The archived item as MetaData.Store leaves it, then the extractor's analysis of it.
                 MariaDb.Scalar(db, "INSERT INTO ppaMetaDataStorage (contentID, encryptionID, dataVaultID, dataVaultLocationID, documentTypeID, size, dateStored) " +

@@ -1,0 +1,4 @@
+CREATE PROCEDURE `PPA_Search_Advanced_Criteria_EML_AttachmentType_DNE` (IN l_VALUE VARCHAR(1000))
+BEGIN
+  INSERT INTO tmpCriteriaResult (id) SELECT m.metaDataSourceLocationID FROM AlbeNix_Archiver_Data_EML m WHERE NOT EXISTS (SELECT 1 FROM AlbeNix_Archiver_Data_EML_attachmentType a WHERE a.metaDataSourceLocationID = m.metaDataSourceLocationID AND a.attachmentType LIKE l_VALUE);
+END

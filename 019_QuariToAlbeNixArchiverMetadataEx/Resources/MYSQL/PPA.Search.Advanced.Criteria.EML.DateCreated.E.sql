@@ -1,0 +1,4 @@
+CREATE PROCEDURE `PPA_Search_Advanced_Criteria_EML_DateCreated_E` (IN l_VALUE VARCHAR(1000))
+BEGIN
+  INSERT INTO tmpCriteriaResult (id) SELECT m.metaDataSourceLocationID FROM AlbeNix_Archiver_Data_EML m WHERE DATE(m.dateCreated) = DATE(l_VALUE);
+END

@@ -1,0 +1,4 @@
+CREATE PROCEDURE `PPA_Audit_Search_Advanced_Criteria_Date_IB` (IN l_VALUE VARCHAR(1000))
+BEGIN
+  INSERT INTO tmpCriteriaResult (id) SELECT auditLogID FROM ppaAuditLog WHERE DATE(auditDate) < DATE(l_VALUE);
+END

@@ -1,0 +1,4 @@
+CREATE PROCEDURE `PPA_Audit_Search_Advanced_Criteria_Host_DNE` (IN l_VALUE VARCHAR(1000))
+BEGIN
+  INSERT INTO tmpCriteriaResult (id) SELECT auditLogID FROM ppaAuditLog WHERE IFNULL(hostName, '') <> l_VALUE;
+END

@@ -1,0 +1,11 @@
+CREATE TABLE `ppaAuditLog` (
+  auditLogID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  auditLogTypeID CHAR(10) NOT NULL,
+  auditDate DATETIME NOT NULL,
+  loginName VARCHAR(128) NULL,
+  appName VARCHAR(128) NULL,
+  hostName VARCHAR(128) NULL,
+  instanceName VARCHAR(128) NULL,
+  xmlData LONGTEXT NULL,
+  KEY ixDate (auditDate)
+) ENGINE=InnoDB

@@ -1,0 +1,9 @@
+CREATE TABLE `ppaSaveSearch` (
+  saveSearchID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  name VARCHAR(50) NOT NULL,
+  description VARCHAR(100) NULL,
+  searchData LONGTEXT NULL,
+  userGUID CHAR(36) NOT NULL,
+  dateCreated DATETIME NOT NULL,
+  KEY ixUser (userGUID)
+) ENGINE=InnoDB
