@@ -107,7 +107,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 						sb.Append(InsertTag(ResourceUtils.GetString("PP4_RULES_WIZARD_DESCRIPTION_CONSTANTS_ANDCHECKSINTERNALLYRECEIVEDANDEXTERNALLYSENTMESSAGES"), "TRAFFIC"));
 					else if ((itemDataList.Object as IRule).Direction == RuleDirectionEnum.InternallyAndExternallyInAndExternally)
 						sb.Append(InsertTag(ResourceUtils.GetString("PP4_RULES_WIZARD_DESCRIPTION_CONSTANTS_ANDCHECKSINTERNALLYANDEXTERNALLYRECEIVEDMESSAGES"), "TRAFFIC"));
-					else if ((itemDataList.Object as IRule).Direction == RuleDirectionEnum.Inbound)
+					else if ((itemDataList.Object as IRule).Direction == RuleDirectionEnum.AllInternalAndExternallySent)
 						sb.Append(InsertTag(ResourceUtils.GetString("PP4_RULES_WIZARD_DESCRIPTION_CONSTANTS_ANDCHECKALLINTERNALANDEXTERNALLYSENTMESSAGES"), "TRAFFIC"));
 					else if ((itemDataList.Object as IRule).Direction == RuleDirectionEnum.InboundIn)
 						sb.Append(InsertTag(ResourceUtils.GetString("PP4_RULES_WIZARD_DESCRIPTION_CONSTANTS_ANDCHECKALLINTERNALANDEXTERNALLYRECEIVEDMESSAGES"), "TRAFFIC"));

@@ -321,7 +321,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     // a stored object of any other type ends in an InvalidCastException reported
                     // by the catch.
                     IMonitoringFolderDisplaySettings ds = (IMonitoringFolderDisplaySettings)mSetting.Data;
-                    base.EnablePaging = ds.Paging == MonitoringFolderPagingEnum.NoPaging;
+                    base.EnablePaging = ds.Paging == MonitoringFolderPagingEnum.UsePaging;
                     // The page length comes straight from the stored display setting and is
                     // rebuilt on every call, so a change to the setting takes effect the next time
                     // security is updated.

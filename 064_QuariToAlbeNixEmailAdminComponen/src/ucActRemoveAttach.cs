@@ -333,7 +333,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     private void btnFilter_Click(object sender, System.EventArgs e)
     {
       using (frmSelectFilter frmPopup =
-        new frmSelectFilter(_component.Installation, FilterTypeEnum.Message))
+        new frmSelectFilter(_component.Installation, FilterTypeEnum.File))
       {
         using (new QuariTo.Common.SleepCursor(this.FindForm()))
         {

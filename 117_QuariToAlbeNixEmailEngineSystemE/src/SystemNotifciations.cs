@@ -329,11 +329,11 @@ namespace QuariTo.AlbeNix.Email.Engine.SystemEvents
 
                         msg.Subject = tmpl.Subject;
 
-                        // Text, TextAndHtml and Mime templates are sent with the Html part as an
+                        // Html, TextAndHtml and Mime templates are sent with the Html part as an
                         // HTML body. Every other format is sent with the Plain part as plain text.
                         switch (tmpl.Format)
                         {
-                            case TemplateFormatEnum.Text:
+                            case TemplateFormatEnum.Html:
                             case TemplateFormatEnum.TextAndHtml:
                             case TemplateFormatEnum.Mime:
                                 msg.IsBodyHtml = true;

@@ -25,7 +25,7 @@ namespace QuariTo.AlbeNix.Email.Migration
 		{
 			// Migrates the recipient lookup points into the address-harvest setting. The existing
 			// list of lookup points is cleared first, so a rerun replaces them with the rows of
-			// this table. The PP4_FILTERS map must already be filled, because AD rows read it by
+			// this table. The PP4_FILTERS map must already be filled, because filter rows read it by
 			// indexer.
 			string strTableName = "PP4_RECIPVER";
 			_log.InfoFormat("Processing table {0}...", strTableName);
@@ -80,9 +80,9 @@ namespace QuariTo.AlbeNix.Email.Migration
 								string path = _path.str();
 								switch (type)
 								{
-									case RecipientLookupTypeEnum.AD:
+									case RecipientLookupTypeEnum.Filter:
 										{
-											// For AD rows, PATH holds the id of an old filter, not
+											// For filter rows, PATH holds the id of an old filter, not
 											// a path. A row whose PATH does not parse as an
 											// integer is skipped. It is skipped here rather than
 											// at the end of the loop because continue would bypass
