@@ -4,6 +4,8 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/install.sh || exit 1
 dotnet build AlbeNix.slnx -nologo -v q -clp:ErrorsOnly || exit 1
+# the Email installation's registry values (its install folder is bin/), which its programs read as they start
+bash scripts/setup-email.sh || exit 1
 export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 passed=0; failed=0; status=0; log=$(mktemp)
@@ -19,6 +21,8 @@ for dll in $(ls tests/*/*.Tests.csproj | sed 's#.*/\(.*\)\.csproj#bin/\1.dll#');
     # the runner ended without its summary (Mono itself aborted): that run counts for nothing, run it once more
     echo "$dll: no summary, running it again"
     run "$dll"
+    # no summary again: the assembly counts as one failure
+    [ -n "$line" ] || { echo "$dll: no summary after the second run, counted as failed"; failed=$((failed + 1)); }
   fi
   total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
   bad=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3/')

@@ -307,15 +307,18 @@ namespace QuariTo.AlbeNix.Archiver
 		}
 
 		/// <summary>
-		/// Installs the metadata database (its driver's scripts first, through the metadata storage
-		/// queue), then loads the extractors and scanners.
+		/// Installs the metadata database (its driver's scripts) during the start, so that a data
+		/// vault can be made as soon as a first start is done; when the database can't be reached
+		/// then, the scripts wait in the metadata storage queue. Then loads the extractors
+		/// and scanners, whose scripts go through the queue.
 		/// </summary>
 		public static void InitAllObjects()
 		{
 			XmlDocument install;
 			string lib = Path.Combine(RegistryAccess.GetPPAString(Constants.regMetaDataStorageDriverPathValueName), MetadataStorageDriverName + ".dll");
 			ComponentLoader.LoadSingleComponent(lib, Constants.MetadataStorageComponentNamespace, ComponentLoadMode.NewInstall, out install);
-			if (install != null && !MetaDataStorageQueueMonitor.Add(install))
+			if (install != null && (MetaDataStorageDriver.Store(MetaDataStorageConnectionString, install) & MetaStorageResult.Failed) != 0
+				&& !MetaDataStorageQueueMonitor.Add(install))
 				ErrorReporting.Report(ErrorCodeEnum.FailedToAddToMessageQueue, "Failed to add the metadata install scripts to the queue");
 			Log.Write("Metadata extractors loaded: " + MetaDataExtractorComponents.Length);
 			Log.Write("Anti-virus scanners loaded: " + AntiVirusComponents.Length);

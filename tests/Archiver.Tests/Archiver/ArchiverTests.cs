@@ -11,6 +11,7 @@ using Microsoft.CSharp;
 using QuariTo.AlbeNix.Archiver;
 using QuariTo.AlbeNix.Archiver.ConnectionStringParameters.Parameters;
 using QuariTo.AlbeNix.Archiver.Enums;
+using QuariTo.AlbeNix.Archiver.Queuing;
 using QuariTo.AlbeNix.Archiver.Resources;
 using QuariTo.AlbeNix.Archiver.XML;
 using QuariTo.Utils;
@@ -273,6 +274,20 @@ namespace QuariTo.AlbeNix.Archiver.Monitoring {
                 zf.GetInputStream(zf.GetEntry("b.bin")).CopyTo(b);
                 Assert.Equal(Data, b.ToArray());
             }
+        }
+    }
+
+    public class QueueMonitorTests
+    {
+        [Fact]
+        public void AMonitorThatNeverListenedStopsAtOnce()
+        {
+            // as the archiver's stop finds the queue of a stage that never started (no data vault yet)
+            QueueMonitor monitor = new QueueMonitor(@".\private$\albenix.tests.idle", false);
+            DateTime start = DateTime.Now;
+            monitor.StopListen();
+            Assert.Equal(MonitorStatus.Stopped, monitor.Status);
+            Assert.True(DateTime.Now - start < TimeSpan.FromSeconds(5));
         }
     }
 }

@@ -6,6 +6,11 @@ using System.Net.Sockets;
 using System.Threading;
 using Microsoft.Win32;
 using QuariTo.AlbeNix.Archiver;
+using Xunit;
+
+// Each directory fixture, like the service's, points the archiver's one registry key at its own
+// server: test classes of this assembly run one after another, never side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Archiver.Tests.Extractors
 {

@@ -37,13 +37,21 @@ namespace Archiver.Tests.Services
             }
             Environment.SetEnvironmentVariable("MONO_MESSAGING_PROVIDER", "Mono.Messaging.RabbitMQ.RabbitMQMessagingProvider,Mono.Messaging.RabbitMQ");
             Invoke("OnStart", new object[] { new string[0] });
-
-            int id, location;
-            string error, audit = XMLExImp.ToDocument(typeof(AuditDetails), new AuditDetails()).OuterXml;
-            Dictionary<string, object> values = new Dictionary<string, object> {
-                { "SERVER", MariaDb.Server }, { "DB", Vault }, { "USER", MariaDb.User }, { "PASSWORD", MariaDb.Password } };
-            Assert.True(new DataAccess().CreateDataVault("en", Vault, "test vault", "AlbeNix.Archiver.Data.Storage.MYSQL", values, audit, out id, out location, out error), error);
-            Config.DataVaultId = id;
+            try
+            {
+                int id, location;
+                string error, audit = XMLExImp.ToDocument(typeof(AuditDetails), new AuditDetails()).OuterXml;
+                Dictionary<string, object> values = new Dictionary<string, object> {
+                    { "SERVER", MariaDb.Server }, { "DB", Vault }, { "USER", MariaDb.User }, { "PASSWORD", MariaDb.Password } };
+                Assert.True(new DataAccess().CreateDataVault("en", Vault, "test vault", "AlbeNix.Archiver.Data.Storage.MYSQL", values, audit, out id, out location, out error), error);
+                Config.DataVaultId = id;
+            }
+            catch
+            {
+                // xunit disposes no fixture whose start failed: the service's queues stop here, else they keep the test process alive
+                Invoke("OnStop", null);
+                throw;
+            }
         }
 
         private void Invoke(string name, object[] args)
@@ -57,7 +65,7 @@ namespace Archiver.Tests.Services
             return (T)typeof(Service).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service);
         }
 
-        public static string DataFailedFolder { get { return Path.Combine(RegistryAccess.GetPPAString(Constants.regDataPath), "DataFailed"); } }
+        public static string DataFailedFolder { get { return QuariTo.AlbeNix.Archiver.Queues.DataFailedQueue.DataFailedFolder; } }
 
         public static bool WaitFor(Func<bool> condition, int seconds = 90)
         {

@@ -98,6 +98,12 @@ namespace QuariTo.AlbeNix.Archiver.Queuing
 
         public void StopListen()
         {
+            // A monitor that never listened has no read loop to wait for.
+            if (threadMain == null || !threadMain.IsAlive)
+            {
+                status = MonitorStatus.Stopped;
+                return;
+            }
             status = MonitorStatus.Stopping;
             // Waits for the read loop to finish its current pass. Once 30 s have passed without
             // the status reaching Stopped, an exception is thrown.
