@@ -8,8 +8,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     using System.Reflection;
     using Xceed.SmartUI.Controls.TreeView;
 
-    // The component class that AlbeNixEmailInstallation.LoadComponent creates from this DLL (written as 001's
-    // and 052's): the attachment types and their maps, kept in their own folder; no node of its own, they are picked in the rules.
+    // The component class that AlbeNixEmailInstallation.LoadComponent creates from this DLL,
+    // for the attachment types and their maps, kept in their own folder; no node of its own, they are picked in the rules.
     public class AlbeNixComponent : IAlbeNixEmailComponent
     {
         private IAlbeNixEmailInstallation _installation;

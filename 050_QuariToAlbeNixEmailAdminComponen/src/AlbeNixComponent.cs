@@ -8,8 +8,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     using System.Reflection;
     using Xceed.SmartUI.Controls.TreeView;
 
-    // The component class that AlbeNixEmailInstallation.LoadComponent creates from this DLL (written as 001's
-    // and 052's): the auto-replies node, whose taskpad lists the auto-replies of its folder.
+    // The component class that AlbeNixEmailInstallation.LoadComponent creates from this DLL,
+    // for the auto-replies node, whose taskpad lists the auto-replies of its folder.
     public class AlbeNixComponent : IAlbeNixEmailComponent
     {
         private IAlbeNixEmailInstallation _installation;

@@ -11,7 +11,7 @@ using DataRow = Xceed.Grid.DataRow;
 namespace QuariTo.AlbeNix.Email.Admin.Component
 {
 	/// <summary>
-	/// The list of a filter folder (written as 066's, shorter): its filters with name, type and
+	/// The list of a filter folder: its filters with name, type and
 	/// description; new (the filter wizard), properties and delete.
 	/// </summary>
 	public class ucDefTasklist : ucBaseTasklist

@@ -8,8 +8,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     using System.Reflection;
     using Xceed.SmartUI.Controls.TreeView;
 
-    // The component class that AlbeNixEmailInstallation.LoadComponent creates from this DLL (written as 001's
-    // and 052's): the language definitions (charsets), kept in their own folder; no node of its own, frmSelectLanguage lists them.
+    // The component class that AlbeNixEmailInstallation.LoadComponent creates from this DLL,
+    // for the language definitions (charsets), kept in their own folder; no node of its own, frmSelectLanguage lists them.
     public class AlbeNixComponent : IAlbeNixEmailComponent
     {
         private IAlbeNixEmailInstallation _installation;

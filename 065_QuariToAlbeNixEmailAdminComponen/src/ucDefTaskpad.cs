@@ -10,7 +10,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     using Xceed.SmartUI.Controls.MenuBar;
     using Xceed.SmartUI.Controls.ToolBar;
 
-    // The schedules node's taskpad (written as 001's): caption, description and the component properties.
+    // The schedules node's taskpad: caption, description and the component properties.
     public class ucDefTaskpad : Common.ucBaseTaskpad
     {
         // Fields

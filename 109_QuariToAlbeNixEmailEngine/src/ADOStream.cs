@@ -88,7 +88,7 @@ namespace QuariTo.AlbeNix.Email.Engine
                     {
                         this._stm.Close();
                     }
-                    // The ADODB stand-in is a plain .NET object, not a COM object.
+                    // Only COM objects are released; a managed object is left to the garbage collector.
                     if (Marshal.IsComObject(this._stm))
                         Marshal.FinalReleaseComObject(this._stm);
                 }

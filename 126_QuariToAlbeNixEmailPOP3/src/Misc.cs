@@ -187,7 +187,7 @@ namespace QuariTo.AlbeNix.Email.POP3
 						stream.Position = 0;
 						string strResult = stream.ReadText(-1);
 						stream.Close();
-						// The CDO and ADODB stand-ins are plain .NET objects, not COM objects.
+						// Only COM objects are released; a managed object is left to the garbage collector.
 						if (System.Runtime.InteropServices.Marshal.IsComObject(stream))
 							System.Runtime.InteropServices.Marshal.ReleaseComObject(stream);
 						stream = null;

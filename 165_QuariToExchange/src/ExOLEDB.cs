@@ -222,7 +222,7 @@ namespace QuariTo.Exchange
                     //Close the record.
                     record.Close();
                 //release the record.
-                // The ADODB stand-in is a plain .NET object, not a COM object.
+                // Only COM objects are released; a managed object is left to the garbage collector.
                 if (System.Runtime.InteropServices.Marshal.IsComObject(record))
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(record);
                 record = null;
@@ -271,7 +271,7 @@ namespace QuariTo.Exchange
                     //Close the record.
                     record.Close();
                 //release the record.
-                // The ADODB stand-in is a plain .NET object, not a COM object.
+                // Only COM objects are released; a managed object is left to the garbage collector.
                 if (System.Runtime.InteropServices.Marshal.IsComObject(record))
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(record);
                 record = null;
@@ -411,7 +411,7 @@ namespace QuariTo.Exchange
                     //Close the record.
                     recordset.Close();
                 //release the record.
-                // The ADODB stand-in is a plain .NET object, not a COM object.
+                // Only COM objects are released; a managed object is left to the garbage collector.
                 if (System.Runtime.InteropServices.Marshal.IsComObject(recordset))
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(recordset);
                 recordset = null;
@@ -455,7 +455,7 @@ namespace QuariTo.Exchange
             catch
             {
                 //The connection failed, return false.
-                // The ADODB stand-in is a plain .NET object, not a COM object.
+                // Only COM objects are released; a managed object is left to the garbage collector.
                 if (System.Runtime.InteropServices.Marshal.IsComObject(connection))
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(connection);
                 connection = null;
@@ -613,7 +613,7 @@ namespace QuariTo.Exchange
                         //Close the connection.
                         _connection.Close();
                     //release the connection.
-                    // The ADODB stand-in is a plain .NET object, not a COM object.
+                    // Only COM objects are released; a managed object is left to the garbage collector.
                     if (System.Runtime.InteropServices.Marshal.IsComObject(_connection))
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(_connection);
                     _connection = null;

@@ -102,7 +102,7 @@ namespace AlbeNix.Archiver.Metadata.Extractor.Office
 							// ReleaseComObject then frees the COM object on this thread rather
 							// than waiting for the finalizer.
 							oleDoc.Close(false);
-							// The DSOFile stand-in is a plain .NET object, not a COM object.
+							// Only COM objects are released; a managed object is left to the garbage collector.
 							if (Marshal.IsComObject(oleDoc))
 								Marshal.ReleaseComObject(oleDoc);
 							oleDoc = null;
