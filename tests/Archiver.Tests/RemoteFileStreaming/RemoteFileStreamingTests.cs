@@ -15,8 +15,9 @@ namespace Archiver.Tests.RemoteFileStreaming
 
         static RemoteFileStreamingTests()
         {
-            // As the archiver service does: its own server channel, the factory registered on it.
-            ChannelServices.RegisterChannel(new TcpServerChannel("AlbeNix Archiver", Port), false);
+            // As the archiver service does: its own server channel, the factory registered on it. The channel
+            // has a name of its own: the service's fixture leaves the service's "AlbeNix Archiver" registered.
+            ChannelServices.RegisterChannel(new TcpServerChannel("AlbeNix Archiver file streaming test", Port), false);
             Assert.True(Server.Register(Port, false));
             Assert.True(Client.RegisterChannel());
         }
