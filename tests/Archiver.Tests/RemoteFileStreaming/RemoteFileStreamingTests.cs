@@ -15,11 +15,12 @@ namespace Archiver.Tests.RemoteFileStreaming
 
         static RemoteFileStreamingTests()
         {
-            // As the archiver service does: its own server channel, the factory registered on it. The channel
-            // has a name of its own: the service's fixture leaves the service's "AlbeNix Archiver" registered.
+            // As the archiver service does: its own server channel, the factory registered on it. The service's
+            // fixture, in this process too, may have registered the factory (served on every channel) and a
+            // client channel already, and leaves its "AlbeNix Archiver" channel: this channel has a name of its own.
             ChannelServices.RegisterChannel(new TcpServerChannel("AlbeNix Archiver file streaming test", Port), false);
-            Assert.True(Server.Register(Port, false));
-            Assert.True(Client.RegisterChannel());
+            Server.Register(Port, false);
+            Client.RegisterChannel();
         }
 
         private static int FreePort()
