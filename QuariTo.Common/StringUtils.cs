@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -91,15 +92,17 @@ namespace QuariTo.Common
         }
 
         /// <summary>
-        /// Maps each character to its complement, so that an ascending sort of the results
-        /// orders the originals descending.
+        /// A key whose ascending sort under the current culture (a SortedDictionary's default
+        /// comparer) orders the originals descending: the complement of each byte of the
+        /// culture's sort key as three digits, ended by a 'z' that sorts after every digit, so a
+        /// longer key comes first and a tie suffix keeps the entry beside its twin.
         /// </summary>
         public static string ReverseSortString(string s)
         {
             if (s == null) return null;
-            char[] c = s.ToCharArray();
-            for (int i = 0; i < c.Length; i++) c[i] = (char)(char.MaxValue - c[i]);
-            return new string(c);
+            StringBuilder sb = new StringBuilder();
+            foreach (byte b in CultureInfo.CurrentCulture.CompareInfo.GetSortKey(s).KeyData) sb.Append((255 - b).ToString("000"));
+            return sb.Append('z').ToString();
         }
 
         public static string ReverseString(string s)

@@ -276,7 +276,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 _id = id;
                 _date = date;
                 _processTime = processTime;
-                _ipAddress = ipAddress;
+                // A copy: IPAddress.None and the other shared addresses are of a type that Mono can't serialize.
+                _ipAddress = ipAddress == null ? null : new IPAddress(ipAddress.GetAddressBytes());
                 _sender = sender;
                 _recipients = recipients;
                 _subject = subject;

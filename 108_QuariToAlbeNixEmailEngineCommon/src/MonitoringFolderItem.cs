@@ -163,6 +163,8 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
                             while (xr.Read());
                         }                        
                     }
+                    // A copy: IPAddress.Any and None are of a type that Mono can't serialize.
+                    _ipAddress = new IPAddress(_ipAddress.GetAddressBytes());
                 }                             
             }
 

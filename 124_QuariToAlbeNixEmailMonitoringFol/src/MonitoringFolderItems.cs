@@ -1155,7 +1155,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
 												}
 												else
 												{
-													hl.Add( mfi.InstallationId , DateTime.Now , new TimeSpan( 0 ) , IPAddress.None , new AlbeNixUser( mfi.Sender ) , new AlbeNixUserList( mfi.Recipients ), mfi.Subject , mfi.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Unknown , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( mfi.EmlFileName , ".pp" ) ) ) );
+													hl.Add( mfi.InstallationId , DateTime.Now , new TimeSpan( 0 ) , new IPAddress( IPAddress.None.GetAddressBytes() ) , new AlbeNixUser( mfi.Sender ) , new AlbeNixUserList( mfi.Recipients ), mfi.Subject , mfi.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Unknown , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( mfi.EmlFileName , ".pp" ) ) ) );
 													File.Delete( Path.ChangeExtension( mfi.EmlFileName , ".pp" ) );
 												}
 												break;
@@ -1168,7 +1168,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
 												// On Intermail versions, the history entry is
 												// written only when rules are skipped, but the .pp
 												// is always copied to the gateway pickup path.
-												if ( !processRules ) hl.Add( mfi.InstallationId , DateTime.Now , new TimeSpan( 0 ) , IPAddress.None , new AlbeNixUser( mfi.Sender ) , new AlbeNixUserList( mfi.Recipients ), mfi.Subject , mfi.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Unknown , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( mfi.EmlFileName , ".pp" ) ) ) );
+												if ( !processRules ) hl.Add( mfi.InstallationId , DateTime.Now , new TimeSpan( 0 ) , new IPAddress( IPAddress.None.GetAddressBytes() ) , new AlbeNixUser( mfi.Sender ) , new AlbeNixUserList( mfi.Recipients ), mfi.Subject , mfi.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Unknown , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( mfi.EmlFileName , ".pp" ) ) ) );
                         File.Copy( Path.ChangeExtension( mfi.EmlFileName, ".pp" ) , ppsrc , true );
                         break;
 										}
@@ -1301,7 +1301,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
 												}
 												else
 												{
-													hl.Add( mfi.InstallationId , DateTime.Now , new TimeSpan( 0 ) , IPAddress.None , new AlbeNixUser( mfi.Sender ) , new AlbeNixUserList( mfi.Recipients ), mfi.Subject , mfi.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Unknown , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( mfi.EmlFileName , ".pp" ) ) ) );
+													hl.Add( mfi.InstallationId , DateTime.Now , new TimeSpan( 0 ) , new IPAddress( IPAddress.None.GetAddressBytes() ) , new AlbeNixUser( mfi.Sender ) , new AlbeNixUserList( mfi.Recipients ), mfi.Subject , mfi.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Unknown , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( mfi.EmlFileName , ".pp" ) ) ) );
 												}
 												break;
 
@@ -1310,7 +1310,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
                       case ( MailServerVersionEnum.Intermail80 ):  
                         outFileName = Path.Combine( mfi.PickupPath , string.Format( "{0}.eml" , mfi.Guid ) );
                         ppsrc = Path.Combine( ProductInformation.GetPath( _localComputer.ProductType , AlbeNixPathEnum.MailGatewayPickupPath ) , string.Format( "{0}.pp" , mfi.Guid ) );
-												if ( !processRules ) hl.Add( mfi.InstallationId , DateTime.Now , new TimeSpan( 0 ) , IPAddress.None , new AlbeNixUser( mfi.Sender ) , new AlbeNixUserList( mfi.Recipients ), mfi.Subject , mfi.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Unknown , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( mfi.EmlFileName , ".pp" ) ) ) );
+												if ( !processRules ) hl.Add( mfi.InstallationId , DateTime.Now , new TimeSpan( 0 ) , new IPAddress( IPAddress.None.GetAddressBytes() ) , new AlbeNixUser( mfi.Sender ) , new AlbeNixUserList( mfi.Recipients ), mfi.Subject , mfi.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Unknown , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( mfi.EmlFileName , ".pp" ) ) ) );
                         File.Copy( Path.ChangeExtension( mfi.EmlFileName, ".pp" ) , ppsrc , true );
                         break;
 										}
@@ -1392,7 +1392,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
 											AddMoveFolderAction( user , machine , item , monitoringFolderSrc.Name , monitoringFolderDst.Id , monitoringFolderDst.Name );
 											// History is written before the files move, because it
 											// reads the .pp at the source path.
-											hl.Add( item.InstallationId , DateTime.Now , new TimeSpan( 0 ) , IPAddress.None , new AlbeNixUser( item.Sender ) , new AlbeNixUserList( item.Recipients ), item.Subject , item.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolderSrc.Name , HistoryToActionEnum.Move , monitoringFolderDst.Name , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( item.EmlFileName , ".pp" ) ) ) );
+											hl.Add( item.InstallationId , DateTime.Now , new TimeSpan( 0 ) , new IPAddress( IPAddress.None.GetAddressBytes() ) , new AlbeNixUser( item.Sender ) , new AlbeNixUserList( item.Recipients ), item.Subject , item.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolderSrc.Name , HistoryToActionEnum.Move , monitoringFolderDst.Name , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( item.EmlFileName , ".pp" ) ) ) );
 
 											string outFileName = Path.Combine( monitoringFolderDst.Path , Path.GetFileName( item.EmlFileName ) );
 
@@ -1413,7 +1413,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
 										else //move copy of full message
 										{
 											AddMoveFolderAction( user , machine , item , monitoringFolderSrc.Name , monitoringFolderDst.Id , monitoringFolderDst.Name );
-											hl.Add( item.InstallationId , DateTime.Now , new TimeSpan( 0 ) , IPAddress.None , new AlbeNixUser( item.Sender ) , new AlbeNixUserList( item.Recipients ), item.Subject , item.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolderSrc.Name , HistoryToActionEnum.Move , monitoringFolderDst.Name , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( item.EmlFileName , ".pp" ) ) ) );
+											hl.Add( item.InstallationId , DateTime.Now , new TimeSpan( 0 ) , new IPAddress( IPAddress.None.GetAddressBytes() ) , new AlbeNixUser( item.Sender ) , new AlbeNixUserList( item.Recipients ), item.Subject , item.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolderSrc.Name , HistoryToActionEnum.Move , monitoringFolderDst.Name , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( item.EmlFileName , ".pp" ) ) ) );
 
 											string outFileName = Path.Combine( monitoringFolderDst.Path , Path.GetFileName( item.EmlFileName ) );
 
@@ -1509,7 +1509,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
 										if ( recipients == null || mfi.Recipients.AllExists( recipients ) ) //full message
 										{
 											AddDeleteFolderAction( user , machine , item , monitoringFolder.Name );
-											hl.Add( item.InstallationId , DateTime.Now , new TimeSpan( 0 ) , IPAddress.None , new AlbeNixUser( item.Sender ) , new AlbeNixUserList( item.Recipients ), item.Subject , item.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Delete , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( item.EmlFileName , ".pp" ) ) ) );
+											hl.Add( item.InstallationId , DateTime.Now , new TimeSpan( 0 ) , new IPAddress( IPAddress.None.GetAddressBytes() ) , new AlbeNixUser( item.Sender ) , new AlbeNixUserList( item.Recipients ), item.Subject , item.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Delete , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( item.EmlFileName , ".pp" ) ) ) );
 
 											// delete <guid>.eml
 											File.Delete( item.EmlFileName );
@@ -1528,7 +1528,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
 										else //copy of full message
 										{
 											AddDeleteFolderAction( user , machine , item , monitoringFolder.Name );
-											hl.Add( item.InstallationId , DateTime.Now , new TimeSpan( 0 ) , IPAddress.None , new AlbeNixUser( item.Sender ) , new AlbeNixUserList( item.Recipients ), item.Subject , item.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Delete , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( item.EmlFileName , ".pp" ) ) ) );
+											hl.Add( item.InstallationId , DateTime.Now , new TimeSpan( 0 ) , new IPAddress( IPAddress.None.GetAddressBytes() ) , new AlbeNixUser( item.Sender ) , new AlbeNixUserList( item.Recipients ), item.Subject , item.SizeKB , HistoryFromActionEnum.Unknown , monitoringFolder.Name , HistoryToActionEnum.Delete , "" , "" , BinarySerialize.ToBuffer( System.IO.File.ReadAllText( Path.ChangeExtension( item.EmlFileName , ".pp" ) ) ) );
 
 											// del <guid>.cache
 											if ( File.Exists( Path.ChangeExtension( mfi.EmlFileName , ".cache" ) ) ) File.Delete( Path.ChangeExtension( item.EmlFileName , ".cache" ) );

@@ -35,7 +35,7 @@ namespace QuariTo.AlbeNix.Email.WebManager
             ActiveLink = "BlackList";
 
 			// Set status bar details
-			IsForAdminPage = (CurrentUserPermissions.Type == AdminUserPermissionsTypeEnum.None) && (!SimpleUserMode);
+			IsForAdminPage = (CurrentUserPermissions.Type == AdminUserPermissionsTypeEnum.Administrator) && (!SimpleUserMode);
 			IDomainUser user = CurrentUserPermissions.User;
 			statusBar.LoggedUser.Text = String.Format("{0}\\{1}", user.Domain, user.User);
 			
@@ -52,8 +52,8 @@ namespace QuariTo.AlbeNix.Email.WebManager
 				ConnectToMonitorObject();
 
 				// Only non-admin users are checked here, and only when they may add neither emails
-				// nor domains; admins (type None) always pass.
-				if (CurrentUserPermissions.Type != AdminUserPermissionsTypeEnum.None && !Options.BlacklistEmail && !Options.BlacklistDomain)
+				// nor domains; administrators always pass.
+				if (CurrentUserPermissions.Type != AdminUserPermissionsTypeEnum.Administrator && !Options.BlacklistEmail && !Options.BlacklistDomain)
 				{
 					ErrorMessage = ru.GetString("NoAuthorization");
 					Response.Redirect("Error.aspx", true);
@@ -100,7 +100,7 @@ namespace QuariTo.AlbeNix.Email.WebManager
 						// Permission checks apply per entry to non-admin users only; the first
 						// entry that is not allowed sends the whole request to the error page, and
 						// nothing is submitted.
-						if (CurrentUserPermissions.Type != AdminUserPermissionsTypeEnum.None)
+						if (CurrentUserPermissions.Type != AdminUserPermissionsTypeEnum.Administrator)
 						{
 							if(!Options.BlacklistDomain)
 							{

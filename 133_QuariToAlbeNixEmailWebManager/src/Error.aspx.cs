@@ -34,7 +34,7 @@ namespace QuariTo.AlbeNix.Email.WebManager
 			SetCulture();
 			ResourceUtils ru = new ResourceUtils((System.Resources.ResourceManager)Application["RM"]);
 			
-			IsForAdminPage = CurrentUserPermissions.Type == AdminUserPermissionsTypeEnum.None;
+			IsForAdminPage = CurrentUserPermissions.Type == AdminUserPermissionsTypeEnum.Administrator;
 			IDomainUser user = (IDomainUser)Session["CurrentUser"];
 			// The session user may be missing, for example after the session ends, so the status
 			// bar is left blank then.

@@ -197,7 +197,7 @@ namespace QuariTo.AlbeNix.Email.WebManager
             Session["CacheHistoryMessages"] = null;
             
             // Check if user is allowed to see this page
-			IsForAdminPage = (CurrentUserPermissions.Type == AdminUserPermissionsTypeEnum.None);
+			IsForAdminPage = (CurrentUserPermissions.Type == AdminUserPermissionsTypeEnum.Administrator);
 			LastVisitedPage = "EventHistory.aspx";
             
             // Set the active hyperlink
@@ -242,8 +242,8 @@ namespace QuariTo.AlbeNix.Email.WebManager
 			{
 				ConnectToMonitorObject();
 				
-				// Only admins (type None) may stay; everyone else goes to the main page.
-				if (CurrentUserPermissions.Type != AdminUserPermissionsTypeEnum.None)
+				// Only administrators may stay; everyone else goes to the main page.
+				if (CurrentUserPermissions.Type != AdminUserPermissionsTypeEnum.Administrator)
 				{
 					Response.Redirect("WebManager.aspx", true);
 				}

@@ -101,6 +101,33 @@ namespace Email.Tests.Services
         }
 
         [Fact]
+        public void MonitoringFolderEntryWithoutAddressCrossesRemoting()
+        {
+            DataSessionManager dsm = Open("AlbeNixHistory.edb", AlbeNixDB.CreateHistoryDatabase);
+            // as a monitoring folder action records it: no IP address
+            new HistoryListEx(_log, dsm).Add(1, DateTime.Now, TimeSpan.Zero, IPAddress.None, new AlbeNixUser(new EmailAddress("ann@example.com")), new AlbeNixUserList(),
+                "held", 3, HistoryFromActionEnum.Unknown, "Quarantine", HistoryToActionEnum.Unknown, "", "", null);
+
+            // read back from the database and copied by the formatter that remoting uses
+            IList<IHistoryEx> items = new HistoryListEx(_log, dsm).Items(1, 0, 10);
+            IHistoryEx entry = Assert.Single((IList<IHistoryEx>)BinarySerialize.ToObject(BinarySerialize.ToBuffer(items)));
+            Assert.Equal("", ((IHistoryExWebSafe)entry).IpAddressWebSafe);
+        }
+
+        [Fact]
+        public void DescendingSortBySenderIsTheAscendingReversed()
+        {
+            HistoryListEx history = new HistoryListEx(_log, Open("AlbeNixHistory.edb", AlbeNixDB.CreateHistoryDatabase));
+            foreach (string sender in new[] { "dave", "bob", "zed", "Carol", "alice", "carol", "bobby", "bob" })
+                history.Add(1, DateTime.Now, TimeSpan.Zero, IPAddress.Loopback, new AlbeNixUser(new EmailAddress(sender + "@example.com")), new AlbeNixUserList(),
+                    "s", 3, HistoryFromActionEnum.Unknown, "", HistoryToActionEnum.Unknown, "", "", null);
+
+            string[] ascending = history.Items(1, 0, -1, HistorySortColumnEnum.Sender, GenericSortDirectionEnum.Asc).Select(h => h.Sender.Address).ToArray();
+            Assert.Equal("alice@example.com", ascending[0]);
+            Assert.Equal(Enumerable.Reverse(ascending), history.Items(1, 0, -1, HistorySortColumnEnum.Sender, GenericSortDirectionEnum.Desc).Select(h => h.Sender.Address));
+        }
+
+        [Fact]
         public void EngineActionsAreDescribedAndFoundByTheirText()
         {
             HistoryListEx history = new HistoryListEx(_log, Open("AlbeNixHistory.edb", AlbeNixDB.CreateHistoryDatabase));

@@ -62,5 +62,17 @@ namespace Signatures.Tests.Events
             Assert.Equal(new[] { "second", "first" }, reloaded.Items(1, 0, -1).Select(e => e.Description));
             Assert.Equal(new byte[] { 1 }, reloaded.Items(1, 0, 1)[0].Data);
         }
+
+        [Fact]
+        public void DescendingSortByMessageIsTheAscendingReversed()
+        {
+            EventListEx events = new EventListEx(new Log("EventListExTests", Path.Combine(_dir, "events.xml"), "1MB", LogFormatEnum.Xml), _dsm);
+            foreach (string text in new[] { "dave", "bob", "zed", "Carol", "alice", "carol", "bobby", "bob" })
+                events.Add(1, DateTime.Now, AlbeNixComponentEnum.Outlook, EventTypeEnum.Information, text, null);
+
+            string[] ascending = events.Items(1, 0, -1, EventSortColumnEnum.Message, GenericSortDirectionEnum.Ascending).Select(e => e.Description).ToArray();
+            Assert.Equal("alice", ascending[0]);
+            Assert.Equal(Enumerable.Reverse(ascending), events.Items(1, 0, -1, EventSortColumnEnum.Message, GenericSortDirectionEnum.Descending).Select(e => e.Description));
+        }
     }
 }

@@ -62,7 +62,7 @@ namespace Email.Tests.Admin
         }
 
         [Fact]
-        public void ADirectoryLookupPointFromTheWizardIsListedWithItsTypeAndOpensItsPage()
+        public void ADirectoryLookupPointFromTheWizardIsListedWithItsTypeAndEditedInItsProperties()
         {
             using (RuleWizard wizard = new RuleWizard(_component))
             {
@@ -76,10 +76,31 @@ namespace Email.Tests.Admin
                 Assert.True(wizard.Dialogs.Count == 0, string.Join("\n", wizard.Dialogs));
             }
 
-            Xceed.Grid.GridControl grid = RuleWizard.Field<Xceed.Grid.GridControl>(DialogAnswer.OpenTaskpad(_component), "gridItems");
+            ucBaseTaskpad taskpad = DialogAnswer.OpenTaskpad(_component);
+            Xceed.Grid.GridControl grid = RuleWizard.Field<Xceed.Grid.GridControl>(taskpad, "gridItems");
             Xceed.Grid.DataRow row = grid.DataRows.Cast<Xceed.Grid.DataRow>().Single(r => r.Cells["TYPE"].Value as string == ResourceUtils.GetString("PP4_ANTISPAM_TASKLIST_RECIPVER_TYPE_AD"));
             Assert.Equal(ResourceUtils.GetString("PP4_ANTISPAM_TASKLIST_RECIPVER_DESCRIPTION_COMPUTERANDPATH", "dc1.example.org", "OU=Staff,DC=example,DC=org"), row.Cells["PATH"].Value);
             Assert.IsType<R.ucStep2_AD>(_component.GetPropertyPages(((IRecipientLookup)row.Tag).Type)[0]);
+
+            // Edit: the properties dialog opens on the point, and OK stores the changed server
+            using (Form host = new Form())
+            using (DialogCloser dialogs = new DialogCloser())
+            using (new DialogAnswer("frmProperties", f =>
+            {
+                RuleWizard.Field<WinTextBox>(RuleWizard.Field<WinPanel>(f, "panelData").Controls.OfType<R.ucStep2_AD>().Single(), "txtServer").Text = "dc2.example.org";
+                DialogCloser.Click(f, "btnOK_Click");
+            }))
+            {
+                host.Controls.Add(taskpad);
+                host.Show();
+                grid.SelectedRows.Clear();
+                grid.SelectedRows.Add(row);
+                DialogAnswer.Click(taskpad, "btnProperties_Click");
+                Assert.True(dialogs.Dialogs.Count == 0, string.Join("\n", dialogs.Dialogs));
+            }
+            using (TableSettings settings = new TableSettings(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+                Assert.Equal("dc2.example.org", ((IAddressHarvest)settings.GetSettingByName("PPE_AS_HARVEST").Data).LookupPoints.Cast<IRecipientLookup>()
+                    .Single(p => p.Guid == ((IRecipientLookup)row.Tag).Guid).Server);
         }
     }
 }
