@@ -63,10 +63,11 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 					listUsers.Items.Add(u);
 		}
 
-		private void Add(UserTypeEnum type, string name, string email)
+		// As group expansion stores a member: the account is the login name (a group's id), the path its domain.
+		private void Add(UserTypeEnum type, string name, string email, string account, string domain)
 		{
 			listUsers.Items.Add(new TableRuleUser.RuleUser(Installation, ItemDataList.Object as IRule, -1, type, RuleUserScopeEnum.Include,
-				name, Guid.NewGuid(), email, email, UserPathTypeEnum.GoogleApps, null, null, null, PathScopeEnum.Unknown, UserOptionsEnum.None,
+				name, Guid.NewGuid(), email, account, UserPathTypeEnum.GoogleApps, null, domain, null, PathScopeEnum.Unknown, UserOptionsEnum.None,
 				new UserModification(Installation.User), new UserModification(Installation.User)));
 		}
 
@@ -78,7 +79,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 				MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_GOOGLEAPPS_WIZARD_STEP1_VALIDATION_INVALIDADDRESS", address), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
-			Add(UserTypeEnum.User, address, address);
+			QuariTo.Common.EmailAddress parsed = new QuariTo.Common.EmailAddress(address);
+			Add(UserTypeEnum.User, address, address, parsed.EmailLocalPart, parsed.EmailDomain);
 			txtAddress.Text = "";
 		}
 
@@ -96,7 +98,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 				if (frm.ShowDialog(FindForm()) != DialogResult.OK)
 					return;
 				foreach (GoogleAppsObject o in frm.SelectedObjects)
-					Add(o.Type == GoogleAppsObjectTypeEnum.Group ? UserTypeEnum.Group : UserTypeEnum.User, o.Name, o.EmailAddress);
+					Add(o.Type == GoogleAppsObjectTypeEnum.Group ? UserTypeEnum.Group : UserTypeEnum.User, o.Name, o.EmailAddress, o.Id, o.Domain);
 			}
 		}
 

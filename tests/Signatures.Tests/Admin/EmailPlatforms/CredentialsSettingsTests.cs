@@ -88,13 +88,14 @@ namespace Signatures.Tests.Admin.EmailPlatforms
         }
 
         [Fact]
-        public void TheOffice365SettingsShowTheStoredAdministratorAccount()
+        public void TheOffice365AccountSignedInWithOkIsStoredAndShownAgain()
         {
-            // the account as the page stores it (OK checks it against Office 365, which can't be reached here)
-            IAlbeNixSignaturesInstallation installation = _f.Connected();
-            using (TableSettings settings = new TableSettings(installation, installation.AlbeNixComputer.Pipes.Configuration))
-                settings.UpdateSetting(installation.User, SettingTypeEnum.Global, "PPS_OFFICE365_OPTIONS", SettingVersionEnum.Version2,
-                    new Office365Options((Uri)null, new Credentials(CredentialsTypeEnum.Basic, "admin@corp.example", "secret")));
+            Settings("AlbeNix.Signatures.Admin.Component.Office365.dll", (page, properties) =>
+            {
+                Field<Control>(page, "txtUser").Text = "admin@corp.example";
+                Field<Control>(page, "txtPassword").Text = "secret";
+                Field<Button>(properties, "btnOK").PerformClick();
+            });
 
             string shown = null;
             Settings("AlbeNix.Signatures.Admin.Component.Office365.dll", (page, properties) =>
@@ -103,6 +104,7 @@ namespace Signatures.Tests.Admin.EmailPlatforms
                 Field<Button>(properties, "btnCancel").PerformClick();
             });
 
+            Assert.Equal("admin@corp.example", ((IOffice365Options)Setting("PPS_OFFICE365_OPTIONS").Data).Credentials.UserName);
             Assert.Equal("admin@corp.example", shown);
         }
     }

@@ -76,6 +76,9 @@ namespace Signatures.Tests.Admin.GoogleApps
                 Assert.Equal("Google", rule.NewTemplate.Name);
                 IRuleUser user = Assert.Single(ruleUsers.RuleUsers(rule));
                 Assert.Equal("jane.doe@example.com", user.EmailAddress);
+                // as group expansion stores a member: the engine asks for the profile and the signature by login name
+                Assert.Equal("jane.doe", user.AccountName);
+                Assert.Equal("example.com", user.Path);
                 Assert.Equal(UserPathTypeEnum.GoogleApps, user.PathType);
             }
         }
