@@ -70,17 +70,16 @@ foreach (var kv in new string[,] { {\"LdapServer\", \"127.0.0.1:$ldapport\"}, {\
 QuariTo.Utils.RegistryAccess.SetPPAValue(\"SmtpServerPort\", ${ALBENIX_SMTP_PORT:-2525});"
 
 [ "${1:-}" = servers ] && exit 0
-# the archiver's start lines in its log (the logger's file under logs/), which OnStart writes last
-starts() { find "$data/logs" -name Archiver.Service.log -exec cat {} + 2>/dev/null | grep -e "Service: Service started" -e "ERROR while starting service" || true; }
-before=$(starts | wc -l)
+# the archiver's start lines in its log (the logger's file under logs/) since $since, which OnStart writes last
+starts() { find "$data/logs" -name Archiver.Service.log -exec cat {} + 2>/dev/null | grep -e "Service: Service started" -e "ERROR while starting service" | awk -v t="$since" '$1 " " $2 >= t' || true; }
 for s in "monitor AlbeNix.Archiver.Monitoring.Service" "archiver AlbeNix.Archiver.Service"; do
   set -- $s
   [ -f "$data/$1.lock" ] && kill -0 "$(cat "$data/$1.lock")" 2>/dev/null && continue
-  rm -f "$data/$1.lock"
+  rm -f "$data/$1.lock"; since=$(date '+%F %T')
   mono-service -l:"$data/$1.lock" -d:"$data/logs" -m:"$2" "$bin/$2.exe"
   [ "$1" = archiver ] || continue
   # ready when the service has started (it installs the metadata database first), not when its port opens
-  for _ in $(seq 240); do [ "$(starts | wc -l)" -gt "$before" ] && break; sleep 0.5; done
-  starts | tail -n +$((before + 1)) | grep -q "Service started" || { echo "the archiver service did not start (see $data/logs)" >&2; exit 1; }
+  for _ in $(seq 240); do [ -n "$(starts)" ] && break; sleep 0.5; done
+  starts | grep -q "Service started" || { echo "the archiver service did not start (see $data/logs)" >&2; exit 1; }
 done
 echo "Archiver on tcp://127.0.0.1:$port, monitoring service running (logs in $data/logs)"
