@@ -627,8 +627,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
             IMonitoringFolder mon;
             switch (_primaryAction) {
                case GenericPrimaryActionEnum.Reject:
-                  // Reject is described with the DELETE resource text.
-                  return (ResourceUtils.GetString("PP4_CATEGORIES_TASKPAD_PRIACT_DELETE"));
+                  // An anti-spam category rejects with its code and message; an anti-virus one, which has none, deletes.
+                  return (ResourceUtils.GetString(_type == GenericActionTypeEnum.AntiSpamCategory ? "PP4_CATEGORIES_WIZARD_STEP1_RADIOREJECT" : "PP4_CATEGORIES_TASKPAD_PRIACT_DELETE"));
                case GenericPrimaryActionEnum.Redirect:
                   return (ResourceUtils.GetString("PP4_CATEGORIES_TASKPAD_PRIACT_REDIRECT", _primaryActionData));
                case GenericPrimaryActionEnum.MoveToFolder:

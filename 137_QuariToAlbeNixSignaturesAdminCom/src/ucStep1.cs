@@ -95,6 +95,22 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 			}
 			using (frmSelectGoogleAppsUser frm = new frmSelectGoogleAppsUser(credentials))
 			{
+				// The users already chosen are left out; with Shift held the list is read past the cache.
+				try
+				{
+					using (new QuariTo.Common.SleepCursor(FindForm()))
+					{
+						List<object> chosen = new List<object>();
+						foreach (object u in listUsers.Items)
+							chosen.Add(u);
+						frm.FillList(chosen, Control.ModifierKeys != Keys.Shift && Installation.GetSystemParameter("SYS_GOOGLEAPPS_USER_CACHE", false));
+					}
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_GOOGLEAPPS_WIZARD_STEP1_FAILED_TO_READ_USERS", ex.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 				if (frm.ShowDialog(FindForm()) != DialogResult.OK)
 					return;
 				foreach (GoogleAppsObject o in frm.SelectedObjects)

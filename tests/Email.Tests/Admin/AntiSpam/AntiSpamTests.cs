@@ -58,7 +58,11 @@ namespace Email.Tests.Admin
                 Assert.Equal("X-Spam", saved.SecActionHeader.Name);
                 Assert.Equal(_component.ParentFolder.Id, saved.Folder.Id);
             }
-            Assert.Contains("Reject spam", DialogAnswer.Listed(DialogAnswer.OpenTaskpad(_component)));
+            // the list's primary action column: a reject for the anti-spam category, a delete for an anti-virus one
+            Xceed.Grid.GridControl grid = RuleWizard.Field<Xceed.Grid.GridControl>(DialogAnswer.OpenTaskpad(_component), "gridItems");
+            Assert.Equal("Reject", grid.DataRows.Cast<Xceed.Grid.DataRow>().Single(r => (string)r.Cells["NAME"].Value == "Reject spam").Cells["PRI_ACT"].Value);
+            TableGenericAction.GenericAction virus = new TableGenericAction.GenericAction { Type = GenericActionTypeEnum.AntiVirusCategory, PrimaryAction = GenericPrimaryActionEnum.Reject };
+            Assert.Equal("Delete", virus.PrimaryActionDescription(null));
         }
 
         [Fact]

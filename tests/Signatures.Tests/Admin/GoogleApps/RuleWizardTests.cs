@@ -5,6 +5,8 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using Google.GData.Apps;
+using QuariTo.Common;
 using QuariTo.AlbeNix.Signatures.Admin.Common;
 using QuariTo.AlbeNix.Signatures.Common;
 using QuariTo.AlbeNix.Signatures.Data.Common;
@@ -34,6 +36,31 @@ namespace Signatures.Tests.Admin.GoogleApps
             Application.DoEvents();
         }
 
+        // Browse... lists the domain's users and groups, less those already chosen, and adds the picked ones.
+        private static string[] Browse(ucBaseWizard users)
+        {
+            string[] listed = null;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    frmSelectGoogleAppsUser picker = Application.OpenForms.OfType<frmSelectGoogleAppsUser>().FirstOrDefault();
+                    if (picker == null) return;
+                    timer.Stop();
+                    Xceed.Grid.GridControl grid = (Xceed.Grid.GridControl)Field(picker, "gridItems");
+                    listed = grid.DataRows.Cast<Xceed.Grid.DataRow>().Select(r => (string)r.Cells["EMAIL"].Value).ToArray();
+                    foreach (Xceed.Grid.DataRow row in grid.DataRows)
+                        grid.SelectedRows.Add(row);
+                    ((Button)Field(picker, "btnOK")).PerformClick();
+                    if (picker.DialogResult != DialogResult.OK)
+                        picker.Close();
+                };
+                timer.Start();
+                users.GetType().GetMethod("Browse", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(users, null);
+            }
+            return listed;
+        }
+
         // The component is licensed, so the console does not list it without a key: it is loaded by
         // file name as the console's loader does and its wizard is run on the connected installation.
         [Fact]
@@ -48,14 +75,22 @@ namespace Signatures.Tests.Admin.GoogleApps
             IAlbeNixSignaturesComponent component = (IAlbeNixSignaturesComponent)Activator.CreateInstance(
                 assembly.GetType("QuariTo.AlbeNix.Signatures.Admin.Component.AlbeNixComponent"), installation, new Node());
             Assert.False(component.LicenseIsValid);
+            using (TableSettings settings = new TableSettings(installation, pipe))
+                settings.UpdateSetting(installation.User, SettingTypeEnum.Global, "PPS_GOOGLEAPPS_OPTIONS", SettingVersionEnum.Version1,
+                    new GoogleAppsOptions("wizard.example", new Credentials(CredentialsTypeEnum.Password, "admin@wizard.example", "secret")));
+            AppsService domain = new AppsService("wizard.example", "admin@wizard.example", "secret");
+            domain.CreateUser("jane.doe", "Jane", "Doe", "x");
+            domain.CreateUser("tom.hill", "Tom", "Hill", "x");
+            domain.Groups.CreateGroup("sales@wizard.example", "Sales", "", "");
 
             using (frmWizard wizard = new frmWizard("New rule", "", component.FirstWizardStep(true), component.ParentFolder, component.MinWizardSize, "", true))
             {
                 wizard.Show();
                 ucBaseWizard users = wizard.GetCurrentStep();
                 Assert.False(users.ValidateData(false));
-                ((TextBox)Field(users, "txtAddress")).Text = "jane.doe@example.com";
+                ((TextBox)Field(users, "txtAddress")).Text = "jane.doe@wizard.example";
                 users.GetType().GetMethod("AddAddress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(users, null);
+                Assert.Equal(new[] { "tom.hill@wizard.example", "sales@wizard.example" }, Browse(users));
                 Next(wizard);
                 ComboBox template = (ComboBox)Field(wizard.GetCurrentStep(), "comboTemplate");
                 template.SelectedItem = template.Items.Cast<ITemplate>().Single(t => t.Name == "Google");
@@ -74,12 +109,10 @@ namespace Signatures.Tests.Admin.GoogleApps
                 rules.FlushCache();
                 IRule rule = rules.GetRuleByType(RuleTypeEnum.GoogleApps).Single(r => r.Name == "Everyone");
                 Assert.Equal("Google", rule.NewTemplate.Name);
-                IRuleUser user = Assert.Single(ruleUsers.RuleUsers(rule));
-                Assert.Equal("jane.doe@example.com", user.EmailAddress);
                 // as group expansion stores a member: the engine asks for the profile and the signature by login name
-                Assert.Equal("jane.doe", user.AccountName);
-                Assert.Equal("example.com", user.Path);
-                Assert.Equal(UserPathTypeEnum.GoogleApps, user.PathType);
+                Assert.Equal(new[] { "jane.doe@wizard.example jane.doe wizard.example user", "sales@wizard.example sales@wizard.example wizard.example group", "tom.hill@wizard.example tom.hill wizard.example user" },
+                    ruleUsers.RuleUsers(rule).Select(u => String.Join(" ", u.EmailAddress, u.AccountName, u.Path, u.Type == UserTypeEnum.Group ? "group" : "user")).OrderBy(u => u));
+                Assert.All(ruleUsers.RuleUsers(rule), u => Assert.Equal(UserPathTypeEnum.GoogleApps, u.PathType));
             }
         }
     }
