@@ -18,6 +18,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 		protected Label lblDesc = new Label();
 		protected ListView listItems = new ListView();
 		protected Button btnNew = new Button(), btnProperties = new Button(), btnDel = new Button();
+		protected Button btnSettings;
 		private string _resPrefix;
 
 		public ucBaseListTaskpad(StatusBarUpdateEventHandler statusbarEventHandler, string resPrefix)
@@ -63,6 +64,23 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 		protected virtual object PropertyPagesType(object item) { return null; }
 		protected virtual void DeleteItem(object item) { }
 
+		/// <summary>
+		/// Adds Settings beside Delete: it opens the component's "SETTINGS" pages under the given caption and titles.
+		/// </summary>
+		protected void AddSettings(string captionKey, string titleKey, string titleDescKey)
+		{
+			btnSettings = new Button();
+			btnSettings.Text = ResourceUtils.GetString("BTN_SETTINGS");
+			btnSettings.AutoSize = true;
+			btnSettings.Click += delegate
+			{
+				if (Folder.ItemProperties(FindForm(), Folder.Component.GetPropertyPages("SETTINGS"), Folder,
+					ResourceUtils.GetString(captionKey), ResourceUtils.GetString(titleKey), ResourceUtils.GetString(titleDescKey), "", "", false))
+					UpdateInformation();
+			};
+			btnDel.Parent.Controls.Add(btnSettings);
+		}
+
 		public object SelectedItem
 		{
 			get { return listItems.SelectedItems.Count > 0 ? listItems.SelectedItems[0].Tag : null; }
@@ -73,6 +91,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 			btnNew.Enabled = Permissions == null || Permissions.Create;
 			btnProperties.Enabled = Permissions == null || Permissions.Edit;
 			btnDel.Enabled = Permissions == null || Permissions.Delete;
+			if (btnSettings != null)
+				btnSettings.Enabled = Permissions == null || Permissions.Edit;
 		}
 
 		public override void UpdateInformation()

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using System.Windows.Forms;
 using QuariTo.AlbeNix.Signatures.Admin.Common;
 using QuariTo.AlbeNix.Signatures.Data.Common;
-using QuariTo.AlbeNix.Signatures.Resources;
 
 namespace QuariTo.AlbeNix.Signatures.Admin.Component
 {
@@ -12,29 +10,10 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 	/// </summary>
 	public class ucDefTaskpad : ucBaseListTaskpad
 	{
-		protected Button btnSettings = new Button();
-
 		public ucDefTaskpad(StatusBarUpdateEventHandler statusbarEventHandler)
 			: base(statusbarEventHandler, "PP4_TEMPLATES")
 		{
-			btnSettings.Text = ResourceUtils.GetString("BTN_SETTINGS");
-			btnSettings.AutoSize = true;
-			btnSettings.Click += delegate { Settings(); };
-			btnDel.Parent.Controls.Add(btnSettings);
-		}
-
-		private void Settings()
-		{
-			if (Folder.ItemProperties(FindForm(), Folder.Component.GetPropertyPages("SETTINGS"), Folder,
-				ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_CAPTION"), ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_LBLTITLE"),
-				ResourceUtils.GetString("PP4_TEMPLATES_FRMMESSAGEFIELDS_LBLTITLEDESC"), "", "", false))
-				UpdateInformation();
-		}
-
-		public override void UpdateSecurity()
-		{
-			base.UpdateSecurity();
-			btnSettings.Enabled = Permissions == null || Permissions.Edit;
+			AddSettings("PP4_TEMPLATES_FRMMESSAGEFIELDS_CAPTION", "PP4_TEMPLATES_FRMMESSAGEFIELDS_LBLTITLE", "PP4_TEMPLATES_FRMMESSAGEFIELDS_LBLTITLEDESC");
 		}
 
 		protected override IEnumerable<object> LoadItems()
