@@ -100,10 +100,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 				{
 					using (new QuariTo.Common.SleepCursor(FindForm()))
 					{
-						List<object> chosen = new List<object>();
-						foreach (object u in listUsers.Items)
-							chosen.Add(u);
-						frm.FillList(chosen, Control.ModifierKeys != Keys.Shift && Installation.GetSystemParameter("SYS_GOOGLEAPPS_USER_CACHE", false));
+						frm.FillList(ChosenUsers(), Control.ModifierKeys != Keys.Shift && Installation.GetSystemParameter("SYS_GOOGLEAPPS_USER_CACHE", false));
 					}
 				}
 				catch (Exception ex)
@@ -126,11 +123,16 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 					MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_GOOGLEAPPS_WIZARD_STEP1_VALIDATION_NOUSERSELECTED"), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
+			ItemDataList.AdditionalObjects["USERS"] = ChosenUsers();
+			return true;
+		}
+
+		private List<object> ChosenUsers()
+		{
 			List<object> users = new List<object>();
 			foreach (object u in listUsers.Items)
 				users.Add(u);
-			ItemDataList.AdditionalObjects["USERS"] = users;
-			return true;
+			return users;
 		}
 
 		public override ucBaseWizard GetNextStep()
