@@ -31,12 +31,12 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 				if (g is GoogleAppsGroup)
 				{
 					GoogleAppsGroup gg = (GoogleAppsGroup)g;
-					_objects.Add(new GoogleAppsGroup(gg.Id, gg.Name,domain, null));
+					_objects.Add(new GoogleAppsGroup(gg.Id, gg.Name, gg.Domain, null));
 				}
 				else if (g is GoogleAppsUser)
 				{
 					GoogleAppsUser u = (GoogleAppsUser)g;
-					_objects.Add(new GoogleAppsUser(u.LoginName, u.FirstName, u.LastName, domain, null));
+					_objects.Add(new GoogleAppsUser(u.LoginName, u.FirstName, u.LastName, u.Domain, null));
 				}
 			}
 		}

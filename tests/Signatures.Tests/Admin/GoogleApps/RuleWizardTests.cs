@@ -37,7 +37,7 @@ namespace Signatures.Tests.Admin.GoogleApps
         }
 
         // Browse... lists the domain's users and groups, less those already chosen, and adds the picked ones.
-        private static string[] Browse(ucBaseWizard users)
+        private static string[] Browse(ucBaseWizard users, Func<string, bool> pick)
         {
             string[] listed = null;
             using (Timer timer = new Timer { Interval = 100 })
@@ -49,7 +49,7 @@ namespace Signatures.Tests.Admin.GoogleApps
                     timer.Stop();
                     Xceed.Grid.GridControl grid = (Xceed.Grid.GridControl)Field(picker, "gridItems");
                     listed = grid.DataRows.Cast<Xceed.Grid.DataRow>().Select(r => (string)r.Cells["EMAIL"].Value).ToArray();
-                    foreach (Xceed.Grid.DataRow row in grid.DataRows)
+                    foreach (Xceed.Grid.DataRow row in grid.DataRows.Cast<Xceed.Grid.DataRow>().Where(r => pick((string)r.Cells["EMAIL"].Value)))
                         grid.SelectedRows.Add(row);
                     ((Button)Field(picker, "btnOK")).PerformClick();
                     if (picker.DialogResult != DialogResult.OK)
@@ -82,6 +82,10 @@ namespace Signatures.Tests.Admin.GoogleApps
             domain.CreateUser("jane.doe", "Jane", "Doe", "x");
             domain.CreateUser("tom.hill", "Tom", "Hill", "x");
             domain.Groups.CreateGroup("sales@wizard.example", "Sales", "", "");
+            string cache = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "AlbeNix Signatures", "pps_gacache.dat");
+            if (File.Exists(cache))
+                File.Delete(cache);
+            installation.SetSystemParameter("SYS_GOOGLEAPPS_USER_CACHE", true);
 
             using (frmWizard wizard = new frmWizard("New rule", "", component.FirstWizardStep(true), component.ParentFolder, component.MinWizardSize, "", true))
             {
@@ -90,7 +94,10 @@ namespace Signatures.Tests.Admin.GoogleApps
                 Assert.False(users.ValidateData(false));
                 ((TextBox)Field(users, "txtAddress")).Text = "jane.doe@wizard.example";
                 users.GetType().GetMethod("AddAddress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(users, null);
-                Assert.Equal(new[] { "tom.hill@wizard.example", "sales@wizard.example" }, Browse(users));
+                // the first list is read live and cached; the second comes from the cache, so a user added since is not listed
+                Assert.Equal(new[] { "tom.hill@wizard.example", "sales@wizard.example" }, Browse(users, e => e.StartsWith("sales")));
+                domain.CreateUser("amy.lowe", "Amy", "Lowe", "x");
+                Assert.Equal(new[] { "tom.hill@wizard.example" }, Browse(users, e => true));
                 Next(wizard);
                 ComboBox template = (ComboBox)Field(wizard.GetCurrentStep(), "comboTemplate");
                 template.SelectedItem = template.Items.Cast<ITemplate>().Single(t => t.Name == "Google");
