@@ -21,7 +21,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 		private DateTime _cacheCreated;
 		private List<GoogleAppsObject> _objects;
 
-		public GoogleAppsUserCache(List<GoogleAppsObject> objects, string domain)
+		public GoogleAppsUserCache(List<GoogleAppsObject> objects)
 		{
 			_cacheCreated = DateTime.Now;
 			_objects = new List<GoogleAppsObject>();

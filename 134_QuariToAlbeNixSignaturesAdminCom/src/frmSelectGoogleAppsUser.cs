@@ -65,7 +65,6 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
         private Label lblTitle;
 
         private XceedGridSearch _gridSearch = null;
-        private string _domain;
         private ImageList imagelistItems;
         private Column colEmail;
         private DataCell celldataRowTemplate1column12;
@@ -203,7 +202,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 
                 objects = admin.GetObjectList();
 
-                GoogleAppsUserCache _cache = new GoogleAppsUserCache(objects, _domain);
+                GoogleAppsUserCache _cache = new GoogleAppsUserCache(objects);
                 _cache.SaveCache();
             }
 
