@@ -176,7 +176,7 @@ namespace QuariTo.Data
 		/// </summary>
 		public void FlushCache()
 		{
-			if (_rows.ContainsKey(_tableName)) _rows.Remove(_tableName);
+			if (_rows.ContainsKey(RowsKey())) _rows.Remove(RowsKey());
             _rowindex = 0;
 		}
 
@@ -273,21 +273,21 @@ namespace QuariTo.Data
 				}
 				else
 				{
-					if (!_rows.ContainsKey(_tableName))
+					if (!_rows.ContainsKey(RowsKey()))
 					{
 						DBCommand command = new DBCommand(DBCommandTypeEnum.Fill, _tableName, false);
 						RequestObject request = new RequestObject("DBCommand", command);
 
 						try
 						{
-							if (!_rows.ContainsKey(_tableName)) _rows.Add(_tableName, (List<Dictionary<String, Object>>)HandleRequest(request.Serialize()));
+							if (!_rows.ContainsKey(RowsKey())) _rows.Add(RowsKey(), (List<Dictionary<String, Object>>)HandleRequest(request.Serialize()));
 						}
 						catch
 						{
 						}
 					}
 
-					return _rows[_tableName];
+					return _rows[RowsKey()];
 				}
 			}
 		}
@@ -439,7 +439,7 @@ namespace QuariTo.Data
 			}
 			else
 			{
-				if (_rows.ContainsKey(_tableName)) _rows.Remove(_tableName);
+				if (_rows.ContainsKey(RowsKey())) _rows.Remove(RowsKey());
 				DBCommand command = new DBCommand(DBCommandTypeEnum.Insert, this.Name, newRow, _lazyFlush);
 				RequestObject request = new RequestObject("DBCommand", command);
 				return (Int32?) HandleRequest(request.Serialize());
@@ -461,7 +461,7 @@ namespace QuariTo.Data
 			}
 			else
 			{
-				if (_rows.ContainsKey(_tableName)) _rows.Remove(_tableName);
+				if (_rows.ContainsKey(RowsKey())) _rows.Remove(RowsKey());
 				DBCommand command = new DBCommand(DBCommandTypeEnum.Update, this.Name, "PK", id, newRow, _lazyFlush);
 				RequestObject request = new RequestObject("DBCommand", command);
 				return (Boolean) HandleRequest(request.Serialize());
@@ -484,7 +484,7 @@ namespace QuariTo.Data
 			}
 			else
 			{
-				if (_rows.ContainsKey(_tableName)) _rows.Remove(_tableName);
+				if (_rows.ContainsKey(RowsKey())) _rows.Remove(RowsKey());
 				DBCommand command = new DBCommand(DBCommandTypeEnum.Update, this.Name, indexName, indexes, newRow, _lazyFlush);
 				RequestObject request = new RequestObject("DBCommand", command);
 				return (Boolean) HandleRequest(request.Serialize());
@@ -505,7 +505,7 @@ namespace QuariTo.Data
 			}
 			else
 			{
-				if (_rows.ContainsKey(_tableName)) _rows.Remove(_tableName);
+				if (_rows.ContainsKey(RowsKey())) _rows.Remove(RowsKey());
 				DBCommand command = new DBCommand(DBCommandTypeEnum.Delete, this.Name, "PK", id, _lazyFlush);
 				RequestObject request = new RequestObject("DBCommand", command);
 				return (bool) HandleRequest(request.Serialize());
@@ -525,7 +525,7 @@ namespace QuariTo.Data
 			}
 			else
 			{
-				if (_rows.ContainsKey(_tableName)) _rows.Remove(_tableName);
+				if (_rows.ContainsKey(RowsKey())) _rows.Remove(RowsKey());
 				DBCommand command = new DBCommand(DBCommandTypeEnum.DeleteAll, this.Name, _lazyFlush);
 				RequestObject request = new RequestObject("DBCommand", command);
 				return (bool)HandleRequest(request.Serialize());
@@ -617,6 +617,11 @@ namespace QuariTo.Data
 		{
 		}
 		
+		private String RowsKey()
+		{
+			return (_computer == null ? null : _computer.Name) + "|" + _pipe + "|" + _tableName;
+		}
+
 		private static Dictionary<String, List<Dictionary<String, Object>>> _rows = new Dictionary<string, List<Dictionary<string, object>>>();
 		private static Dictionary<String, Dictionary<int, ArrayList>> _objects = new Dictionary<string, Dictionary<int, ArrayList>>();
 		private TableModeEnum _mode;
