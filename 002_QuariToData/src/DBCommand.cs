@@ -277,6 +277,8 @@ namespace QuariTo.Data
           while (Api.TryMoveNext(dt.Session.Id, dt.Id));
 
           transaction.Commit(CommitTransactionGrbit.None);
+
+          retVal = true;
         }
 
       return retVal;
