@@ -278,6 +278,7 @@ namespace QuariTo.Data
                     }
                     while (Api.TryMoveNext(dt.Session.Id, dt.Id));
                     transaction.Commit(CommitTransactionGrbit.None);
+                    retval = true;
                 }
             }
 
