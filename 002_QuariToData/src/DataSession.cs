@@ -37,7 +37,7 @@ namespace QuariTo.Data
 			GC.SuppressFinalize(_session);
 
 			//Return session to the pool.
-			(_dsm as DataSessionManager).ReturnSession(this);
+			if (_dsm != null) (_dsm as DataSessionManager).ReturnSession(this);
 		}
 
 		public Microsoft.Isam.Esent.Interop.Session Id
