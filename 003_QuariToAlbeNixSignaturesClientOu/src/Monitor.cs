@@ -16,6 +16,8 @@ namespace QuariTo.AlbeNix.Signatures.Client.Outlook {
 
         private System.DateTime _lastUpdated;
 
+        private System.Collections.Generic.Dictionary<string, System.DateTime> _lastUpdatedByProfile = new System.Collections.Generic.Dictionary<string, System.DateTime>();
+
         private System.Threading.Thread _main;
 
         #endregion
@@ -55,13 +57,18 @@ namespace QuariTo.AlbeNix.Signatures.Client.Outlook {
                                 if (Settings.Default.UseSOAP == true) {
                                     
                                     // Get ClientUpdate from server via SOAP
+                                    string profileKey = profile.User.ToString() + "|" + profile.Sid + "|" + ((profile.EmailAddress == null) ? "" : profile.EmailAddress.Address) + "|" + profile.OutlookVersion.ToString();
+                                    System.DateTime profileLastUpdated;
+                                    if (_lastUpdatedByProfile.TryGetValue(profileKey, out profileLastUpdated) == false) {
+                                        profileLastUpdated = _lastUpdated;
+                                    }
                                     ClientAccessWCF.ClientAccessWCF clientAccess = new ClientAccessWCF.ClientAccessWCF();
                                     clientAccess.Timeout = System.Convert.ToInt32(Settings.Default.ServerTimeout.TotalMilliseconds);
                                     string clientUpdateContent = clientAccess.GetClientUpdatesWCF(System.Environment.MachineName, 
                                             profile.User.ToString(), profile.Sid, (profile.EmailAddress == null) ? "" : profile.EmailAddress.Address, 
                                             (int) profile.OutlookVersion, true, 
                                             Settings.Default.ServerInstanceId, true,
-                                            _lastUpdated.ToString("yyyyMMddHHmmss"));
+                                            profileLastUpdated.ToString("yyyyMMddHHmmss"));
                                     
                                     // If we got content then apply it
                                     if (string.IsNullOrEmpty(clientUpdateContent) == false)
@@ -80,7 +87,7 @@ namespace QuariTo.AlbeNix.Signatures.Client.Outlook {
                                             (int) profile.OutlookVersion, true, Settings.Default.ServerInstanceId, true,
                                             clientUpdate.LastUpdated.ToString("yyyyMMddHHmmss"), out eventId, out eventId);
                                         _log.DebugFormat("Event recorded");
-                                        _lastUpdated = clientUpdate.LastUpdated;
+                                        _lastUpdatedByProfile[profileKey] = clientUpdate.LastUpdated;
                                     }
                                 }
                                 else {
