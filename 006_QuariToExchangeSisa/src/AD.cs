@@ -154,7 +154,7 @@ namespace QuariTo.Exchange.Sisa
                     if (result != null)
                     {
                         // get all mailbox stores on this exchange server using the configuration naming context
-                        filter = string.Format("(&(objectClass=msExchPrivateMDB)(msExchOwningServer={0}))", result.Properties["distinguishedName"][0]);
+                        filter = string.Format("(&(objectClass=msExchPrivateMDB)(msExchOwningServer={0}))", EscapeLdapFilterValue(result.Properties["distinguishedName"][0].ToString()));
                         // The earlier searchers are overwritten without being disposed. Only the
                         // last one is released in finally.
                         search = new DirectorySearcher(searchRoot, filter, null, SearchScope.Subtree);
@@ -202,7 +202,7 @@ namespace QuariTo.Exchange.Sisa
                 // Users are matched on homeMDB equal to the store's distinguished name. Users
                 // hidden from address lists are left out.
                 string filter = string.Format("(&(objectClass=user)(homeMDB={0})(!(msExchHideFromAddressLists=TRUE)))",
-                                              searchRoot.Properties["distinguishedName"][0].ToString());
+                                              EscapeLdapFilterValue(searchRoot.Properties["distinguishedName"][0].ToString()));
                 // The store entry is replaced by the domain root here. Only the domain root entry
                 // is disposed in finally.
                 searchRoot = new DirectoryEntry(DefaultDomainNamingContext());
