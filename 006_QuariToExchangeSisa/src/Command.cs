@@ -43,11 +43,18 @@ namespace QuariTo.Exchange.Sisa
 			_log.DebugFormat("Executing command [{0}]", this.GetType().Name.ToUpper());
 
 			// EndInvoke is called in the callback so an exception thrown by DoWork is rethrown
-			// there. When that happens, OnComplete is skipped and Completed is never raised.
+			// there. It is logged, and Completed is still raised.
 			Invoker.BeginInvoke(
 				delegate(IAsyncResult ar)
 				{
-					Invoker.EndInvoke(ar);
+					try
+					{
+						Invoker.EndInvoke(ar);
+					}
+					catch (Exception ex)
+					{
+						_log.DebugFormat("Command [{0}] failed: {1}", this.GetType().Name, ex);
+					}
 
 					OnComplete();
 					
