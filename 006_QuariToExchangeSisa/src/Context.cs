@@ -255,11 +255,11 @@ namespace QuariTo.Exchange.Sisa
                 // Check OS
                 string fullName = Path.Combine(new string[] {
                     Environment.GetFolderPath(Environment.SpecialFolder.System), "inetsrv", "inetmgr.exe"});
-                System.Diagnostics.FileVersionInfo versionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(fullName);
-                int osVersion = versionInfo.FileMajorPart;
+                System.Diagnostics.FileVersionInfo versionInfo = File.Exists(fullName) ? System.Diagnostics.FileVersionInfo.GetVersionInfo(fullName) : null;
+                int osVersion = versionInfo != null ? versionInfo.FileMajorPart : 0;
                 // The IIS manager's major file version decides which config file is read: 7 means
                 // applicationHost.config and 6 means MetaBase.xml. Any other version leaves the
-                // location empty. If inetmgr.exe is missing, GetVersionInfo throws.
+                // location empty. If inetmgr.exe is missing, the location also stays empty.
                 if (osVersion == 7)
                     storeLocation = ParseApplicationHostConfig();
                 if (osVersion == 6)
