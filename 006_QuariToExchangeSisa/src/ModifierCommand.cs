@@ -259,7 +259,7 @@ namespace QuariTo.Exchange.Sisa
 
 					TimeSpan timeout			=	new TimeSpan( 10000000L * RegistryAccess.GetLMValue( (ProductTypeEnum)Enum.Parse( typeof( ProductTypeEnum ), Properties.Settings.Default.ProductTypeName ),
 						Constants.regSisaTimeoutS, 90 ) );
-					TimeSpan retryMS			=	new TimeSpan( RegistryAccess.GetLMValue( (ProductTypeEnum)Enum.Parse( typeof( ProductTypeEnum ), Properties.Settings.Default.ProductTypeName ),
+					TimeSpan retryMS			=	new TimeSpan( 10000L * RegistryAccess.GetLMValue( (ProductTypeEnum)Enum.Parse( typeof( ProductTypeEnum ), Properties.Settings.Default.ProductTypeName ),
 						Constants.regSisaRetryMS, 10000 ) );
 
 					if( _exchangeVersion == ActiveDirectory.ExchangeVersion.E2007 )
