@@ -163,6 +163,7 @@ namespace QuariTo.Exchange.Sisa
                     {
                         exchangeItem.CreateItem(_folderName, _data, exchangeServer);
                     }
+                    Success = true;
                 }
                 else
                 {
@@ -170,14 +171,14 @@ namespace QuariTo.Exchange.Sisa
                     {
                         exchangeItem.CreateItem(_folderName, _data, exchangeServer);
                     }
+                    Success = true;
                 }
             }
             #region Exception handling
             catch (Exception ex)
             {
                 _log.Error("RestorerCommand Exception!", ex);
-                // Success is never set to true on this path, so an EWS restore always reports
-                // false.
+                // A failed EWS restore reports false.
                 Success = false;
             }
             #endregion
@@ -208,9 +209,9 @@ namespace QuariTo.Exchange.Sisa
                 _log.InfoFormat("RestorerCommand - Opening connection [{0}]", url);
                 connection = Sisa.GetConnection(url);
 
-                // The name comes from the time to hundredths of a second, for example
-                // 2024061513450712.eml. Two restores in the same hundredth collide.
-                url = string.Format("{0}/{1}/{2}.eml", url, _folderName, DateTime.Now.ToString("yyyyMMddHHmmssff"));
+                // The name comes from the time to hundredths of a second plus a unique suffix, so
+                // two restores in the same hundredth do not collide.
+                url = string.Format("{0}/{1}/{2}_{3}.eml", url, _folderName, DateTime.Now.ToString("yyyyMMddHHmmssff"), Guid.NewGuid().ToString("N"));
                 _log.InfoFormat("RestorerCommand - Creating item [{0}]", url);
                 record = Sisa.CreateNewRecord(connection, url);
 
