@@ -92,7 +92,7 @@ namespace AlbeNix.Archiver.Audit
                 dataTable.Rows.Add(drow);
             }
 
-            return WriteAuditLog(auditLogTypeID, auditDetails, xmlData, dataTable);
+            return WriteAuditLog(auditLogTypeID, auditDetails, xmlData, dataTable, true);
         }
         
         // Queue a writting of the audit log information into the database

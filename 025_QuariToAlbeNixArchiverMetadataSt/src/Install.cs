@@ -40,6 +40,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
             string resPath = "QuariTo.AlbeNix.Archiver.Metadata.Storage.Resources.";
             sqlResList.Add(sqlResManager.Get(resPath + "ppaAuditLogType.Table.sql"));
             sqlResList.Add(sqlResManager.Get(resPath + "ppaAuditLog.Table.sql"));
+            sqlResList.Add(sqlResManager.Get(resPath + "ppaAuditLogItem.Table.sql"));
             sqlResList.Add(sqlResManager.Get(resPath+"ppaImage.Table.sql"));
             sqlResList.Add(sqlResManager.Get(resPath + "ppaDataVault.Table.sql"));
             sqlResList.Add(sqlResManager.Get(resPath + "ppaDataVaultLocation.Table.sql"));
@@ -181,6 +182,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
             // requested separately at the end of the method.
             sqlResList.Add(sqlResManager.Get(resPath + "AlbeNix.Archiver.MetaData.CreateTableZeroRecords.sql"));
             sqlResList.Add(sqlResManager.Get(resPath + "AlbeNix.Archiver.Audit.Store.sql"));
+            sqlResList.Add(sqlResManager.Get(resPath + "AlbeNix.Archiver.Audit.Item.Store.sql"));
             sqlResList.Add(sqlResManager.Get(resPath + "AlbeNix.Archiver.Audit.Search.GetDetails.sql"));
             sqlResList.Add(sqlResManager.Get(resPath + "AlbeNix.Archiver.Audit.Search.Simple.sql"));
             sqlResList.Add(sqlResManager.Get(resPath + "AlbeNix.Archiver.Audit.Search.Simple.GetTotalRowsNumber.sql"));

@@ -117,6 +117,9 @@ namespace Archiver.Tests.Services
             Assert.True(Archiver(UserTypeEnum.Administrator).GetItemData("EML", (int)id, out content));
             Assert.Equal(Eml, Encoding.ASCII.GetString(content));
             Assert.True(ArchiverServiceFixture.WaitFor(() => Convert.ToInt64(Scalar("SELECT COUNT(*) FROM ppaAuditLog WHERE auditLogTypeID = 'DATA_READ' AND loginName = @v", "tester")) > 0));
+            // The read's audit entry names the item it read.
+            Assert.True(ArchiverServiceFixture.WaitFor(() => Convert.ToInt64(Scalar("SELECT COUNT(*) FROM ppaAuditLogItem i JOIN ppaAuditLog a ON a.auditLogID = i.auditLogID " +
+                "WHERE a.auditLogTypeID = 'DATA_READ' AND i.metaDataSourceLocationID = @v", id)) > 0), "no audit item row for the read item");
         }
 
         [Fact]
