@@ -12,6 +12,8 @@ namespace AlbeNix.Archiver.Common.Business
         public const int MS_TO_WAIT = 1000;
         private static List<DirectoryEntry> _SelectedCustomArchivers = null;
         static DateTime _SelectedCustomArchiversTimestamp;
+        private static string _SelectedCustomArchiversPath = null;
+        private static bool _SelectedCustomArchiversOnline;
 
         /// <summary>
         /// With no flags given, online archivers are selected, an empty result is not retried, and
@@ -36,15 +38,20 @@ namespace AlbeNix.Archiver.Common.Business
         public static List<DirectoryEntry> SelectedCustomArchivers(string adAgentPath, bool verifyIfOnline, bool retryIfNullCount, int msToWait)
         {
             // The cache is rebuilt when the timestamp has expired, when nothing has been cached
-            // yet, or when the cached list is empty and retryIfNullCount is set. Otherwise the
+            // yet, when the agent path or online flag differs from those of the cached list, or
+            // when the cached list is empty and retryIfNullCount is set. Otherwise the
             // same list instance is returned to every caller.
             if (ADAccess.isExpired(ref _SelectedCustomArchiversTimestamp) ||
                 _SelectedCustomArchivers == null ||
+                _SelectedCustomArchiversPath != adAgentPath ||
+                _SelectedCustomArchiversOnline != verifyIfOnline ||
                 (_SelectedCustomArchivers.Count == 0 && retryIfNullCount != false))
             {
                 // The list is replaced before it is filled, so a list returned earlier is never
                 // changed by a later refresh.
                 _SelectedCustomArchivers = new List<DirectoryEntry>();
+                _SelectedCustomArchiversPath = adAgentPath;
+                _SelectedCustomArchiversOnline = verifyIfOnline;
                 DirectoryEntry d = new DirectoryEntry(ADAccess.FormatPath(adAgentPath));
                 if (d != null &&
                     d.Properties.Contains(QuariTo.AlbeNix.Archiver.Constants.adArchiversAttribute))
