@@ -61,10 +61,11 @@ namespace AlbeNix.Archiver.Common.Business
             // Find archiver in AD
             foreach (DirectoryEntry serviceEntry in ADAccess.AllArchivers)
             {
-                // Only the first service entry whose computer name resolves is used. The break
-                // stops further entries from adding their archivers, so the serverName argument
-                // plays no part in the selection.
-                if (ADAccess.GetComputerName(serviceEntry.Path, out serverCanonicalName))
+                // Only the first service entry whose computer name resolves, and matches
+                // serverName when one is given, is used. The break stops further entries from
+                // adding their archivers.
+                if (ADAccess.GetComputerName(serviceEntry.Path, out serverCanonicalName) &&
+                    (string.IsNullOrEmpty(serverName) || string.Compare(serverCanonicalName, serverName, true) == 0))
                 {
                     List<DirectoryEntry> archivers = ADAccess.SelectedArchivers(serviceEntry.Path);
                     foreach (DirectoryEntry entry in archivers)
@@ -3124,7 +3125,13 @@ namespace AlbeNix.Archiver.Common.Business
         {
             IDataAccessAudited da = Connect.GetDataAccessAuditedObject(ComputerName, RemotingPort);
 
-            return da.GetItemDataZip(documentTypeID, itemList, XmlAuditDetails, outputFileName, out zipData, out failedToReadItemList);
+            List<KeyValuePair<int, string>> failedItems;
+            bool result = da.GetItemDataZip(documentTypeID, itemList, XmlAuditDetails, outputFileName, out zipData, out failedItems);
+            if (failedToReadItemList != null && failedItems != null)
+            {
+                failedToReadItemList.AddRange(failedItems);
+            }
+            return result;
         }
 
         public bool RestoreItem(string documentTypeID, long metaDataSourceLocationID, out bool alreadyExists)

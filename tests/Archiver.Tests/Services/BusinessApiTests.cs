@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Runtime.Serialization;
@@ -120,6 +121,19 @@ namespace Archiver.Tests.Services
             // The read's audit entry names the item it read.
             Assert.True(ArchiverServiceFixture.WaitFor(() => Convert.ToInt64(Scalar("SELECT COUNT(*) FROM ppaAuditLogItem i JOIN ppaAuditLog a ON a.auditLogID = i.auditLogID " +
                 "WHERE a.auditLogTypeID = 'DATA_READ' AND i.metaDataSourceLocationID = @v", id)) > 0), "no audit item row for the read item");
+        }
+
+        [Fact]
+        public void ZipOfItemsHandsBackTheItemsThatCouldNotBeRead()
+        {
+            List<KeyValuePair<int, string>> items = new List<KeyValuePair<int, string>>();
+            items.Add(new KeyValuePair<int, string>((int)ArchivedEmail(), "figures.eml"));
+            items.Add(new KeyValuePair<int, string>(int.MaxValue, "missing.eml"));
+            List<KeyValuePair<int, string>> failed = new List<KeyValuePair<int, string>>();
+            byte[] zip;
+            Assert.True(Archiver(UserTypeEnum.Administrator).GetItemsDataZIP("EML", items, "items.zip", out zip, failed));
+            Assert.NotEmpty(zip);
+            Assert.Equal(int.MaxValue, Assert.Single(failed).Key);
         }
 
         [Fact]
