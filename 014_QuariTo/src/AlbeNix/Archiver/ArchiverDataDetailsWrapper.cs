@@ -142,7 +142,7 @@ namespace QuariTo.AlbeNix.Archiver
             else
             {
                 // must do the URL encoding seperately for the name as it is alone
-                this.url = string.Format("{0}/{1}", destinationFolder, HttpUtility.UrlEncode(this.name).Replace("+", " "));
+                this.url = string.Format("{0}/{1}", destinationFolder, HttpUtility.UrlEncode(this.name + this.ext).Replace("+", " "));
 
             }
             this.locationID = row["locationID"].ToString().TrimEnd();
