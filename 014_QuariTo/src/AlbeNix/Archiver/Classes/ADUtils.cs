@@ -13,12 +13,11 @@ namespace QuariTo.AlbeNix.Archiver.Classes
     public static class ADUtils
     {
         private static DirectoryEntry de = null;
-        private static PropertyValueCollection propValue = null;
         private static List<string> processingPaths = new List<string>();
 
         public static T GetValue<T>(T value, string adConstant, string path)
         {
-            propValue = null;
+            PropertyValueCollection propValue = null;
 
             if (ADAccess.GetProperty(path, adConstant, out propValue))
             {
@@ -42,11 +41,14 @@ namespace QuariTo.AlbeNix.Archiver.Classes
         {
             try
             {
-                while (processingPaths.Contains(path))
+                lock (processingPaths)
                 {
-                    Thread.Sleep(100);
+                    while (processingPaths.Contains(path))
+                    {
+                        Monitor.Wait(processingPaths, 100);
+                    }
+                    processingPaths.Add(path);
                 }
-                processingPaths.Add(path);
                 
                 de = new DirectoryEntry(path);
                 
@@ -70,7 +72,11 @@ namespace QuariTo.AlbeNix.Archiver.Classes
             }
             finally
             {
-                processingPaths.Remove(path);
+                lock (processingPaths)
+                {
+                    processingPaths.Remove(path);
+                    Monitor.PulseAll(processingPaths);
+                }
             }
         }
 
@@ -81,7 +87,7 @@ namespace QuariTo.AlbeNix.Archiver.Classes
         {
             T classsStorageInfo = output;
             
-            propValue = null;
+            PropertyValueCollection propValue = null;
 
             if (ADAccess.GetProperty(path, adConstant, out propValue))
             {
