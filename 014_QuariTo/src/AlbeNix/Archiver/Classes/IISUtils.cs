@@ -5,6 +5,7 @@ using System.Xml.XPath;
 using Microsoft.Win32;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 
 namespace QuariTo.AlbeNix.Archiver.Classes
 {
@@ -51,8 +52,10 @@ namespace QuariTo.AlbeNix.Archiver.Classes
                 StreamReader output = my_process.StandardOutput;
                 StreamReader processSysError = my_process.StandardError;
 
+                Task<string> outputText = output.ReadToEndAsync();
+                processSysError.ReadToEndAsync();
                 my_process.WaitForExit(waitTime);
-                outputReader = output;
+                outputReader = new StreamReader(new MemoryStream(output.CurrentEncoding.GetBytes(my_process.HasExited ? outputText.Result : string.Empty)), output.CurrentEncoding);
                 return my_process.ExitCode;
             }
             catch (Exception)
@@ -144,14 +147,15 @@ namespace QuariTo.AlbeNix.Archiver.Classes
                 if (iis7ModeMatch.Success)
                 {
                     
-                    // Only the first listed pool is compared. A match means the pool runs 64-bit,
+                    // Every listed pool is compared. A match means the pool runs 64-bit,
                     // and any other name gives 32.
+                    for (; iis7ModeMatch.Success; iis7ModeMatch = iis7ModeMatch.NextMatch())
                     if(iis7ModeMatch.Groups[2].Value.Equals(appPoolName, StringComparison.InvariantCultureIgnoreCase)){
                         return 64;
                     } 
                     return 32;
                     
-                } else 
+                } else if (exitCode == int.MaxValue)
                 {
                     if (IntPtr.Size == 8 || !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("PROCESSOR_ARCHITEW6432")))
                         return 64;
