@@ -82,6 +82,13 @@ namespace QuariTo.AlbeNix.Archiver
         /// </summary>
         public void Dispose()
         {
+            if (fileWatcher != null)
+            {
+                fileWatcher.EnableRaisingEvents = false;
+                fileWatcher.Created -= fileWatcher_Created;
+                fileWatcher.Dispose();
+            }
+
             foreach (INotificationComponent component in components.Values)
             {
                 component.Unload();
