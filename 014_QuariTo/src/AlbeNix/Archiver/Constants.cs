@@ -569,7 +569,7 @@ namespace QuariTo.AlbeNix.Archiver
 
         public static readonly string MAPI_ENTRYID = @"http://schemas.microsoft.com/mapi/proptag/x0FFF0102";
 
-        public static readonly string MAPI_MESSAGE_SIZE = @"http://schemas.microsoft.com/mapi/proptag/0x0E080003";
+        public static readonly string MAPI_MESSAGE_SIZE = @"http://schemas.microsoft.com/mapi/proptag/x0E080003";
 
         public static readonly string MAPI_MESSAGEID = @"urn:schemas:mailheader:message-id";
 
