@@ -250,6 +250,10 @@ namespace QuariTo.AlbeNix.Archiver.Queuing
                                 {
                                     OnNewQueueEntry(e);
                                 }
+                                else if (!transactional)
+                                {
+                                    this.Add(e.Data, e.RetryCount);
+                                }
 
                                 //retry
                                 if (status == MonitorStatus.Running)
