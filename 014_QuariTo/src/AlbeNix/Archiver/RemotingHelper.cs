@@ -36,18 +36,19 @@ namespace QuariTo.AlbeNix.Archiver
             //Do the checking...
             do
             {
-                if (name.Length > 0)
-                {
-                    ch = new TcpServerChannel(name, startAtPort);
-                }
-                else
-                {
-                    ch = new TcpServerChannel(startAtPort);
-                }
-
+                ch = null;
                 bool inUse = false;
                 try
                 {
+                    if (name.Length > 0)
+                    {
+                        ch = new TcpServerChannel(name, startAtPort);
+                    }
+                    else
+                    {
+                        ch = new TcpServerChannel(startAtPort);
+                    }
+
                     // Any exception here, not only a port conflict, counts as in use. Each probe
                     // waits about two seconds.
                     ChannelServices.RegisterChannel(ch, false);
@@ -59,6 +60,10 @@ namespace QuariTo.AlbeNix.Archiver
                 {
                     //Already in use...
                     inUse = true;
+                    if (ch != null)
+                    {
+                        ch.StopListening(null);
+                    }
                 }
 
                 if (!inUse)
