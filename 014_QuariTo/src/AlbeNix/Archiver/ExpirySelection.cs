@@ -46,6 +46,8 @@ namespace QuariTo.AlbeNix.Archiver
                         return new TimeSpan(0, _expiryValue, 0, 0, 0);
                     case TimeOperatorEnum.Minutes:
                         return new TimeSpan(0, 0, _expiryValue, 0, 0);
+                    case TimeOperatorEnum.Seconds:
+                        return new TimeSpan(0, 0, 0, _expiryValue, 0);
                     default:
                         return TimeSpan.MaxValue;
                 }

@@ -43,6 +43,10 @@ namespace QuariTo.AlbeNix.Archiver
                         return new TimeSpan(_intervalValue, 0, 0, 0, 0);
                     case TimeOperatorEnum.Hours:
                         return new TimeSpan(_intervalValue, 0, 0);
+                    case TimeOperatorEnum.Minutes:
+                        return new TimeSpan(0, _intervalValue, 0);
+                    case TimeOperatorEnum.Seconds:
+                        return new TimeSpan(0, 0, _intervalValue);
                     case TimeOperatorEnum.Years:
                         return new TimeSpan(_intervalValue * 365, 0, 0, 0, 0);
                     default:
