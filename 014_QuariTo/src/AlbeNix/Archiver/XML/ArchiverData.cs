@@ -176,7 +176,7 @@ namespace QuariTo.AlbeNix.Archiver.XML
                 return;
             this.contentid = Source.contentid;
             this.belongsto = Source.belongsto;
-            this.contentid = Source.contentid;
+            this.storeid = Source.storeid;
             this.contenttype = Source.contenttype;
             this.datecreated = Source.datecreated;
             this.datemodified = Source.datemodified;
@@ -378,6 +378,8 @@ namespace QuariTo.AlbeNix.Archiver.XML
                 && data.Length > data.Position)
                 {
                     bytesReadWrite = data.Read(buffer, 0, siz);
+                    if (bytesReadWrite <= 0)
+                        break;
                     streamWriter.Write(buffer, 0, bytesReadWrite);
                 }
                 if (data.Length != streamWriter.Length)
