@@ -34,8 +34,11 @@ namespace QuariTo.AlbeNix.Archiver.XML
 		{
 			public class Path
 			{
+				[XmlAttribute( DataType="string" )]
 				public string OLD;
+				[XmlAttribute( DataType="string" )]
 				public string NEW;
+				[XmlAttribute( DataType="string" )]
 				public string FLAT;
 			}
 			[XmlAttribute( DataType="string" )]
