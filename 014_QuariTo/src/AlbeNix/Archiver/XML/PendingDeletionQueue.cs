@@ -29,7 +29,7 @@ namespace QuariTo.AlbeNix.Archiver.XML
         {
             get
             {
-                _Filename = "PPAPendingDeletion.log";
+                _Filename = _Filename ?? "PPAPendingDeletion.log";
                 return _Filename;
             }
             set
@@ -42,8 +42,7 @@ namespace QuariTo.AlbeNix.Archiver.XML
         {
             get
             {
-                _Filepath = RegistryAccess.GetPPAString("LogPath");
-                return _Filepath;
+                return _Filepath ?? RegistryAccess.GetPPAString("LogPath");
             }
             set
             {
