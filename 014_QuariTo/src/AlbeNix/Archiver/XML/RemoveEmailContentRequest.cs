@@ -25,7 +25,7 @@ namespace QuariTo.AlbeNix.Archiver.XML
 		[XmlAttribute( DataType = "string" )]
 		public string entryID;
 
-		[XmlAttribute( DataType = "string" )]
+		[XmlAttribute( DataType = "long" )]
 		public long metaDataSourceLocationID;
 
 		/// <summary>
