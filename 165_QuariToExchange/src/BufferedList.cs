@@ -108,6 +108,7 @@ namespace QuariTo.Exchange {
 			} catch (Exception) {}
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public object Read(object key) {			
 			TimestampedValue tValue = (TimestampedValue)_Data[key];
 

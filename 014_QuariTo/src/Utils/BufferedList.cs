@@ -114,6 +114,7 @@ namespace QuariTo.Utils
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public object Read(object key)
         {
             TimestampedValue tValue = (TimestampedValue)_Data[key];
