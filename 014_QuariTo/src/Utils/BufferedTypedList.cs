@@ -114,6 +114,7 @@ namespace QuariTo.Utils
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public U Read(T key)
         {
             TimestampedValue <U>tValue = (TimestampedValue<U>)_Data[key];
@@ -132,7 +133,7 @@ namespace QuariTo.Utils
 
         public bool Exists(T key)
         {
-            return Read(key) != null;
+            return Read(key) != null && _Data.ContainsKey(key);
         }
 
         public bool RemoveAll()
