@@ -70,11 +70,21 @@ namespace QuariTo.Utils
                 totalRead = 0;
                 stream.Position = 0;
                 while (totalRead < chunkSize)
-                    totalRead += stream.Read(buf, totalRead, chunkSize);
+                {
+                    int read = stream.Read(buf, totalRead, chunkSize - totalRead);
+                    if (read <= 0)
+                        break;
+                    totalRead += read;
+                }
                 totalRead = 0;
                 stream.Position = stream.Length - chunkSize;
                 while (totalRead < chunkSize)
-                    totalRead += stream.Read(buf, chunkSize + totalRead, chunkSize);
+                {
+                    int read = stream.Read(buf, chunkSize + totalRead, chunkSize - totalRead);
+                    if (read <= 0)
+                        break;
+                    totalRead += read;
+                }
             }
             else
             {
@@ -85,7 +95,10 @@ namespace QuariTo.Utils
                 stream.Position = 0;
                 while (stream.Position < stream.Length)
                 {
-                    totalRead += stream.Read(buf, totalRead, remain);
+                    int read = stream.Read(buf, totalRead, remain - totalRead);
+                    if (read <= 0)
+                        break;
+                    totalRead += read;
                 }
             }
 
