@@ -1996,7 +1996,7 @@ namespace QuariTo.Utils
 
             if (docs != null)
             {
-                for (int i = 0; i < docs.Count; i++)
+                for (int i = docs.Count - 1; i >= 0; i--)
                 {
                     XmlDocument d = docs[i];
 

@@ -290,4 +290,37 @@ namespace QuariTo.AlbeNix.Archiver.Monitoring {
             Assert.True(DateTime.Now - start < TimeSpan.FromSeconds(5));
         }
     }
+
+    public class PendingDeletionQueueTests
+    {
+        private static XmlDocument Item(string name)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<?xml version=\"1.0\" encoding=\"utf-8\"?><ROOT><DATA name=\"" + name + "\"><VALUE_REFERENCES>"
+                + "<DataReference host=\"elsewhere\" port=\"0\" path=\"" + name + "\" permanent=\"true\" /></VALUE_REFERENCES></DATA></ROOT>");
+            return doc;
+        }
+
+        [Fact]
+        public void QueuedItemsWhoseStreamsAreRemovedAllLeaveTheQueue()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "archivertests-" + Guid.NewGuid().ToString("n"));
+            Directory.CreateDirectory(dir);
+            PendingDeletionQueue.Filepath = dir;
+            try
+            {
+                PendingDeletionQueue.AddPendingItem(Item("a"));
+                PendingDeletionQueue.AddPendingItem(Item("b"));
+                PendingDeletionQueue.AddPendingItem(Item("c"));
+
+                Assert.True(XmlClassUtils.RemoveTemporaryDataStreams(Item("d"), QueueLocationEnum.Data));
+                Assert.Empty(PendingDeletionQueue.GetAllPendingItems());
+            }
+            finally
+            {
+                PendingDeletionQueue.Filepath = null;
+                try { Directory.Delete(dir, true); } catch (Exception) { }
+            }
+        }
+    }
 }
