@@ -42,8 +42,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             switch (compression)
             {
                 case CompressionMethod.GZip: return Utils.GZipCompressor.Compress(data);
-                // Decompress has no GZipSharpZipLib case, so chunks stored with it come back still
-                // compressed through the default branch.
+                // Decompress has a matching GZipSharpZipLib case.
                 case CompressionMethod.GZipSharpZipLib: return Utils.GZipSharpZipLibCompressor.Compress(data);
                 case CompressionMethod.None:
                 default: return data;
@@ -55,6 +54,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             switch (compression)
             {
                 case CompressionMethod.GZip: return Utils.GZipCompressor.Decompress(data);
+                case CompressionMethod.GZipSharpZipLib: return Utils.GZipSharpZipLibCompressor.Decompress(data);
                 case CompressionMethod.None:
                 default: return data;
             }
@@ -236,7 +236,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                         //-------------------------------------------
                         //Database exists?
                         bool? dbExist = null;
-                        string dbName = GetParameterValueFromConnectionString("database", connectionString, ";");
+                        string dbName = GetParameterValueFromConnectionString(connectionString.IndexOf("Initial Catalog", StringComparison.InvariantCultureIgnoreCase) >= 0 ? "Initial Catalog" : "database", connectionString, ";");
                         // The name is limited to word characters because it is substituted
                         // directly into the script in place of %DBNAME%.
                         if (dbName == null || !Regex.IsMatch(dbName, @"^\w+$"))
@@ -821,8 +821,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                     if (!isDuplicate)
                     {
                         //save data
-                        FileStream stream = new FileStream(cdata.LocalDataPath, FileMode.Open, FileAccess.Read);
-
+                        using (FileStream stream = new FileStream(cdata.LocalDataPath, FileMode.Open, FileAccess.Read))
+                        {
                         int chunkId = 0;
                         while (true)
                         {
@@ -859,6 +859,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                             if (result_code < 0) { throw new Exception("Failed to store data chunk"); }
 
                             chunkId++;
+                        }
                         }
                     }
 
@@ -1029,10 +1030,10 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                 ReturnParameters output = new ReturnParameters(xmlData);
                 if (int.Parse(output.GetParameter("@ERRORCODE").VALUE.ToString()) < 0) { throw new Exception("Failed to read data chunk count"); }
                 if (!File.Exists(dataFileName)) { Log.Write(dataFileName + " does not exist!"); }
-                FileStream dataFile = File.OpenWrite(dataFileName);
+                FileStream dataFile = new FileStream(dataFileName, FileMode.Create, FileAccess.Write);
                 // Chunks are requested in order 0 to CHUNKCOUNT-1 and appended, so the file is
-                // rebuilt in the order it was stored. File.OpenWrite does not truncate, so an
-                // existing longer file keeps its old tail bytes.
+                // rebuilt in the order it was stored. FileMode.Create truncates an existing file
+                // first.
                 for (int i = 0; i < int.Parse(output.GetParameter("@CHUNKCOUNT").VALUE.ToString()); i++)
                 {
                     //sp readDataChunk @CID char(47), @ENID char(32), @CHUNKID int
@@ -1364,9 +1365,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                     // read the instructions to be executed
                     List<ArchiverSProc> instructions = ArchiverSProc.LoadAllFromXml(xmlData);
 
-                    // A failing instruction is reported and the loop moves on, but the transaction
-                    // is still committed afterwards and the result is overwritten with Succeeded.
-                    // Earlier and later instructions are therefore kept.
+                    // A failing instruction is reported and rethrown, so the whole transaction is
+                    // rolled back and Failed is returned.
                     foreach (ArchiverSProc instruction in instructions)
                     {
                         try
@@ -1416,6 +1416,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                         {
                             ErrorReporting.Report(ErrorCodeEnum.FAILEDTOUPDATEDATASTORAGE, ex);
                             result = DataStorageResult.Failed;
+                            throw;
                         }
 
                     }
