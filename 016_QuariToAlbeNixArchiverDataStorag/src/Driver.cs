@@ -150,9 +150,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                 var dbParamPassword = new PasswordParameter(DriverName);
 
                 var dbParamFolder = new FolderParameter(DriverName);
-                // Only letters, digits, '_', ':' and '\' are matched, so a folder path with
-                // spaces, dots or '-' is cut short at that character.
-                match = Regex.Match(connectionString, @"FileSystem=([\w\:\\]+);?");
+                // Everything after "FileSystem=" up to the next ';' is taken as the folder path.
+                match = Regex.Match(connectionString, @"FileSystem=([^;]+);?");
                 if (match.Success) dbParamFolder.ParameterValue = match.Groups[1].Value;
 
                 parameters.DatabaseServer = dbParamServer;
@@ -266,7 +265,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                 var dbParamPassword = new PasswordParameter(DriverName);
 
                 var dbParamFolder = new FolderParameter(DriverName);
-                match = Regex.Match(connectionString, @"FileSystem=([\w\:\\]+);?");
+                match = Regex.Match(connectionString, @"FileSystem=([^;]+);?");
                 if (match.Success) dbParamFolder.ParameterValue = match.Groups[1].Value;
 
                 parameterList.Add(dbParamServer);
@@ -821,14 +820,13 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
 
                     var fsComp = File.OpenRead(filePath);
 
-                    // This only logs; OpenWrite creates the file anyway. OpenWrite does not
-                    // truncate, so a larger existing file keeps its old tail bytes after the
-                    // decompressed data.
+                    // This only logs; File.Create creates the file anyway, and truncates an
+                    // existing one first.
                     if (!File.Exists(dataFileName))
                     {
                         Log.Write(dataFileName + " does not exist!");
                     }
-                    var fsDecomp = File.OpenWrite(dataFileName);
+                    var fsDecomp = File.Create(dataFileName);
 
                     // The streams are closed only on success. If decompression throws, both
                     // handles stay open until they are finalized.
@@ -1532,8 +1530,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
         private DataStorageResult StoreDataSProc(string connectionString, XmlDocument xmlData, out XmlDocument xmlOutput)
         {
             xmlOutput = null;
-            // Per-command failures are reported, but the transaction is still committed and result
-            // is overwritten with SUCCESS. Only a failure outside the loop causes a rollback.
+            // Per-command failures are reported and rethrown, so the whole transaction is rolled
+            // back and ERROR is returned.
             var result = DataStorageResult.UNKNOWN_ERROR;
 
             var sqlConn = new SqlConnection(GetDBConnectionString(connectionString));
@@ -1588,6 +1586,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                         {
                             ErrorReporting.Report(ErrorCodeEnum.Driver_GeneralError, ex);
                             result = DataStorageResult.ERROR;
+                            throw;
                         }
                         finally
                         {
@@ -1670,9 +1669,9 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                                 break;
                             case XmlVariableTypeEnum.BIGINT:
                                 par.SqlDbType = SqlDbType.BigInt;
-                                // The BIGINT value is converted through Int32, so values outside
-                                // the Int32 range throw here.
-                                par.Value = Convert.ToInt32(labVariable.VALUE);
+                                // The BIGINT value is converted through Int64, so the full range
+                                // is accepted.
+                                par.Value = Convert.ToInt64(labVariable.VALUE);
                                 break;
                             case XmlVariableTypeEnum.FLOAT:
                                 par.SqlDbType = SqlDbType.Float;
