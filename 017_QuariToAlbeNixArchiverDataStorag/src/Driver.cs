@@ -642,7 +642,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                     //store the file as data chunks
                     if (!folderAlreadyExists)
                     {
-                        FileStream fileStream = new FileStream(xmlDataInfo.LocalDataPath, FileMode.Open, FileAccess.Read);
+                        using (FileStream fileStream = new FileStream(xmlDataInfo.LocalDataPath, FileMode.Open, FileAccess.Read))
+                        {
 
                         //read from file stream
                         int chunkId = 0;
@@ -688,6 +689,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                             }
 
                             chunkId++;
+                        }
                         }
                     }
 
@@ -891,7 +893,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                     throw new Exception("Failed to read data chunk count");
 
                 //open file for writing
-                FileStream fs = File.OpenWrite(dataFileName);
+                FileStream fs = File.Create(dataFileName);
 
                 //iterate through chunks
                 for (int i = 0; i < Int32.Parse(xmlReturnParameters.GetParameter("@CHUNKCOUNT").VALUE.ToString()); i++)
@@ -1266,7 +1268,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
 
                                     try
                                     {
-                                        cmd = new MySQL.MySqlCommand(item, cnn1);
+                                        cmd = new MySQL.MySqlCommand(item, connection);
                                         cmd.ExecuteNonQuery();
                                     }
                                     catch (Exception ex)
@@ -1570,7 +1572,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                     }
 
                     sqlTrans.Commit();
-                    ret = DataStorageResult.DATA_STORAGE_OK;
+                    if (ret != DataStorageResult.DATA_STORAGE_ERROR)
+                        ret = DataStorageResult.DATA_STORAGE_OK;
                 }
                 catch (MySQL.MySqlException ex)
                 {

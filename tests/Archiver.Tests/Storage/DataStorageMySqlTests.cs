@@ -67,5 +67,34 @@ namespace Archiver.Tests.Storage
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void ItemReadBackOverALongerFileReplacesIt()
+        {
+            IDataStorageDriver driver = Load("AlbeNix.Archiver.Data.Storage.MYSQL");
+            string db = MariaDb.NewDatabaseName("albenix_data_");
+            string file, back = MariaDb.TempFile();
+            try
+            {
+                string cs, error;
+                Dictionary<string, object> values = new Dictionary<string, object> {
+                    { "SERVER", MariaDb.Server }, { "DB", db }, { "USER", MariaDb.User }, { "PASSWORD", MariaDb.Password } };
+                Assert.True(driver.CreateDataVault(values, out cs, out error), error);
+                XmlDocument item = MariaDb.Item("short report", out file);
+                long size;
+                Assert.Equal(DataStorageResult.Success, driver.StoreData(cs, item, CompressionMethod.GZIPCSHARP, EncryptionMethod.NONE, out size));
+
+                // An earlier, longer restore of another item left its file at the same path.
+                File.WriteAllText(back, "an older and much longer restored file");
+                CompressionMethod c;
+                EncryptionMethod e;
+                Assert.True(driver.QueryData(cs, new ArchiverData(item).contentid, new ArchiverDataStorage(item).encryptionid, back, out c, out e));
+                Assert.Equal("short report", File.ReadAllText(back));
+            }
+            finally
+            {
+                MariaDb.Drop(db);
+            }
+        }
     }
 }
