@@ -130,7 +130,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
                extractorParameter.Description = ResourceUtils.GetString("PARAM_TIMEOUT_DETAIL");
                extractorParameter.Type = Type.GetType("System.Int32");
                extractorParameter.ReadOnly = true;
-               return Office.Config.ExtractTimeout;
+               return (Int32)Office.Config.ExtractTimeout.TotalMinutes;
          }
 
          // For an unknown index the caller gets an empty read-only descriptor of type Object and a
