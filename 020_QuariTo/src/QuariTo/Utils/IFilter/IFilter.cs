@@ -47,14 +47,15 @@ namespace QuariTo.Utils.IFilter
 	}
 
 	/// <summary>
-	/// This is a union: propid and lpwstr share offset 4, and ulKind decides which one is valid.
+	/// This is a union: propid and lpwstr share the pointer-aligned slot after ulKind, and ulKind decides which one is valid.
 	/// </summary>
-	[StructLayout(LayoutKind.Explicit)]
+	[StructLayout(LayoutKind.Sequential)]
 	public struct PROPSPEC
 	{
-		[FieldOffset(0)] public int ulKind;
-		[FieldOffset(4)] public int propid;
-		[FieldOffset(4)] public IntPtr lpwstr;
+		public int ulKind;
+		private IntPtr _union;
+		public int propid { get { return unchecked((int)_union.ToInt64()); } set { _union = new IntPtr(value); } }
+		public IntPtr lpwstr { get { return _union; } set { _union = value; } }
 	}
 	#endregion
 
