@@ -162,6 +162,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
             XmlClassUtils.AddLanguageText(Zip.Config.ExtractorName, "DATE_MODIFIED", QuariTo.AlbeNix.Archiver.Resources.DatabaseLanguageResource.GetStringAllLanguages("DATE_MODIFIED"), ref xmlRetn);
             XmlClassUtils.AddLanguageText(Zip.Config.ExtractorName, "LABEL", QuariTo.AlbeNix.Archiver.Resources.DatabaseLanguageResource.GetStringAllLanguages("LABEL"), ref xmlRetn);
             XmlClassUtils.AddLanguageText(Zip.Config.ExtractorName, "ACCESSIBLE_FOR_GROUP", QuariTo.AlbeNix.Archiver.Resources.DatabaseLanguageResource.GetStringAllLanguages("ACCESSIBLE_FOR_GROUP"), ref xmlRetn);
+            XmlClassUtils.AddLanguageText(Zip.Config.ExtractorName, "ACCESSIBLE_FOR_AUDITOR", QuariTo.AlbeNix.Archiver.Resources.DatabaseLanguageResource.GetStringAllLanguages("ACCESSIBLE_FOR_AUDITOR"), ref xmlRetn);
             XmlClassUtils.AddLanguageText(Zip.Config.ExtractorName, "MARKED_FOR_DELETION_FROM_ARCHIVE", QuariTo.AlbeNix.Archiver.Resources.DatabaseLanguageResource.GetStringAllLanguages("MARKED_FOR_DELETION_FROM_ARCHIVE"), ref xmlRetn);
             XmlClassUtils.AddLanguageText(Zip.Config.ExtractorName, "COMMENT", QuariTo.AlbeNix.Archiver.Resources.DatabaseLanguageResource.GetStringAllLanguages("COMMENT"), ref xmlRetn);
             XmlClassUtils.AddLanguageText(Zip.Config.ExtractorName, "GREATER_THAN", QuariTo.AlbeNix.Archiver.Resources.DatabaseLanguageResource.GetStringAllLanguages("GREATER_THAN"), ref xmlRetn);
