@@ -625,6 +625,9 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
 								break;
 						}
 
+						if (param.Value == null)
+							param.Value = DBNull.Value;
+
 						// check direction
 						switch (input.direction)
 						{
