@@ -24,8 +24,8 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
         /// </summary>
         public static XmlDocument GetXmlLoadData()
         {
-            // Stays null until the first script converts. If every script in the list fails to
-            // convert, the seed calls below receive a null document by reference.
+            // Stays null until the first script converts. A script that fails to convert stops the
+            // build with an exception, so the seed calls below never run without the scripts.
             XmlDocument loadData = null;
             // The resource manager reads scripts embedded in this assembly, so the names passed to
             // Get must match the manifest resource names exactly.
@@ -376,10 +376,8 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
             // Convert each resource to an xml node and load it into a list
             foreach (SqlResScript sqlRes in sqlResources)
             {
-                // Each script has its own try block, so one failed conversion drops only that
-                // script and the loop goes on. The dropped script leaves no trace in the result. A
-                // missing table or function only shows up later, when a dependent script runs
-                // against the database.
+                // Each script has its own try block. A failed conversion is passed on to the
+                // caller, so the install package is never built with a script missing.
                 try
                 {
                     // Each script starts with fixed defaults. Only the name, the body and the type
@@ -426,7 +424,8 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
                 }
                 catch
                 {
-                    // Ignore all exceptions
+                    // Pass the failure on to the caller
+                    throw;
                 }
             }
 
