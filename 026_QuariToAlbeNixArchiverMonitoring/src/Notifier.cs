@@ -76,7 +76,8 @@ namespace QuariTo.AlbeNix.Archiver.Monitoring
 		{
 			// Uses the instance field, which no code here ever assigns. The driver in Config is a
 			// separate reference.
-			storageDriver.Unload();
+			if(storageDriver != null)
+				storageDriver.Unload();
 
 			return true;
 		}
