@@ -137,6 +137,11 @@ namespace QuariTo.AlbeNix.Archiver.Restorer.Classes
 					// The same link is inserted into both the plain-text and the HTML replacement
 					// bodies.
 					string linkToRestoreItem = PrepareLinkToRestore(item.itemGuid);
+					if (string.IsNullOrEmpty(linkToRestoreItem))
+					{
+						Logger.Write("No link to restore available. Item not stubbed: " + item.url);
+						return false;
+					}
 					string txt = ResourceUtils.GetString("PPA_RESTORING_CONTENT_REPLACER_TEXT", linkToRestoreItem);
 					string html = ResourceUtils.GetString("PPA_RESTORING_CONTENT_REPLACER_HTML", linkToRestoreItem);
 
