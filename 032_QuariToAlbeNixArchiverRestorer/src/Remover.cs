@@ -98,6 +98,8 @@ namespace QuariTo.AlbeNix.Archiver.Restorer
         Config.MetaDataStorageDriver.Store(Config.MetaDataStorageConnectionString, XMLExImp.ToDocument(typeof(ArchiverSProc), deleteItemSProc), out xmlResult);
 
         ReturnParameters deleteResult = new ReturnParameters(xmlResult);
+        if (int.Parse(deleteResult.GetParameter("@ERRORCODE").VALUE.ToString()) != 0)
+          throw new System.Exception("Failed to delete metadata for metaDataSourceLocationID=" + metaDataSourceLocationID);
 
         //start deleting data
 
@@ -229,6 +231,8 @@ namespace QuariTo.AlbeNix.Archiver.Restorer
         Config.MetaDataStorageDriver.Store(Config.MetaDataStorageConnectionString, XMLExImp.ToDocument(typeof(ArchiverSProc), deleteItemSProc), out xmlResult);
 
         ReturnParameters deleteResult = new ReturnParameters(xmlResult);
+        if (int.Parse(deleteResult.GetParameter("@ERRORCODE").VALUE.ToString()) != 0)
+          throw new System.Exception("Failed to delete metadata for metaDataSourceLocationID=" + metaDataSourceLocationID);
 
         // bool.Parse accepts only "True" or "False". Any other returned text throws, and that
         // throw is reported as a failure.
