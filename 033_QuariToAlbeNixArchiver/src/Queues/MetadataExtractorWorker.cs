@@ -150,8 +150,9 @@ namespace QuariTo.AlbeNix.Archiver.Queues
 		/// </summary>
         private bool AnalyzeAndExtract(string path, IMetaExtractorComponent extractorComponent)
 		{
-			// Every exception is swallowed and turned into false so the next extractor gets its
-			// turn. A result with neither Failed nor Extracted also returns false.
+			// Every exception is reported and turned into false so the next extractor gets its
+			// turn, except a failed sub-item forward after the storage add. A result with neither
+			// Failed nor Extracted also returns false.
 			try
 			{
                 // Start analyze counter
@@ -195,9 +196,14 @@ namespace QuariTo.AlbeNix.Archiver.Queues
 					// Extract extra subitems
 					if (xmlDocExtractorSubItems != null && xmlDocExtractorSubItems.Count > 0)
 					{
-						// Sub-items are forwarded one at a time. A failure throws out of the loop,
-						// and the storage add and any earlier sub-items are not undone here.
-						foreach (XmlDocument xmlNewDoc in xmlDocExtractorSubItems) this.ExtractSubItems(path, extractorComponent, xmlNewDoc);
+						// Sub-items are forwarded one at a time. A failure (reported in
+						// ExtractSubItems) ends the loop, but the storage add and any earlier
+						// sub-items stand, so the item still counts as extracted.
+						try
+						{
+							foreach (XmlDocument xmlNewDoc in xmlDocExtractorSubItems) this.ExtractSubItems(path, extractorComponent, xmlNewDoc);
+						}
+						catch (XmlDataException){}
 					}
 
 					// Done
@@ -205,8 +211,14 @@ namespace QuariTo.AlbeNix.Archiver.Queues
 				}
 			}
 			catch (MetadataExtractorFailedException){}
-			catch (XmlDataException){}
-			catch (Exception){}
+			catch (XmlDataException ex)
+			{
+				ErrorReporting.Report(ex);
+			}
+			catch (Exception ex)
+			{
+				ErrorReporting.Report(ex);
+			}
 
 			// Extract failed
             return false;
@@ -237,7 +249,8 @@ namespace QuariTo.AlbeNix.Archiver.Queues
 			{
 				XmlDataException xmlEx = new XmlDataException(xmlDoc, ErrorCodeEnum.queueError, ex);
 				LocalizedException locEx = new LocalizedException(path, xmlEx.Message, xmlEx);
-                // Rethrown as XmlDataException so AnalyzeAndExtract returns false.
+				ErrorReporting.Report(locEx);
+                // Rethrown as XmlDataException so AnalyzeAndExtract stops forwarding sub-items.
                 throw xmlEx;
 			}
 		}

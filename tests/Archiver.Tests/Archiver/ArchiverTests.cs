@@ -88,9 +88,9 @@ namespace Archiver.Tests.Archiver
             foreach (DataStorageResult bad in new[] { DataStorageResult.Failed, DataStorageResult.ERROR, DataStorageResult.DATA_STORAGE_ERROR, DataStorageResult.UNKNOWN_ERROR, DataStorageResult.Missing })
                 Assert.True((bad & DataStorageResult.EXCEPTION) != 0);
             // Extractors (019-023) against the extractor worker.
-            foreach (MetaExtractorResult ok in new[] { MetaExtractorResult.Add, MetaExtractorResult.OK, MetaExtractorResult.ExtractionSucceeded, MetaExtractorResult.RESULT_SUCCESS })
+            foreach (MetaExtractorResult ok in new[] { MetaExtractorResult.Add, MetaExtractorResult.OK, MetaExtractorResult.ExtractionSucceeded, MetaExtractorResult.RESULT_SUCCESS_NO_OTHER_METAEXTRACTORS })
                 Assert.True((ok & MetaExtractorResult.Extracted) != 0 && (ok & MetaExtractorResult.Failed) == 0);
-            Assert.Equal((MetaExtractorResult)0, MetaExtractorResult.NotHandled & (MetaExtractorResult.Extracted | MetaExtractorResult.Failed));
+            Assert.Equal((MetaExtractorResult)0, (MetaExtractorResult.NotHandled | MetaExtractorResult.RESULT_SUCCESS) & (MetaExtractorResult.Extracted | MetaExtractorResult.Failed));
             // Notifiers (026-029) against the monitoring service.
             Assert.True((NotificationResult.Stop & NotificationResult.Error) != 0 && (NotificationResult.HANDLED & NotificationResult.Error) == 0);
             // Components hand back install scripts in the mode their loader passes.

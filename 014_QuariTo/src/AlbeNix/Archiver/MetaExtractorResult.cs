@@ -11,7 +11,9 @@ namespace QuariTo.AlbeNix.Archiver
 		// The extractor does not handle the item
 		NotHandled = 0,
 		Extracted = DataExtracted, Failed = Error,
-		OK = Success | DataExtracted, Add = Success | DataExtracted, ExtractionSucceeded = Success | DataExtracted, RESULT_SUCCESS = Success | DataExtracted, RESULT_SUCCESS_NO_OTHER_METAEXTRACTORS = Success | DataExtracted,
+		// 020 keeps a plain RESULT_SUCCESS for a package that it does not handle, which goes on to the next extractor.
+		RESULT_SUCCESS = Success,
+		OK = Success | DataExtracted, Add = Success | DataExtracted, ExtractionSucceeded = Success | DataExtracted, RESULT_SUCCESS_NO_OTHER_METAEXTRACTORS = Success | DataExtracted,
 		FatalError = Error, ExtractionFailed = Error, ExtractionFailed_Unexpected_Error = Error, FAILED_TO_PROCESS_ITEM = Error, COULD_NOT_PREPROCESS_ITEM = Error, RESULT_FAIL = Error,
 	}
 }
