@@ -21,13 +21,13 @@ namespace QuariTo.AlbeNix.Archiver.Remoting
 
         /// <summary>
         /// Re-searches only when the cached scanner is absent or has a different name. If no
-        /// component matches, avir keeps its previous value (or stays null), so later calls act on
-        /// that scanner or fail inside their try blocks.
+        /// component matches, avir is left null, so later calls fail inside their try blocks.
         /// </summary>
         private void SetAVir(string name)
         {
             if (avir == null || avir.Name != name)
             {
+                avir = null;
                 foreach (IAntiVirusScanner a in Config.AntiVirusComponents)
                 {
                     if (a.Name == name)
