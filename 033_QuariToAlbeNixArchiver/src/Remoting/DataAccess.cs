@@ -534,7 +534,7 @@ namespace QuariTo.AlbeNix.Archiver.Remoting
                 string itemUrl = string.Format("{0}/{1}{2}", location, name, extension);
                 int metaDataStorageID = Convert.ToInt32(row["metaDataStorageID"].ToString().Trim());
 
-                bool isCurrentItemUrl = true;
+                bool isCurrentItemUrl = false;
                 if (url == itemUrl)
                     isCurrentItemUrl = true;
 
@@ -617,7 +617,7 @@ namespace QuariTo.AlbeNix.Archiver.Remoting
 
                 Log.Write("DeleteItemFromInformationStore flag 3");
 
-                bool isCurrentItemUrl = true;
+                bool isCurrentItemUrl = false;
                 if (spDetails.url == itemUrl)
                     isCurrentItemUrl = true;
    
