@@ -129,7 +129,8 @@ namespace QuariTo.AlbeNix.Archiver.Remoting
                                 if (!Restorer.DataAccessUtils.ReadArchiverDataDetails(id, out ds))
                                 {
                                     Logger.Log.Write("RestoreItems end");
-                                    return false;
+                                    throw new Exception(
+                                        string.Format("Failed to read archiver data details when restoring items (metaDataSourceLocationID:{0})", id));
                                 }
                                 bool isDefaultWorkStation = string.IsNullOrEmpty(dstFolder);
                                 ArchiverDataDetailsWrapper archiveDataDetails = new ArchiverDataDetailsWrapper(ds, isDefaultWorkStation, dstFolder);
@@ -228,8 +229,8 @@ namespace QuariTo.AlbeNix.Archiver.Remoting
 
             private void CallbackResult(IAsyncResult ar)
             {
-                Finished = true;
-
+              try
+              {
                 AsyncResult result = (AsyncResult)ar;
 
                 /* This line executes when thread returns. */
@@ -239,6 +240,11 @@ namespace QuariTo.AlbeNix.Archiver.Remoting
                 Result = del.EndInvoke(out readArchiverDetailFail, out failedBecauseExists, out RowIndexStatus, out allValid, out atLeastOneValid, ar);
 
                 Logger.Log.Write("RestoreEmails end");
+              }
+              finally
+              {
+                Finished = true;
+              }
             }
 
         #endregion
