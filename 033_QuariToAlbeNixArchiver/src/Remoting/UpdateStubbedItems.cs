@@ -7,7 +7,7 @@ namespace QuariTo.AlbeNix.Archiver.Remoting
 
     public class UpdateStubbedItems: MarshalByRefObject, IRemoteUpdateRestoreLink
     {
-        [ThreadStatic] protected static RestoreLinkUpdater UpdaterRestoreLink;
+        protected static RestoreLinkUpdater UpdaterRestoreLink;
 
         private bool Stopped = true;
 
