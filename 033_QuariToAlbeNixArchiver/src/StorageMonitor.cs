@@ -152,6 +152,8 @@ namespace QuariTo.AlbeNix.Archiver
             FileSize actSize, storageSizeLimit;
 
             // Monitoring only on next day 
+            try
+            {
             if (this._lastSizeCheck.DayOfYear != DateTime.Now.DayOfYear)
             {
                 // Data
@@ -213,6 +215,11 @@ namespace QuariTo.AlbeNix.Archiver
                 // Set even when a check threw, so a failing check is not retried until the next
                 // day.
                 this._lastSizeCheck = DateTime.Now;
+            }
+            }
+            catch (Exception ex)
+            {
+                ErrorReporting.Report(ex, "Error Monitoring storage size.");
             }
 
         }
