@@ -60,8 +60,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             {
                 int width = m_image.Images[0].Width;
                 Rectangle rect = cell.DisplayRectangle;
-                // Example: a 40-pixel cell with a 16-pixel image gives X = 12.
-                int X = (rect.Width - width) / 2;
+                // Example: a 40-pixel cell with a 16-pixel image gives X = 12 past the cell's left edge.
+                int X = e.DisplayRectangle.X + (rect.Width - width) / 2;
 
                 if (m_image != null && cell.Value is bool)
                 {
