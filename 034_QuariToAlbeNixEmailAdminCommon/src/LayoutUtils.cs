@@ -629,12 +629,13 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                         return;
                 }
 
-                moFormKey.SetValue("Height", form.Height);
-                moFormKey.SetValue("Width", form.Width);
-                moFormKey.SetValue("Top", form.Top);
-                moFormKey.SetValue("Left", form.Left);
+                bool bMin = form.WindowState == FormWindowState.Minimized;
+                moFormKey.SetValue("Height", bMin ? form.RestoreBounds.Height : form.Height);
+                moFormKey.SetValue("Width", bMin ? form.RestoreBounds.Width : form.Width);
+                moFormKey.SetValue("Top", bMin ? form.RestoreBounds.Top : form.Top);
+                moFormKey.SetValue("Left", bMin ? form.RestoreBounds.Left : form.Left);
 				// Only Maximized is kept apart. A minimized form is written as Normal, together
-				// with its current bounds.
+				// with its restore bounds.
 				FormWindowState state = form.WindowState;
 				if (state == FormWindowState.Maximized)
 					moFormKey.SetValue("WindowState", 1);
@@ -824,15 +825,15 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 			RegistryKey moLayout_Wizard = null;
 
 			moHKLM = Registry.LocalMachine;
-			// CreateSubKey also opens a key that already exists, so this call is safe to repeat.
-			// The key is then reopened with write access for SetValue.
-			moLayout_Wizard = moHKLM.CreateSubKey( REG_PP_WIZARDS );
-			moLayout_Wizard.Close();
-
-			moLayout_Wizard = moHKLM.OpenSubKey( REG_PP_WIZARDS, true );
 
 			try
 			{			
+				// CreateSubKey also opens a key that already exists, so this call is safe to repeat.
+				// The key is then reopened with write access for SetValue.
+				moLayout_Wizard = moHKLM.CreateSubKey( REG_PP_WIZARDS );
+				moLayout_Wizard.Close();
+
+				moLayout_Wizard = moHKLM.OpenSubKey( REG_PP_WIZARDS, true );
                 // The value is stored as a string, because SkipWelcomStepInWizard compares it as a
                 // string. A DWORD 1 would not be read as a skip.
                 moLayout_Wizard.SetValue("skipwelcome_" + WizardName, "1");
