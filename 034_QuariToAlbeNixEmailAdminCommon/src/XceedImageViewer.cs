@@ -55,7 +55,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 int width = m_image.Images[0].Width;
                 Rectangle rect = cell.DisplayRectangle;
 
-                int X = (rect.Width - width) / 2;
+                int X = e.DisplayRectangle.X + (rect.Width - width) / 2;
 
                 if (m_image != null && cell.Value is int)
                 {

@@ -45,7 +45,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 				int oImageWidth = m_image.Images[0].Width;
 				Rectangle rect = ((Xceed.Grid.VisualGridElement)cell).DisplayRectangle; 
 
-				int centerx = (rect.Width - oImageWidth) / 2;
+				int centerx = e.DisplayRectangle.X + (rect.Width - oImageWidth) / 2;
 
 				if (m_image != null && cell.Value is int)
 				{
@@ -112,7 +112,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 				int oImageWidth = m_image.Images[0].Width;
 				Rectangle rect = ((Xceed.Grid.VisualGridElement)cell).DisplayRectangle; 
 
-				int centerx = (rect.Width - oImageWidth) / 2;
+				int centerx = e.DisplayRectangle.X + (rect.Width - oImageWidth) / 2;
 
 				if (m_image != null && cell.Value is bool)
 				{
