@@ -569,6 +569,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 {
                     XmlDocument doc = XmlUtils.LoadXmlDocument(ms);
 
+                    ms.Position = 0;
                     XPathDocument xpd = new XPathDocument(ms);
 
                     using (MemoryStream ms2 = new MemoryStream())
