@@ -360,9 +360,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                     }
                     if (dialog.ShowDialog(this) == DialogResult.OK)
                     {
-                        // Setting the text does not reload the tree. Reloading follows the text
-                        // area's Validated event.
+                        // Setting the text does not reload the tree by itself, so the reload that
+                        // follows the text area's Validated event is run here as well.
                         txtServer.Text = dialog.ComputerName;
+                        txtServer_TextBoxArea_Validated(txtServer, EventArgs.Empty);
                     }
                 }
             }
@@ -388,8 +389,15 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             }
             else
             {
-                Computer computer = new QuariTo.AlbeNix.Email.Data.Common.Computer((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Settings.Default.ProductTypeName), txtServer.Text, 0);
-                FillADList(new QuariTo.ActiveDirectory.LdapObject(ActiveDirectoryAccess.GetNamingContext(computer), _credentials), null);
+                try
+                {
+                    Computer computer = new QuariTo.AlbeNix.Email.Data.Common.Computer((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Settings.Default.ProductTypeName), txtServer.Text, 0);
+                    FillADList(new QuariTo.ActiveDirectory.LdapObject(ActiveDirectoryAccess.GetNamingContext(computer), _credentials), null);
+                }
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show(this, ResourceUtils.GetString("FRMBROWSEFORADROOT_ERR_READADNODE", ex.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
