@@ -312,7 +312,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 				{
 					Xceed.SmartUI.Controls.TreeView.Node tmp = new Xceed.SmartUI.Controls.TreeView.Node();
 					tmp.Index = -1;
-					tmp.Text = (child as XmlText).InnerText;
+					tmp.Text = (child as XmlNode).InnerText;
 					childNode.Items.Add(tmp);
 				}
 			}

@@ -63,5 +63,17 @@ namespace Email.Tests.Admin
                 Assert.Contains("score: 7", (string)tabs.Items[1].Tag);
             }
         }
+
+        // a record whose XML holds a comment among an element's children opens its details dialog
+        [Fact]
+        public void DetailsOfARecordWithACommentOpen()
+        {
+            using (frmDetails details = new frmDetails(new[] { XmlUtils.LoadXmlDocumentXml("<ROOT><AGENT><!-- checked --><MESSAGE subject=\"Quarterly figures\"/></AGENT></ROOT>") }))
+            {
+                Node root = (Node)RuleWizard.Field<SmartTreeView>(details, "treeviewItems").Items[0];
+                Assert.Equal("ROOT", root.Text);
+                Assert.Equal(new[] { " checked ", "MESSAGE" }, ((Node)root.Items[0]).Items.Cast<Node>().Select(n => n.Text));
+            }
+        }
     }
 }
