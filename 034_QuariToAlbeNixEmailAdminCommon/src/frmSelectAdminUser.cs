@@ -197,6 +197,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 				using (DirectoryEntry directoryEntry = new DirectoryEntry(ActiveDirectoryAccess.GetNamingContext()))
 				using (DirectorySearcher directorySearcher = new DirectorySearcher(directoryEntry, "(&(objectClass=user)(sAMAccountName=*))", new[] { "sAMAccountName" }, SearchScope.Subtree))
 				{
+					directorySearcher.PageSize = 1000;
 					SearchResultCollection results = directorySearcher.FindAll();
 					foreach (SearchResult result in results)
 					{
