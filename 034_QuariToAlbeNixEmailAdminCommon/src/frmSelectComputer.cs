@@ -220,7 +220,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             {
                 // Create an Exchange search object
                 using (System.DirectoryServices.DirectoryEntry entry = new System.DirectoryServices.DirectoryEntry(
-                            string.Format("LDAP://OU=Domain Controllers,{0}", ActiveDirectoryAccess.GetConfigurationNamingContext(null))))
+                            ActiveDirectoryAccess.GetConfigurationNamingContext(null)))
                 {
                     // Matches any object of this class. The loop below skips policy objects that
                     // also match it.
