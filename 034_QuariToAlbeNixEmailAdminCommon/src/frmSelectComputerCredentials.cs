@@ -212,12 +212,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 		{
 			try
 			{
-				using( System.DirectoryServices.DirectoryEntry directoryEntry = new System.DirectoryServices.DirectoryEntry(String.Format("LDAP://OU=Domain Controllers,{0}", ActiveDirectoryAccess.GetConfigurationNamingContext(null))) )
+				using( System.DirectoryServices.DirectoryEntry directoryEntry = new System.DirectoryServices.DirectoryEntry(ActiveDirectoryAccess.GetConfigurationNamingContext(null)) )
 				{
 					System.DirectoryServices.DirectorySearcher directorySearcher = new System.DirectoryServices.DirectorySearcher(
 						directoryEntry,
 						"(objectClass=msExchExchangeServer)",
-						new string[] { "cn" } ,
+						new string[] { "cn", "objectClass" } ,
 						System.DirectoryServices.SearchScope.Subtree );
 					using( directorySearcher )
 					{
