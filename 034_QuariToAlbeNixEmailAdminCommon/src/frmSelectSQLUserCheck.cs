@@ -161,6 +161,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common {
 			try{
 				// Clearing first means calling FillList again replaces the list instead of
 				// appending to it.
+				gridItems.BeginInit();
 				gridItems.DataRows.Clear();
 
 				// The provider=...; segment is stripped case-insensitively because SqlConnection
@@ -191,7 +192,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common {
 				}
 				gridItems.SelectedRows.Clear();
 				gridItems.Scroll(ScrollDirection.Previous);
-	            // Ends the initialization opened in InitializeComponent; the grid ReadOnly flag
+	            // Ends the initialization opened at the start of FillList; the grid ReadOnly flag
 	            // keeps the email column fixed while the CHECK column stays editable.
 	            gridItems.EndInit();
 
