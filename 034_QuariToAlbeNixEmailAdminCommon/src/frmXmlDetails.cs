@@ -272,7 +272,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common {
 				else {
 					Xceed.SmartUI.Controls.TreeView.Node newSubNode = new Xceed.SmartUI.Controls.TreeView.Node() ;
 					newSubNode.Index = -1;
-					newSubNode.Text = (childNode as System.Xml.XmlText).InnerText;
+					newSubNode.Text = childNode.InnerText;
 					node.Items.Add(newSubNode);
 				}
 			}
