@@ -249,9 +249,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                                                              (string)insertionRow1.Cells["IP_END"].Value),
                                     ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"),
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    // An end address that does not parse is cleared and the edit is not cancelled,
-                    // so the row is still inserted, as a single address.
-                    insertionRow1.Cells["IP_END"].Value = "";
+                    // An end address that does not parse cancels the edit, so the row is not
+                    // inserted until the end address is corrected.
+                    e.Cancel = true;
                     return;
                 }
                 else

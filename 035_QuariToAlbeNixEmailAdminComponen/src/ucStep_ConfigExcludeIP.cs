@@ -429,9 +429,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
         if (!System.Net.IPAddress.TryParse((string)insertionRow1.Cells["IP_END"].Value, out address2)) {
           //Invalid address
           MessageBox.Show((Form)this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", (string)insertionRow1.Cells["IP_END"].Value), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-          // Here the end is cleared and the edit is not cancelled, so the row is accepted as a
-          // single address.
-          insertionRow1.Cells["IP_END"].Value = ""; return;
+          // An end address that does not parse cancels the edit, so the row is not inserted
+          // until the end address is corrected.
+          e.Cancel = true; return;
         }
         insertionRow1.Cells["IP_END"].Value = address2.ToString();
       }
