@@ -350,7 +350,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 					// The count runs over DataRows, which also holds hidden rows marked for
 					// deletion. A name that was deleted but not yet saved still counts as taken.
 					if (XceedUtils.CountAllRowColumnValue(gridItems.DataRows,
-						"NAME", (string)row.Cells["NAME"].Value, true, false) > 1)
+						"NAME", (string)row.Cells["NAME"].Value, true, false) > 0)
 					{						
 						MessageBox.Show(this, 
 							ResourceUtils.GetString("FRMSYSPARAM_VALIDATION_EXISTS",

@@ -192,10 +192,10 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
                     InsertionRow insertionRow = (InsertionRow)sender;
                     if (!String.IsNullOrEmpty((String)insertionRow.Cells["NAME"].Value))
                     {
-                        // The grid already holds the pending row when this count runs, so a count
-                        // above 1 means the name is duplicated. The two flag arguments are passed
+                        // The pending row is not yet in the grid when this count runs, so any
+                        // match means the name is taken. The two flag arguments are passed
                         // as shown to the helper.
-                        if (XceedUtils.CountAllRowColumnValue(gridItems.DataRows, "NAME", (String)insertionRow.Cells["NAME"].Value, true, false) > 1)
+                        if (XceedUtils.CountAllRowColumnValue(gridItems.DataRows, "NAME", (String)insertionRow.Cells["NAME"].Value, true, false) > 0)
                         {
                             MessageBox.Show(this, ResourceUtils.GetString("FRMSYSPARAM_VALIDATION_EXISTS", (String)insertionRow.Cells["NAME"].Value), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             e.Cancel = true;

@@ -57,5 +57,32 @@ namespace Email.Tests.Admin
                 users.DeleteUser(someone);
             }
         }
+
+        // the System Parameters dialog refuses a new parameter whose name is taken
+        [Fact]
+        public void SystemParametersRefuseANewParameterWithATakenName()
+        {
+            IAlbeNixEmailInstallation installation = _f.Connected();
+            installation.SetSystemParameter("SYS_TEST_TAKEN", "1");
+            IAlbeNixEmailComponent component = installation.LoadedComponents[0];
+            ucStepSysParams page = new ucStepSysParams();
+            bool loaded;
+            using (DialogCloser dialogs = new DialogCloser())
+            using (frmProperties properties = new frmProperties(new System.Windows.Forms.Control[] { page, new ucStepModified() },
+                new AlbeNixEmailFolder(component, new TableAdminFolder.AdminFolder(installation, null, -1, "", "", "", false, null, null), null),
+                component.MinPropertiesSize, false, "", "", "", "", "", "", null, out loaded))
+            {
+                Xceed.Grid.GridControl grid = DialogCloser.Field<Xceed.Grid.GridControl>(page, "gridItems");
+                Xceed.Grid.InsertionRow insertion = DialogCloser.Field<Xceed.Grid.InsertionRow>(page, "insertionRow1");
+                int rows = grid.DataRows.Count;
+                insertion.BeginEdit();
+                insertion.Cells["NAME"].Value = "SYS_TEST_TAKEN";
+                insertion.Cells["VALUE"].Value = "2";
+                insertion.EndEdit();
+                Assert.Equal(rows, grid.DataRows.Count);
+                Assert.Single(dialogs.Dialogs);
+                insertion.CancelEdit();
+            }
+        }
     }
 }
