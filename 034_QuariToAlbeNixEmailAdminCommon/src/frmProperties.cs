@@ -362,7 +362,16 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 // second step: save the data
                 for(iLoop = 0; iLoop < panelData.Controls.Count; iLoop ++) {
 
-                    ((ucBaseWizard) panelData.Controls[iLoop]).SavePropertyData();
+                    if(!((ucBaseWizard) panelData.Controls[iLoop]).SavePropertyData()) {
+
+                        // activate the ui again
+                        panelClient.Enabled = true;
+
+                        // focus the page that was not saved
+                        listboxPages.SelectedIndex = iLoop;
+
+                        return;
+                    }
                 }
 
                 // exit

@@ -764,10 +764,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException errorMsg = new frmException(error);
 				errorMsg.ShowDialog();
+				return false;
 			}
 
-			// An exception is shown to the user but still yields true, so only an
-			// UpdateGenericAction refusal reports failure.
+			// An exception is shown to the user and yields false, as does an
+			// UpdateGenericAction refusal.
 			return true;
 		}
 
