@@ -288,9 +288,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException frm = new frmException(e);
 				frm.ShowDialog();
+				return false;
 			}
-			// Also reached after an exception, so a failure inside the checks lets the wizard move
-			// on.
+			// Reached only when every check passed without an exception.
 			return true;
 		}
  
