@@ -312,6 +312,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       catch (Exception E)
       {
         (new frmException(E)).ShowDialog();
+        return false;
       }
       
       return true; 

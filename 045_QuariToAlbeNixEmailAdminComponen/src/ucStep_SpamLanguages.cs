@@ -258,6 +258,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       {
         frmException ex_frm = new frmException(ex);
         ex_frm.ShowDialog();
+        return false;
       }
       return true;
     }

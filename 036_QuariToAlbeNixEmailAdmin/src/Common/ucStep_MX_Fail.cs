@@ -197,6 +197,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
       catch (Exception ex)
       {
         new frmException(ex).ShowDialog();
+        return false;
       }
       return true;
     }

@@ -266,6 +266,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			catch(Exception ex)
 			{
 				new frmException(ex).ShowDialog();
+				return false;
 			}
 			return true;
 		}

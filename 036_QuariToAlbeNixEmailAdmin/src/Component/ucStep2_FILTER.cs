@@ -270,6 +270,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException dlg = new frmException(e);
 				dlg.ShowDialog();
+				return false;
 			}
 
 			return true;

@@ -233,6 +233,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 frmException f = new frmException(exc);
                 f.ShowDialog();
+                return false;
             }
 
             return true;

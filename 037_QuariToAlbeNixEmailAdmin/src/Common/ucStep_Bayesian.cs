@@ -165,9 +165,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common {
 			} catch (Exception ex) {
 				frmException frmE = new frmException(ex);
 				frmE.ShowDialog();
+				return false;
 			}
-			// Exceptions are reported but still return true, so only the explicit write failure
-			// stops the wizard.
+			// Exceptions are reported and return false, as does the explicit write failure.
 			return true;
 		}
 
