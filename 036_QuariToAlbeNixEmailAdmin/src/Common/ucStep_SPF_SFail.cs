@@ -212,6 +212,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             {
                 frmException fe = new frmException(exc);
                 fe.ShowDialog();
+                return false;
             }
 
             return true;
