@@ -301,6 +301,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException Dlg = new frmException( Ex );
 				Dlg.ShowDialog();
+				return false;
 			}
 
 			return true;
