@@ -77,6 +77,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         {
             using (ProgressForm CurrentProgressForm = new ProgressForm(ParentForm, ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), true))
             {
+                bool gridInitStarted = false;
                 try
                 {
                     using (TableSettings table = new TableSettings(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
@@ -96,9 +97,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                         long numTokens          = remoteObject.LoadData();
 
                         CurrentProgressForm.ShowStatus((int) numTokens);
-                        // This suspends grid updates while rows are added in bulk. EndInit below
-                        // is reached only when loading completes without an exception.
+                        // This suspends grid updates while rows are added in bulk. EndInit is
+                        // called below, or in the catch path if loading fails.
                         this.gridItems.BeginInit();
+                        gridInitStarted = true;
                         // Tokens are fetched in batches of at most 100. With 250 tokens the calls
                         // are GetRange(0,100), GetRange(100,100) and GetRange(200,50).
                         while (startingElement < numTokens)
@@ -145,6 +147,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     this.gridItems.SelectedRows.Clear();
                     this.gridItems.Scroll(ScrollDirection.Home);
 
+                    gridInitStarted = false;
                     this.gridItems.EndInit();
                 }
                 catch (Exception ex)
@@ -152,6 +155,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     // The progress form is hidden first so the message box is not covered by it.
                     // Rows loaded before the failure remain.
                     CurrentProgressForm.Hide();
+                    if (gridInitStarted)
+                        this.gridItems.EndInit();
                     MessageBox.Show(this.FindForm(), ResourceUtils.GetString("REMOTING_ERR_FAILEDTOCONNECT", _installation.Computer.Name, ex.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
