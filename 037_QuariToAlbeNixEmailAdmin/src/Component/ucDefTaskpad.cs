@@ -389,6 +389,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                             b.MigrateToEsent();
                         }
                         UpdateInformation();
+                        // The refresh reloads the stored value into the checkbox, so the user's
+                        // choice is put back on screen without running this handler again.
+                        chkEnableProtection.CheckedChanged -= new System.EventHandler(this.chkEnableProtection_CheckedChanged);
+                        chkEnableProtection.Checked = true;
+                        chkEnableProtection.CheckedChanged += new System.EventHandler(this.chkEnableProtection_CheckedChanged);
+                        panelScanningOptionsEx.Enabled = Permissions.Edit;
                     }
                     catch (Exception exc)
                     {
