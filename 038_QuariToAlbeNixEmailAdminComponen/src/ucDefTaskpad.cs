@@ -303,6 +303,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     {
       // Loading is true while UpdateInformation sets the checkbox from the stored value. This
       // guard stops that programmatic change from being written back as if the user had made it.
+      try
+      {
       if (!Loading)
       {
         using (TableSettings tableSettings = new TableSettings(Installation, Installation.AlbeNixComputer.Pipes.Configuration))
@@ -319,6 +321,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           (whitelist.Data as IWhitelistAutoLearn).Enable = chkEnableLearning.Checked;
           tableSettings.UpdateSetting(Installation.User, whitelist.Type, whitelist.Name, whitelist.Version, whitelist.Data);
         }
+      }
+      }
+      catch (Exception ex)
+      {
+        frmException f = new frmException(ex);
+        f.ShowDialog();
       }
 
       // This runs even while loading, so the Exclusions button always follows the checkbox,
