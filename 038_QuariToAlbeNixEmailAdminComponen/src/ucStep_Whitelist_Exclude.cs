@@ -151,6 +151,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			catch (Exception ex)
 			{
 				(new Admin.Common.frmException(ex)).ShowDialog();
+				return false;
 			}
 			return true;
 		}
