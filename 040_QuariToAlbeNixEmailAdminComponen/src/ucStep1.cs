@@ -350,9 +350,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException formE = new frmException(ex);
 				formE.ShowDialog();
+				return false;
 			}					
-			// The result is true even when an exception was caught above; only a failed
-			// UpdateDnsbl returns false.
+			// The result is false when an exception was caught above or when UpdateDnsbl
+			// fails.
 			return true;
 		}
 
