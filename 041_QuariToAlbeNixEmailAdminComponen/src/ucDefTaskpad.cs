@@ -1062,6 +1062,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			// 
 			this.toolFolderProperties.Image = ((System.Drawing.Image)(resources.GetObject("toolFolderProperties.Image")));
 			this.toolFolderProperties.Name = "toolFolderProperties";
+			this.toolFolderProperties.Click += new Xceed.SmartUI.SmartItemClickEventHandler(this.contextMenuFolderProperties_Click);
 			// 
 			// toolSep1
 			// 
@@ -1081,6 +1082,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			// 
 			this.toolRefresh.Image = ((System.Drawing.Image)(resources.GetObject("toolRefresh.Image")));
 			this.toolRefresh.Name = "toolRefresh";
+			this.toolRefresh.Click += new Xceed.SmartUI.SmartItemClickEventHandler(this.contextMenuItemRefresh_Click);
 			// 
 			// imagelistItems
 			// 
