@@ -142,8 +142,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           foreach(IDnsblReturn dnsblReturn in (List<object>)this.ItemDataList.AdditionalObjects["ITEMS"])
           {
             DataRow r = this.gridItems.DataRows.AddNew();
-            r.Cells["RETVAL"].Value = dnsblReturn.IpMask.ToString();
-            break;
+            r.Cells["RETVAL"].Value = dnsblReturn.Type == DnsblReturnTypeEnum.Any ? ResourceUtils.GetString("PP4_ANTISPAM_FRMDNSBLRETURNVALUE_DESCRIPTION_ANYRESULT") : dnsblReturn.IpMask.ToString();
+            r.Tag = dnsblReturn;
+            r.EndEdit();
           }
         }
       }
@@ -189,7 +190,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
               MessageBoxIcon.Question) == DialogResult.No)  return false;
         }
 
-        // Hidden rows still count here, because every grid row is read.
+        // Hidden rows are removed values; GetAllRowsColumn skips them, so only visible rows
+        // count here.
         if(XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false).Count == 0)
         {
           if(ShowMessages)
@@ -331,6 +333,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       {
         frmException f = new frmException(ex);
         f.ShowDialog();
+        return false;
       }
 
       return true;

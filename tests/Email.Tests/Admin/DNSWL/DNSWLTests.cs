@@ -1,4 +1,5 @@
 extern alias DNSWL;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using QuariTo.AlbeNix.Email.Admin.Common;
@@ -70,6 +71,48 @@ namespace Email.Tests.Admin
             }
             using (TableDnsbl lists = new TableDnsbl(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
                 Assert.True(lists.Dnsbls.Single(d => d.Name == "Second").OrderId < lists.Dnsbls.Single(d => d.Name == "Trusted").OrderId);
+        }
+
+        [Fact]
+        public void GoingBackToTheFirstStepKeepsEveryReturnValue()
+        {
+            int opened = 0;
+            using (RuleWizard wizard = new RuleWizard(_component))
+            using (DialogAnswer answer = new DialogAnswer("frmDNSBLReturnValue", f =>
+                {
+                    // a specific address first, then any result
+                    if (opened++ == 0)
+                    {
+                        RuleWizard.Field<RadioButton>(f, "radioValue").Checked = true;
+                        RuleWizard.Field<WinTextBox>(f, "txtRetVal").Text = "127.0.0.2";
+                    }
+                    DialogAnswer.Click(f, "btnOK_Click");
+                }))
+            {
+                RuleWizard.Field<WinTextBox>(wizard.Step, "txtHost").Text = "back.dnswl.example.org";
+                DialogAnswer.Click(wizard.Step, "btnAdd_Click");
+                DialogAnswer.Click(wizard.Step, "btnAdd_Click");
+                Assert.Equal(2, answer.Count);
+                wizard.Next();
+                Assert.IsType<W.ucStep2>(wizard.Step);
+                RuleWizard.Click(wizard.Form, "btnPrev_Click");
+                Assert.IsType<W.ucStep1>(wizard.Step);
+                Assert.Equal(2, RuleWizard.Field<Xceed.Grid.GridControl>(wizard.Step, "gridItems").DataRows.Count);
+                wizard.Next();
+                RuleWizard.Field<WinTextBox>(wizard.Step, "txtDNSBLName").Text = "Back and forth";
+                wizard.Next();
+                Assert.True(wizard.Dialogs.Count == 0, string.Join("\n", wizard.Dialogs));
+            }
+
+            using (TableDnsbl lists = new TableDnsbl(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+            using (TableDnsblReturn returns = new TableDnsblReturn(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+            {
+                IDnsbl saved = lists.GetDnsblsByType(DnsblTypeEnum.DnsWhitelist).Single(d => d.Name == "Back and forth");
+                List<IDnsblReturn> values = returns.DnsblReturns(saved).ToList();
+                Assert.Equal(2, values.Count);
+                Assert.Contains(values, r => r.Type == DnsblReturnTypeEnum.AnyResult);
+                Assert.Contains(values, r => r.Type == DnsblReturnTypeEnum.Standard && r.IpMask.IpAddress1.ToString() == "127.0.0.2");
+            }
         }
     }
 }
