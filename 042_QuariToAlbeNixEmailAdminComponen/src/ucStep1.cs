@@ -815,6 +815,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       {
         frmException excForm = new frmException(exc);
         excForm.ShowDialog();
+        return false;
       }
       return true;
     }
