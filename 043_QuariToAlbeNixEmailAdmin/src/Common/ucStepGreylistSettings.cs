@@ -171,9 +171,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 int min = 1;
                 int max = 9999;
 
-                // An empty box has no value, so the int cast throws; the empty catch then lets
-                // focus leave without a message.
-                if ((int)(sender as Xceed.Editors.WinNumericTextBox).Value < min || (int)(sender as Xceed.Editors.WinNumericTextBox).Value > max)
+                // An empty box has no value and is treated as out of range.
+                if (!((sender as Xceed.Editors.WinNumericTextBox).Value is int) || (int)(sender as Xceed.Editors.WinNumericTextBox).Value < min || (int)(sender as Xceed.Editors.WinNumericTextBox).Value > max)
                 {
                     // A disabled box shows no message but is still held by the cancel below.
                     if ((sender as Xceed.Editors.WinNumericTextBox).Enabled == true) MessageBox.Show(FindForm(), ResourceUtils.GetString("ALLFORMS_NUMERICVALUEINVALID", min.ToString(), max.ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -195,7 +194,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 int min = 1;
                 int max = 9999;
 
-                if ((int)(sender as Xceed.Editors.WinNumericTextBox).Value < min || (int)(sender as Xceed.Editors.WinNumericTextBox).Value > max)
+                if (!((sender as Xceed.Editors.WinNumericTextBox).Value is int) || (int)(sender as Xceed.Editors.WinNumericTextBox).Value < min || (int)(sender as Xceed.Editors.WinNumericTextBox).Value > max)
                 {
                     if ((sender as Xceed.Editors.WinNumericTextBox).Enabled == true) MessageBox.Show(FindForm(), ResourceUtils.GetString("ALLFORMS_NUMERICVALUEINVALID", min.ToString(), max.ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     e.Cancel = true;
@@ -217,7 +216,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 // minutes.
                 int max = 999;
 
-                if ((int)(sender as Xceed.Editors.WinNumericTextBox).Value < min || (int)(sender as Xceed.Editors.WinNumericTextBox).Value > max)
+                if (!((sender as Xceed.Editors.WinNumericTextBox).Value is int) || (int)(sender as Xceed.Editors.WinNumericTextBox).Value < min || (int)(sender as Xceed.Editors.WinNumericTextBox).Value > max)
                 {
                     if ((sender as Xceed.Editors.WinNumericTextBox).Enabled == true) MessageBox.Show(FindForm(), ResourceUtils.GetString("ALLFORMS_NUMERICVALUEINVALID", min.ToString(), max.ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     e.Cancel = true;

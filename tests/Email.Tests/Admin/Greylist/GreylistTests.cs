@@ -73,5 +73,22 @@ namespace Email.Tests.Admin
             Assert.Equal("192.168.10.0", element.IPNetAddress);
             Assert.Equal("255.255.255.0", element.IPNetMask);
         }
+
+        [Fact]
+        public void AnEmptyMinutesBoxIsRefusedLikeAnOutOfRangeOne()
+        {
+            using (EC.ucStepGreylistSettings page = new EC.ucStepGreylistSettings())
+            using (DialogAnswer answer = new DialogAnswer("MessageBoxForm", f => f.Close()))
+            {
+                WinNumericTextBox block = RuleWizard.Field<WinNumericTextBox>(page, "txtBlock");
+                System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+                block.Value = 30;
+                page.GetType().GetMethod("txtBlock_Validating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, new object[] { block, e });
+                Assert.False(e.Cancel);
+                block.Value = null;
+                page.GetType().GetMethod("txtBlock_Validating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, new object[] { block, e });
+                Assert.True(e.Cancel);
+            }
+        }
     }
 }
