@@ -1464,8 +1464,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{ 
 				// Loading stays true while the checkbox is set from the stored setting, so
 				// chkEnable_CheckedChanged updates the panel state without saving it again. If an
-				// exception is thrown, Loading is not reset here and later guarded handlers return
-				// early.
+				// exception is thrown, Loading is reset in the catch block.
 				Loading = true;
 
 				// Load all settings
@@ -1490,6 +1489,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}
 			catch(Exception ex)
 			{ 
+				Loading = false;
 				frme = new frmException(ex);
 				frme.ShowDialog(); 
 			}
@@ -2261,12 +2261,13 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					}
 				}
 
-				// Loading is reset only on success; an exception from the dialog or file write
-				// leaves it set.
+				// Loading is reset here on success and in the catch block when the dialog or
+				// file write throws.
 				Loading = false;
 			}
 			catch(Exception ex)
 			{
+				Loading = false;
 				frme = new frmException(ex);
 				frme.ShowDialog(); 
 			}
@@ -2315,7 +2316,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					Xceed.Grid.DataCell cell = (Xceed.Grid.DataCell)sender;
 
 					// Is the item used in the current selection?
-					if (!gridItems.SelectedRows.Contains(gridItems.CurrentRow))
+					if (!gridItems.SelectedRows.Contains(cell.ParentRow))
 					{ 
 						// No, select it
 						gridItems.SelectedRows.Clear();
