@@ -421,6 +421,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException fe = new frmException(ex);
 				fe.ShowDialog();
+				return false;
 			}
 			return true;
 		}
