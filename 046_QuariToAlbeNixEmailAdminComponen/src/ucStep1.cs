@@ -332,6 +332,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 frmException form = new frmException(ex);
                 form.ShowDialog();
+                return false;
             }
             return (true);
         }
