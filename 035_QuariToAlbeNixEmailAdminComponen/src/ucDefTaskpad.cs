@@ -325,6 +325,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}
 			catch (Exception ex)
 			{
+				this.Loading = false;
 				frmException ex1 = new frmException(ex);
 				ex1.ShowDialog();
 			}

@@ -272,6 +272,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       }
       catch (Exception ex)
       {
+        Loading = false;
         frmException f = new frmException(ex);
         f.ShowDialog();
       }

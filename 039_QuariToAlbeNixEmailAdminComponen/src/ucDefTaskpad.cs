@@ -265,6 +265,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             }
             catch (Exception Ex)
             {
+                Loading = false;
                 frmException EventForm = new frmException(Ex);
                 EventForm.ShowDialog();
             }

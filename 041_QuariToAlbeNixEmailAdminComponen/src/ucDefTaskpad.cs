@@ -318,8 +318,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			try 
 			{
 				// Loading stays true while rows are added. This makes DataCellName_LeavingEdit
-				// skip its rename logic for values set in code. Because of the catch, an exception
-				// here leaves Loading true.
+				// skip its rename logic for values set in code. The catch resets it when an exception
+				// is thrown here.
 				Loading = true;
 
 			
@@ -377,6 +377,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}
 			catch (System.Exception ex)
 			{
+				Loading = false;
 				frmException myMessageBox = new frmException(ex);
 				myMessageBox.ShowDialog();
 			}

@@ -319,6 +319,7 @@ public class ucDefTaskpad : ucBaseTaskpad
         }
         catch (Exception ex)
         {
+            Loading = false;
             frmException Frm = new frmException(ex);
             Frm.ShowDialog();
         }

@@ -325,6 +325,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             }
             catch(Exception generalException)
             {
+                Loading = false;
                 QuariTo.AlbeNix.Email.Admin.Common.frmException newFormException = new QuariTo.AlbeNix.Email.Admin.Common.frmException(generalException);
                 newFormException.ShowDialog();
             }

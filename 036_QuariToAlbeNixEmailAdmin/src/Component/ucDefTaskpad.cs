@@ -480,6 +480,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}
 			catch(Exception e)
 			{
+				this.Loading = false;
 				frmException f = new frmException(e);
 				f.ShowDialog();
 			}

@@ -276,6 +276,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             }
             catch (Exception exc)
             {
+                Loading = false;
                 frmException exceptionForm = new frmException(exc);
                 exceptionForm.ShowDialog();
             }
