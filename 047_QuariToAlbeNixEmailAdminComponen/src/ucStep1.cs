@@ -338,10 +338,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				QuariTo.AlbeNix.Email.Admin.Common.frmException frmException = new QuariTo.AlbeNix.Email.Admin.Common.frmException(exc);
 				frmException.ShowDialog();
+				return false;
 			}
 
-			// An exception while saving is shown in the dialog but still returns true. Only a
-			// false result from UpdateGenericAction reports a failure.
+			// An exception while saving is shown in the dialog and returns false, as does a
+			// false result from UpdateGenericAction.
 			return true;
 		}
 		#endregion
