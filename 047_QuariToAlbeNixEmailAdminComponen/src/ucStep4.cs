@@ -201,6 +201,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException FE = new frmException(exc);
 				FE.ShowDialog();
+				return false;
 			}
 
 			return true;
