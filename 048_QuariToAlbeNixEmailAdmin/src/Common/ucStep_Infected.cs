@@ -244,9 +244,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             catch (Exception exc)
             {
                 MessageBox.Show(this.FindForm(), ResourceUtils.GetString("REMOTING_ERR_FAILEDTOCONNECT", Installation.Computer.Name, exc.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
 
-            // Save reports success even when the remote write failed and an error was shown.
+            // Save reports success only when the remote write did not fail.
             return true;
         }
         #endregion
