@@ -219,6 +219,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 					ResourceUtils.GetString("REMOTING_ERR_FAILEDTOCONNECT", ((IAdminFolder)base.Folder).Installation.Computer.Name, f.Message), 
 					ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), 
 					MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				return false;
 			}
 			return true;
 		}
