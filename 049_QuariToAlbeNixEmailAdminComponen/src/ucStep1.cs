@@ -216,6 +216,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       {
         frmException frm = new frmException(ex);
         frm.ShowDialog();
+        return false;
       }
 
       return true;
@@ -344,6 +345,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       {
         frmException frm = new frmException(ex);
         frm.ShowDialog();
+        return false;
       }
 
       return true;
