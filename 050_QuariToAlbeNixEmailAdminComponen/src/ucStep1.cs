@@ -231,6 +231,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException frmEx = new frmException(ex);
 				frmEx.ShowDialog();
+				return false;
 			}
 			return true;
 		}
