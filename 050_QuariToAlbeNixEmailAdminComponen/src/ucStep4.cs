@@ -176,6 +176,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
             }
             catch(Exception ex) {
                 (new frmException(ex)).ShowDialog();
+                return this;
             }
 
             return null;
