@@ -364,7 +364,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				catch (Exception exp)
 				{
                     if (isAutoRefresh)
+					{
+						this.Loading = false;
 						return;
+					}
 					MessageBox.Show(FindForm(), ResourceUtils.GetString("REMOTING_ERR_FAILEDTOCONNECT",  Installation.Computer.Name, exp.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 				if (this.gridEvents.DataRows.Count > count)

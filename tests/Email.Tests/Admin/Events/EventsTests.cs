@@ -52,5 +52,27 @@ namespace Email.Tests.Admin
                 Assert.Equal(new[] { "Definitions updated", "Disk full" }, grid.DataRows.Cast<DataRow>().Select(r => (string)r.Cells["TEXT"].Value));
             }
         }
+
+        [Fact]
+        public void AutoRefreshThatLosesTheConnectionLetsTheTaskpadLoadAgain()
+        {
+            E.ucDefTaskpad taskpad;
+            using (RemoteLists lists = new RemoteLists(_f, AlbeNixDB.CreateEventDatabase))
+            {
+                using (TableEventsEx events = new TableEventsEx(lists.Computer, lists.Data))
+                    events.PrepareTable(_f.Connected().Id, 100);
+                lists.Publish(new EventListEx(lists.Log, lists.Data));
+                E.AlbeNixComponent component = new E.AlbeNixComponent(lists.Connected(), new Node());
+                taskpad = (E.ucDefTaskpad)component.GetDefaultTaskpad(null, component);
+                taskpad.Permissions = new TableAdminPermission.SimpleAdminPermission(true);
+                taskpad.Folder = component.ParentFolder;
+                taskpad.UpdateSecurity();
+                taskpad.UpdateInformation();
+            }
+            // the timer's refresh, now that the DataManager is gone
+            typeof(E.ucDefTaskpad).GetField("isAutoRefresh", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(taskpad, true);
+            taskpad.UpdateInformation();
+            Assert.False(taskpad.Loading);
+        }
     }
 }
