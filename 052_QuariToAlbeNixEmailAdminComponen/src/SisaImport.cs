@@ -92,7 +92,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                                         {
                                             if (!string.IsNullOrEmpty((string)o))
                                             {
-                                                foreach (Match match in Regex.Matches(o.ToString().ToLower(), @"\<(?<email>[^\>]+)\>"))
+                                                foreach (Match match in Regex.Matches(o.ToString().ToLower(), @"\<(?<email>[^\>]+)\>|(?<![^\s,;])(?<email>[^\s<>,;""]+@[^\s<>,;""]+)(?![^\s,;])"))
                                                 {
                                                     IEmailAddress emailAddress = new EmailAddress(match.Groups["email"].Value);
                                                     // An address is skipped if the address itself or its
