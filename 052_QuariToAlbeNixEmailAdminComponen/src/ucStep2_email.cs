@@ -165,7 +165,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
       valueRow1.Visible              = Installation.GetSystemParameter("SYS_FILTER_SHOW_FILTERROW", false);
 
-      sepFilter.Visible               = false;
+      sepFilter.Visible               = (((IFilter)ItemDataList.Object).PredefinedType == PredefinedFilterTypeEnum.whitelist || ((IFilter)ItemDataList.Object).PredefinedType == PredefinedFilterTypeEnum.blacklist);
       toolComboFilter.Visible      = sepFilter.Visible;
 
       colScope.Visible              = (((IFilter)ItemDataList.Object).PredefinedType == PredefinedFilterTypeEnum.whitelist || ((IFilter)ItemDataList.Object).PredefinedType == PredefinedFilterTypeEnum.blacklist);
@@ -465,6 +465,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       {
         frmException exceptForm = new frmException(Ex);
         exceptForm.ShowDialog();
+        return false;
       }
 
       return true;
@@ -485,8 +486,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
         gridItems.BeginInit();
         // BeginInit and EndInit bracket the bulk row changes made by the import.
-        ImportExport.ImportEmailsFromFile(FindForm(), Installation, ItemDataList.Object as IFilter, gridItems.DataRows);
-        gridItems.EndInit();
+        try
+        {
+          ImportExport.ImportEmailsFromFile(FindForm(), Installation, ItemDataList.Object as IFilter, gridItems.DataRows);
+        }
+        finally
+        {
+          gridItems.EndInit();
+        }
         gridItems.Width++;
 
         Focus();
@@ -715,6 +722,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           }
 
           row.Tag                 = elem;
+
+          row.Visible             = !elem.DeleteRecord;
 
           row.EndEdit();
         }
@@ -1096,12 +1105,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
     private void gridItems_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
     {
-      // Character code 1 is Ctrl+A, which selects every data row, hidden ones included.
+      // Character code 1 is Ctrl+A, which selects every visible data row.
       if(e.KeyChar == 1)
       {
         foreach(DataRow row in gridItems.DataRows)
         {
-          if(!gridItems.SelectedRows.Contains(row))
+          if(row.Visible && !gridItems.SelectedRows.Contains(row))
             gridItems.SelectedRows.Add(row);
         }
       }
