@@ -341,10 +341,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         {
           frm.ShowDialog();
         }
+
+        return false;
       }
 
-      // Element write errors land in the catch block and still return true, so only a failed
-      // UpdateFilter returns false.
+      // Element write errors land in the catch block and return false, as does a failed
+      // UpdateFilter.
       return true;
     }
 
@@ -501,11 +503,17 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           this.insertionRow1.EndEdit();
         }
 
-        // BeginInit and EndInit bracket the bulk row changes. If the import throws, EndInit is
-        // skipped.
+        // BeginInit and EndInit bracket the bulk row changes. If the import throws, EndInit still
+        // runs.
         this.gridItems.BeginInit();
-        ImportExport.ImportFileNamesFromFile(this.FindForm(), this.Installation, (IFilter)this.ItemDataList.Object, this.gridItems.DataRows);
-        this.gridItems.EndInit();
+        try
+        {
+          ImportExport.ImportFileNamesFromFile(this.FindForm(), this.Installation, (IFilter)this.ItemDataList.Object, this.gridItems.DataRows);
+        }
+        finally
+        {
+          this.gridItems.EndInit();
+        }
 
         //// A small hack so that the grid correctly displays the width [FORCE BY A SMALL CHANGE]
         this.gridItems.Width = this.gridItems.Width + 1;
