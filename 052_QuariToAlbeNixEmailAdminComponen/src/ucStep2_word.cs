@@ -1185,10 +1185,15 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
                 //Check regex terms
                 bool confirmWildCardMultiChars = false;
-                // Every regex row must compile with System.Text.RegularExpressions. The first
-                // invalid one stops validation and its parser message is shown.
+                // Every visible regex row must compile with System.Text.RegularExpressions; hidden
+                // (deleted) rows are skipped. The first invalid one stops validation and its parser
+                // message is shown.
                 foreach (Xceed.Grid.DataRow gridRow in gridItems.DataRows)
                 {
+                    if (!gridRow.Visible)
+                    {
+                        continue;
+                    }
                     if ((bool)gridRow.Cells["REGEX"].Value)
                     {
                         try
@@ -1382,6 +1387,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 frmException frmE = new frmException(exp);    //!!Log Action: 5
                 frmE.ShowDialog();
+                return false;
             }
 
             return true;
@@ -1406,8 +1412,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 // BeginInit and EndInit wrap the bulk change to the rows. The one-pixel width
                 // change afterwards forces the grid to lay itself out again.
                 gridItems.BeginInit();
-                ImportExport.ImportWordsFromFile(FindForm(), Installation, ItemDataList.Object as IFilter, gridItems.DataRows);
-                gridItems.EndInit();
+                try
+                {
+                    ImportExport.ImportWordsFromFile(FindForm(), Installation, ItemDataList.Object as IFilter, gridItems.DataRows);
+                }
+                finally
+                {
+                    gridItems.EndInit();
+                }
                 gridItems.Width += 1;
                 this.Focus();
             }
