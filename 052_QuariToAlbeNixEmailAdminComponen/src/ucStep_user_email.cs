@@ -377,6 +377,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException frmex = new frmException(ex);
 				frmex.ShowDialog();
+				return false;
 			}
 			return true;
 		}
@@ -398,8 +399,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				// The grid is held in initialization while rows are imported so it does not redraw
 				// for every row added.
 				gridItems.BeginInit();
-				ImportExport.ImportEmailsFromFile(this.FindForm(), Installation, (IFilter)ItemDataList.Object, gridItems.DataRows);
-				gridItems.EndInit();
+				try
+				{
+					ImportExport.ImportEmailsFromFile(this.FindForm(), Installation, (IFilter)ItemDataList.Object, gridItems.DataRows);
+				}
+				finally
+				{
+					gridItems.EndInit();
+				}
 
 				// Glitz
 				gridItems.Width += 1;
