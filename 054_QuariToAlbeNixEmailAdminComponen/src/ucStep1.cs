@@ -282,6 +282,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			catch (Exception ex)
 			{
 				frmException frm = new frmException(ex); frm.ShowDialog();
+				return false;
 			}
 			return true;
 		}
