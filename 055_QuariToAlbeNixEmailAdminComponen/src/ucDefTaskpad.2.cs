@@ -202,7 +202,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 												{
 													// A row with no stored message writes no line, but
 													// the progress still steps for it below.
-													if (sqlDataReader2.HasRows && sqlDataReader2.Read() && sqlDataReader2["RFC822_msg"] != null)
+													if (sqlDataReader2.HasRows && sqlDataReader2.Read() && sqlDataReader2["RFC822_msg"] != null && !(sqlDataReader2["RFC822_msg"] is DBNull))
 													{
 														StringBuilder stringBuilder = new StringBuilder();
 														// The stored message is zip-compressed and is
