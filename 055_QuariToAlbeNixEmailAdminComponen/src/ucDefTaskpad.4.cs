@@ -313,11 +313,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                                             }
                                         }
                                         progressForm.StepStatus();
-                                        // Cancel leaves only the current mailbox's loop. The outer
-                                        // loop goes on with the next mailbox.
+                                        // Cancel leaves the current mailbox's loop. The outer
+                                        // loop then stops as well.
                                         if(progressForm.Cancel == true) {
                                             break;
                                         }
+                                    }
+                                    if(progressForm.Cancel == true) {
+                                        break;
                                     }
                                 }
                             }
