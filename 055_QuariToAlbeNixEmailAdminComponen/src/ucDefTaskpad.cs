@@ -514,6 +514,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						(setting.Data as IMailBackup).Enable = true;	// Yup, might as well enable it right now.
 
 						ts.UpdateSetting(Installation.User, setting.Type, setting.Name, setting.Version, setting.Data);
+						chkEnable.Checked = true;
 
 						// Inform all services to reload.
 						Folder.Component.RefreshRemoteObjects();
