@@ -159,7 +159,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             catch (Exception exc)
             {
                 // Any failure after the connection succeeds skips the final "Loading = false", so
-                // later selection changes are ignored until the next successful refresh.
+                // it is reset here to let later selection changes load details again.
+                Loading = false;
+                if (EnablePaging)
+                    panelPagingButtons.Enabled = true;
                 frmException frm = new frmException(exc);
                 frm.ShowDialog();
             }
