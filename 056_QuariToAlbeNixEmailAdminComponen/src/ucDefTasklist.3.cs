@@ -61,6 +61,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             using (MemoryStream ms = new MemoryStream(mfis.GetXmlContent(mfi)))
             {
                XmlDocument xdoc = XmlUtils.LoadXmlDocument(ms);
+               ms.Position = 0;
 
                XPathDocument xpd = new XPathDocument(XmlReader.Create(ms, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }));
                using (MemoryStream mscont = new MemoryStream())
@@ -228,7 +229,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
             // TNEF parts are matched by content type, or by the generic types together with the
             // name winmail.dat, and they are all shown under one fixed label.
-            if (parentbp.ContentType.ToLower().Equals("application/ms-tnf") ||
+            if (parentbp.ContentType.ToLower().Equals("application/ms-tnef") ||
                ((parentbp.ContentType.ToLower().Equals("application/x-pptnf") ||
                parentbp.ContentType.ToLower().Equals("application/octet-stream")) &&
                parentbp.Name.ToLower().Equals("winmail.dat")))
