@@ -355,10 +355,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 											foreach(IEmailAddress addr in liEmailAddress)
 											{
-												// The lookup is made under the EmailFrom filter type
-												// while the add goes to EmailBlacklist. A hit is
+												// The lookup is made under the EmailBlacklist filter
+												// type, the same list the add goes to. A hit is
 												// reported as AlreadyExists instead of being added.
-												if(((IWebManagerFilterOperations)mfis).ExistsInFilter(Installation.Id,PredefinedFilterTypeEnum.EmailFrom,addr,Installation.User.IsAdministrator || wmo.UserBasedLists == false ? null : new User(new DomainUser(Installation.User.Name).User)))
+												if(((IWebManagerFilterOperations)mfis).ExistsInFilter(Installation.Id,PredefinedFilterTypeEnum.EmailBlacklist,addr,Installation.User.IsAdministrator || wmo.UserBasedLists == false ? null : new User(new DomainUser(Installation.User.Name).User)))
 													liFiltersNotAdded.Add(new KeyValuePair<string,FilterAddSkippedEnum>(addr.Address,FilterAddSkippedEnum.AlreadyExists));
 												else
 													liFiltersNotAdded.Add(new KeyValuePair<string,FilterAddSkippedEnum>(addr.Address,((IWebManagerFilterOperations)mfis).AddToFilter(Installation.Id,PredefinedFilterTypeEnum.EmailBlacklist,addr,Installation.User.IsAdministrator || wmo.UserBasedLists == false ? null : new User(new DomainUser(Installation.User.Name).User))));
@@ -371,7 +371,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 											{
 												if(IpUtils.IsInternal(ip))
 													liFiltersNotAdded.Add(new KeyValuePair<string,FilterAddSkippedEnum>(ip.ToString(),FilterAddSkippedEnum.InternalIpAddress));
-												else if(((IWebManagerFilterOperations)mfis).ExistsInFilter(Installation.Id,IpRangeTypeEnum.IpRangeFrom,ip))
+												else if(((IWebManagerFilterOperations)mfis).ExistsInFilter(Installation.Id,IpRangeTypeEnum.IpRangeBlacklist,ip))
 													liFiltersNotAdded.Add(new KeyValuePair<string,FilterAddSkippedEnum>(ip.ToString(),FilterAddSkippedEnum.AlreadyExists));
 												else
 													liFiltersNotAdded.Add(new KeyValuePair<string,FilterAddSkippedEnum>(ip.ToString(),((IWebManagerFilterOperations)mfis).AddToFilter(Installation.Id,IpRangeTypeEnum.IpRangeBlacklist,ip)));
