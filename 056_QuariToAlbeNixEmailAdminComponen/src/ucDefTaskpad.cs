@@ -239,6 +239,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						return;
 
 					Loading = true;
+					try
+					{
 
 					if (Permissions.Create)
 					{
@@ -250,7 +252,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						}
 					}
 
-					Loading = false;
+					}
+					finally
+					{
+						Loading = false;
+					}
 				}
 			}
 			catch (Exception fX)
