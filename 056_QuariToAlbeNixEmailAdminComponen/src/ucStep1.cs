@@ -330,6 +330,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException ExceptionForm = new frmException(exc);
 				ExceptionForm.ShowDialog();				
+				return false;
 			}
 			return true;
 		}
