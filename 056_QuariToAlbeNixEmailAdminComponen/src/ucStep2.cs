@@ -409,6 +409,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 frmException exceptionForm = new frmException(exception);
                 exceptionForm.ShowDialog();
+                return false;
             }
 
 			return true;
@@ -705,8 +706,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 int minimumValue = 1;
                 int maximumValue = 9999;
-                // If Value cannot be cast to int, the exception is swallowed by the empty catch
-                // and the value is accepted.
+                // If Value cannot be cast to int, the catch below cancels the validation, so the
+                // value is not accepted.
                 if ((int)(sender as WinNumericTextBox).Value < minimumValue || (int)(sender as WinNumericTextBox).Value > maximumValue)
                 {
                     if ((sender as WinNumericTextBox).Enabled)
@@ -716,6 +717,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             }
             catch
             {
+                e.Cancel = true;
             }
         }
         #endregion	// Event handlers
