@@ -225,6 +225,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException frm = new frmException(ex);
 				frm.ShowDialog();
+				return this;
 			}
 			// Returning null marks this as the final step; no further step follows the insert.
 			return null;
