@@ -122,9 +122,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 QuariTo.AlbeNix.Email.Admin.Common.frmException dlgException = new QuariTo.AlbeNix.Email.Admin.Common.frmException(ex);
                 dlgException.ShowDialog();
+                return false;
             }
 
-            // Returns true even when the save failed and the exception dialog was shown.
+            // Returns true only when the save succeeded; a failure shows the exception dialog and returns false.
             return true;
         }
 
