@@ -100,7 +100,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				// The report object is created only on the first pass; if the user goes back and
 				// forward again, the existing object and any later-step edits are kept, and only
 				// its Type is refreshed from the radio buttons below.
-				if (this.ItemDataList.Object == null)
+				if (this.ItemDataList.Object == null && (radioUser.Checked || radioAdmin.Checked))
 				{
 					this.ItemDataList.Object = new QuariTo.AlbeNix.Email.Data.Common.TableFolderReport.FolderReport
 						( this.Installation
@@ -133,7 +133,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						, new QuariTo.AlbeNix.Email.Data.Common.UserModification(this.Installation.User, System.DateTime.Now) // UserCreated
 						, new QuariTo.AlbeNix.Email.Data.Common.UserModification(this.Installation.User, System.DateTime.Now));// UserModified
 				}
-				(this.ItemDataList.Object as QuariTo.AlbeNix.Email.Data.Common.IFolderReport).Type = radioUser.Checked ? QuariTo.AlbeNix.Email.Data.Common.FolderReportTypeEnum.User : QuariTo.AlbeNix.Email.Data.Common.FolderReportTypeEnum.Admin;
+				if (this.ItemDataList.Object != null) (this.ItemDataList.Object as QuariTo.AlbeNix.Email.Data.Common.IFolderReport).Type = radioUser.Checked ? QuariTo.AlbeNix.Email.Data.Common.FolderReportTypeEnum.User : QuariTo.AlbeNix.Email.Data.Common.FolderReportTypeEnum.Admin;
 				// Neither radio button is checked by default, so the user must pick one; with
 				// ShowMessages false the check fails silently, letting the wizard probe validity
 				// without a dialog.
@@ -158,9 +158,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				QuariTo.AlbeNix.Email.Admin.Common.frmException frm = new QuariTo.AlbeNix.Email.Admin.Common.frmException(exc);
 				frm.ShowDialog();			    
 			}
-			// Reached only after an exception was shown to the user; returning true lets the
-			// wizard move on even though the report object may not have been set.
-			return true;
+			// Reached only after an exception was shown to the user; returning false keeps the
+			// wizard on this step because the report object may not have been set.
+			return false;
 		}
 		#endregion
 		#region ucBaseWizard Members

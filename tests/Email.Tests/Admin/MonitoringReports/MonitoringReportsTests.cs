@@ -85,6 +85,20 @@ namespace Email.Tests.Admin
         }
 
         [Fact]
+        public void UserReportChosenAfterARefusedNextGetsTheUserDefaults()
+        {
+            using (RuleWizard wizard = new RuleWizard(_component))
+            {
+                wizard.Next();
+                Assert.Equal("ucStep1", wizard.Step.Name);
+                RuleWizard.Field<RadioButton>(wizard.Step, "radioUser").Checked = true;
+                wizard.Next();
+                IFolderReport report = (IFolderReport)wizard.Step.ItemDataList.Object;
+                Assert.Equal(QuariTo.AlbeNix.Email.Resources.ResourceUtils.GetString("PP4_REPORTJOBS_WIZARD_STEP4_USER_DEFAULT_SUBJECT"), report.Subject);
+            }
+        }
+
+        [Fact]
         public void FolderStepWantsAFolderUnlessAllAreChosen()
         {
             Folder("Spam");
