@@ -255,8 +255,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				cob::frmException fr = new cob::frmException(ex);
 				fr.ShowDialog();
+				return false;
 			}
-			// If an exception is caught, it is shown and the step still counts as valid.
+			// If an exception is caught, it is shown and the step is rejected.
 			return true;
 		}
 
