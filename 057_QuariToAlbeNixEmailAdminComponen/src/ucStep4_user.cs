@@ -422,6 +422,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component{
 			}catch(Exception ex){
 				frmException frmException = new frmException(ex);
 				frmException.ShowDialog();
+				return false;
 			}
 			return true;
 		}
