@@ -683,8 +683,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 const int IntMin = 1;
                 const int IntMax = 99;
-                // An empty or non-numeric value throws on the cast; the empty catch then lets
-                // focus leave without a message, so that case is left to the caller.
+                // An empty or non-numeric value throws on the cast; the catch then keeps the
+                // focus in the field as well, without a message.
                 if (((int) (sender as Xceed.Editors.WinNumericTextBox).Value) < IntMin
                     || ((int) (sender as Xceed.Editors.WinNumericTextBox).Value) > IntMax)
                 {
@@ -705,6 +705,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             }
             catch
             {
+                e.Cancel = true;
             }
         }
 
