@@ -826,7 +826,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                         // its cells are set.
                         DataRow row = this.gridItems.DataRows.AddNew();
 
-                        row.Cells["FOLDER"].Value = tableFolders.GetMonitoringFolderByID(mfi.MonitoringFolderId).FullName;
+                        IMonitoringFolder rowFolder = tableFolders.GetMonitoringFolderByID(mfi.MonitoringFolderId);
+                        row.Cells["FOLDER"].Value = (rowFolder != null) ? rowFolder.FullName : null;
                         // Image index by state: 0 unread without attachments, 1 unread with
                         // attachments, 2 read without attachments, 3 read with attachments.
                         if (mfi.HasAttachments && !mfi.IsRead)
