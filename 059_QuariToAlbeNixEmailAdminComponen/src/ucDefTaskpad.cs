@@ -334,6 +334,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}
 			catch(Exception ex)
 			{		
+				Loading = false;
 				frmException frmEx = new frmException(ex);
 				frmEx.ShowDialog();
 			}
@@ -687,6 +688,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}
 			catch(Exception ex)
 			{		
+				Loading = false;
 				frmException frmEx = new frmException(ex);
 				frmEx.ShowDialog();
 			}
@@ -746,6 +748,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}
 			catch(Exception ex)
 			{		
+				Loading = false;
 				frmException frmEx = new frmException(ex);
 				frmEx.ShowDialog();
 			}
@@ -777,6 +780,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}
 			catch(Exception ex)
 			{		
+				Loading = false;
 				frmException frmEx = new frmException(ex);
 				frmEx.ShowDialog();
 			}
