@@ -211,7 +211,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				(ItemDataList.Object as IPop3).Credentials = new Credentials(CredentialsTypeEnum.UsernamePassword, txtUsername.Text, txtPassword.Text);
 				(ItemDataList.Object as IPop3).Recipient = new EmailAddress(txtTo.Text);
 				(ItemDataList.Object as IPop3).ExtractHeader = chkHeadDest.Checked;
-				(ItemDataList.Object as IPop3).Tag = (ITemplate)txtTemplate.Tag;
+				(ItemDataList.Object as IPop3).Tag = chkTag.Checked ? (ITemplate)txtTemplate.Tag : null;
 				(ItemDataList.Object as IPop3).ScheduleInterval = new TimeSpan(0,(int)Convert.ToInt32(txtMin.Value),0);
 				(ItemDataList.Object as IPop3).LeaveOnServer = chkLeave.Checked;
 				
@@ -365,6 +365,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException frm = new frmException(exc);
 				frm.ShowDialog();
+				return false;
 			}
 
 			// Success
