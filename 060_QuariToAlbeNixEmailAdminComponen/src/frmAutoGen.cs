@@ -333,7 +333,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
 							case SqlReportAutoGenerateMonthTypeEnum.Weekday:
 								this.radioMonthsThe.Checked = true;
 								this.comboMonthsWeekNo.SelectedIndex = (int) _report.AutoGenerate.MonthWeek;
-								this.comboMonthsDayName.SelectedIndex = (int) _report.AutoGenerate.MonthWeekDay;
+								this.comboMonthsDayName.SelectedIndex = ((int) _report.AutoGenerate.MonthWeekDay + 6) % 7;
 								break;
 						}
 						// Months are loaded only for the Months type. Otherwise the constructor's
@@ -534,7 +534,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
 				// straight to their enums, and the day number goes back from index to day (index
 				// 14 saves day 15).
 				_report.AutoGenerate = new TableSqlReport.SqlReportAutoGenerate((SqlReportAutoGenerateTypeEnum) this.comboInterval.SelectedIndex, new RecipientList(this.txtTo.Text), (SqlReportAutoGenerateFormatEnum) this.comboFormat.SelectedIndex, new HourMinute(this.txtStartTime.TextBoxArea.RawText),
-					new HourMinute("0000"), new Weekdays(this.chkMonday.Checked, this.chkTuesday.Checked, this.chkWednesday.Checked, this.chkThursday.Checked, this.chkFriday.Checked, this.chkSaturday.Checked, this.chkSunday.Checked), autoGenWeekday, this.radioMonthsDay.Checked == true ? SqlReportAutoGenerateMonthTypeEnum.Day : SqlReportAutoGenerateMonthTypeEnum.Weekday, (short) (this.comboMonthsDayNo.SelectedIndex + 1), (MonthWeekEnum) this.comboMonthsWeekNo.SelectedIndex, (DayOfWeek) this.comboMonthsDayName.SelectedIndex, autoGenMonths, DateTime.MinValue);
+					new HourMinute("0000"), new Weekdays(this.chkMonday.Checked, this.chkTuesday.Checked, this.chkWednesday.Checked, this.chkThursday.Checked, this.chkFriday.Checked, this.chkSaturday.Checked, this.chkSunday.Checked), autoGenWeekday, this.radioMonthsDay.Checked == true ? SqlReportAutoGenerateMonthTypeEnum.Day : SqlReportAutoGenerateMonthTypeEnum.Weekday, (short) (this.comboMonthsDayNo.SelectedIndex + 1), (MonthWeekEnum) this.comboMonthsWeekNo.SelectedIndex, (DayOfWeek) ((this.comboMonthsDayName.SelectedIndex + 1) % 7), autoGenMonths, DateTime.MinValue);
 			} else {
 				// Clearing the box removes the schedule; the null is written to the record below.
 				_report.AutoGenerate = null;

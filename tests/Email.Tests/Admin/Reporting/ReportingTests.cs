@@ -84,5 +84,32 @@ namespace Email.Tests.Admin
             using (TableSqlReport reports = new TableSqlReport(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
                 Assert.DoesNotContain(reports.SqlReports, r => r.Name == "No file");
         }
+
+        [Fact]
+        public void AMonthlyScheduleOnTheFirstMondayRunsOnMonday()
+        {
+            ISqlReport report;
+            using (TableSqlReport reports = new TableSqlReport(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+                report = reports.AddSqlReport(_installation.User, _component.ParentFolder, "Monthly volume", "", SqlReportTypeEnum.Normal, _installation.License.Application,
+                    SqlReportAutoGenerateIntervalEnum.Monthly, null, "MailVolume.rpt", new TableSqlReport.SqlReportDisplay(), null);
+            using (R.frmAutoGen form = new R.frmAutoGen(_installation, report))
+            {
+                form.Show();
+                RuleWizard.Field<Xceed.Editors.WinCheckBox>(form, "chkAutoGen").Checked = true;
+                RuleWizard.Field<Xceed.Editors.WinComboBox>(form, "comboInterval").SelectedIndex = 2;
+                RuleWizard.Field<Xceed.Editors.WinTextBox>(form, "txtTo").Text = "admin@example.com";
+                RuleWizard.Field<Xceed.Editors.WinCheckBox>(form, "chkJan").Checked = true;
+                RuleWizard.Field<RadioButton>(form, "radioMonthsThe").Checked = true;
+                // the day list starts with Monday
+                RuleWizard.Field<Xceed.Editors.WinComboBox>(form, "comboMonthsDayName").SelectedIndex = 0;
+                typeof(R.frmAutoGen).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            using (TableSqlReport reports = new TableSqlReport(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+                report = reports.SqlReports.Single(r => r.Name == "Monthly volume");
+            Assert.Equal(DayOfWeek.Monday, report.AutoGenerate.MonthWeekDay);
+            using (R.frmAutoGen form = new R.frmAutoGen(_installation, report))
+                Assert.Equal(0, RuleWizard.Field<Xceed.Editors.WinComboBox>(form, "comboMonthsDayName").SelectedIndex);
+        }
     }
 }
