@@ -136,6 +136,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				if(components != null)
 					components.Dispose();
+				if(_crreport != null)
+				{
+					_crreport.Close();
+					_crreport.Dispose();
+					_crreport = null;
+				}
 			}
 			base.Dispose( disposing );
 		}
