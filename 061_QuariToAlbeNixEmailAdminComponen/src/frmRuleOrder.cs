@@ -416,7 +416,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				}
 			}
 			// Sort by order id
-			this.colSort.SortDirection = Xceed.Grid.SortDirection.Descending;
+			this.colSort.SortDirection = Xceed.Grid.SortDirection.Ascending;
 
 			// reset selection
 			this.gridItems.SelectedRows.Clear();
