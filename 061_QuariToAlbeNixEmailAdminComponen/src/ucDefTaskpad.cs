@@ -689,6 +689,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}
 			catch(Exception ex)
 			{
+				this.Cursor = System.Windows.Forms.Cursors.Default;
+				Loading = false;
 				frmException FormException = new frmException(ex);
 				FormException.ShowDialog();
 			}		
