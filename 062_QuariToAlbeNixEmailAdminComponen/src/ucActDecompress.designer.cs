@@ -276,7 +276,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				}
 
 				// the second option must be bigger than the first
-				if (comboOperator.SelectedIndex > 1)
+				if (radioOnly.Checked && comboOperator.SelectedIndex > 1)
 				{
 					smallerValue = Convert.ToInt32(txtValue1.Value) * ((comboUnit1.SelectedIndex == 0) ? 1 : 1024);				
 					biggerValue = Convert.ToInt32(txtValue2.Value) * ((comboUnit2.SelectedIndex == 0) ? 1 : 1024);				
