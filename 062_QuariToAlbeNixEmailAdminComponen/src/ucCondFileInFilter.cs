@@ -1750,6 +1750,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
 					// The tree is rebuilt from the component, which clears it, so the folder
 					// selection has to be made again.
 					FillFolderList(_component.ParentFolder);
+					if(treeviewItems.Items.Count > 0) {
+						treeviewItems.SelectedItem = treeviewItems.Items[0];
+					}
 				}
 			}
 		}
