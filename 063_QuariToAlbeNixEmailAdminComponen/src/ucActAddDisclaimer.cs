@@ -489,10 +489,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 #region Translate
 
         /// <summary>
-        /// Rewrites template ids when rules are copied between folders. Only D tokens with a
+        /// Rewrites template ids when rules are copied between folders. Only D, T, O and N tokens with a
         /// positive numeric payload whose id is in the PP4_TEMPLATES map are remapped; every other
         /// non-empty token is copied unchanged. For example, "D5|P1|O5" with the mapping 5-&gt;9
-        /// gives "D9|P1|O5". The map must contain the PP4_TEMPLATES section, since it is indexed
+        /// gives "D9|P1|O9". The map must contain the PP4_TEMPLATES section, since it is indexed
         /// directly. Empty tokens are dropped, and the method always returns true.
         /// </summary>
         public override bool TranslateData(IAdminFolder folder, Dictionary<string, Dictionary<int, int>> TranslateIDs, string OldData, out string NewData)
@@ -507,7 +507,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     nValue = 0;
                     // A non-numeric payload, such as A or U text or a bare M, is copied unchanged.
                     if(int.TryParse(s.Substring(1),out nValue)){
-                        if(s.StartsWith("D") && nValue > 0){
+                        if((s.StartsWith("D") || s.StartsWith("T") || s.StartsWith("O") || s.StartsWith("N")) && nValue > 0){
                             if(TranslateIDs[strSectionName].ContainsKey(nValue)){
                                 // The separator goes only between kept tokens, so no leading '|'
                                 // is produced.
