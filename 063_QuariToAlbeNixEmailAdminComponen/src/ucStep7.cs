@@ -311,6 +311,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       {
         frmException frm = new frmException(exc);
         frm.ShowDialog();
+
+        return false;
       }
 
       return true;
