@@ -114,7 +114,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
             // was emptied is removed here and is not counted below.
             if (insertionRow1.IsBeingEdited) insertionRow1.EndEdit();
             foreach (DataRow dr in gridItems.DataRows) {
-                if (dr.IsBeingEdited) dr.EndEdit();
+                if (dr.IsBeingEdited) {
+                    dr.EndEdit();
+                    break;
+                }
             }
 
             //Mak sure a map is specified
