@@ -184,13 +184,19 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 		/// <summary>
 		/// Round-trips the stored data through the dialog to rebuild the description from the
 		/// current filter name. This also normalises Data: when it holds several items only the
-		/// last resolved one survives, and if no filter resolves the write fails inside GetData and
-		/// Data becomes empty.
+		/// last resolved one survives, and if no filter resolves Data and the description become
+		/// empty.
 		/// </summary>
 		public void UpdateDataDescription()
 		{
 			(this.RuleDialog as ucBaseRuleDialog).SetData(_component, _data);
-			(this.RuleDialog as ucBaseRuleDialog).GetData(out _data, out _dataDescription);
+			if ((this.RuleDialog as ucBaseRuleDialog).ValidateSelection(false))
+				(this.RuleDialog as ucBaseRuleDialog).GetData(out _data, out _dataDescription);
+			else
+			{
+				_data = "";
+				_dataDescription = "";
+			}
 		}
 		#endregion
 	}

@@ -604,7 +604,13 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 		public void UpdateDataDescription()
 		{
 			(RuleDialog as ucBaseRuleDialog).SetData(_component, _data);
-			(RuleDialog as ucBaseRuleDialog).GetData(out _data, out _dataDescription);
+			if ((RuleDialog as ucBaseRuleDialog).ValidateSelection(false))
+				(RuleDialog as ucBaseRuleDialog).GetData(out _data, out _dataDescription);
+			else
+			{
+				_data = "";
+				_dataDescription = "";
+			}
 		}
 	}
 
