@@ -186,6 +186,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       }
       catch(System.Exception exc)
       {
+        Data = "";
+        Description = "";
         frmException ex = new frmException(exc);
         ex.ShowDialog();
       }
