@@ -257,6 +257,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException frm = new frmException(ex);
 				frm.ShowDialog();
+				return false;
 			}
 
 			return true;
