@@ -172,9 +172,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 frmException frmException = new frmException(saveException);
                 frmException.ShowDialog();
+                return false;
             }
-            // Validation also returns true after an exception has been shown, so the wizard goes
-            // on.
+            // Validation returns true only when no exception has been shown.
             return true;
         }
 
