@@ -117,10 +117,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                 if (fieldCode.Length > 3 && fieldCode.Substring(0, 3).Equals("AD:")) {
                     if (user != null) {
                         using (DirectoryEntry de = user.GetDirectoryEntry()) {
-                            // Only the first value of the attribute is used, and it is cast to
-                            // string. A value of another type throws here, because this branch has
-                            // no catch.
-                            if (de.Properties.Contains(fieldCode.Substring(3))) replacement = (string)de.Properties[fieldCode.Substring(3)][0];
+                            // Only the first value of the attribute is used, and it is converted
+                            // to a string.
+                            if (de.Properties.Contains(fieldCode.Substring(3))) replacement = Convert.ToString(de.Properties[fieldCode.Substring(3)][0]);
                         }
                     }
                 }
@@ -517,9 +516,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                                 }
                                 break;
                             case "u":	// uppercase first
-                                // "u" and "l" change the case of the first N characters. N must
-                                // fit the value's length, or Substring throws.
-                                if (!IsInt(firstParam)) break;
+                                // "u" and "l" change the case of the first N characters. A value
+                                // shorter than N is left as it is.
+                                if (!IsInt(firstParam) || Convert.ToInt32(firstParam) > replacement.Length) break;
                                 if (culture != null) replacement = replacement.Substring(0, Convert.ToInt32(firstParam)).ToUpper(culture) + replacement.Substring(Convert.ToInt32(firstParam));
                                 else replacement = replacement.Substring(0, Convert.ToInt32(firstParam)).ToUpper() + replacement.Substring(Convert.ToInt32(firstParam));
                                 break;
@@ -547,7 +546,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                                 }
                                 break;
                             case "l":	// lowercase first
-                                if (!IsInt(firstParam)) break;
+                                if (!IsInt(firstParam) || Convert.ToInt32(firstParam) > replacement.Length) break;
                                 if (culture != null) replacement = replacement.Substring(0, Convert.ToInt32(firstParam)).ToLower(culture) + replacement.Substring(Convert.ToInt32(firstParam));
                                 else replacement = replacement.Substring(0, Convert.ToInt32(firstParam)).ToLower() + replacement.Substring(Convert.ToInt32(firstParam));
                                 break;
@@ -617,6 +616,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                         // Backslashes are doubled before line breaks are converted, so the "\line"
                         // control words added next are not escaped.
                         replacement = replacement.Replace("\\", "\\\\");
+                        replacement = replacement.Replace("{", "\\{").Replace("}", "\\}");
                         replacement = replacement.Replace("\r\n", "\\line\r\n");
 
                         sb = new StringBuilder();
@@ -628,7 +628,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
                             else if (c > 255) {
                                 sb.Append("\\u");
                                 sb.Append((int)c);
-                                sb.Append(c);
+                                sb.Append('?');
                             }
                             else sb.Append(c);
                         }

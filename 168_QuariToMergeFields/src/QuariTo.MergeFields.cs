@@ -263,7 +263,7 @@ namespace QuariTo.MergeFields
                                     valueFromKnownMergeFieldName = valueFromKnownMergeFieldName.Replace(from, to);
                                 break;
                             case "u":
-                                if (int.TryParse(from, out pos))
+                                if (int.TryParse(from, out pos) && pos <= valueFromKnownMergeFieldName.Length)
                                 {
                                     if (_culture != null)
                                         valueFromKnownMergeFieldName = valueFromKnownMergeFieldName.Substring(0, pos).
@@ -276,7 +276,7 @@ namespace QuariTo.MergeFields
                                 }
                                 break;
                             case "l":
-                                if (int.TryParse(from, out pos))
+                                if (int.TryParse(from, out pos) && pos <= valueFromKnownMergeFieldName.Length)
                                 {
                                     if (_culture != null)
                                         valueFromKnownMergeFieldName = valueFromKnownMergeFieldName.Substring(0, pos).
@@ -504,6 +504,7 @@ namespace QuariTo.MergeFields
                             formatOptions = formatOptions.Replace(@"\\n", @"\n");
                             formatOptions = formatOptions.Replace(@"\n", @"\line" + "\r\n");
                             valueFromKnownMergeFieldName = valueFromKnownMergeFieldName.Replace(@"\", @"\\");
+                            valueFromKnownMergeFieldName = valueFromKnownMergeFieldName.Replace("{", @"\{").Replace("}", @"\}");
                             valueFromKnownMergeFieldName = valueFromKnownMergeFieldName.Replace("\r\n",
                                                                                                 @"\line" + "\r\n");
 
@@ -522,7 +523,7 @@ namespace QuariTo.MergeFields
                                     {
                                         sb.Append(@"\u");
                                         sb.Append((int)ch);
-                                        sb.Append(ch);
+                                        sb.Append('?');
                                     }
                                     else
                                         sb.Append(ch);

@@ -37,6 +37,8 @@ namespace Shared.Tests.MergeFields
             var values = new Dictionary<string, string> { { "Name", "ann marie-smith" }, { "Phone", "" }, { "Lines", "a\r\nb" } };
             Assert.Equal("ANN MARIE-SMITH", Parse("%[^]Name[]%", MergeFieldTextFormatEnum.Plain, values));
             Assert.Equal("Ann marie-smith", Parse("%[{u=1}]Name[]%", MergeFieldTextFormatEnum.Plain, values));
+            // a value shorter than the count is left as it is
+            Assert.Equal("ann marie-smith", Parse("%[{u=40}]Name[]%", MergeFieldTextFormatEnum.Plain, values));
             Assert.Equal("ann Marie-Smith", Parse("%[{ut=-}{ut= }]Name[]%", MergeFieldTextFormatEnum.Plain, values));
             Assert.Equal("ann_marie-smith", Parse("%[{r= =_}]Name[]%", MergeFieldTextFormatEnum.Plain, values));
             Assert.Equal("a, b", Parse(@"%[{r=\n=, }]Lines[]%", MergeFieldTextFormatEnum.Plain, values));
@@ -60,9 +62,11 @@ namespace Shared.Tests.MergeFields
         [Fact]
         public void RtfValuesAreEscaped()
         {
-            var values = new Dictionary<string, string> { { "Path", "C:\\é\r\nx" } };
+            var values = new Dictionary<string, string> { { "Path", "C:\\é\r\nx" }, { "Group", "{Ж}" } };
             Assert.Equal("C:\\\\\\'e9\\line\r\nx", Parse("%[]Path[]%", MergeFieldTextFormatEnum.Rtf, values));
             Assert.Equal("a\\line\r\nC:\\\\\\'e9\\line\r\nx", Parse(@"%[a\n]Path[]%", MergeFieldTextFormatEnum.Rtf, values));
+            // braces and characters above 255 keep the RTF groups intact
+            Assert.Equal("\\{\\u1046?\\}", Parse("%[]Group[]%", MergeFieldTextFormatEnum.Rtf, values));
         }
     }
 }

@@ -137,5 +137,20 @@ namespace Email.Tests.Admin
             Assert.Equal("Hi there", decoder.DecodeFields(null, PP4Editors.PlainText, "%[Hi ]PP_SYSPAR:SYS_TEMPLATE_UNSET[there]%"));
             Assert.Equal("", decoder.DecodeFields(null, PP4Editors.PlainText, "%[Hi ]PP_SYSPAR:SYS_TEMPLATE_UNSET[]%"));
         }
+
+        [Fact]
+        public void CaseFunctionLongerThanTheValueLeavesTheValueAsItIs()
+        {
+            T.FieldDecoder decoder = new T.FieldDecoder(_installation);
+            Assert.Equal("Hi", decoder.DecodeFields(null, PP4Editors.PlainText, "%[{u=3}]PP_SYSPAR:SYS_TEMPLATE_UNSET[Hi]%"));
+        }
+
+        [Fact]
+        public void RtfValueKeepsItsBracesAndWideCharactersEscaped()
+        {
+            _installation.SetSystemParameter("SYS_TEMPLATE_TEST_BRACES", "{\u0416}");
+            T.FieldDecoder decoder = new T.FieldDecoder(_installation);
+            Assert.Equal("\\{\\u1046?\\}", decoder.DecodeFields(null, PP4Editors.Rtf, "%[]PP_SYSPAR:SYS_TEMPLATE_TEST_BRACES[]%"));
+        }
     }
 }
