@@ -297,11 +297,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
     private void gridItems_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
     {
-      // Delete is ignored while the insertion row is being edited, so clearing text in a new row
+      // Delete is ignored while the insertion row or a cell is being edited, so clearing text
       // never hides the selected rows. Rows are only hidden and flagged here. They stay in
       // DataRows so that OK can find them, and nothing is removed from the configuration until
       // then.
-      if (e.KeyCode == Keys.Delete && !insertionRow1.IsBeingEdited)
+      if (e.KeyCode == Keys.Delete && !insertionRow1.IsBeingEdited
+        && !(gridItems.CurrentCell != null && gridItems.CurrentCell.IsBeingEdited))
       {
         foreach (Xceed.Grid.DataRow datarow in gridItems.SelectedRows)
         {
