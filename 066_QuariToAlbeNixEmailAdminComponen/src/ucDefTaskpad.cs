@@ -119,6 +119,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 				// Enable/Disable fields
 				this.linkFields.Enabled = Permissions.Edit;
+				this.btnFields.Enabled = Permissions.Edit;
 			}
 			catch(Exception ex) 
 			{ 
