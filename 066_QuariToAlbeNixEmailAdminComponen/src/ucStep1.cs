@@ -212,6 +212,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       {
 			  frmException frmDlg = new frmException(exc);
 			  frmDlg.ShowDialog();
+			  return false;
       }
 
       return true;
