@@ -297,6 +297,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             catch (Exception exception)
             {
                 new frmException(exception).ShowDialog();
+                return false;
             }
 
             return true;
