@@ -366,8 +366,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 		}
 
 		/// <summary>
-		/// Saves the template the earlier steps filled in. It returns false only when the table
-		/// refuses the update; exceptions are shown and then reported as success.
+		/// Saves the template the earlier steps filled in. It returns false when the table
+		/// refuses the update; exceptions are shown and then reported as failure.
 		/// </summary>
 		public override bool SavePropertyData()
 		{
@@ -405,6 +405,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException lfrmException = new frmException(e);
 				lfrmException.ShowDialog();
+				return false;
 			}
 			return true;
 		}
