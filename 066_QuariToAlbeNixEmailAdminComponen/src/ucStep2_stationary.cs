@@ -84,7 +84,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				this.multiEditor.WordWrap=base.Installation.GetSystemParameter("SYS_TEMPLATE_WORDWRAP", true);
 				this.multiEditor.EditorFormatVisible=false;
 				// Built-in default bodies go in first, so a new template shows starter content;
-				// the stored HTML and RTF below replace them only when non-empty.
+				// the stored HTML, RTF and plain text below replace them only when non-empty.
 				this.multiEditor.HtmlText=ResourceUtils.GetString("PP4_TEMPLATES_WIZARD_STEP2_STATIONARY_DEFAULT_HTML");
 				this.multiEditor.PlainText=ResourceUtils.GetString("PP4_TEMPLATES_WIZARD_STEP2_STATIONARY_DEFAULT_TEXT");
 
@@ -117,6 +117,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				if (!String.IsNullOrEmpty((base.ItemDataList.Object as ITemplate).Rtf))
 				{
 					this.multiEditor.RtfText=(base.ItemDataList.Object as ITemplate).Rtf;
+				}
+				if (!String.IsNullOrEmpty((base.ItemDataList.Object as ITemplate).Plain))
+				{
+					this.multiEditor.PlainText=(base.ItemDataList.Object as ITemplate).Plain;
 				}
 			}
 			catch (Exception eInit)
@@ -242,6 +246,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException frmException=new frmException(eSavePropertyData);
 				frmException.ShowDialog();				
+				return false;
 			}
 			return true;
 		}
