@@ -178,8 +178,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 		/// <summary>
 		/// Saves an edited template. The progress form is hidden before the error box so it does
-		/// not cover it. An exception is reported but still returns true, unlike a failed update,
-		/// which returns false.
+		/// not cover it. An exception is reported and returns false, as a failed update does.
 		/// </summary>
 		public override bool SavePropertyData()
 		{
@@ -201,6 +200,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			catch(Exception Ex)
 			{
 				frmException fe = new frmException(Ex); fe.ShowDialog();
+				return false;
 			}
 			return true;
 		}
