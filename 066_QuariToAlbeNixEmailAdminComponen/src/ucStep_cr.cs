@@ -323,6 +323,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException frm = new QuariTo.AlbeNix.Email.Admin.Common.frmException(ex);
 				frm.ShowDialog();
+				return false;
 			}
 
 			return true;
@@ -409,6 +410,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException frm = new QuariTo.AlbeNix.Email.Admin.Common.frmException(ex);
 				frm.ShowDialog();
+				return false;
 			}
 
 			return true;
