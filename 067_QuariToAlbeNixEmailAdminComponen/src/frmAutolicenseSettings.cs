@@ -234,12 +234,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     {
                         user_selections.DeleteUserSelection(us);
                     }
-                    else if (us.NewRecord)
+                    else if (us.NewRecord && !us.DeleteRecord)
                     {
                         user_selections.AddUserSelection(_installation.User, string.IsNullOrEmpty(us.Filter) ? UserSelectionTypeEnum.Path : UserSelectionTypeEnum.Filter,
                             us.Scope, us.Guid, us.Server, us.PathType, us.Path, us.Filter, us.Credentials, us.AutoLicense);
                     }
-                    else if (us.ChangedRecord)
+                    else if (us.ChangedRecord && !us.DeleteRecord)
                     {
                         // Type follows the filter: an empty filter makes it a path selection,
                         // otherwise a filter selection.
