@@ -382,6 +382,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             }
             catch (Exception ex)
             {
+                Loading = false;
                 frmException ebox = new frmException(ex);
                 ebox.ShowDialog();
             }
@@ -1154,6 +1155,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             }
             catch (Exception ex)
             {
+                Loading = false;
                 frmException ebox = new frmException(ex);
                 ebox.ShowDialog();
             }

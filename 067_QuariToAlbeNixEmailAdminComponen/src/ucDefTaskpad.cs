@@ -387,6 +387,7 @@ contextmenuNewItem.Visible = Permissions.Create;
             }
             catch (Exception thrown)
             {
+                Loading = false;
                 frmException dlg = new frmException(thrown);
                 dlg.ShowDialog();
             }
@@ -856,6 +857,8 @@ contextmenuNewItem.Visible = Permissions.Create;
                 // AVOID EVENTS WHILE WORKING
                 if (Loading) return;
                 Loading = true;
+                try
+                {
 
                 // GET ALL ROW ITEMS
                 List<ILicensedUser> items = new List<ILicensedUser>();
@@ -870,7 +873,16 @@ contextmenuNewItem.Visible = Permissions.Create;
                     UpdateInformation();
                 }
 
-                Loading = false;
+                }
+                catch (Exception thrown)
+                {
+                    frmException dlg = new frmException(thrown);
+                    dlg.ShowDialog();
+                }
+                finally
+                {
+                    Loading = false;
+                }
             }
         }
 
