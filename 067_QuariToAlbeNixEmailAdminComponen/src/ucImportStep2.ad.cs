@@ -2178,10 +2178,13 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 var c_frm = new frmException(c_e);
                 c_frm.ShowDialog();
+                if (radioAllUsers.Checked)
+                    gridSelUsers.DataRows.Clear();
+                return false;
             }
 
-            // Exceptions caught by the outer handler are shown and then fall through to return
-            // true, so the wizard still goes on.
+            // Exceptions caught by the outer handler are shown and then fail validation, so the
+            // wizard does not go on.
             return true;
         }
 
@@ -2265,10 +2268,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                                                                 catch (Exception ex)
                                                                 {
                                                                     Installation.AlbeNixComputer.Log.Error("Failed to add group", ex);
+                                                                    continue;
                                                                 }
-																// This line runs even when AddLicensedUser threw.
-																// The proxy loop below then uses whatever
-																// c_GroupLicensedUser holds at that point.
+																// A group whose add threw is skipped above, so the
+																// proxy loop below uses the group just added.
 																Installation.AlbeNixComputer.Log.DebugFormat("Group added.");
                                                                 // get proxy addresses
                                                                 try
@@ -2363,6 +2366,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                                 catch (Exception ex)
                                 {
                                     Installation.AlbeNixComputer.Log.Error("Failed to add object", ex);
+                                    c_frm.StepStatus();
+                                    continue;
                                 }
 
                                 // get proxy addresses
@@ -2832,8 +2837,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
         /// <summary>
         /// With a null parent node the whole tree and both grids are reset to a new root for
-        /// ldapObject. Otherwise child containers are added under the given node. Both grids are
-        /// cleared either way.
+        /// ldapObject. Otherwise child containers are added under the given node. The available
+        /// grid is cleared either way; the selected grid only on a reset.
         /// </summary>
         private void FillADList(ILdapObject ldapObject, Node parentnode)
         {
@@ -2846,7 +2851,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     // clear list
                     gridAvailUsers.DataRows.Clear();
                     gridAvailUsers.BeginInit();
-                    gridSelUsers.DataRows.Clear();
+                    if (parentnode == null)
+                        gridSelUsers.DataRows.Clear();
                     gridSelUsers.BeginInit();
 
                     try
