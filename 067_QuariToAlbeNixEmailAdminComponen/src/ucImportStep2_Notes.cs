@@ -600,6 +600,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException fExc = new frmException(ex);
 				fExc.ShowDialog();
+				if (radioAllUsers.Checked) gridSelUsers.DataRows.Clear();
+				return false;
 			}
 			return true;
 		}
