@@ -63,48 +63,42 @@ namespace QuariTo.Utils
         {
             int chunkSize = MAX_SIZE / 2;
             byte[] buf;
-            int totalRead, remain;
+            int remain;
             if (stream.Length > MAX_SIZE)
             {
                 buf = new byte[MAX_SIZE];
-                totalRead = 0;
                 stream.Position = 0;
-                while (totalRead < chunkSize)
-                {
-                    int read = stream.Read(buf, totalRead, chunkSize - totalRead);
-                    if (read <= 0)
-                        break;
-                    totalRead += read;
-                }
-                totalRead = 0;
+                ReadFully(stream, buf, 0, chunkSize);
                 stream.Position = stream.Length - chunkSize;
-                while (totalRead < chunkSize)
-                {
-                    int read = stream.Read(buf, chunkSize + totalRead, chunkSize - totalRead);
-                    if (read <= 0)
-                        break;
-                    totalRead += read;
-                }
+                ReadFully(stream, buf, chunkSize, chunkSize);
             }
             else
             {
                 remain = (int)stream.Length;
                 buf = new byte[remain];
 
-                totalRead = 0;
                 stream.Position = 0;
-                while (stream.Position < stream.Length)
-                {
-                    int read = stream.Read(buf, totalRead, remain - totalRead);
-                    if (read <= 0)
-                        break;
-                    totalRead += read;
-                }
+                ReadFully(stream, buf, 0, remain);
             }
 
             string md5str = Bytes2String(MD5Provider.ComputeHash(buf));
             buf = null;
             return md5str;
+        }
+
+        /// <summary>
+        /// Reads count bytes into buf at offset, or fewer when the stream ends first.
+        /// </summary>
+        private static void ReadFully(System.IO.Stream stream, byte[] buf, int offset, int count)
+        {
+            int totalRead = 0;
+            while (totalRead < count)
+            {
+                int read = stream.Read(buf, offset + totalRead, count - totalRead);
+                if (read <= 0)
+                    break;
+                totalRead += read;
+            }
         }
 
         private static byte[] String2Bytes(string aText)

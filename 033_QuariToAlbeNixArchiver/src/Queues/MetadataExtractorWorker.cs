@@ -211,10 +211,6 @@ namespace QuariTo.AlbeNix.Archiver.Queues
 				}
 			}
 			catch (MetadataExtractorFailedException){}
-			catch (XmlDataException ex)
-			{
-				ErrorReporting.Report(ex);
-			}
 			catch (Exception ex)
 			{
 				ErrorReporting.Report(ex);
