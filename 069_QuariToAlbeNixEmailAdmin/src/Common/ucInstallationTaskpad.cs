@@ -462,6 +462,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
 		private void btnExportConfig_Click(object sender, EventArgs e)
 		{
+			try
+			{
 			using (SaveFileDialog dialog = new SaveFileDialog())
 			{
 				dialog.CheckPathExists = true;
@@ -482,6 +484,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 						ex.Export(_installation, _installation.AlbeNixComputer.Pipes.Configuration, dialog.FileName);
 					}
 				}
+			}
+			}
+			catch (Exception ex)
+			{
+				new frmException(ex).ShowDialog();
 			}
 		}
 		#endregion
