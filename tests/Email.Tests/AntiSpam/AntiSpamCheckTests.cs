@@ -84,9 +84,14 @@ namespace Email.Tests.AntiSpam
 
         private EmailMessageFork Check(ISmtpCommand cmd, string subject, bool withTo, params string[] order)
         {
-            EmailMessageFork fork = new EmailMessageFork(ProductTypeEnum.Officer, MailServerVersionEnum.Exchange2007, new EmailMessageForkList(), EmailMessageForkTypeEnum.Original, null, EmailMessageForkContentLocationEnumEx.Buffer);
             TestMessage m = new TestMessage { Subject = subject, From = new EmailAddress("sender@example.net"), PlainTextBody = "Hello" };
             if (withTo) m.To.Add(new EmailAddress("user@example.org"));
+            return Check(cmd, m, order);
+        }
+
+        private EmailMessageFork Check(ISmtpCommand cmd, TestMessage m, params string[] order)
+        {
+            EmailMessageFork fork = new EmailMessageFork(ProductTypeEnum.Officer, MailServerVersionEnum.Exchange2007, new EmailMessageForkList(), EmailMessageForkTypeEnum.Original, null, EmailMessageForkContentLocationEnumEx.Buffer);
             fork.Parser = m;
             StringCollection po = new StringCollection();
             po.AddRange(order);
@@ -116,6 +121,21 @@ namespace Email.Tests.AntiSpam
             Assert.Equal(AntiSpamStatusEnum.Unknown, passed.AntiSpamStatus);
             Assert.Empty(passed.AntiSpamActions);
             Assert.Equal(SmtpCommandResultEnum.None, clean.Result);
+        }
+
+        [Fact]
+        public void DateAndHtmlCharacteristicsTriggerOnTheirMessages()
+        {
+            IGenericAction tag = Action(GenericPrimaryActionEnum.Identify, "");
+            SpamCharComponentList list = new SpamCharComponentList(1, tag.Id);
+            list.Components.Add(new QuariTo.AlbeNix.Email.Data.Common.SpamCharComponent("D", "AlbeNix.Email.AntiSpam.SpamChar.DateDiff.dll", SpamCharComponentTypeEnum.HasParameters, true,
+                new System.Collections.Generic.List<SpamCharParameter> { new SpamCharParameter(SpamCharParameterTypeEnum.Text, "", "HR", "3", 0) }, 1));
+            Setting("PPE_AS_SPAMCHAR", list);
+            Func<string, double, TestMessage> mail = (html, hours) => new TestMessage { Subject = "Hi", From = new EmailAddress("sender@example.net"), HtmlBody = html, DateSent = DateTime.UtcNow.AddHours(hours) };
+
+            Assert.Empty(Check(Message(), mail("<html><body>Hi</body></html>", 0), "SPAMCHAR_COMPONENTS").AntiSpamActions);
+            // dated ten hours ahead, more than the three hours allowed
+            Assert.Equal(new[] { tag.Id }, Check(Message(), mail(null, 10), "SPAMCHAR_COMPONENTS").AntiSpamActions.ToArray());
         }
 
         [Fact]
