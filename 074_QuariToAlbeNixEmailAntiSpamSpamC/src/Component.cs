@@ -39,7 +39,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.SpamCharacteristics
 			triggered = false;
 
 			// only check mails with html body
-			if (parameters.Count == 1 && (mp.EmailBodyFormat & EmailBodyFormat.Html) > 0)
+			if ((mp.EmailBodyFormat & EmailBodyFormat.Html) > 0)
 			{
 				string html = mp.HtmlBody;
 				// These lookups are case-sensitive, so "<HTML" is not found; "<htm" also matches
