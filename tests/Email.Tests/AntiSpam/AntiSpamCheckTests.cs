@@ -131,6 +131,7 @@ namespace Email.Tests.AntiSpam
             list.Components.Add(new QuariTo.AlbeNix.Email.Data.Common.SpamCharComponent("D", "AlbeNix.Email.AntiSpam.SpamChar.DateDiff.dll", SpamCharComponentTypeEnum.HasParameters, true,
                 new System.Collections.Generic.List<SpamCharParameter> { new SpamCharParameter(SpamCharParameterTypeEnum.Text, "", "HR", "3", 0) }, 1));
             list.Components.Add(new QuariTo.AlbeNix.Email.Data.Common.SpamCharComponent("H", "AlbeNix.Email.AntiSpam.SpamChar.IllHtml.dll", SpamCharComponentTypeEnum.NoParameters, true, null, 1));
+            list.Components.Add(new QuariTo.AlbeNix.Email.Data.Common.SpamCharComponent("I", "AlbeNix.Email.AntiSpam.SpamChar.ImgCid.dll", SpamCharComponentTypeEnum.HasParameters, true, null, 1));
             Setting("PPE_AS_SPAMCHAR", list);
             Func<string, double, TestMessage> mail = (html, hours) => new TestMessage { Subject = "Hi", From = new EmailAddress("sender@example.net"), HtmlBody = html, DateSent = DateTime.UtcNow.AddHours(hours) };
 
@@ -138,6 +139,7 @@ namespace Email.Tests.AntiSpam
             // dated ten hours ahead, more than the three hours allowed
             Assert.Equal(new[] { tag.Id }, Check(Message(), mail(null, 10), "SPAMCHAR_COMPONENTS").AntiSpamActions.ToArray());
             Assert.Equal(new[] { tag.Id }, Check(Message(), mail("Buy now<html><body>Hi</body></html>", 0), "SPAMCHAR_COMPONENTS").AntiSpamActions.ToArray());
+            Assert.Equal(new[] { tag.Id }, Check(Message(), mail("<html><body><img src=\"cid:logo\"></body></html>", 0), "SPAMCHAR_COMPONENTS").AntiSpamActions.ToArray());
         }
 
         [Fact]
