@@ -109,9 +109,15 @@ namespace QuariTo.AlbeNix.Email.AntiVirus
         /// <param name="ar">Reference to the completed asynchronous operation.</param>
         private void Callback(IAsyncResult ar)
         {
-            // EndInvoke rethrows any exception from DoWork, in which case OnComplete is skipped
-            // and only the timeout ends the wait.
-            _invoker.EndInvoke(ar);
+            // EndInvoke rethrows any exception from DoWork, which is reported as a failure result.
+            try
+            {
+                _invoker.EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                _result = new AntiVirusUpdateResult(AntiVirusUpdateResultEnum.FAILURE, ex.Message);
+            }
 
             OnComplete();
         }
