@@ -25,11 +25,19 @@ namespace QuariTo.AlbeNix.Email.ChallengeResponse
 			// used then. Only the first entry is taken.
 			if (page.Request.UserLanguages != null)
 			{
-				userCulture = page.Request.UserLanguages[0].ToString();
+				userCulture = page.Request.UserLanguages[0].ToString().Split(';')[0].Trim();
 			}
 			
 			// Initialize a new Culture info based on the specified culture
-			CultureInfo m_userCultureInfo = new CultureInfo(userCulture);
+			CultureInfo m_userCultureInfo;
+			try
+			{
+				m_userCultureInfo = new CultureInfo(userCulture);
+			}
+			catch (ArgumentException)
+			{
+				m_userCultureInfo = new CultureInfo("en-US");
+			}
 			
 			// Initialize a Thread for the current user identified by the referencing page
 			Thread.CurrentThread.CurrentUICulture = m_userCultureInfo;
