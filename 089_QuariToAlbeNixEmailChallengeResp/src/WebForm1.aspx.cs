@@ -76,10 +76,9 @@ namespace QuariTo.AlbeNix.Email.ChallengeResponse
                         return;
                     }
 
-	                // A code already in the session is reused. A new four-character code is drawn
-	                // only when the session has none. JpegImage reads the same "CaptchaText" key
-	                // to draw the picture.
-	                string captchastring = SessionUtils.GetSessionStringValue(Session, "CaptchaText", CaptchaImage.RandomCaptchaString(4));
+	                // A new four-character code is drawn on every first load. JpegImage reads the
+	                // same "CaptchaText" key to draw the picture.
+	                string captchastring = CaptchaImage.RandomCaptchaString(4);
                     
                     // add captcha string into session parameter
                     SessionUtils.SetSessionValue(Session, "CaptchaText", captchastring);                  
@@ -172,7 +171,8 @@ namespace QuariTo.AlbeNix.Email.ChallengeResponse
         protected void btnOK_Click(object sender, System.EventArgs e)
         {
             // if user input equals the captcha value in session
-			if(txtCaptcha.Text.ToLower().Trim().Equals(SessionUtils.GetSessionStringValue(Session, "CaptchaText", "").ToLower()))
+            string sessionCaptcha = SessionUtils.GetSessionStringValue(Session, "CaptchaText", "");
+			if(!string.IsNullOrEmpty(sessionCaptcha) && txtCaptcha.Text.ToLower().Trim().Equals(sessionCaptcha.ToLower()))
             {
                 //grab the quarantine
                 IComputer cQuarantineComputer = new Computer((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Settings.Default.ProductTypeName), Settings.Default.LocalComputerName, Settings.Default.RemotePort);
@@ -225,8 +225,9 @@ namespace QuariTo.AlbeNix.Email.ChallengeResponse
             }
             else // captcha string is invalid
             {
-                // The message stays held. The page renders again with the error label, and the
-                // session code is unchanged.
+                // The message stays held. The page renders again with the error label, and a
+                // new session code is drawn.
+                SessionUtils.SetSessionValue(Session, "CaptchaText", CaptchaImage.RandomCaptchaString(4));
                 lblInvalidCaptcha.Visible = true;
             }
         }
