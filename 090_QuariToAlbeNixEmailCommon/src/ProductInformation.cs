@@ -204,8 +204,7 @@ namespace QuariTo.AlbeNix.Email.Common
 				case AlbeNixPathEnum.ToolsPath:
 					valueName = "ToolsPath";
 					break;
-				// Reads "PickupPath", while SetPath writes PickupPath to "AltPickupPath", so a
-				// value stored with SetPath is not returned here.
+				// Reads "PickupPath", the same value name that SetPath writes.
 				case AlbeNixPathEnum.PickupPath:
 					valueName = "PickupPath";
 					break;
@@ -272,8 +271,7 @@ namespace QuariTo.AlbeNix.Email.Common
         /// </summary>
 		public static void SetPath(IComputer computer, AlbeNixPathEnum type, string path)
 		{
-			// Value names must mirror GetPath for round trips; PickupPath differs, and
-			// BitDefenderRemoteUpdatePath has no case here, so storing it throws.
+			// Value names must mirror GetPath for round trips.
 			string valueName = "";
 
 			switch (type)
@@ -320,6 +318,9 @@ namespace QuariTo.AlbeNix.Email.Common
                 case AlbeNixPathEnum.BitDefenderUpdatePath:
                     valueName = "BDUpdatePath";
                     break;
+                case AlbeNixPathEnum.BitDefenderRemoteUpdatePath:
+                    valueName = "BDRemoteUpdatePath";
+                    break;
 				case AlbeNixPathEnum.AntiSpamComponentPath:
 					valueName = "ASComponentPath";
 					break;
@@ -327,8 +328,8 @@ namespace QuariTo.AlbeNix.Email.Common
 					valueName = "ToolsPath";
 					break;
 				case AlbeNixPathEnum.PickupPath:
-					// Differs from the "PickupPath" name that GetPath reads.
-					valueName = "AltPickupPath";
+					// Matches the "PickupPath" name that GetPath reads.
+					valueName = "PickupPath";
 					break;
 				case AlbeNixPathEnum.PickupPendingPath:
 					valueName = "PendingPath";
@@ -467,12 +468,24 @@ namespace QuariTo.AlbeNix.Email.Common
         }
 
         /// <summary>
-        /// Only the product type is used; the computer's name and port are ignored, so this always
-        /// reads the local registry.
+        /// A port of 0 reads the local registry; any other port reads the named computer's registry.
         /// </summary>
         public static Version GetAlbeNixVersionDetailed(IComputer computer)
         {
-            return GetAlbeNixVersionDetailed(computer.ProductType);
+            if (computer.RemotePort == 0)
+            {
+                return GetAlbeNixVersionDetailed(computer.ProductType);
+            }
+            try
+            {
+                string defaultVersion = GetAlbeNixVersion(computer.ProductType).ToString() + ".0.0";
+                using (IRemoteRegistryAccess remote = QuariTo.Registry.RemoteRegistryAccess.Connect(computer))
+                {
+                    return new Version(remote.GetLMValue(computer.ProductType, "Version", defaultVersion));
+                }
+            }
+            catch { }
+            return new Version(0, 0, 0);
         }
 
         public static Version GetAlbeNixVersionDetailed(ProductTypeEnum type)

@@ -227,11 +227,17 @@ namespace QuariTo.AlbeNix.Signatures.Common
 
 
         /// <summary>
-        /// Reads the local registry even when the computer points at a remote machine.
+        /// A remote port of 0 reads the local registry; any other port reads the named computer's
+        /// registry.
         /// </summary>
         public static Version GetAlbeNixVersionDetailed(IComputer computer)
         {
-            return GetAlbeNixVersionDetailed(computer.ProductType);
+            if (computer.RemotePort == 0)
+                return GetAlbeNixVersionDetailed(computer.ProductType);
+
+            string defaultVersion = GetAlbeNixVersion(computer.ProductType) + ".0.0";
+            using (IRemoteRegistryAccess rra = RemoteRegistryAccess.Connect(computer))
+                return new Version(rra.GetLMValue(computer.ProductType, "Version", defaultVersion));
         }
 
         /// <summary>
