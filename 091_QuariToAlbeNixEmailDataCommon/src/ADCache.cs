@@ -226,6 +226,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         catch (Exception err)
         {
           if (ADCache.Log != null) ADCache.Log.Error(String.Format("(UpdateGroup) Failed to bind to object '{0}'.", ldapObject.Path), err);
+          if (curRecursiveStep == 0) throw;
         }
       }
 
@@ -373,11 +374,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     {
       ADGroupCache curGroupCache = null;
       // speed up access on how we cache the group members
-      if (groupCache.ContainsKey(group.PathSuffix))
+      lock (staticLock)
       {
-        curGroupCache = groupCache[group.PathSuffix];
+        groupCache.TryGetValue(group.PathSuffix, out curGroupCache);
       }
-      else
+      if (curGroupCache == null)
       {
         curGroupCache = new ADGroupCache(group, UserTypeEnum.Group, updateCheckInterval, ForceRefreshGroup, MaxRecursiveSteps);
         lock (staticLock)
@@ -483,7 +484,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     public static bool FindADAttribute(string filter, string attr, string user, string password, out string val)
     {
       val = "";
-      using (DirectorySearcher search = new DirectorySearcher(GetDefaultNamingContext(user, password)))
+      using (DirectoryEntry root = !String.IsNullOrEmpty(user) ? new DirectoryEntry("LDAP://" + GetDefaultNamingContext(user, password), user, password) : new DirectoryEntry("LDAP://" + GetDefaultNamingContext(user, password)))
+      using (DirectorySearcher search = new DirectorySearcher(root))
       {
         search.Filter = filter;
         search.PropertiesToLoad.Add(attr);
