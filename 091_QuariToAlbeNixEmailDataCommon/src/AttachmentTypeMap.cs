@@ -315,6 +315,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                 _genericActionId = XmlConvert.ToInt32(objectReader.ReadElementContentAsString());
                                 continue;
                             case "Langugages":
+                                if (objectReader.IsEmptyElement)
+                                {
+                                    objectReader.Read();
+                                    continue;
+                                }
                                 if (objectReader.ReadToDescendant("LanguageId"))
                                 {
                                     using (XmlChunkReader languageReader = new XmlChunkReader(objectReader))
