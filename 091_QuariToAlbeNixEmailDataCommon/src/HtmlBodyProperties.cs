@@ -15,8 +15,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 	public class HtmlBodyProperties
 	{
 		/// <summary>
-		/// Shared by all instances and loaded by the first string-based constructor. The stream
-		/// constructor does not load it, yet TryGetCustomPosition iterates it.
+		/// Shared by all instances and loaded by whichever constructor runs first.
+		/// TryGetCustomPosition iterates it.
 		/// </summary>
 		private static List<ICustomPositionComponent> components;
 		private bool _debug;
@@ -68,6 +68,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 			_dsm = dsm;
 			_installation = installation;
 			_log = log;
+
+			// Load components once
+			if (components == null)
+				components = CustomPositionMapLoader.LoadComponents(
+					ProductInformation.GetPath(installation.Computer.ProductType, AlbeNixPathEnum.Components));
 
 			using (StreamReader reader = new StreamReader(stm, encoding))
 			{
