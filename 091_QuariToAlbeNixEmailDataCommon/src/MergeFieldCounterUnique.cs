@@ -48,6 +48,18 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             }
         }
 
+        public long CurrentValue
+        {
+            get
+            {
+                return _currValue;
+            }
+            set
+            {
+                _currValue = value;
+            }
+        }
+
         /// <summary>
         /// Pre-increments, so the first value returned is one above the start: a counter started at
         /// 1 returns 2, then 3.
