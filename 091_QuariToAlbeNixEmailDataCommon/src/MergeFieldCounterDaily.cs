@@ -28,12 +28,12 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		{
 		}
 		/// <summary>
-		/// The first value returned is startAt + 1, because GetNextValue pre-increments.
+		/// The first value returned is startAt, because GetNextValue pre-increments.
 		/// </summary>
 		public MergeFieldCounterDaily(Int32 startAt)
 		{
 			_startAt = startAt;
-			_currValue = startAt;
+			_currValue = startAt - 1;
 		}
 		public MergeFieldCounterDaily(Int32 startAt, Int32 currValue)
 		{
@@ -62,9 +62,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 			// day number one year earlier would not reset.
 			if (_lastUpdated.DayOfYear != DateTime.Now.DayOfYear)
 			{
-				// After a reset the value goes back to StartAt and is then incremented. With
-				// StartAt 1 the first number of the day is 2.
-				_currValue = _startAt;
+				// After a reset the value goes back to one below StartAt and is then
+				// incremented. With StartAt 1 the first number of the day is 1.
+				_currValue = _startAt - 1;
 			}
 			_lastUpdated = DateTime.Now;
 			return ++_currValue;

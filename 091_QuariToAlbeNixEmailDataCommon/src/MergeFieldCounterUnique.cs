@@ -27,7 +27,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         public MergeFieldCounterUnique(int startAt)
         {
             _startAt = startAt;
-            _currValue = startAt;
+            _currValue = startAt - 1;
         }
 
         public MergeFieldCounterUnique(int startAt, int currValue)
@@ -61,8 +61,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         }
 
         /// <summary>
-        /// Pre-increments, so the first value returned is one above the start: a counter started at
-        /// 1 returns 2, then 3.
+        /// Pre-increments from one below the start, so a counter started at 1 returns 1, then 2.
         /// </summary>
         public long GetNextValue()
         {

@@ -38,11 +38,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 			// resets.
 			if (_lastUpdated.Year != DateTime.Now.Year || _lastUpdated.Month != DateTime.Now.Month)
 			{
-				_currValue = _startAt;
+				_currValue = _startAt - 1;
 			}
 			_lastUpdated = DateTime.Now;
-			// The first value after a reset is StartAt plus one: with StartAt 1 the month begins
-			// at 2.
+			// The first value after a reset is StartAt: with StartAt 1 the month begins
+			// at 1.
 			return ++_currValue;
 		}
 
@@ -104,10 +104,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		{
 			if (_lastUpdated.Year != DateTime.Now.Year)
 			{
-				_currValue = _startAt;
+				_currValue = _startAt - 1;
 			}
 			_lastUpdated = DateTime.Now;
-			// With StartAt 1 the first value of the year is 2.
+			// With StartAt 1 the first value of the year is 1.
 			return ++_currValue;
 		}
 
