@@ -155,10 +155,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     cr.ReadElementContentAsString();
                                 break;
                             case "OtherRecipients": _otherEmail = new RecipientList(cr.ReadElementContentAsString()); break;
-                            // Unknown elements are stepped over one node at a time, so new fields
+                            // Unknown elements are skipped whole, content included, so new fields
                             // in the input do not stop the read.
                             default:
-                                cr.Read();
+                                cr.Skip();
                                 break;
                         }
                     }
