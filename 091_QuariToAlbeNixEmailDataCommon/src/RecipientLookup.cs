@@ -377,6 +377,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                     // Domain value must be an instance that serializer can handle.
                     XmlSerializer xmlSerializerDomain = new XmlSerializer(typeof(QuariTo.Common.FilterExpression));
                     xmlSerializerDomain.Serialize(xmlChunkWriter, this.Domain);
+                    xmlChunkWriter.WriteEndElement();
                 }
 
                 // The elements are written in a fixed order, and this order is the stored layout
@@ -397,6 +398,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                     // ICredentials value must be that class or one it can serialize.
                     XmlSerializer xmlSerializerCredentials = new XmlSerializer(typeof(QuariTo.Common.Credentials));
                     xmlSerializerCredentials.Serialize(xmlChunkWriter, this.Credentials);
+                    xmlChunkWriter.WriteEndElement();
                 }
 
                 xmlChunkWriter.WriteElementString("Log", XmlConvert.ToString(this.Log));
