@@ -79,10 +79,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 // would be consumed first and the trailing "\'20" left behind.
                 rtfBody = StringUtils.ByteReplace(rtfBody, @"\objattph\'20", "[[[[~#ATT#~]]", _encRtfReplace);
                 rtfBody = StringUtils.ByteReplace(rtfBody, @"\objattph", "[~#ATT#~]", _encRtfReplace);
-                // "\protect0" goes before "\protect" for the same reason: removing "\protect"
+                // "\protect0" goes before "\protect" for the same reason: replacing "\protect"
                 // first would leave a stray "0" in the text.
-                rtfBody = StringUtils.ByteReplace(rtfBody, @"\protect0", "", _encRtfReplace);
-                rtfBody = StringUtils.ByteReplace(rtfBody, @"\protect", "", _encRtfReplace);
+                rtfBody = StringUtils.ByteReplace(rtfBody, @"\protect0", "[~#PRO#~]", _encRtfReplace);
+                rtfBody = StringUtils.ByteReplace(rtfBody, @"\protect", "[~#PR#~]", _encRtfReplace);
                 // Trailing spaces are trimmed only after the markers are rewritten, so the
                 // placeholder text stays in place.
                 rtfBody = StringUtils.TrimTrailingSpaces(rtfBody);
