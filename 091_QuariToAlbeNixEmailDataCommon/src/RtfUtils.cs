@@ -48,11 +48,24 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             //nothing
         }
 
+        private static bool AcquireMutex()
+        {
+            try
+            {
+                return mutex.WaitOne(30000);
+            }
+            catch (AbandonedMutexException)
+            {
+                // The wait completed and this thread now owns the mutex.
+                return true;
+            }
+        }
+
         public byte[] DecompressRtf(byte[] compressedRtf, bool trimTrailingNull)
         {
             // Waits at most 30 seconds and throws instead of running unserialized; an abandoned
-            // mutex makes WaitOne throw AbandonedMutexException.
-            if (!mutex.WaitOne(30000))
+            // mutex is taken over and counts as acquired.
+            if (!AcquireMutex())
                 throw new Exception("DecompressRtf: Failed to get mutex AlbeNix_RTF");
 
             try
@@ -78,7 +91,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         public byte[] CompressRtf(byte[] decompressedRtf, bool addTrailingNull)
         {
-            if (!mutex.WaitOne(30000))
+            if (!AcquireMutex())
                 throw new Exception("CompressRtf: Failed to get mutex AlbeNix_RTF");
             
             try
@@ -100,7 +113,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         public string RtfContentToPlainRtf(string rtf)
         {
-            if (!mutex.WaitOne(30000))
+            if (!AcquireMutex())
                 throw new Exception("RtfContentToPlainRtf: Failed to get mutex AlbeNix_RTF");
             
             try
@@ -122,7 +135,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         public string RtfToPlain(string rtf)
         {
-            if (!mutex.WaitOne(30000))
+            if (!AcquireMutex())
                 throw new Exception("RtfToPlain: Failed to get mutex AlbeNix_RTF");
             
             try
@@ -138,7 +151,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         public string PlainToRtf(string plainText)
         {
-            if (!mutex.WaitOne(30000))
+            if (!AcquireMutex())
                 throw new Exception("PlainToRtf: Failed to get mutex AlbeNix_RTF");
 
             try
@@ -153,7 +166,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         public byte[] rtf_rtf_insert(byte[] rtf, byte[] insert, int position)
         {
-            if (!mutex.WaitOne(30000))
+            if (!AcquireMutex())
                 throw new Exception("rtf_rtf_insert: Failed to get mutex AlbeNix_RTF");
 
             try
@@ -175,7 +188,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         public byte[] rtf_text_insert(byte[] rtf, byte[] insert, int position)
         {
-            if (!mutex.WaitOne(30000))
+            if (!AcquireMutex())
                 throw new Exception("rtf_text_insert: Failed to get mutex AlbeNix_RTF");
             
             try
@@ -197,7 +210,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
         public int rtf_text_find(byte[] rtf, byte[] find)
         {
-            if (!mutex.WaitOne(30000))
+            if (!AcquireMutex())
                 throw new Exception("rtf_text_find: Failed to get mutex AlbeNix_RTF");
 
             try
@@ -219,7 +232,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         
         public int rtf_text_findex(byte[] rtf, byte[] find)
         {
-            if (!mutex.WaitOne(30000))
+            if (!AcquireMutex())
                 throw new Exception("rtf_text_findex: Failed to get mutex AlbeNix_RTF");
 
             try
