@@ -444,9 +444,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                         // the time of day.
                         DateTime now = new DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day);
                         // With IgnoreYear the stored month and day are moved into the current
-                        // year; a stored 29 February will throw in a non-leap year.
-                        DateTime d1 = new DateTime(_ignoreYear ? System.DateTime.Now.Year : _date1.Year, _date1.Month, _date1.Day);
-                        DateTime d2 = new DateTime(_ignoreYear ? System.DateTime.Now.Year : _date2.Year, _date2.Month, _date2.Day);
+                        // year; a stored 29 February becomes 28 February in a non-leap year.
+                        DateTime d1 = new DateTime(_ignoreYear ? System.DateTime.Now.Year : _date1.Year, _date1.Month, Math.Min(_date1.Day, DateTime.DaysInMonth(_ignoreYear ? System.DateTime.Now.Year : _date1.Year, _date1.Month)));
+                        DateTime d2 = new DateTime(_ignoreYear ? System.DateTime.Now.Year : _date2.Year, _date2.Month, Math.Min(_date2.Day, DateTime.DaysInMonth(_ignoreYear ? System.DateTime.Now.Year : _date2.Year, _date2.Month)));
 
                         switch (_dateOperator)
                         {

@@ -91,6 +91,18 @@ namespace Email.Tests.Admin
         }
 
         [Fact]
+        public void ADateRuleOn29FebruaryIgnoringTheYearIsResolved()
+        {
+            TableSchedule.Schedule schedule = new TableSchedule.Schedule();
+            schedule.UseDateSchedule = true;
+            schedule.IgnoreYear = true;
+            schedule.DateOperator = DateOperatorEnum.NotBetween;
+            schedule.Date1 = schedule.Date2 = new System.DateTime(2024, 2, 29);
+            // in a year without 29 February the engine still gets an answer
+            Assert.Null(Record.Exception(() => schedule.IsActive));
+        }
+
+        [Fact]
         public void WizardRefusesAScheduleWithoutRuleOrName()
         {
             using (TableSchedule schedules = new TableSchedule(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
