@@ -93,7 +93,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             // gives.
             foreach (Dictionary<string, object> row in GetByIndex("FOLDER", folderId))
             {
-                permissions.Add(ToObject(row));
+                IAdminPermission ap = ToObject(row);
+                if (ap != null) permissions.Add(ap);
             }
             return permissions;
         }
@@ -105,7 +106,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             {
                 IAdminPermission p = ToObject(row);
                 // Rows whose user could not be loaded are ignored when working out rights.
-                if (p.User != null)
+                if (p != null && p.User != null)
                 {
                     // A row whose user has an empty name applies to every administrator, but only
                     // the first such row counts; a later row for adminUserId overrides it whatever
@@ -167,7 +168,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             bool owner;
 
             // A Permission value that does not decode gives null rather than an exception;
-            // AdminPermissions skips such rows, while the folder lookups pass them on as null.
+            // AdminPermissions and the folder lookups skip such rows.
             if (!SimpleAdminPermission.GetAdminPermission((string)row["Permission"], out view, out create, out edit, out delete, out owner))
                 return null;
 
