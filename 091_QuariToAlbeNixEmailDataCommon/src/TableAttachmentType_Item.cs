@@ -209,8 +209,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             {
                 using (XmlChunkWriter xw = new XmlChunkWriter(writer))
                 {
-                    xw.WriteElementString("InstallationId", XmlConvert.ToString(Installation.Id));
-                    xw.WriteElementString("FolderId", XmlConvert.ToString(Folder.Id));
+                    if (Installation != null)
+                        xw.WriteElementString("InstallationId", XmlConvert.ToString(Installation.Id));
+                    if (Folder != null)
+                        xw.WriteElementString("FolderId", XmlConvert.ToString(Folder.Id));
                     xw.WriteElementString("Id", XmlConvert.ToString(Id));
                     xw.WriteElementString("Type", Type.ToString());
                     xw.WriteElementString("Name", Name);
