@@ -740,7 +740,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                     cw.WriteElementString("ProcessNext", XmlConvert.ToString(ProcessNext));
                     cw.WriteElementString("Host", Host);
                     if (Credentials != null)
+                    {
+                        cw.WriteStartElement("Credentials");
                         (new XmlSerializer(typeof(QuariTo.Common.Credentials))).Serialize(cw, Credentials);
+                        cw.WriteEndElement();
+                    }
                     cw.WriteElementString("Log", XmlConvert.ToString(Log));
                     cw.WriteStartElement("Created");
                     (new XmlSerializer(typeof(UserModification))).Serialize(cw, Created);
