@@ -516,8 +516,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
             /// <summary>
             /// Reads only the known child elements, in any order, and steps over the rest. Without
-            /// a table, FilterId is read but the filter stays unset. "User" is written but not read
-            /// back here, so a read record keeps User null.
+            /// a table, FilterId is read but the filter stays unset. "User" is read back when
+            /// present, so a record without it keeps User null.
             /// </summary>
             public void ReadXml(XmlReader reader, BaseTable table)
             {
@@ -565,6 +565,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     break;
                                 case "DynamicUpdateGuid":
                                     _dynamicUpdateGuid = XmlConvert.ToGuid(xmlReader.ReadElementContentAsString());
+                                    break;
+                                case "User":
+                                    _user = new User(xmlReader.ReadElementContentAsString());
                                     break;
                                 default:
                                     xmlReader.Read();

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
+using System.Text;
+using System.Xml;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.Common;
 using QuariTo.Data;
@@ -52,6 +55,26 @@ namespace Email.Tests.Data
                 Assert.Equal(2, t.FilterElems(filter, new User("bob@example.com")).Count);
                 Assert.Single(t.FilterElems(filter, new User("eve@example.com")));
                 Assert.Equal(2, t.FilterElems(filter, null).Count);
+            }
+        }
+
+        [Fact]
+        public void UserEntryIsUpdatedThroughXml()
+        {
+            IFilter filter = AddBlacklist();
+            using (TableFilterElem t = new TableFilterElem(_db.Installation, _db.Dsm))
+            {
+                int id = t.AddFilterElem(_db.User, filter, FilterElemScopeEnum.User, new FilterExpression("b@example.com", FilterExpressionTypeEnum.Text, false), false, 0, new User("bob@example.com"), Guid.NewGuid()).Value;
+                StringBuilder xml = new StringBuilder();
+                using (XmlWriter w = XmlWriter.Create(xml))
+                    t.GetRowsXml(w, id);
+
+                using (XmlReader r = XmlReader.Create(new StringReader(xml.ToString().Replace("<Score>0</Score>", "<Score>5</Score>"))))
+                using (XmlWriter w = XmlWriter.Create(new StringBuilder()))
+                    t.UpdateRowsXml(r, w, _db.User);
+
+                Assert.Equal(5, t.GetFilterElemById(id).Score);
+                Assert.Equal("bob@example.com", t.GetFilterElemById(id).User.Name);
             }
         }
 
