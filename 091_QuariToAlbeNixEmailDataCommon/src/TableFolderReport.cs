@@ -913,6 +913,13 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                             // example, with repeat 2 and last run at 08:00, the report is due from
                             // just after 10:00 if that time is in the window. A repeat of 0 leaves
                             // only the window test, so the report is due on every check inside it.
+                            // After midnight in a window that crosses midnight, the window began
+                            // the day before, so both ends are taken one day earlier.
+                            if (end.AddDays(-1d) > cur)
+                            {
+                                start = start.AddDays(-1d);
+                                end = end.AddDays(-1d);
+                            }
                             if (_lastGenerated.AddHours((double)_generateRepeat) < cur && start < cur && end > cur)
                             {
                                 return true;
