@@ -604,10 +604,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     }
                                     xcr.ReadEndElement();
                                     break;
-                                // Unknown elements are skipped one node at a time, so newer or
-                                // extra fields in the XML do not stop the read.
+                                // Unknown elements are skipped whole, content included, so newer
+                                // or extra fields in the XML do not stop the read.
                                 default:
-                                    xcr.Read();
+                                    xcr.Skip();
                                     break;
                             }
                         }

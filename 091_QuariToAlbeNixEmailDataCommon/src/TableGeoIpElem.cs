@@ -667,7 +667,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                 // Unknown elements are stepped over so that newer or foreign
                                 // fields do not stop the read.
                                 default:
-                                    cr.Read();
+                                    cr.Skip();
                                     break;
                             }
                         }
