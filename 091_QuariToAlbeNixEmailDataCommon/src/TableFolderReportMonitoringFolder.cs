@@ -43,7 +43,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             Dictionary<string, object> row = new Dictionary<string, object>();
             row["FolderReportId"] = folder.FolderReport.Id;
             row["MonitoringFolderId"] = folder.MonitoringFolder.Id;
-            row["Scope"] = folder.Scope;
+            row["Scope"] = (Int16)folder.Scope;
             row["LMDate"] = DateTime.Now;
             row["LMUser"] = user.Name;
             return UpdateRow(folder.Id, row);

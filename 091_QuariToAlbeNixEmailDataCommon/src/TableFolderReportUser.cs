@@ -53,8 +53,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
          data["FolderReportId"] = reportUser.FolderReport.Id;
          data["LicensedUserId"] = reportUser.User.Id;
-         // Passed as the enum itself, unlike the short cast used when adding a row.
-         data["Scope"] = reportUser.Scope;
+         data["Scope"] = (short)reportUser.Scope;
          // Only updates stamp last-modified date and user; adds leave them unset here.
          data["LMDate"] = DateTime.Now;
          data["LMUser"] = user.Name;

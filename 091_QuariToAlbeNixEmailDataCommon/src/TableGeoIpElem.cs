@@ -113,9 +113,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             Dictionary<String, Object> columnValues = new Dictionary<String, Object>();
 
             columnValues["GeoIpId"] = geoElem.GeoIp.Id;
-            columnValues["Type"] = geoElem.Type;
+            columnValues["Type"] = (short)geoElem.Type;
             columnValues["CountryId"] = geoElem.Country.Id;
-            columnValues["GenericActionId"] = geoElem.GenericAction;
+            columnValues["GenericActionId"] = geoElem.GenericAction != null ? geoElem.GenericAction.Id : (int?)null;
 
             // The last-modified stamp uses local time, not UTC.
             columnValues["LMDate"] = DateTime.Now;
