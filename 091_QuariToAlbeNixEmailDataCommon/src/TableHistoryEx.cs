@@ -161,19 +161,19 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         }
 
         /// <summary>
-        /// Reads Size from the row with HistoryId 1, which is a message row, not the control row;
-        /// returns 2000 when that row does not exist yet.
+        /// Reads the number of slots from control row 0 (its Size less one); returns 2000 when that
+        /// row does not exist yet.
         /// </summary>
         public int GetHistoryTableSize(int installationId)
         {
             List<DBIndexValueDefinition> index = new List<DBIndexValueDefinition>();
-            index.Add(new DBIndexValueDefinition(typeof(Int32), 1));
+            index.Add(new DBIndexValueDefinition(typeof(Int32), 0));
             index.Add(new DBIndexValueDefinition(typeof(Int32), installationId));
 
             List<Dictionary<string, object>> rows = GetByIndex("PK", index);
             if (rows.Count > 0)
             {
-                return Convert.ToInt32(rows[0]["Size"]);
+                return Convert.ToInt32(rows[0]["Size"]) - 1;
             }
 
             return 2000;
