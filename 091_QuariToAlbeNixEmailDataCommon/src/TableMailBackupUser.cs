@@ -205,7 +205,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         {
             // findColumn names a property of MailBackupUser, such as Id, User or Scope, not a
             // database column.
-            PropertyInfo findColumnProperty = XmlSerializationType.GetProperty(findColumn);
+            PropertyInfo findColumnProperty = string.IsNullOrEmpty(findColumn) ? null : XmlSerializationType.GetProperty(findColumn);
 
             using (XmlChunkWriter batchWriter = new XmlChunkWriter(writer))
             {
@@ -214,7 +214,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 {
                     // The comparison uses object.Equals, so findValue must have the property's
                     // exact boxed type. For example, int 5 against a long 5 is false.
-                    if (Equals(findColumnProperty.GetValue(mailBackupUser, null), findValue))
+                    if (string.IsNullOrEmpty(findColumn) || Equals(findColumnProperty.GetValue(mailBackupUser, null), findValue))
                     {
                         XmlSerializer.Serialize(batchWriter, mailBackupUser);
                     }
