@@ -117,21 +117,21 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 			if (folder.Notification != null) {
 				columnValues["NotificationFrom"] = folder.Notification.From.ToString();
 				columnValues["NotificationReplyTo"] = folder.Notification.ReplyTo.Address;
-				columnValues["NotificationToSender"] = folder.Notification.ToSender;
-				// These lookups read the template whenever the flag is set, so a folder whose flag
-				// is true carries its template with it.
-				columnValues["NotificationToSenderId"] = folder.Notification.ToSender ? (Int32?)folder.Notification.SenderTemplate.Id : null;
-				columnValues["NotificationToSenderManager"] = folder.Notification.ToSenderManager;
-				columnValues["NotificationToSenderManagerId"] = folder.Notification.ToSenderManager ? (Int32?)folder.Notification.SenderManagerTemplate.Id : null;
-				columnValues["NotificationToRecipient"] = folder.Notification.ToRecipient;
-				columnValues["NotificationToRecipientId"] = folder.Notification.ToRecipient ? (Int32?)folder.Notification.RecipientTemplate.Id : null;
-				columnValues["NotificationToRecipientManager"] = folder.Notification.ToRecipientManager;
-				columnValues["NotificationToRecipientManagerId"] = folder.Notification.ToRecipientManager ? (Int32?)folder.Notification.RecipientManagerTemplate.Id : null;
-				columnValues["NotificationToAdministrator"] = folder.Notification.ToAdministrator;
-				columnValues["NotificationToAdministratorId"] = folder.Notification.ToAdministrator ? (Int32?)folder.Notification.AdministratorTemplate.Id : null;
-				columnValues["NotificationToOther"] = folder.Notification.ToOther;
-				columnValues["NotificationToOtherEmail"] = folder.Notification.ToOther ? folder.Notification.OtherEmail.ToString() : null;
-				columnValues["NotificationToOtherId"] = folder.Notification.ToOther ? (Int32?)folder.Notification.OtherTemplate.Id : null;
+				columnValues["NotificationToSender"] = folder.Notification.ToSender && folder.Notification.SenderTemplate != null;
+				// As on insert, a recipient flag is stored as true only when its template is also
+				// present, so ToObject can rely on a set flag having a template Id to load.
+				columnValues["NotificationToSenderId"] = folder.Notification.ToSender && folder.Notification.SenderTemplate != null ? (Int32?)folder.Notification.SenderTemplate.Id : null;
+				columnValues["NotificationToSenderManager"] = folder.Notification.ToSenderManager && folder.Notification.SenderManagerTemplate != null;
+				columnValues["NotificationToSenderManagerId"] = folder.Notification.ToSenderManager && folder.Notification.SenderManagerTemplate != null ? (Int32?)folder.Notification.SenderManagerTemplate.Id : null;
+				columnValues["NotificationToRecipient"] = folder.Notification.ToRecipient && folder.Notification.RecipientTemplate != null;
+				columnValues["NotificationToRecipientId"] = folder.Notification.ToRecipient && folder.Notification.RecipientTemplate != null ? (Int32?)folder.Notification.RecipientTemplate.Id : null;
+				columnValues["NotificationToRecipientManager"] = folder.Notification.ToRecipientManager && folder.Notification.RecipientManagerTemplate != null;
+				columnValues["NotificationToRecipientManagerId"] = folder.Notification.ToRecipientManager && folder.Notification.RecipientManagerTemplate != null ? (Int32?)folder.Notification.RecipientManagerTemplate.Id : null;
+				columnValues["NotificationToAdministrator"] = folder.Notification.ToAdministrator && folder.Notification.AdministratorTemplate != null;
+				columnValues["NotificationToAdministratorId"] = folder.Notification.ToAdministrator && folder.Notification.AdministratorTemplate != null ? (Int32?)folder.Notification.AdministratorTemplate.Id : null;
+				columnValues["NotificationToOther"] = folder.Notification.ToOther && folder.Notification.OtherTemplate != null;
+				columnValues["NotificationToOtherEmail"] = folder.Notification.ToOther && folder.Notification.OtherTemplate != null ? folder.Notification.OtherEmail.ToString() : null;
+				columnValues["NotificationToOtherId"] = folder.Notification.ToOther && folder.Notification.OtherTemplate != null ? (Int32?)folder.Notification.OtherTemplate.Id : null;
 			}
 			columnValues["EnableDeliveryConfirmation"] = folder.HasDeliveryConfirmation;
 			columnValues["DeliveryConfirmation"] = folder.DeliveryConfirmation;
