@@ -68,8 +68,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             row["Schedule"] = schedule;
             // The interval is stored as whole minutes. Convert.ToInt32 rounds half to even, so 90
             // seconds (1.5 minutes) is stored as 2, while 150 seconds (2.5 minutes) is also stored
-            // as 2.
-            row["ScheduleInterval"] = Convert.ToInt32(scheduleInterval.TotalMinutes);
+            // as 2. An unscheduled record leaves the interval out, as ToObject ignores it.
+            if (schedule)
+                row["ScheduleInterval"] = Convert.ToInt32(scheduleInterval.TotalMinutes);
             // AddTag is the flag ToObject checks before reading TagId. A row without a tag
             // therefore never needs a TagId value.
             row["AddTag"] = (tag != null);
@@ -121,8 +122,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             row["RecipientEmail"] = pop.Recipient.Address;
             row["Schedule"] = pop.Schedule;
             // Same whole-minute rounding as in AddPop3. A TimeSpan.MaxValue interval from an
-            // unscheduled record does not fit in an Int32, so Convert.ToInt32 would throw for it.
-            row["ScheduleInterval"] = Convert.ToInt32(pop.ScheduleInterval.TotalMinutes);
+            // unscheduled record does not fit in an Int32, so the stored interval is kept for it.
+            if (pop.Schedule)
+                row["ScheduleInterval"] = Convert.ToInt32(pop.ScheduleInterval.TotalMinutes);
             row["AddTag"] = (pop.Tag != null);
             // Null when there is no tag, so that a removed tag also clears TagId.
             row["TagId"] = (pop.Tag == null ? null : (int?)pop.Tag.Id);

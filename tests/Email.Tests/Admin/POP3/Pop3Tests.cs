@@ -61,6 +61,19 @@ namespace Email.Tests.Admin
         }
 
         [Fact]
+        public void AnUnscheduledAccountCanBeEdited()
+        {
+            using (TablePop3 accounts = new TablePop3(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+            {
+                IPop3 pop3 = accounts.AddPop3(_installation.User, (IAdminFolder)_component.ParentFolder, "Unscheduled", "", Pop3TypeEnum.Normal, Pop3ScopeEnum.Normal, true, "127.0.0.1", 110, null,
+                    false, new QuariTo.Common.EmailAddress("jane@example.com"), false, System.TimeSpan.FromMinutes(60), null, false, System.DateTime.Now, true, 0, "", 0, false);
+                pop3.Description = "edited";
+                Assert.True(accounts.UpdatePop3(_installation.User, pop3));
+                Assert.Equal("edited", accounts.GetPop3ByID(pop3.Id).Description);
+            }
+        }
+
+        [Fact]
         public void WizardRefusesAnAccountWithoutHostOrWithATakenName()
         {
             using (RuleWizard wizard = new RuleWizard(_component))
