@@ -1091,9 +1091,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 											_schedule = tbl.GetScheduleByID(XmlConvert.ToInt32(cr.ReadElementContentAsString()));
 									else cr.ReadElementContentAsString();
 									break;
-								case "PrimaryAction": cr.ReadElementContentAsString(); break;
-								case "PrimaryActionData": cr.ReadElementContentAsString(); break;
-								case "PrimaryActionDataDescription": cr.ReadElementContentAsString(); break;
+								case "PrimaryAction": _primaryAction = (RuleActionEnum)Enum.Parse(typeof(RuleActionEnum), cr.ReadElementContentAsString()); break;
+								case "PrimaryActionData": _primaryActionData = cr.ReadElementContentAsString(); break;
+								case "PrimaryActionDataDescription": _primaryActionDataDescription = cr.ReadElementContentAsString(); break;
 								case "HasSecondaryActions": _hasSecondaryActions = XmlConvert.ToBoolean(cr.ReadElementContentAsString()); break;
 								case "Log": _log = XmlConvert.ToBoolean(cr.ReadElementContentAsString()); break;
 								case "Created":
