@@ -192,10 +192,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 case "ConditionData":
                   _conditionData = chunkReader.ReadElementContentAsString();
                   break;
-                // An unknown element is skipped with Read instead of being parsed, so newer or
+                // An unknown element is skipped whole with Skip instead of being parsed, so newer or
                 // extra fields do not stop the load.
                 default:
-                  chunkReader.Read();
+                  chunkReader.Skip();
                   break;
               }
             }
