@@ -63,8 +63,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         public bool UpdateRuleUser(IUser user, IRuleUser ruleUser)
         {
             Dictionary<string, object> row = new Dictionary<string, object>();
-            // When the link carries no rule object, its own Id is written as RuleId instead.
-            row["RuleId"] = ruleUser.Rule != null ? ruleUser.Rule.Id : ruleUser.Id;
+            // When the link carries no rule object, the stored RuleId is kept.
+            if (ruleUser.Rule != null) row["RuleId"] = ruleUser.Rule.Id;
             row["LicensedUserId"] = ruleUser.User.Id;
             row["Scope"] = (short)ruleUser.Scope;
 
