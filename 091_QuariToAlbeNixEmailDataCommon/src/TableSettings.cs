@@ -66,7 +66,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 setting = GetSettingByName(name);
             }
             else
+            {
                 UpdateRow(setting.Id, newSetting);
+                setting = GetSettingByName(name);
+            }
 
             return setting;
         }
