@@ -502,15 +502,15 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
                     // have we already generated it today
                     DateTime lastGenerated = _autoGenerate.LastGenerated;
-                    // Only the day of the year is compared, so a report generated earlier today is
+                    // Only the calendar date is compared, so a report generated earlier today is
                     // not generated again until the day changes.
-                    if (lastGenerated.DayOfYear == DateTime.Now.DayOfYear)
+                    if (lastGenerated.Date == DateTime.Now.Date)
                     {
                         return false;
                     }
 
                     // is the current (local) time higher than the start time
-                    if (_autoGenerate.Start.ToDateTime() < DateTime.Now)
+                    if (_autoGenerate.Start.ToDateTime() > DateTime.Now)
                     {
                         return false;
                     }
@@ -1035,6 +1035,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                 case "MonthWeek":
                                     _monthWeek = (MonthWeekEnum)Enum.Parse(typeof(MonthWeekEnum), r.ReadElementContentAsString());
                                     break;
+                                case "MonthWeekDay":
+                                    _monthWeekDay = (DayOfWeek)Enum.Parse(typeof(DayOfWeek), r.ReadElementContentAsString());
+                                    break;
                                 case "Months":
                                     _months = (IMonths)new XmlSerializer(typeof(Months)).Deserialize(r);
                                     break;
@@ -1082,6 +1085,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                     w.WriteElementString("MonthType", MonthType.ToString());
                     w.WriteElementString("MonthDay", XmlConvert.ToString(MonthDay));
                     w.WriteElementString("MonthWeek", MonthWeek.ToString());
+                    w.WriteElementString("MonthWeekDay", MonthWeekDay.ToString());
 
                     // Months
                     new XmlSerializer(typeof(Months)).Serialize(w, this.Months);

@@ -111,5 +111,22 @@ namespace Email.Tests.Admin
             using (R.frmAutoGen form = new R.frmAutoGen(_installation, report))
                 Assert.Equal(0, RuleWizard.Field<Xceed.Editors.WinComboBox>(form, "comboMonthsDayName").SelectedIndex);
         }
+
+        [Fact]
+        public void ADailyReportIsDueOnceItsStartTimeHasPassed()
+        {
+            TableSqlReport.SqlReportAutoGenerate daily = new TableSqlReport.SqlReportAutoGenerate();
+            daily.Recipients = new RecipientList("admin@example.com");
+            daily.Start = new HourMinute(0, 0);
+            daily.End = new HourMinute(23, 59);
+            daily.Days = new Weekdays(true, true, true, true, true, true, true);
+            daily.Months = new Months();
+            daily.LastGenerated = DateTime.Now.AddDays(-1);
+            ISqlReport report;
+            using (TableSqlReport reports = new TableSqlReport(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+                report = reports.AddSqlReport(_installation.User, _component.ParentFolder, "Daily volume", "", SqlReportTypeEnum.Normal, _installation.License.Application,
+                    SqlReportAutoGenerateIntervalEnum.Daily, daily, "MailVolume.rpt", new TableSqlReport.SqlReportDisplay(), null);
+            Assert.True(report.RunNow);
+        }
     }
 }
