@@ -292,7 +292,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                     data.WriteElementString("Host", Host);
                     if (Credentials != null)
                     {
+                        data.WriteStartElement("Credentials");
                         new XmlSerializer(typeof(Credentials)).Serialize(data, Credentials);
+                        data.WriteEndElement();
                     }
                     data.WriteElementString("Log", XmlConvert.ToString(Log));
                     data.WriteStartElement("Created");
