@@ -57,7 +57,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                             if (position.RegularExpression)
                             {
                                 match = Regex.Match(_textBody, position.Map, RegexOptions.IgnoreCase);
-                                if (match != null && (match.Index != -1 && ((match.Index < pos) || pos==-1)))
+                                if (match != null && match.Success && (match.Index != -1 && ((match.Index < pos) || pos==-1)))
                                     pos = match.Index;
                             }
                             else
