@@ -96,7 +96,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 								_folderId = XmlConvert.ToInt32(chunkReader.ReadElementContentAsString());
 								break;
 							default:
-								chunkReader.Read();
+								chunkReader.Skip();
 								break;
 						}
 					}

@@ -143,7 +143,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 _genericActionId = XmlConvert.ToInt32(xmlChunkReader.ReadElementContentAsString());
                 break;
               default:
-                xmlChunkReader.Read();
+                xmlChunkReader.Skip();
                 break;
             }
           }

@@ -281,9 +281,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                 break;
                             
                             default:
-                                // Unknown elements are stepped over one node at a time so settings
+                                // Unknown elements are skipped whole so settings
                                 // written with extra elements still load.
-                                xcr.Read();
+                                xcr.Skip();
                                 break;
                         }
                     }

@@ -236,10 +236,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     xmlReader.ReadEndElement();
                                     break;
 
-                                // Unknown elements are stepped over one node at a time so newer or
+                                // Unknown elements are skipped whole so newer or
                                 // foreign fields do not stop the read.
                                 default:
-                                    xmlReader.Read();
+                                    xmlReader.Skip();
                                     break;
                             }
                         }

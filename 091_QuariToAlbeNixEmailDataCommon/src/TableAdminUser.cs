@@ -822,7 +822,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                 default:
                                     // Unknown elements are stepped over so that extra fields in
                                     // the input do not stop the read.
-                                    tr.Read();
+                                    tr.Skip();
                                     break;
                             }
                         }

@@ -835,10 +835,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 									chunkReader.ReadEndElement();
 									break;
 
-								// Unknown elements are stepped over one node at a time so that
+								// Unknown elements are skipped whole so that
 								// newer or extra fields do not stop parsing.
 								default:
-									chunkReader.Read();
+									chunkReader.Skip();
 									break;	
 							}
 						}

@@ -641,7 +641,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     chunkReader.ReadEndElement();
                                     break;
                                 default:
-                                    chunkReader.Read();
+                                    chunkReader.Skip();
                                     break;
                             }
                         }

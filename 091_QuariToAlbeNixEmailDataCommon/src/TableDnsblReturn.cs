@@ -582,10 +582,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 										r.ReadElementContentAsString();
 									}
 									break;
-								// Unknown elements are skipped one node at a time, so newer or
+								// Unknown elements are skipped whole, so newer or
 								// extra fields do not stop the read.
 								default:
-									r.Read();
+									r.Skip();
 									break;
 							}
 						}

@@ -678,7 +678,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     xnt.ReadEndElement();
                                     break;
                                 default:
-                                    xnt.Read();
+                                    xnt.Skip();
                                     break;
                             }
                         }

@@ -54,7 +54,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                 // unknown name makes Enum.Parse throw.
                                 case "Scope": _scope = (FolderReportMonitoringFolderScopeEnum)Enum.Parse(typeof(FolderReportMonitoringFolderScopeEnum), cr.ReadElementContentAsString()); break;
                                 default:
-                                    cr.Read();
+                                    cr.Skip();
                                     break;
                             }
                         }

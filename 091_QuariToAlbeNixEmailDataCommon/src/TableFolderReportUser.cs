@@ -434,7 +434,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                            _scope = (RuleUserScopeEnum)Enum.Parse(typeof(RuleUserScopeEnum), cr.ReadElementContentAsString());
                            continue;
                         default:
-                           cr.Read();
+                           cr.Skip();
                            continue;
                      }
                      // Reached only by the ReportId or UserId case when no table was given: the

@@ -1005,7 +1005,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
                            cr.ReadEndElement();
                            break;
                         default:
-                           cr.Read();
+                           cr.Skip();
                            break;
                      }
                   }

@@ -183,7 +183,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     _mask = IPAddress.Parse(xml.ReadElementContentAsString());
                                     break;
                                 default:
-                                    xml.Read();
+                                    xml.Skip();
                                     break;
                             }
                         }

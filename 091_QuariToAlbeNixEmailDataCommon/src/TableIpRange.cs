@@ -503,7 +503,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                   r.ReadEndElement();
                   break;
                 default:
-                  r.Read();
+                  r.Skip();
                   break;
               }
             }

@@ -908,7 +908,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 									insideChunkReader.ReadEndElement();
 									break;
 								default:
-									insideChunkReader.Read();
+									insideChunkReader.Skip();
 									break;
 							}
 						}

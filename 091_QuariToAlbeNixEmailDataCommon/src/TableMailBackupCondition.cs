@@ -492,7 +492,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 									_conditionData = xmlr.ReadElementContentAsString();
 									break;
 								default:
-									xmlr.Read();
+									xmlr.Skip();
 									break;
 							}
 						}

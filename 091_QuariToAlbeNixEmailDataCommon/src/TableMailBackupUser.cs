@@ -431,7 +431,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     _scope = (RuleUserScopeEnum)Enum.Parse(typeof(RuleUserScopeEnum), batchReader.ReadElementContentAsString());
                                     break;
                                 default:
-                                    batchReader.Read();
+                                    batchReader.Skip();
                                     break;
                             }
                         }

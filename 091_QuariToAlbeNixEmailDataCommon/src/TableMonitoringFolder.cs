@@ -612,10 +612,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 									if (xr.ReadToDescendant("UserModification")) _lastModified = (UserModification)new XmlSerializer(typeof(UserModification)).Deserialize(xr);
 									xr.ReadEndElement();
 									break;
-								// Unknown elements are stepped over one node at a time so newer
+								// Unknown elements are skipped whole so newer
 								// fields do not stop the read.
 								default:
-									xr.Read();
+									xr.Skip();
 									break;
 							}
 						}

@@ -638,7 +638,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     chunk.ReadEndElement();
                                     break;
                                 default:
-                                    chunk.Read();
+                                    chunk.Skip();
                                     break;
                             }
                         }

@@ -1109,7 +1109,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 										_lastModified = (IUserModification)new XmlSerializer(typeof(UserModification)).Deserialize(cr);
 									cr.ReadEndElement();
 									break;
-								default: cr.Read(); break;
+								default: cr.Skip(); break;
 							}
 						}
 

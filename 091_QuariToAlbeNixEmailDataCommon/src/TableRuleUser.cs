@@ -339,7 +339,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                 case "UserId": if (table != null) { using (TableLicensedUser tableUser = new TableLicensedUser(table)) { this._user = tableUser.GetLicensedUserByID(XmlConvert.ToInt32(chunk.ReadElementContentAsString())); } } else { chunk.ReadElementContentAsString(); } break;
                                 // Unknown elements are stepped over so the loop keeps moving
                                 // instead of stopping on them.
-                                default: chunk.Read(); break;
+                                default: chunk.Skip(); break;
                             }
                         }
                         chunk.ReadEndElement();

@@ -424,7 +424,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     xcr.ReadEndElement();
                                     break;
                                 default:
-                                    xcr.Read();
+                                    xcr.Skip();
                                     break;
                             }
                         }

@@ -703,11 +703,11 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     //load the end element
                                     r.ReadEndElement();
                                     break;
-                                // Unknown elements are skipped one node at a time, so new elements
+                                // Unknown elements are skipped whole, so new elements
                                 // in a later export do not stop an import.
                                 default:
-                                    // step over unreconized element
-                                    r.Read();
+                                    // skip unreconized element
+                                    r.Skip();
                                     break;
                             }
                         }

@@ -265,7 +265,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     readerChunk.ReadEndElement();
                                     break;
                                 default:
-                                    readerChunk.Read();
+                                    readerChunk.Skip();
                                     break;
                             }
                         }

@@ -545,10 +545,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
                                     break;
 
-                                // Unknown elements are skipped one node at a time, so newer
+                                // Unknown elements are skipped whole, so newer
                                 // senders can add fields without breaking this reader.
                                 default:
-                                    xr.Read();
+                                    xr.Skip();
                                     break;
                             }
                         }

@@ -155,9 +155,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     xmlReader.ReadEndElement();
                                     break;
                                 default:
-                                    // Unknown elements are passed one node at a time and their
+                                    // Unknown elements are skipped whole and their
                                     // content is ignored.
-                                    xmlReader.Read();
+                                    xmlReader.Skip();
                                     break;
                             }
                         }

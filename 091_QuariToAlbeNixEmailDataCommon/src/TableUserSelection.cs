@@ -476,7 +476,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     xcr.ReadEndElement();
                                     break;
                                 default:
-                                    xcr.Read();
+                                    xcr.Skip();
                                     break;
                             }
                         }

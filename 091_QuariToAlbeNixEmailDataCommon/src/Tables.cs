@@ -323,7 +323,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     chunkReader.ReadEndElement();
                                     break;
                                 default:
-                                    chunkReader.Read();
+                                    chunkReader.Skip();
                                     break;
                             }
                         }
@@ -629,7 +629,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     break;
                                     
                                 default:
-                                    chunkReader.Read();
+                                    chunkReader.Skip();
                                     break;
                             }
                         }

@@ -87,8 +87,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             {
                 using (XmlChunkReader xmlReader = new XmlChunkReader(reader))
                 {
-                    // Children can come in any order. An unknown element is stepped over one node
-                    // at a time, so the loop keeps going until it reaches the closing tag.
+                    // Children can come in any order. An unknown element is skipped whole, including
+                    // its content, so the loop keeps going until it reaches the closing tag.
                     while (xmlReader.MoveToContent() == XmlNodeType.Element)
                     {
                         switch (xmlReader.Name)
@@ -111,7 +111,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                 LastUpdated = XmlConvert.ToDateTime(xmlReader.ReadElementContentAsString(), XmlDateTimeSerializationMode.Local);
                                 break;
                             default:
-                                xmlReader.Read();
+                                xmlReader.Skip();
                                 break;
                         }
                     }

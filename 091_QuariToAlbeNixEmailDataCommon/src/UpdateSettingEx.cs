@@ -152,7 +152,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                 deserializationReader.ReadEndElement();
                                 break;
                             default:
-                                deserializationReader.Read();
+                                deserializationReader.Skip();
                                 break;
                         }
                     }

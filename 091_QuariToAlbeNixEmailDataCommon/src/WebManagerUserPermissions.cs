@@ -164,7 +164,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                 _emailAddresses = new RecipientList(deserializationReader.ReadElementContentAsString());
                                 break;
                             default:
-                                deserializationReader.Read();
+                                deserializationReader.Skip();
                                 break;
                         }
                     }

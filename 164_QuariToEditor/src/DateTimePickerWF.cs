@@ -168,7 +168,7 @@ namespace QuariTo.Editor
                                     }
                                     break;
                                 default:
-                                    chunk.Read();
+                                    chunk.Skip();
                                     break;
                             }
                         }
@@ -257,7 +257,7 @@ namespace QuariTo.Editor
                                     }
                                     break;
                                 default:
-                                    chunk.Read();
+                                    chunk.Skip();
                                     break;
                             }
                         }
