@@ -75,7 +75,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 using (XmlChunkReader cr = new XmlChunkReader(reader))
                 {
                     // Reads child elements in any order. An element that is not listed here is
-                    // skipped one node at a time by the default branch.
+                    // skipped whole by the default branch.
                     while (cr.MoveToContent() == XmlNodeType.Element)
                         switch (cr.Name)
                         {
@@ -100,10 +100,13 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                         // the new.
                                         _exceptions.Add((IFilterExpression)(new XmlSerializer(typeof(FilterExpression))).Deserialize(cr));
                                     } while (cr.MoveToContent() == XmlNodeType.Element && cr.LocalName == "FilterExpression");
+                                    cr.ReadEndElement();
                                 }
+                                else
+                                    cr.Read();
                                 break;
                             default:
-                                cr.Read();
+                                cr.Skip();
                                 break;
                         }
                     // Consumes the closing tag of the outer element so the caller's reader ends up
