@@ -67,7 +67,7 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
 						}
 						if (!foundExclude)
 						{
-							return 	AntiSpamStatusEnum.NotCheckedExcluded;
+							status = AntiSpamStatusEnum.Proceed;
 						}
 					}
 				}
