@@ -189,10 +189,12 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
                                 SenderCalloutLookupHandler handler = new SenderCalloutLookupHandler(this, pdiSmtp, mxList, heloDomain, autoEvent); 
                                 ThreadPool.QueueUserWorkItem((WaitCallback)handler.ExecuteSync, autoEvent);
 
-                                // If the wait times out, the worker keeps running, but its outcome
-                                // is ignored, and no action is added for the connection check.
+                                // If the wait times out, the worker is told to stop waiting for
+                                // replies, its outcome is ignored, and no action is added for the
+                                // connection check.
                                 if (!autoEvent.WaitOne(QuariTo.AlbeNix.Email.Common.Settings.Settings.Default.SmtpCalloutTimeout, false))
                                 {
+                                    handler.Abandon();
                                     pdiSmtp.AddAttribute("timeout", true);
                                 }
                                 else
@@ -274,6 +276,7 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
 
         private bool _result;
         private string _errorMessage;
+        private volatile bool _abandoned;
 
         public SenderCalloutLookupHandler(object sender, IProcessDocumentItem pdi, MXRecord[] lookup, string heloDomain, AutoResetEvent resetEvent)
         {
@@ -316,6 +319,14 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
         public string ErrorMessage
         {
             get { return _errorMessage; }
+        }
+
+        /// <summary>
+        /// Tells the worker to stop waiting for server replies.
+        /// </summary>
+        public void Abandon()
+        {
+            _abandoned = true;
         }
 
         /// <summary>
@@ -401,20 +412,27 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
         /// <param name="expectedCode"></param>
         private bool CheckResponse(Socket socket, int expectedCode)
         {
-            // Polls every 100 ms with no limit of its own; a server that never answers keeps this
-            // worker busy after the caller has stopped waiting.
-            while (socket.Available == 0)
-            {
-                System.Threading.Thread.Sleep(100);
-            }
-
+            // Polls every 100 ms until the whole reply has arrived; stops when the server closes
+            // the connection or the caller has stopped waiting.
             Byte[] bytes = new Byte[1024];
+            StringBuilder received = new StringBuilder();
+            string response = null;
 
-            // Reads only what is already buffered, so a reply split across packets is judged on
-            // its first part. The count is not capped at the 1024-byte buffer, so more than that
-            // pending makes Receive throw.
-            socket.Receive(bytes, 0, socket.Available, SocketFlags.None);
-            string response = Encoding.ASCII.GetString(bytes);
+            while (response == null)
+            {
+                while (socket.Available == 0)
+                {
+                    if (_abandoned || (socket.Poll(0, SelectMode.SelectRead) && socket.Available == 0))
+                    {
+                        return false;
+                    }
+                    System.Threading.Thread.Sleep(100);
+                }
+
+                int count = socket.Receive(bytes, 0, Math.Min(socket.Available, bytes.Length), SocketFlags.None);
+                received.Append(Encoding.ASCII.GetString(bytes, 0, count));
+                response = GetFinalLine(received.ToString());
+            }
 
             // The first three characters of the received text must be digits; otherwise
             // Convert.ToInt32 throws, which ExecuteSync records as the error message instead of a
@@ -427,6 +445,27 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Returns the final line of a complete reply, or null while more lines are expected.
+        /// </summary>
+        private static string GetFinalLine(string text)
+        {
+            int end = text.LastIndexOf('\n');
+            if (end < 0)
+            {
+                return null;
+            }
+
+            int start = end > 0 ? text.LastIndexOf('\n', end - 1) + 1 : 0;
+            string line = text.Substring(start, end - start).TrimEnd('\r');
+            if (line.Length >= 4 && line[3] == '-')
+            {
+                return null;
+            }
+
+            return line;
         }
 
     }
