@@ -14,6 +14,7 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
 	{
 		private static Dictionary<string, SpamChar> _components;
 		private static Dictionary<string, string> _componentNames;
+		private static readonly object _cacheInitLock = new object();
 		private Log _log;
 		private IDataSessionManager _dsm;
 		private IInstallation _installation;
@@ -26,8 +27,13 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
 			_installation = installation;
 			_pdi = pdi;
 
-			_components = new Dictionary<string, SpamChar>();
-			_componentNames = new Dictionary<string, string>();
+			lock (_cacheInitLock)
+			{
+				if (_components == null)
+					_components = new Dictionary<string, SpamChar>();
+				if (_componentNames == null)
+					_componentNames = new Dictionary<string, string>();
+			}
 		}
 
 		/// <summary>
