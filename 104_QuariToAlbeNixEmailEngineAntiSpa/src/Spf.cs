@@ -231,7 +231,7 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
                         {
                             // This code is just for logging
                             pdi.AddAttribute("message", "Reply-To address is the same as sender address.");
-                            return result;
+                            continue;
                         }
 
                         // copied from Sender

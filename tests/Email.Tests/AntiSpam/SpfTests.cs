@@ -70,5 +70,20 @@ namespace Email.Tests.AntiSpam
             Assert.Equal(AntiSpamStatusEnum.Unknown, status);
             Assert.Equal(_none.Id, Check("a@none." + _zone, "192.0.2.99", "", out status).Id);
         }
+
+        [Fact]
+        public void EveryReplyToAddressButTheSenderIsChecked()
+        {
+            MailFromCommand cmd = new MailFromCommand(_db.Installation.Id, ProductTypeEnum.Officer, MailServerVersionEnum.Exchange2007, new EmailAddress("a@soft." + _zone), IPAddress.Parse("192.0.2.99"), "", false);
+            EmailMessageFork fork = new EmailMessageFork(ProductTypeEnum.Officer, MailServerVersionEnum.Exchange2007, new EmailMessageForkList(), EmailMessageForkTypeEnum.Original, null, EmailMessageForkContentLocationEnumEx.Buffer);
+            TestMessage m = new TestMessage();
+            m.ReplyTo.Add(new EmailAddress("a@soft." + _zone));
+            m.ReplyTo.Add(new EmailAddress("b@" + _zone));
+            fork.Parser = m;
+            IGenericAction action;
+            using (Spf spf = new Spf(new Log("SpfTests", Path.GetTempPath(), "1MB"), cmd, _db.Dsm, _db.Installation, new ProcessDocument().AddItem("TEST")))
+                Assert.Equal(AntiSpamStatusEnum.Block, spf.CheckReplyTo(cmd, fork, out action));
+            Assert.Equal(_hard.Id, action.Id);
+        }
     }
 }
