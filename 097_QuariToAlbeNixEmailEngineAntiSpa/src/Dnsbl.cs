@@ -135,7 +135,10 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
                         {
                             // there is a 64 max item capacity in the AutoResetEvent array, so we need to check for this
                             while (resetEvents.Count > 64)
-                                resetEvents.RemoveAt(0);
+                            {
+                                WaitHandle.WaitAll(resetEvents.GetRange(0, 64).ToArray(), Settings.Default.DNSBLLookupTimeout, false);
+                                resetEvents.RemoveRange(0, 64);
+                            }
 
                             // Waits for every queued lookup or until the configured timeout,
                             // whichever comes first. Lookups still running afterwards keep no

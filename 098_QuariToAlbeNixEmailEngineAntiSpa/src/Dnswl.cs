@@ -149,7 +149,8 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
               // We can wait for a maximum of 64 AutoResetEvents
               while (liWaitHandle.Count > 64)
               {
-                liWaitHandle.RemoveAt(0);
+                System.Threading.WaitHandle.WaitAll(liWaitHandle.GetRange(0, 64).ToArray(), Settings.Default.DNSWLLookupTimeout, false);
+                liWaitHandle.RemoveRange(0, 64);
               }
               // The return value is ignored. After the timeout, results are read from whichever
               // handlers have finished, and an unfinished lookup has a null Result.

@@ -64,11 +64,13 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
                     }
                     if (wait.Count > 0)
                     {
-                        // Only the last 64 handles are waited on, and the earlier ones are dropped
-                        // from the wait. Their lookups still run and are still read below, but
-                        // they may not have finished yet.
+                        // The handles are waited on in batches of 64, and each batch is removed
+                        // from the wait once it has been waited on, until at most 64 remain.
                         while (wait.Count > 64) //WaitHandle.WaitAll only suppers 64 handles max
-                            wait.RemoveAt(0);
+                        {
+                            WaitHandle.WaitAll(wait.GetRange(0, 64).ToArray(), Settings.Default.SURBLLookupTimeout, false);
+                            wait.RemoveRange(0, 64);
+                        }
                         // The wait is bounded by the configured timeout, and its return value is
                         // ignored. Handlers that are still running are read anyway, and a late one
                         // shows up as "timeout" with a null result.
