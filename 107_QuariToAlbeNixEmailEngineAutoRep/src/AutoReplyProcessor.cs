@@ -375,18 +375,18 @@ namespace QuariTo.AlbeNix.Email.Engine.AutoReplies
                                         newFork.Parser.To = to;
                                         newFork.Parser.Cc = cc;
                                         newFork.Parser.Bcc = bcc;
-                                        // The subject and plain body are decoded with the HTML
-                                        // text format, but the HTML body is decoded with the Ascii
+                                        // The subject and plain body are decoded with the Ascii
+                                        // text format, but the HTML body is decoded with the HTML
                                         // format.
-                                        newFork.Parser.Subject = mfd.DecodeFields(template.Subject, true, MergeFieldTextFormatEnum.HTML, MergeFieldTexOrientationEnum.DoNothing);
+                                        newFork.Parser.Subject = mfd.DecodeFields(template.Subject, true, MergeFieldTextFormatEnum.Ascii, MergeFieldTexOrientationEnum.DoNothing);
                                         switch (template.Format)
                                         {
                                             case TemplateFormatEnum.Html:
                                             case TemplateFormatEnum.HtmlInclusive:
-                                                newFork.Parser.HtmlBody = mfd.TranslateHtmlImageLinks(newFork, mfd.DecodeFields(template.Html, true, MergeFieldTextFormatEnum.Ascii, MergeFieldTexOrientationEnum.DoNothing));
+                                                newFork.Parser.HtmlBody = mfd.TranslateHtmlImageLinks(newFork, mfd.DecodeFields(template.Html, true, MergeFieldTextFormatEnum.HTML, MergeFieldTexOrientationEnum.DoNothing));
                                                 break;
                                             case TemplateFormatEnum.Plain:
-                                                newFork.Parser.PlainTextBody = mfd.DecodeFields(template.Plain, true, MergeFieldTextFormatEnum.HTML, MergeFieldTexOrientationEnum.DoNothing);
+                                                newFork.Parser.PlainTextBody = mfd.DecodeFields(template.Plain, true, MergeFieldTextFormatEnum.Ascii, MergeFieldTexOrientationEnum.DoNothing);
                                                 break;
                                         }
 
