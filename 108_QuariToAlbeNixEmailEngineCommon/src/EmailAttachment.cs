@@ -83,7 +83,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
         /// </summary>
         public bool IsZipArchive
         {
-            get { return System.IO.Path.GetExtension(DisplayName).ToLower().Equals(".zip") || System.IO.Path.GetExtension(ShortName).ToLower().Equals(".zip"); }
+            get { return string.Equals(System.IO.Path.GetExtension(DisplayName), ".zip", StringComparison.OrdinalIgnoreCase) || string.Equals(System.IO.Path.GetExtension(ShortName), ".zip", StringComparison.OrdinalIgnoreCase); }
         }
 
         /// <summary>
