@@ -247,9 +247,9 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
             }
             else
             {
-                // ContentBuffer must be non-null here, and so must the process document, since the
-                // field is cloned directly rather than through the lazy property.
-                messageFork = new EmailMessageFork(_product, _origin, _parent, type, key, _contentLocation, (byte[])ContentBuffer.Clone(), (Data.Common.IProcessDocument)_processDocument.Clone());
+                // ContentBuffer must be non-null here; the process document is cloned through the
+                // lazy property, so it is never null.
+                messageFork = new EmailMessageFork(_product, _origin, _parent, type, key, _contentLocation, (byte[])ContentBuffer.Clone(), (Data.Common.IProcessDocument)ProcessDocument.Clone());
             }
             // Moving a recipient to the fork this method was called on removes it and then adds it
             // back, so that is a no-op in effect.
