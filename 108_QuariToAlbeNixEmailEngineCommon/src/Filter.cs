@@ -972,21 +972,23 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 
       int hash = string.Format("{0}_{1}_{2}", data, type, caseSens).GetHashCode();
 
-      if (_filterExpressions.ContainsKey(hash))
+      lock (_filterExpressions)
       {
-        ret = _filterExpressions[hash];
-      }
-      else
-      {
-        ret = new FilterExpression(data, type, caseSens);
-        // A failed Add, such as a key added meanwhile by another thread, is ignored and the new
-        // instance is still returned.
-        try
+        if (_filterExpressions.ContainsKey(hash))
         {
-          _filterExpressions.Add(hash, ret);
+          ret = _filterExpressions[hash];
         }
-        catch
+        else
         {
+          ret = new FilterExpression(data, type, caseSens);
+          // A failed Add is ignored and the new instance is still returned.
+          try
+          {
+            _filterExpressions.Add(hash, ret);
+          }
+          catch
+          {
+          }
         }
       }
 
@@ -1001,24 +1003,43 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 
       int hash = string.Format("{0}_{1}_{2}", type, ip1, ip2).GetHashCode();
 
-      if (_ipAddressMasks.ContainsKey(hash))
+      lock (_ipAddressMasks)
       {
-        ret = _ipAddressMasks[hash];
-      }
-      else
-      {
-        ret = new IpAddressMask(type, ip1, ip2);
-        // A failed Add is ignored and the newly built mask is still returned.
-        try
+        if (_ipAddressMasks.ContainsKey(hash))
         {
-          _ipAddressMasks.Add(hash, ret);
+          ret = _ipAddressMasks[hash];
         }
-        catch
+        else
         {
+          ret = new IpAddressMask(type, ip1, ip2);
+          // A failed Add is ignored and the newly built mask is still returned.
+          try
+          {
+            _ipAddressMasks.Add(hash, ret);
+          }
+          catch
+          {
+          }
         }
       }
 
       return ret;
+    }
+
+    /// <summary>
+    /// Returns the extension of the name, or an empty string when the name is empty or not a valid path.
+    /// </summary>
+    private static string GetExtensionOrEmpty(string fileName)
+    {
+      if (string.IsNullOrEmpty(fileName)) return "";
+      try
+      {
+        return Path.GetExtension(fileName) ?? "";
+      }
+      catch (ArgumentException)
+      {
+        return "";
+      }
     }
 
     #endregion
@@ -1091,7 +1112,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
               filterPdi.AddAttribute("name", name);
               filterPdi.AddAttribute("checkingName", attachment.ShortName);
               filterPdi.AddAttribute("checkingDisplayName", attachment.DisplayName);
-              filterPdi.AddAttribute("checkingExtension", Path.GetExtension(attachment.DisplayName).TrimStart('.'));
+              filterPdi.AddAttribute("checkingExtension", GetExtensionOrEmpty(attachment.DisplayName).TrimStart('.'));
               filterPdi.AddAttribute("checkContentType", attachment.ContentType);
 
               ColumnInfo ciType = dt.GetColumnByName("Type");
@@ -1172,7 +1193,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
               }
 
               // Check filename extension with exact string)
-              if (!string.IsNullOrEmpty(Path.GetExtension(attachment.DisplayName).TrimStart('.')))
+              if (!string.IsNullOrEmpty(GetExtensionOrEmpty(attachment.DisplayName).TrimStart('.')))
               {
                 Api.JetSetCurrentIndex(ds.Id, dt.Id, "FILTER_USER_TYPE_HASH");
                 Api.MakeKey(ds.Id, dt.Id, filterId, MakeKeyGrbit.NewKey);
@@ -1260,7 +1281,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
                     return true;
                   }
 
-                  if (!string.IsNullOrEmpty(Path.GetExtension(attachment.DisplayName)) && filterExpression.Match(Path.GetExtension(attachment.DisplayName)))
+                  if (!string.IsNullOrEmpty(GetExtensionOrEmpty(attachment.DisplayName)) && filterExpression.Match(Path.GetExtension(attachment.DisplayName)))
                   {
                     filterPdi.AddAttribute("result", true);
                     filterPdi.AddAttribute("typeFound", "regex");
@@ -1268,7 +1289,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
                     return true;
                   }
 
-                  if (!string.IsNullOrEmpty(Path.GetExtension(attachment.DisplayName).TrimStart('.')))
+                  if (!string.IsNullOrEmpty(GetExtensionOrEmpty(attachment.DisplayName).TrimStart('.')))
                   {
                     if (filterExpression.Match(Path.GetExtension(attachment.DisplayName).TrimStart('.')))
                     {
@@ -1325,7 +1346,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
                     return true;
                   }
 
-                  if (!string.IsNullOrEmpty(Path.GetExtension(attachment.DisplayName)) && filterExpression.Match(Path.GetExtension(attachment.DisplayName)))
+                  if (!string.IsNullOrEmpty(GetExtensionOrEmpty(attachment.DisplayName)) && filterExpression.Match(Path.GetExtension(attachment.DisplayName)))
                   {
                     filterPdi.AddAttribute("result", true);
                     filterPdi.AddAttribute("typeFound", "wildcard");
@@ -1333,7 +1354,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
                     return true;
                   }
 
-                  if (!string.IsNullOrEmpty(Path.GetExtension(attachment.DisplayName).TrimStart('.')))
+                  if (!string.IsNullOrEmpty(GetExtensionOrEmpty(attachment.DisplayName).TrimStart('.')))
                   {
                     if (filterExpression.Match(Path.GetExtension(attachment.DisplayName).TrimStart('.')))
                     {
