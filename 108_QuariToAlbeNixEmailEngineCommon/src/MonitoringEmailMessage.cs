@@ -100,9 +100,9 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
                         {
                             using (AlbeNix.Email.Data.Common.RtfUtils rtf = new QuariTo.AlbeNix.Email.Data.Common.RtfUtils())
                             {
-                                // The RTF is decoded and re-encoded with the system default code
-                                // page, so the reader below sees consistent bytes.
-                                buffer = Encoding.Default.GetBytes(rtf.RtfToPlain(Encoding.Default.GetString(bp.TnefBody.Content)));
+                                // The RTF is decoded with the system default code page and the
+                                // plain text re-encoded as UTF-8, which the reader below expects.
+                                buffer = Encoding.UTF8.GetBytes(rtf.RtfToPlain(Encoding.Default.GetString(bp.TnefBody.Content)));
                             }
                         }
                         break;
