@@ -21,6 +21,8 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
         {
             if (File.Exists(ppFileName) == true)
             {
+                try
+                {
                 if (IsV732bitFile(ppFileName) == true)
                 {
                     return MonitoringFolderItemVersionEnum.V7_32;
@@ -35,6 +37,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
                     {
                         return MonitoringFolderItemVersionEnum.V8;
                     }
+                }
+                }
+                catch (XmlException)
+                {
+                    return MonitoringFolderItemVersionEnum.V8;
                 }
             }
             else
@@ -51,12 +58,12 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
                 // DTDs.
                 using (XmlReader xmlReader = new XmlTextReader(sr) { XmlResolver = null })
                 {
-                    // Only the first MESSAGE element with a non-empty version decides the result.
-                    // Files with version "6" or "7" match here, so they never reach the 64-bit
+                    // Only a MESSAGE document element with a non-empty version decides the result.
+                    // Such files with version "6" or "7" match here, so they never reach the 64-bit
                     // check.
                     do
                     {
-                        if (xmlReader.IsStartElement("MESSAGE") == true)
+                        if (xmlReader.IsStartElement("MESSAGE") == true && xmlReader.Depth == 0)
                         {
                             string xsltPath = xmlReader.GetAttribute("version");
                             if (string.IsNullOrEmpty(xsltPath) == false)

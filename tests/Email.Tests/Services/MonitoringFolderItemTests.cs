@@ -30,5 +30,14 @@ namespace Email.Tests.Services
             IMonitoringFolderItem cached = (IMonitoringFolderItem)BinarySerialize.ToObject(File.ReadAllBytes(Path.ChangeExtension(eml, ".cache")));
             Assert.Equal("held", cached.Subject);
         }
+
+        [Fact]
+        public void AVersion7ItemUnderARootIsTakenAsThe64BitLayout()
+        {
+            Directory.CreateDirectory(_dir);
+            string pp = Path.Combine(_dir, "v7.pp");
+            File.WriteAllText(pp, "<ROOT><MESSAGE version=\"7\" ip=\"203.0.113.5\"/></ROOT>");
+            Assert.Equal(MonitoringFolderItemVersionEnum.V7_64, MonitoringFolderItemConversion.CheckPPFileVersion(pp));
+        }
     }
 }
