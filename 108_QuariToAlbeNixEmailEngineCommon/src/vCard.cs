@@ -189,8 +189,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
                 }
                 else if (((int)currChar) < ((int)' ') || currChar > '~' || currChar == '=')
                 {
-                    // control characters or binaries or '='
-                    stringToAppend = string.Format("={0}", ((byte)currChar).ToString("x2").ToUpper());
+                    // control characters or binaries or '=', written as their bytes in the
+                    // code page the caller writes the card in
+                    string charText = (char.IsHighSurrogate(currChar) && i + 1 < scrubbedValue.Length) ? scrubbedValue.Substring(i++, 2) : currChar.ToString();
+                    foreach (byte charByte in Encoding.Default.GetBytes(charText))
+                        stringToAppend += string.Format("={0}", charByte.ToString("X2"));
                 }
                 else
                 {
