@@ -47,16 +47,19 @@ namespace QuariTo.AlbeNix.Email.Engine
 
         /// <summary>
         /// Copies from the current position of orgstm, with the buffer sized from its Length. It
-        /// relies on orgstm being seekable and on a single Read call returning everything. A
-        /// shorter read leaves zero bytes at the end of the buffer.
+        /// relies on orgstm being seekable. Reading repeats until the buffer is full or orgstm ends,
+        /// and only the bytes actually read are copied.
         /// </summary>
         public static ICDOStream Create(Stream orgstm)
         {
             ICDOStream stm = CDOStreamUtils.Create();
             byte[] buf = new byte[orgstm.Length];
+            int total = 0;
+            int n;
 
-            orgstm.Read(buf, 0, buf.Length);
-            CDOStreamUtils.Write(stm, buf, 0, buf.Length);
+            while (total < buf.Length && (n = orgstm.Read(buf, total, buf.Length - total)) > 0)
+                total += n;
+            CDOStreamUtils.Write(stm, buf, 0, total);
             stm.SetEOS();
             stm.Position = 0;
 
