@@ -116,6 +116,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
                                         foreach (IEmailMessageFork message in cmd.ForkList)
                                         {
                                             IProcessDocumentItem item = message.ProcessDocument.AddItem("ACTION");
+                                            xr.MoveToFirstAttribute();
                                             do
                                             {
                                                 if (xr.Name.Equals("fromFolderName"))
