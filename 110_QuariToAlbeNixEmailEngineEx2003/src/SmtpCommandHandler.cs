@@ -270,6 +270,10 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
                         do
                         {
                             read = s.Read(reqbuf, 0, reqbuf.Length);
+                            if (read == 0)
+                            {
+                                throw new Exception("Connection closed before full content received");
+                            }
                             length -= read;
                             ms.Write(reqbuf, 0, read); 
                         } while (s.DataAvailable || length > 0);
@@ -318,10 +322,15 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
                 {
                     _smtpCommand = (ISmtpCommand)ret.Object;
                 }
+                else
+                {
+                    _smtpCommand.Result = SmtpCommandResultEnum.FAILURE;
+                }
             }
             catch (Exception ex)
             {
                 ips = null;
+                _smtpCommand.Result = SmtpCommandResultEnum.FAILURE;
                 _log.Fatal("Failed to process request", ex);
             }
         }
