@@ -376,20 +376,23 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
                 {
                     // Check for already processed journaling messages
                     int journalingMessageHashCode = message.Rfc822MsgId.GetHashCode();
-                    if (journalingDuplicateList.Contains(journalingMessageHashCode))
+                    lock (journalingDuplicateList)
                     {
-                        // Duplicated journaling message - remove
-                        log.Info("OnMessagePostCategorize: Message is duplicated journaling message, removing");
-                        message.MessageStatus = Message.MessageStatusEnum.MSGSTAT_DELETE;
-                        return;
-                    }
-                    // The queue is a bounded FIFO. It is shared by all sink instances because it
-                    // is static, and it holds at most 100 hashes, with the oldest dropped first. A
-                    // duplicate that comes after 100 newer journal messages is no longer detected.
-                    journalingDuplicateList.Enqueue(journalingMessageHashCode);
-                    while (journalingDuplicateList.Count > journalingDuplicateListMaxCount)
-                    {
-                        journalingDuplicateList.Dequeue();
+                        if (journalingDuplicateList.Contains(journalingMessageHashCode))
+                        {
+                            // Duplicated journaling message - remove
+                            log.Info("OnMessagePostCategorize: Message is duplicated journaling message, removing");
+                            message.MessageStatus = Message.MessageStatusEnum.MSGSTAT_DELETE;
+                            return;
+                        }
+                        // The queue is a bounded FIFO. It is shared by all sink instances because it
+                        // is static, and it holds at most 100 hashes, with the oldest dropped first. A
+                        // duplicate that comes after 100 newer journal messages is no longer detected.
+                        journalingDuplicateList.Enqueue(journalingMessageHashCode);
+                        while (journalingDuplicateList.Count > journalingDuplicateListMaxCount)
+                        {
+                            journalingDuplicateList.Dequeue();
+                        }
                     }
                 }
                 // Check if message is already processed
@@ -529,6 +532,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
         private void SmtpCommandHandler_CompletedEx(Object sender, SmtpCommandHandlerEventArgs e, bool async)
         {
             ISmtpCommandHandler handler = (ISmtpCommandHandler)sender;
+            bool failed = false;
             try
             {
                 // Check completion status
@@ -555,6 +559,8 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
                 }
                 switch (e.Result)
                 {
+                    case SmtpCommandResultEnum.Failed:
+                    case SmtpCommandResultEnum.TempReject:
                     case SmtpCommandResultEnum.Pass:                        
                         if (async)
                         {
@@ -606,14 +612,19 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
             catch (Exception ex)
             {
                 log.Error("SmtpCommandHandler_Completed: Exception while processing result", ex);
+                failed = true;
             }
             finally
             {
                 try
                 {
-                    // In the SMTP command path Notify is always null, so this release never runs.
-                    // Releasing the context and message falls to the caller's sync path.
-                    if (async && handler.Notify != null)
+                    if (async && failed)
+                    {
+                        handler.Context.NotifyAsyncCompletion(ProtocolEventConstants.EXPE_SUCCESS);
+                    }
+                    // In the async SMTP command path the context and message are released here,
+                    // since the caller skipped their release.
+                    if (async)
                     {
                         Marshal.ReleaseComObject(handler.Context);
                         Marshal.ReleaseComObject(handler.MailMsg);
@@ -792,10 +803,13 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2003
                         if (handler.SmtpCommand.MessageType == MessageTypeEnum.Journal && !string.IsNullOrEmpty(emailMessage.Rfc822MsgId))
                         {
                             int journalingMessageHashCode = emailMessage.Rfc822MsgId.GetHashCode();
-                            journalingDuplicateList.Enqueue(journalingMessageHashCode);
-                            while (journalingDuplicateList.Count > journalingDuplicateListMaxCount)
+                            lock (journalingDuplicateList)
                             {
-                                journalingDuplicateList.Dequeue();
+                                journalingDuplicateList.Enqueue(journalingMessageHashCode);
+                                while (journalingDuplicateList.Count > journalingDuplicateListMaxCount)
+                                {
+                                    journalingDuplicateList.Dequeue();
+                                }
                             }
                         }
                     }
