@@ -145,8 +145,8 @@ namespace QuariTo.AlbeNix.Email.Engine
 		{
 			get
 			{
-				// Any of the two low security-type bits counts as encrypted.
-				if (0 != ((int)_msg.MessageSecurityType & 3))
+				// Only the encrypted security type counts as encrypted.
+				if (_msg.MessageSecurityType == MessageSecurityType.Encrypted)
 					return true;
 				return false;
 			}
@@ -430,7 +430,8 @@ namespace QuariTo.AlbeNix.Email.Engine
 			}
 			// A fresh message is built that copies only From, To, Cc, Subject and attachments; the
 			// old body, Bcc and other headers are not carried over.
-			newMsg.From = new EmailRecipient(_msg.From.DisplayName, _msg.From.SmtpAddress);
+			if (_msg.From != null)
+				newMsg.From = new EmailRecipient(_msg.From.DisplayName, _msg.From.SmtpAddress);
 			foreach (EmailRecipient recTo in _msg.To)
 			{
 				newMsg.To.Add(new EmailRecipient(recTo.DisplayName, recTo.SmtpAddress));
@@ -1156,9 +1157,10 @@ namespace QuariTo.AlbeNix.Email.Engine
 										}
 									}
 								}
-								// Scanning stops after the first Attachment attribute group,
-								// matched or not.
-								break;
+								// Scanning moves on to the next Attachment attribute group
+								// when this one did not match.
+								contains = false;
+								intsert = false;
 							}
 						}
 					}
@@ -1763,7 +1765,8 @@ namespace QuariTo.AlbeNix.Email.Engine
 		public void CreateAndAttachOriginalEmailMessage()
 		{
 			EmailMessage newMsg = EmailMessage.Create(BodyFormat.Html, true);
-			newMsg.From = new EmailRecipient(_msg.From.DisplayName, _msg.From.SmtpAddress);
+			if (_msg.From != null)
+				newMsg.From = new EmailRecipient(_msg.From.DisplayName, _msg.From.SmtpAddress);
 			foreach (EmailRecipient recTo in _msg.To)
 			{
 				newMsg.To.Add(new EmailRecipient(recTo.DisplayName, recTo.SmtpAddress));
@@ -1802,7 +1805,8 @@ namespace QuariTo.AlbeNix.Email.Engine
 			// An HTML body stays HTML; RTF and text become a plain-text body, and RTF is converted
 			// to plain text on the way.
 			EmailMessage newMsg = EmailMessage.Create(msg.Body.BodyFormat == BodyFormat.Html ? BodyFormat.Html : BodyFormat.Text, msg.Body.BodyFormat == BodyFormat.Html);
-			newMsg.From = new EmailRecipient(msg.From.DisplayName, msg.From.SmtpAddress);
+			if (msg.From != null)
+				newMsg.From = new EmailRecipient(msg.From.DisplayName, msg.From.SmtpAddress);
 			foreach (EmailRecipient recTo in msg.To)
 			{
 				newMsg.To.Add(new EmailRecipient(recTo.DisplayName, recTo.SmtpAddress));
