@@ -66,9 +66,9 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2007
                     stm.WriteTo(msg);
                     msg.Flush();
                 }
-                // Normalize runs after the new MIME content has been written and flushed.
-                mailItem.Message.Normalize();
             }
+            // Normalize runs after the new MIME content has been written and flushed.
+            mailItem.Message.Normalize();
         }
 
         public static void CopyEmailContentToMailItem(EmailMessage msg, MailItem mailItem)
@@ -280,6 +280,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2007
                                         // attributes of that element.
                                         foreach (IEmailMessageFork emf in cmd.ForkList)
                                         {
+                                            xml.MoveToFirstAttribute();
                                             IProcessDocumentItem pdi = emf.ProcessDocument.AddItem("ACTION");
 
                                             // A do-while is used because MoveToFirstAttribute has
