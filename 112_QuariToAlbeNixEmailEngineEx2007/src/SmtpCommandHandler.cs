@@ -306,13 +306,13 @@ namespace QuariTo.AlbeNix.Email.Engine.Ex2007
                         }
 
                         // Reads until the announced length is used up and no more data is waiting,
-                        // so any extra bytes already waiting are appended as well.
+                        // or the connection closes, so any extra bytes already waiting are appended as well.
                         do
                         {
                             iBytesRead = netStream.Read(returnBytes, 0, returnBytes.Length);
                             iTotalLen -= iBytesRead;
                             outStream.Write(returnBytes, 0, iBytesRead);
-                        } while (netStream.DataAvailable || iTotalLen > 0);
+                        } while (iBytesRead > 0 && (netStream.DataAvailable || iTotalLen > 0));
 
                         outStream.Position = 0;
 
