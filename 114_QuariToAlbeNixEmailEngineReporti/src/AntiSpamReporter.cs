@@ -589,7 +589,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Reporting
                                             }
 
                                             // Add recipients if any
-                                            foreach (IAlbeNixUser pu in (cmd.Type == SmtpCommandTypeEnum.Rcpt) ? fork.Recipients : cmd.Recipients)
+                                            foreach (IAlbeNixUser pu in fork.Recipients)
                                             {
                                                 // Recipients with an ID of zero or less are skipped,
                                                 // as are those for which ReporterUtils yields no
