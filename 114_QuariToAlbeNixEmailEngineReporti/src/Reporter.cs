@@ -341,7 +341,6 @@ namespace QuariTo.AlbeNix.Email.Engine.Reporting
                                     {
                                       dbCommand.ExecuteNonQuery();
                                     }
-                                    bInternalSenderAttachmentWritten = true;
                                   }
                                   // Update attachment reporting for recipient
                                   sqlSb = new StringBuilder();
@@ -410,7 +409,6 @@ namespace QuariTo.AlbeNix.Email.Engine.Reporting
                                     {
                                       dbCommand.ExecuteNonQuery();
                                     }
-                                    bExternalSenderAttachmentWritten = true;
                                   }
                                 }
                                 else if (!bIsSenderInternal && bIsRecipientInternal)
@@ -449,6 +447,11 @@ namespace QuariTo.AlbeNix.Email.Engine.Reporting
                                 }
                               }
                             }
+
+                            if (bIsSenderInternal && bIsRecipientInternal)
+                              bInternalSenderAttachmentWritten = true;
+                            else if (bIsSenderInternal)
+                              bExternalSenderAttachmentWritten = true;
 
                             // Traffic uses the length of the fork's content buffer, so all
                             // recipients of a fork are credited with the same size.
@@ -686,11 +689,10 @@ namespace QuariTo.AlbeNix.Email.Engine.Reporting
                                       sqlSb.Append("," + timeNow.Day.ToString());
                                       sqlSb.Append("," + idSqlUserRecipient.ToString());
                                       sqlSb.Append("," + idRuleName.ToString());
-                                      // A new recipient row starts with IntTriggered set. This
-                                      // includes mail from an external sender, whose first rule
-                                      // hit for this recipient and day is therefore stored in
-                                      // IntTriggered.
-                                      if (bIsRecipientInternal)
+                                      // A new recipient row starts with IntTriggered set for an
+                                      // internal sender and with ExtRecTriggered set for an
+                                      // external sender.
+                                      if (bIsSenderInternal)
                                         sqlSb.Append(",1,0,0");
                                       else
                                         sqlSb.Append(",0,0,1");
