@@ -408,7 +408,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Rules
 
                         using (MemoryStream stream = new MemoryStream())
                         {
-                            using (XmlTextWriter writer = new XmlTextWriter(stream, Encoding.Default))
+                            using (XmlTextWriter writer = new XmlTextWriter(stream, new UTF8Encoding(false)))
                             {
                                 writer.Formatting = Formatting.Indented;
 
@@ -889,7 +889,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Rules
                                 using (MergeFieldDecoder merger = new MergeFieldDecoder(_log, _dsm, _installation, cmd, fork, fork.Recipients.GetAt(0), emessage, fork.ProcessDocument))
                                 {
                                     emessage.Parser.From = fromAddress;
-                                    emessage.Parser.ReplyTo = new RecipientList(replyTo.Address);
+                                    if (replyTo != null) emessage.Parser.ReplyTo = new RecipientList(replyTo.Address);
                                     emessage.Parser.To = toRecipientList;
                                     emessage.Parser.Cc = ccRecipientList;
                                     emessage.Parser.Bcc = bccRecipientList;
@@ -1908,7 +1908,8 @@ namespace QuariTo.AlbeNix.Email.Engine.Rules
                                 decompressRecursive = true;
                                 break;
                             default:
-                                sizeData = new List<string>(subaction.Split('|'));
+                                if (sizeData == null) sizeData = new List<string>();
+                                sizeData.Add(subaction);
                                 break;
                         }
                     }
@@ -1941,7 +1942,17 @@ namespace QuariTo.AlbeNix.Email.Engine.Rules
                     }
                 }
 
-                decompressed = DecompressAttachmentsZip(attachments, decompressAll, decompressRecursive, sizeOp, size1, size2);
+                decompressed = new List<IEmailAttachment>();
+                List<IEmailAttachment> decompressedArchives = new List<IEmailAttachment>();
+                foreach (KeyValuePair<IEmailAttachment, ZipArchive> pair in attachments)
+                {
+                    List<IEmailAttachment> files = DecompressAttachmentsZip(new Dictionary<IEmailAttachment, ZipArchive> { { pair.Key, pair.Value } }, decompressAll, decompressRecursive, sizeOp, size1, size2);
+                    if (files.Count > 0)
+                    {
+                        decompressed.AddRange(files);
+                        decompressedArchives.Add(pair.Key);
+                    }
+                }
 
                 if (decompressed.Count > 0)
                 {
@@ -1952,9 +1963,9 @@ namespace QuariTo.AlbeNix.Email.Engine.Rules
                             fork.Parser.AddAttachment(memStream, attachment.ContentType, attachment.DisplayName);
                         }
                     }
-                    foreach (KeyValuePair<IEmailAttachment, ZipArchive> pair in attachments)
+                    foreach (IEmailAttachment archive in decompressedArchives)
                     {
-                        fork.Parser.RemoveAttachment(pair.Key);
+                        fork.Parser.RemoveAttachment(archive);
                     }
                     fork.Parser.UpdateForkContent();
                 }
@@ -2276,7 +2287,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Rules
                                     }
                                     if ((fork.Parser.EmailBodyFormat & EmailBodyTypeEnum.PlainText) > 0)
                                     {
-                                        fork.Parser.PlainTextBody = merger.DecodeFields(template.Html, true, MergeFieldTextFormatEnum.PlainText,
+                                        fork.Parser.PlainTextBody = merger.DecodeFields(template.Plain, true, MergeFieldTextFormatEnum.PlainText,
                                             _installation.Culture.TextInfo.IsRightToLeft == true ? MergeFieldTexOrientationEnum.RightToLeft : MergeFieldTexOrientationEnum.LeftToRight);
                                     }
 
