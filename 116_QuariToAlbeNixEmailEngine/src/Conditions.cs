@@ -582,6 +582,25 @@ namespace QuariTo.AlbeNix.Email.Engine
 						}
 					}
 				}
+				if (String.IsNullOrEmpty(result))
+				{
+					// Get the zipped file contents to be checked through a temporary file
+					string contentTempFile = Path.Combine(ProductInformation.GetPath(_installation.Computer.ProductType, AlbeNixPathEnum.AlbeNix), String.Format("{0}_{1}", Guid.NewGuid(), Path.GetFileName(fileName)));
+					try
+					{
+						stm.SaveToFile(contentTempFile);
+						using (StreamReader streamReader = new StreamReader(contentTempFile, true))
+						{
+							char[] buffer = new char[maxBufferSize];
+							int offSet = streamReader.Read(buffer, 0, buffer.Length);
+							result = new string(buffer, 0, offSet);
+						}
+					}
+					finally
+					{
+						File.Delete(contentTempFile);
+					}
+				}
 			}
 			catch (Exception e)
 			{
@@ -689,8 +708,8 @@ namespace QuariTo.AlbeNix.Email.Engine
                             {
 								
                                 if (ea.Content[eaContentIndex] != '\0' &&
-                                    ea.Content[eaContentIndex] < 8 &&
-                                    ea.Content[eaContentIndex] > 253)
+                                    (ea.Content[eaContentIndex] < 8 ||
+                                    ea.Content[eaContentIndex] > 253))
                                 {
                                     pdi.AddAttribute("filename", ea.DisplayName);
                                     pdi.AddAttribute("methodTriggered", "bintxt");
@@ -762,6 +781,7 @@ namespace QuariTo.AlbeNix.Email.Engine
 										bool mime_Found = true;
 										foreach (IAttachmentTypeMap map in tatm.AttachmentTypeMaps(attachmentType))
 										{
+											mime_Found = true;
 											// User can specify as many Header Bytes, as many rows in the DB he wants, 
 											// but the file be verified only using the header_bytesCount, 
 											// any diference wont be used to mime type check.
@@ -900,7 +920,7 @@ namespace QuariTo.AlbeNix.Email.Engine
 			}
 
 			// Return result
-			return result;
+			return result | ConditionResultEnum.Executed;
 		}
 
 		public ConditionResultEnum NumberOfRecipients(ISmtpCommand cmd, IEmailMessageFork fork, IAlbeNixUser recipient, IProcessDocumentItem pdi, string conditionData)
@@ -1032,8 +1052,10 @@ namespace QuariTo.AlbeNix.Email.Engine
 								{
 									FilterExpression fe = new FilterExpression(headerNameAndValueList[1], FilterExpressionTypeEnum.Wildcard, false);
 									if (fe.Match(messageHeaderValue))
+									{
 										result = ConditionResultEnum.True;
-									break;
+										break;
+									}
 								}
 
 								// If value is not empty and match

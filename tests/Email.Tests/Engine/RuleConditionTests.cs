@@ -36,12 +36,12 @@ namespace Email.Tests.Engine
             return rule;
         }
 
-        private bool Resolve(IRule rule, int recipients)
+        private bool Resolve(IRule rule, int recipients, string content = "")
         {
             RecipientList list = new RecipientList();
             for (int i = 0; i < recipients; i++) list.Add(new EmailAddress("user" + i + "@example.com"));
             PostCatCommand cmd = new PostCatCommand(_db.Installation.Id, ProductTypeEnum.Officer, MailServerVersionEnum.Exchange2003,
-                new EmailAddress("sender@example.org"), list, "Subject", EmailMessageForkContentLocationEnumEx.Memory, new byte[0], "");
+                new EmailAddress("sender@example.org"), list, "Subject", EmailMessageForkContentLocationEnumEx.Memory, System.Text.Encoding.ASCII.GetBytes(content), "");
             IEmailMessageFork fork = cmd.ForkList.Get(EmailMessageForkTypeEnum.Original);
             using (Conditions conditions = new Conditions(_log, _db.Dsm, _db.Installation))
                 return ConditionResolver.Resolve(_db.Dsm, _db.Installation, _log, cmd, fork, cmd.Recipients.GetAt(0), rule,
@@ -65,6 +65,15 @@ namespace Email.Tests.Engine
             Assert.False(Resolve(AddRule(ConditionOperatorEnum.And, ">1", ">5"), 3));
             Assert.True(Resolve(AddRule(ConditionOperatorEnum.Or, ">1", ">5"), 3));
             Assert.False(Resolve(AddRule(ConditionOperatorEnum.Or, ">4", ">5"), 3));
+        }
+
+        [Fact]
+        public void HeaderConditionLooksAtEveryHeaderOfThatName()
+        {
+            IRule rule = AddRule(ConditionOperatorEnum.And);
+            using (TableRuleCondition trc = new TableRuleCondition(_db.Installation, _db.Dsm))
+                trc.AddRuleCondition(_db.User, rule, RuleConditionTypeEnum.Condition, RuleConditionEnum.CondMessageContainsHeaderNameValue, "Received:*.example.net*");
+            Assert.True(Resolve(rule, 1, "Received: from a.example.org\r\nReceived: from b.example.net\r\nSubject: Hello\r\n\r\nHello\r\n"));
         }
 
         [Fact]
