@@ -874,8 +874,8 @@ namespace QuariTo.AlbeNix.Email.Engine
 					}
 					IMergeFieldCounters counters = (IMergeFieldCounters)sett.Data;
 					// A counter advances at most once per SMTP sender session. If the marker is
-					// already present, newVal stays 0 but the method still returns true, so a
-					// repeated placeholder in the same session renders "0".
+					// already present, the value assigned earlier in the same session is returned
+					// again, so a repeated placeholder renders the same number.
 					if(!_cmd.Sender.Properties.ContainsKey($"{name}_CounterIncreased"))
 					{ 
 						switch (name)
@@ -918,6 +918,11 @@ namespace QuariTo.AlbeNix.Email.Engine
 						// case. In that case newVal stays 0.
 						table.UpdateSetting(new User("AlbeNix"), SettingTypeEnum.Generic, "PPE_COUNTERS", SettingVersionEnum._1, counters);
 						_cmd.Sender.Properties.Add($"{name}_CounterIncreased", DateTime.Now);
+						_cmd.Sender.Properties.Add($"{name}_CounterValue", newVal);
+					}
+					else if (_cmd.Sender.Properties.ContainsKey($"{name}_CounterValue"))
+					{
+						newVal = (long)_cmd.Sender.Properties[$"{name}_CounterValue"];
 					}
 				}
 			}
