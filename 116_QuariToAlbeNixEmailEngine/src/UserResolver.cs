@@ -356,9 +356,9 @@ namespace QuariTo.AlbeNix.Email.Engine
                         // Read for each pair, so turning the setting off takes effect in the
                         // middle of a rule.
                         Boolean useLicUserCache = SystemParameters.GetSystemParameter(dsm, installation, "SYS_RULE_USERS_USE_CACHE", true);
-                        if (useLicUserCache && _licUserCache.ContainsKey(cacheIdKey))
+                        if (useLicUserCache)
                         {
-                            ru = _licUserCache[cacheIdKey];
+                            lock (_licUserCache) { _licUserCache.TryGetValue(cacheIdKey, out ru); }
                         }
                         if (ru == null)
                         {
@@ -381,7 +381,7 @@ namespace QuariTo.AlbeNix.Email.Engine
                                 // looked up again next time. Another thread may add the key first,
                                 // and that error is ignored.
                                 if (useLicUserCache)
-                                    try {_licUserCache.Add(cacheIdKey, ru);} catch { }  //multithreading...
+                                    lock (_licUserCache) { try {_licUserCache.Add(cacheIdKey, ru);} catch { } }  //multithreading...
                             }
                         }
                         if (ru != null && UserIsMemberEx(log, dsm, installation, rule, ru, user, pdi))
