@@ -241,10 +241,9 @@ namespace QuariTo.AlbeNix.Email.Events
 			List<IEventEx> ret = new List<IEventEx>();
 			if (_events.ContainsKey(installationId))
 			{
-				// Passing a count of -1 fetches the whole history for the installation in
-				// descending date order. The filtered results therefore keep that order, and the
-				// sortColumn and sortDirection arguments are not applied here.
-				foreach (IEventEx e in Items(installationId, 0, -1))
+				// Passing a count of -1 fetches the whole history for the installation, sorted by
+				// sortColumn and sortDirection. The filtered results therefore keep that order.
+				foreach (IEventEx e in Items(installationId, 0, -1, sortColumn, sortDirection))
 				{
 					if (options.Type == EventSearchTypeEnum.Simple)
 					{
@@ -327,16 +326,16 @@ namespace QuariTo.AlbeNix.Email.Events
 					}
 					return tmpDateDic.Values;
 				case EventSortColumnEnum.Component:
-				// Sorting by Event uses the component description, the same as sorting by
-				// Component. It does not use the type description.
+				// Sorting by Event uses the type description. Sorting by Component uses the
+				// component description.
 				case EventSortColumnEnum.Event:
 					SortedDictionary<string, IEventEx> tmpCompDic = new SortedDictionary<string, IEventEx>();
 
 					foreach (IEventEx e in el)
 					{
-						string componentCompareString = e.ComponentDescription;
+						string componentCompareString = sortColumn == EventSortColumnEnum.Event ? e.TypeDescription : e.ComponentDescription;
 						if (sortDirection == GenericSortDirectionEnum.Descending)
-							componentCompareString = StringUtils.ReverseSortString(e.ComponentDescription);
+							componentCompareString = StringUtils.ReverseSortString(componentCompareString);
 
 						while (tmpCompDic.ContainsKey(componentCompareString))
 							componentCompareString += sortDirection == GenericSortDirectionEnum.Ascending ? "a" : "z";
@@ -387,8 +386,15 @@ namespace QuariTo.AlbeNix.Email.Events
 				IEventEx e = tEvents.AddEvent(installationId, date, component, type, description, data, dynamicUpdateGuid);
 				if (e != null)
 				{
-					if (!_events.ContainsKey(installationId))
-						_events.Add(installationId, new SortedList<DateTime, IEventEx>());
+					SortedList<DateTime, IEventEx> list;
+					lock (((ICollection)_events).SyncRoot)
+					{
+						if (!_events.ContainsKey(installationId))
+							_events.Add(installationId, new SortedList<DateTime, IEventEx>());
+						list = _events[installationId];
+					}
+					lock (((ICollection)list).SyncRoot)
+					{
 					// This uses the same inverted key and 1 ms de-duplication as Init, so added
 					// events interleave correctly with loaded ones.
 					DateTime key = DateTime.MaxValue.Subtract(new TimeSpan(date.Ticks));
@@ -412,6 +418,7 @@ namespace QuariTo.AlbeNix.Email.Events
 					catch
 					{
 						//DO NOTHING
+					}
 					}
 				}
 			}
@@ -437,7 +444,17 @@ namespace QuariTo.AlbeNix.Email.Events
 		{
 			// Init runs on a pool thread, so Reload returns before the new history is in place.
 			// Until the swap, callers still see the old data.
-			System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.Init), true);
+			System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(delegate(object reinit)
+			{
+				try
+				{
+					this.Init(reinit);
+				}
+				catch (Exception ex)
+				{
+					_log.Info("Event history reload failed: " + ex.Message);
+				}
+			}), true);
 		}
 		#endregion
 		#region IEventListEx Members

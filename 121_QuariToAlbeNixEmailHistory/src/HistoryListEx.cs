@@ -146,7 +146,7 @@ namespace QuariTo.AlbeNix.Email.History
 			{
 				lock (((ICollection)_entires[installationId]).SyncRoot)
 				{
-					foreach (IHistoryEx he in Items(installationId, 0, -1))
+					foreach (IHistoryEx he in Items(installationId, 0, -1, sortColumn, sortDirection))
 					{
 						// Generic search matches the free text anywhere in sender, recipients,
 						// subject, action or categories. A null category list never matches.
@@ -423,8 +423,18 @@ namespace QuariTo.AlbeNix.Email.History
 		public void Reload()
 		{
 			// Reload returns at once. The old entries stay visible until Init swaps in the new
-			// map.
-			ThreadPool.QueueUserWorkItem(new WaitCallback(Init), true);
+			// map; a failed reload is logged and the old entries stay.
+			ThreadPool.QueueUserWorkItem(delegate(object reinit)
+			{
+				try
+				{
+					Init(reinit);
+				}
+				catch (Exception e)
+				{
+					_log.Warn("Message history reload failed", e);
+				}
+			}, true);
 		}
 
 		public IHistoryStatisticsEntry GetStatistics(int instanceId, HistoryStatisticsTypeEnum type)

@@ -200,9 +200,9 @@ namespace QuariTo.AlbeNix.Signatures.Events
 
       if (_events.ContainsKey(installationId))
       {
-        // Passing a count of -1 returns the whole list, newest first, before filtering. Paging is
-        // applied to the matches afterward.
-        foreach (IEventEx e in Items(installationId, 0, -1))
+        // Passing a count of -1 returns the whole list, sorted by sortColumn and sortDirection,
+        // before filtering. Paging is applied to the matches afterward.
+        foreach (IEventEx e in Items(installationId, 0, -1, sortColumn, sortDirection))
         {
           // An All search matches FreeText against type, component or message and ignores the date
           // range. Other searches require the date range and every non-empty field.
@@ -445,8 +445,18 @@ namespace QuariTo.AlbeNix.Signatures.Events
     public void Reload()
     {
       // Init runs on a pool thread with reinit set to true. Callers see the old lists until the
-      // new set is swapped in.
-      ThreadPool.QueueUserWorkItem(new WaitCallback(Init), true);
+      // new set is swapped in; a failed reload is logged and the old lists stay.
+      ThreadPool.QueueUserWorkItem(delegate(object reinit)
+      {
+        try
+        {
+          Init(reinit);
+        }
+        catch (Exception ex)
+        {
+          _log.Error("Event history reload failed", ex);
+        }
+      }, true);
     }
     #endregion
   }
