@@ -168,6 +168,8 @@ namespace QuariTo.AlbeNix.Email.GreyListing
         {
           foreach (IInstallation installation in _instances)
           {
+            try
+            {
             using (TableSettings tableSettings = new TableSettings(installation, _dsm))
             {
               // Installations with no greylist setting, or with greylisting disabled, are skipped
@@ -187,6 +189,11 @@ namespace QuariTo.AlbeNix.Email.GreyListing
                   _log.Info("Remove triplets completed.");
                 }
               }
+            }
+            }
+            catch (Exception ex)
+            {
+              _log.Error(String.Format("Exception while removing expired triplets on '{0}'", installation.Name), ex);
             }
 
             // The state is checked after each installation, so a stop request waits for at most
