@@ -341,9 +341,14 @@ namespace QuariTo.AlbeNix.Email.History
 				if (history != null)
 				{
 					// NOTE: we don't automatically call PrepareTable anymore but add directly to the entires
-					if (!_entires.ContainsKey(installationId))
-						_entires.Add(installationId, new SortedList<DateTime, IHistoryEx>());
+					lock (_entires)
+					{
+						if (!_entires.ContainsKey(installationId))
+							_entires.Add(installationId, new SortedList<DateTime, IHistoryEx>());
+					}
 
+					lock (((ICollection)_entires[installationId]).SyncRoot)
+					{
 					DateTime dt;
 					for (dt = DateTime.MaxValue.Subtract(new TimeSpan(date.Ticks)); _entires[installationId].ContainsKey(dt); )
 						dt = dt.AddMilliseconds(1);
@@ -360,6 +365,7 @@ namespace QuariTo.AlbeNix.Email.History
 					}
 					catch
 					{ }
+					}
 				}
 			}
 
