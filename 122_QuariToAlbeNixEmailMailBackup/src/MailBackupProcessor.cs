@@ -172,9 +172,8 @@ namespace QuariTo.AlbeNix.Email.MailBackup
                                         string[] filess = Directory.GetFiles(fileBackupFolder, "*.ppx", SearchOption.TopDirectoryOnly);
                                         foreach (string f in filess)
                                         {
-                                            // A file that is not free is not skipped: the retry
-                                            // bookkeeping and log line are bypassed, but the store
-                                            // attempt below still runs.
+                                            // A file that is not free is skipped until a later
+                                            // pass.
                                             if (Misc.FileIsFree(f))
                                             {
                                                 if (_retryList.ContainsKey(f))
@@ -219,6 +218,8 @@ namespace QuariTo.AlbeNix.Email.MailBackup
                                                 else
                                                     _log.InfoFormat("Processing file '{0}'...", f);
                                             }
+                                            else
+                                                continue; // file still in use - Move to next file
                                             // Any "provider=...;" segment is stripped because
                                             // SqlConnection rejects the OLE DB Provider keyword;
                                             // e.g. "Provider=SQLOLEDB;Data Source=x;" becomes
@@ -282,9 +283,9 @@ namespace QuariTo.AlbeNix.Email.MailBackup
                                                                     // into values.
                                                                     xdataField.Value = xr.ReadInnerXml().Trim("\r\n\t".ToCharArray());
                                                                     dataTable.Fields.Add(xdataField);
-                                                                    // Moves past the field's end tag so IsStartElement
+                                                                    // Moves to the next content node so IsStartElement
                                                                     // sees the next sibling.
-                                                                    xr.Read();
+                                                                    xr.MoveToContent();
                                                                 }
                                                                 dataSetForSql.Add(dataTable);
                                                                 Misc.SkipToStartElemet(xr);
@@ -372,6 +373,8 @@ namespace QuariTo.AlbeNix.Email.MailBackup
                 {
                     foreach (IInstallation inst in _instances)
                     {
+                        try
+                        {
                         using (TableSettings tbl = new TableSettings(inst, _dsm))
                         {
                             ISetting settingMB = tbl.GetSettingByName("PPE_MAILBACKUP");
@@ -395,7 +398,7 @@ namespace QuariTo.AlbeNix.Email.MailBackup
                                         // The cutoff is truncated to midnight, so with AutoDelete
                                         // of 30 days at 15:00 on the 31st, rows before 00:00 on
                                         // the 1st are removed.
-                                        string sql = "SELECT P_unique_verify FROM PP4_MAILBACKUP WHERE P_unique_verify<>'0' AND BACKUP_date < CONVERT(DATETIME , '" + olderThan.ToString("yyyy-MM-dd 00:00:00") + "', 120)";
+                                        string sql = "SELECT P_unique_verify FROM PP4_MAILBACKUP WHERE P_unique_verify<>'0' AND BACKUP_date < CONVERT(DATETIME , '" + olderThan.ToString("yyyy-MM-dd 00:00:00", System.Globalization.CultureInfo.InvariantCulture) + "', 120)";
                                         using (SqlCommand cmd = new SqlCommand(sql, cn))
                                         using (SqlDataReader dataReader = cmd.ExecuteReader())
                                         {
@@ -437,6 +440,11 @@ namespace QuariTo.AlbeNix.Email.MailBackup
                                 if (_state != MailBackupProcessorStateEnum.STARTED)
                                     break; // stop
                             }
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            _log.Error(String.Format("Exception while cleaning mail backup on '{0}'", inst.Name), ex);
                         }
                         if (_state != MailBackupProcessorStateEnum.STARTED)
                             break; // stop
