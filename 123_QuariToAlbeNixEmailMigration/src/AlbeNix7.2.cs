@@ -350,7 +350,6 @@ namespace QuariTo.AlbeNix.Email.Migration
                 Field4 bMultiplyCount = new Field4(d4, "MULTI_CNT");
                 Field4 iScore = new Field4(d4, "SCORE");
 
-                try
                 {
                     // Caches target filters by new id so that each filter is loaded once, not once
                     // per entry. A null lookup result is cached too, and its entries are then
@@ -359,6 +358,8 @@ namespace QuariTo.AlbeNix.Email.Migration
                     d4.top();
                     while (d4.eof() == 0)
                     {
+                        try
+                        {
                         if (d4.deleted() == 0)
                         {
                             // Entries with empty DATA are dropped.
@@ -381,10 +382,11 @@ namespace QuariTo.AlbeNix.Email.Migration
                                 }
                             }
                         }
+                        }
+                        catch (Exception ex) { _log.InfoFormat("Filter entry skipped: {0}", ex.Message); } //don't stop if error
                         d4.skip(1);
                     }
                 }
-                catch { } //don't stop if error
 
                 d4.close();
                 _log.InfoFormat("{0} rows migrated.", t.Rows.Count);
