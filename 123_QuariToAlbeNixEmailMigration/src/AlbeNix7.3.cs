@@ -435,18 +435,20 @@ namespace QuariTo.AlbeNix.Email.Migration
             var repeat = false;
             do
             {
+                repeat = false;
                 t.top();
                 while (t.eof() == 0)
                 {
                     // parents grows during the scan. A folder is therefore picked up in this pass
                     // only if its parent was already listed, either as a root or as a folder that
                     // appeared earlier in record order.
-                    if (t.deleted() == 0 && parents.Contains(f4parent_id.getInt()))
+                    if (t.deleted() == 0 && parents.Contains(f4parent_id.getInt()) && !parents.Contains(f4folder_id.getInt()))
                     {
                         // The root folders themselves are never added here; only their descendants
                         // are created.
                         PP4_MONITOR_FOLDERS_AddFolder(f4parent_id.getInt(), f4folder_id.getInt());
                         parents.Add(f4folder_id.getInt());
+                        repeat = true;
                     }
                     t.skip();
                 }
