@@ -585,10 +585,11 @@ namespace QuariTo.AlbeNix.Email.Migration
 			bool second = false;
 			do
 			{
+				second = false;
 				t.top();
 				while (t.eof() == 0)
 				{
-					if (t.deleted() == 0 && parents.Contains(PARENT_ID.getInt()))
+					if (t.deleted() == 0 && parents.Contains(PARENT_ID.getInt()) && !parents.Contains(FOLDER_ID.getInt()))
 					{
 						// A row is added only if its parent is already in parents, and it is
 						// attached under the new folder mapped from its old PARENT_ID. Root rows
@@ -596,6 +597,7 @@ namespace QuariTo.AlbeNix.Email.Migration
 						// -1, so root component folders are not created twice.
 						_tt[tableName].Add(FOLDER_ID.getInt(), taf.AddAdminFolder(_user, PARENT_ID.getInt() != -1 ? taf.GetAdminFolderByID(_tt[tableName][PARENT_ID.getInt()]) : null, NAME.str(), NAME.str(), DESC.str(), CREATE_SUB.getInt() == 1, true).Id);
 						parents.Add(FOLDER_ID.getInt());
+						second = true;
 					}
 					t.skip(1);
 				}
