@@ -154,12 +154,13 @@ namespace QuariTo.AlbeNix.Email.Migration
 			bool again = false;
 			do
 			{
+				again = false;
 				t.top();
 				while (t.eof() == 0)
 				{
 					if (t.deleted() == 0)
 					{
-						if (parents.Contains(_PARENT_ID.getInt()))
+						if (parents.Contains(_PARENT_ID.getInt()) && !_tt[tableName].ContainsKey(FOLDER_ID.getInt()))
 						{
 							// The parent's new Id is looked up in _tt, so the parent must already
 							// be mapped. A parent of -1 means no parent folder. Dictionary.Add
@@ -168,6 +169,7 @@ namespace QuariTo.AlbeNix.Email.Migration
 							// Adding the child to parents lets its own children match later rows
 							// in the same scan.
 							parents.Add(FOLDER_ID.getInt());
+							again = true;
 						}
 					}
 					t.skip(1);

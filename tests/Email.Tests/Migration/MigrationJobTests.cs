@@ -30,10 +30,12 @@ namespace Email.Tests.Migration
             Dbf.Write(v7, "PP4_COMPONENTS", new[] { "CMP_ID:N:10", "NAME:C:40", "GUID:C:36" },
                 new object[] { 3, "Templates", "e3d0226b-b7ad-48a0-a0f3-c22817f85a0d" });
             Dbf.Write(v7, "PP4_FOLDERS", new[] { "FOLDER_ID:N:10", "PARENT_ID:N:10", "CMP_ID:N:10", "NAME:C:40", "DESC:C:80", "CREATE_SUB:N:1" },
-                new object[] { 1, -1, 3, "Templates", "", 1 }, new object[] { 2, 1, 3, "Notices", "Notice templates", 1 });
+                // a folder may be stored before its parent
+                new object[] { 1, -1, 3, "Templates", "", 1 }, new object[] { 3, 2, 3, "Alerts", "", 1 }, new object[] { 2, 1, 3, "Notices", "Notice templates", 1 });
             Dbf.Write(v7, "PP4_TEMPLATES", new[] { "TMPL_ID:N:10", "NAME:C:40", "DESC:C:80", "TYPE:N:5", "CODEPAGE:C:20", "SUBJECT:M:10",
                 "FORMAT:N:5", "HTML:M:10", "PLAIN:M:10", "RTF:M:10", "ATTACH:M:10", "FOLDER_ID:N:10" },
-                new object[] { 5, "Virus notice", "", 0, "", "Virus found", 0, "<p>Removed.</p>", "Removed.", "", "", 2 });
+                new object[] { 5, "Virus notice", "", 0, "", "Virus found", 0, "<p>Removed.</p>", "Removed.", "", "", 2 },
+                new object[] { 6, "Virus alert", "", 0, "", "Virus alert", 0, "", "Alert.", "", "", 3 });
             // An anti-spam category becomes a generic action; an old action id names it through its category.
             Dbf.Write(v7, "PP4_ASCATEGORIES", new[] { "ARCHIVE_ID:N:10", "NAME:C:40", "DESC:C:80", "PRI_ACT:N:5", "ACT_DATA:C:60" },
                 new object[] { 11, "Spam", "Probable spam", (int)GenericPrimaryActionEnum.Identify, "" });
@@ -67,6 +69,7 @@ namespace Email.Tests.Migration
                     Assert.Equal("Virus found", template.Subject);
                     Assert.Equal("Removed.", template.Plain);
                     Assert.Equal("Notices", template.Folder.Name);
+                    Assert.Equal("Alerts", t.GetTemplateByName("Virus alert")?.Folder.Name);
                 }
                 using (TableGenericAction t = new TableGenericAction(i, dsm))
                 using (TableSettings s = new TableSettings(i, dsm))
