@@ -203,6 +203,8 @@ namespace QuariTo.AlbeNix.Email.Migration
                         data.top();
                         while (data.eof() == 0)
                         {
+                            try
+                            {
                             // Deleted rows and rows with empty DATA are skipped and are not
                             // counted.
                             if (data.deleted() == 0 && !String.IsNullOrEmpty(DATA.str()))
@@ -237,10 +239,16 @@ namespace QuariTo.AlbeNix.Email.Migration
                                     skipped = 0;
                                 }
                             }
+                            }
+                            catch (Exception ex) { _log.InfoFormat("Filter entry skipped: {0}", ex.Message); } //don't stop if error
                             data.skip(1);
                         }
                     }
-                    catch { }
+                    catch
+                    {
+                        data.close();
+                        throw;
+                    }
                     data.close();
                     _log.InfoFormat("{0} rows migrated.", iRows);
                 }
