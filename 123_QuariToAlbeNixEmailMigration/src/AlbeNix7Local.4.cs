@@ -380,16 +380,18 @@ namespace QuariTo.AlbeNix.Email.Migration
 
             do
             {
+                b = false;
                 t.top();
                 while (t.eof() == 0)
                 {
                     // A row is migrated only if its parent is already in the list when the row is
                     // read. Adding the new id here lets later rows in the same pass attach under
                     // it.
-                    if (t.deleted() == 0 && parents.Contains(fParentId.getInt()))
+                    if (t.deleted() == 0 && parents.Contains(fParentId.getInt()) && !parents.Contains(fFolderId.getInt()))
                     {
                         PP4_MONITOR_FOLDERS_AddFolder(fParentId.getInt(), fFolderId.getInt());
                         parents.Add(fFolderId.getInt());
+                        b = true;
                     }
                     t.skip(1);
                 }
