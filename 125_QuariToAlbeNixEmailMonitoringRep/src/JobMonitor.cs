@@ -149,8 +149,13 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Reports {
 							foreach(IFolderReport fr in tfr.FolderReports) {
 								if(fr.RunNow) {
 									_log.InfoFormat("Running report '{0}'...", fr.Name);
-									RunReport(fr);
-									_log.InfoFormat("Folder report '{0}' completed", fr.Name);
+									try {
+										RunReport(fr);
+										_log.InfoFormat("Folder report '{0}' completed", fr.Name);
+									}
+									catch(Exception e) {
+										_log.Error(string.Format("Folder report '{0}' failed", fr.Name), e);
+									}
 									// State is checked after each report so Shutdown or Reload
 									// does not wait for all remaining reports to finish.
 									if(_state != FolderReportMonitorStateEnum.Started) {
@@ -301,7 +306,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Reports {
 											userList.Remove(ea.Address);
 										}
 										foreach(ILicensedUser user in fru.User.GetMembersSafe(true)) {
-											if(userList.ContainsKey(user.EmailAddress)) {
+											if(!String.IsNullOrEmpty(user.EmailAddress) && userList.ContainsKey(user.EmailAddress)) {
 												userList.Remove(user.EmailAddress);
 											}
 										}
@@ -519,7 +524,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Reports {
 						try {
 							str = File.ReadAllText(filePath, Encoding.Unicode);
 							int len = str.Length;
-							str = Regex.Replace(str, "[^\\x09\\x0A\\x0D\\x20-\\xD7FF\\xE000-\\xFFFD\\x10000-x10FFFF]", string.Empty);
+							str = Regex.Replace(str, "[^\\u0009\\u000A\\u000D\\u0020-\\uD7FF\\uD800-\\uDFFF\\uE000-\\uFFFD]", string.Empty);
 							if(str.Length != len) {
 								File.WriteAllText(filePath, str, Encoding.Unicode);
 							}
@@ -548,6 +553,7 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Reports {
 					}
 					catch(Exception e) {
 						_log.Error(string.Format("Failed to transform XML:{0}", File.ReadAllText(filePath, Encoding.Unicode)), e);
+						throw;
 					}
 				}
 			}
