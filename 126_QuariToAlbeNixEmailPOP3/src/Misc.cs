@@ -75,6 +75,10 @@ namespace QuariTo.AlbeNix.Email.POP3
 			rx = new Regex(@" for <*\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*>*");
 			foreach (string line in lines)
 			{
+				if (line.Length == 0)
+				{
+					break;
+				}
 				if (line.StartsWith("received:") && line.IndexOf(" for ") != -1)
 				{
 					MatchCollection matches = rx.Matches(line);
@@ -100,6 +104,10 @@ namespace QuariTo.AlbeNix.Email.POP3
             rx = new Regex(@"\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
             foreach (string line in lines)
             {
+                if (line.Length == 0)
+                {
+                    break;
+                }
                 if (line.StartsWith("to:"))
                 {
                     MatchCollection matches = rx.Matches(line);
@@ -159,7 +167,7 @@ namespace QuariTo.AlbeNix.Email.POP3
 			string tempfile = Path.GetTempFileName();
 			try
 			{
-				File.WriteAllText(tempfile, content);
+				File.WriteAllText(tempfile, content, System.Text.Encoding.GetEncoding("Windows-1252"));
 				bool done = false;
 				int attempts = 0;
 				IMessage msg = new MessageClass();

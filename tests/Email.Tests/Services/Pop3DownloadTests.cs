@@ -66,6 +66,8 @@ namespace Email.Tests.Services
 
             Assert.Equal(new[] { "dan@example.org" }, recipients("Received: from a by b\r\n\tfor <dan@example.org>; Mon, 1 Jan 2024\r\nTo: eve@example.org\r\n\r\n"));
             Assert.Equal(new[] { "eve@example.org", "fay@example.org" }, recipients("To: Eve <eve@example.org>\r\nCc: fay@example.org\r\n\r\n"));
+            // a forwarded message quotes the original headers in its body
+            Assert.Equal(new[] { "eve@example.org" }, recipients("To: eve@example.org\r\n\r\n-----Original Message-----\r\nReceived: from c by d for <gus@example.org>\r\nTo: hal@example.org\r\n"));
             Assert.Equal(new[] { "postmaster@example.net" }, recipients("Subject: none\r\n\r\nno addresses\r\n"));
             Assert.Same(fallback, Misc.ExtractSenderFromHeaders("Subject: none\r\n\r\n", fallback));
         }
