@@ -119,8 +119,8 @@ namespace QuariTo.AlbeNix.Email.Reporting
 
         /// <summary>
         /// Each pass visits every installation with reporting enabled and a connection string, and
-        /// handles reports that have AutoGenerate set. Any exception ends the whole pass, so later
-        /// installations and reports wait for the next cycle.
+        /// handles reports that have AutoGenerate set. A report that fails is logged, and the
+        /// other reports and installations still run.
         /// </summary>
         private void MonitorThread()
         {
@@ -153,6 +153,8 @@ namespace QuariTo.AlbeNix.Email.Reporting
                                                 // AntiSpam are allowed.
                                                 if (!tableLicense.HasMailToolsLicense && !(tableLicense.HasAntiSpamLicense && sqlReport.LicenseType == LicenseApplicationTypeEnum.AntiSpam)) continue;
 
+                                                try
+                                                {
                                                 if (sqlReport.RunNow)
                                                 {
                                                     string processFilePath = Path.Combine(ProductInformation.GetPath(_localComputer.ProductType, AlbeNixPathEnum.InstallationBaseDirectory), "AlbeNix.Email.Reporting.Process.exe");
@@ -174,18 +176,23 @@ namespace QuariTo.AlbeNix.Email.Reporting
                                                     psInfo.CreateNoWindow = true;
 
                                                     Process process = Process.Start(psInfo);
-                                                    // Stdout is read to the end before WaitForExit.
-                                                    // Waiting first could deadlock once the child fills
-                                                    // the redirected pipe. The text read here is only
+                                                    // Stdout is collected asynchronously while waiting,
+                                                    // so a child that fills the redirected pipe cannot
+                                                    // deadlock. The text collected here is only
                                                     // used as the error detail when the exit code is
                                                     // non-zero.
-                                                    string error = process.StandardOutput.ReadToEnd();
+                                                    StringBuilder output = new StringBuilder();
+                                                    process.OutputDataReceived += delegate(object sender, DataReceivedEventArgs e) { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
+                                                    process.BeginOutputReadLine();
 
-                                                    // Because ReadToEnd has already returned, the child
-                                                    // has usually closed stdout by this point. The
-                                                    // timeout only covers any time after that.
+                                                    // The timeout covers the whole run of the child,
+                                                    // whether or not it closes stdout.
                                                     if (!process.WaitForExit(3 * 60 * 1000)) //3 minutes
                                                         throw new Exception(string.Format("Timeout while waiting for '{0}' to complete.", processFilePath));
+                                                    // Waiting again lets the asynchronous reads finish.
+                                                    process.WaitForExit();
+                                                    string error;
+                                                    lock (output) error = output.ToString();
                                                     if (process.ExitCode != 0)
                                                         throw new Exception(string.Format("Failed to generate report (Error:{0})", error));
                                                     if (!File.Exists(tempFileName))
@@ -206,6 +213,11 @@ namespace QuariTo.AlbeNix.Email.Reporting
                                                     tableSqlReport.UpdateSqlReportLastGenerated(sqlReport, DateTime.Now);
                                                     _log.InfoFormat("Auto-generated report '{0}' has been sent to '{1}'.", sqlReport.Name, sqlReport.AutoGenerate.Recipients.Format(RecipientListTypeEnum.Semicolon));
                                                     File.Delete(tempFileName);
+                                                }
+                                                }
+                                                catch (Exception error)
+                                                {
+                                                    _log.Error(string.Format("Failed to auto-generate report '{0}'", sqlReport.Name), error);
                                                 }
                                             }
                                         }
