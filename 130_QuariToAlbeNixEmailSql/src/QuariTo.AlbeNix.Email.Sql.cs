@@ -35,10 +35,10 @@ namespace QuariTo.AlbeNix.Email.Sql
             val = 0;
             string tmpVal = "";
 
-            if(SqlUtils.GetString(conn, query, retCol, out tmpVal))
+            if(SqlUtils.GetString(conn, query, retCol, out tmpVal) && tmpVal.Length > 0)
             {
-                // A NULL column arrives as an empty string here, so Convert.ToInt32 throws
-                // FormatException, as it does for any non-numeric text.
+                // A NULL column arrives as an empty string and returns false above; Convert.ToInt32
+                // throws FormatException for any non-numeric text.
                 val = Convert.ToInt32(tmpVal);
                 return true;
             }
@@ -53,14 +53,14 @@ namespace QuariTo.AlbeNix.Email.Sql
             int ret = 0;
 
             //Get the LastID value.
-            using (OleDbCommand cmd = new OleDbCommand("SELECT SCOPE_IDENTITY() as ID", conn, trans))
+            using (OleDbCommand cmd = new OleDbCommand("SELECT @@IDENTITY as ID", conn, trans))
             {
                 using (OleDbDataReader reader = cmd.ExecuteReader())
                 {
                     if (reader.Read())
                     {
-                        // SCOPE_IDENTITY() yields a decimal, or DBNull when no insert ran in this
-                        // scope. Convert.ToInt32 throws on DBNull.
+                        // @@IDENTITY yields a decimal, or DBNull when no insert ran on this
+                        // connection. Convert.ToInt32 throws on DBNull.
                         ret = Convert.ToInt32(reader["ID"]);
                     }
                 }
