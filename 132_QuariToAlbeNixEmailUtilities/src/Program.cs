@@ -93,9 +93,9 @@ namespace QuariTo.AlbeNix.Email.Utilities
                         CreateEventDatabaseLocal(args[1]);
                         CreateHistoryDatabaseLocal(args[1]);
                         CreateInstanceLocal(args[1], args[2], args[3], CultureInfo.GetCultureInfo(args[4]), false);
-                        // The databases and the instance are created under args[1], but migration
-                        // writes to the path in args[5].
-                        MigrateInstallationPP7Local(args[1], args[5], 1, args[6], true);
+                        // The databases and the instance are created under args[1], and migration
+                        // reads the older installation from the path in args[5].
+                        MigrateInstallationPP7Local(args[5], args[1], 1, args[6], true);
                         break;
                     case "/buildgroupcache":
                     case "-buildgroupcache":
@@ -408,6 +408,8 @@ namespace QuariTo.AlbeNix.Email.Utilities
                 ServiceUtils.StopService(localComputer, "AlbeNix.Email.DataManager", new TimeSpan(0, 5, 0));
             }
 
+            try
+            {
             string systemName = "AlbeNixEmail";
             string databasePath = Path.Combine(path, "AlbeNixEmail.edb");
 
@@ -446,8 +448,8 @@ namespace QuariTo.AlbeNix.Email.Utilities
                         if (installation == null)
                         {
                             Console.WriteLine("ERROR: Instance number '{0}' not found!", id);
-                            // Returning here skips the second repair and the service restart
-                            // below, so a service stopped above stays stopped.
+                            // Returning here skips the second repair below, but a service
+                            // stopped above is still restarted.
                             return;
                         }
 
@@ -497,12 +499,16 @@ namespace QuariTo.AlbeNix.Email.Utilities
             esentUtl = Process.Start("esentutl.exe", string.Format("/p /o \"{0}\"", databasePath));
             esentUtl.WaitForExit(Convert.ToInt32(new TimeSpan(0, 30, 0).TotalMilliseconds));
 
-            // The service is restarted only if it was running when this method began, which keeps
-            // its original state.
-            if (serviceIsStarted)
+            }
+            finally
             {
-                Console.WriteLine("Restarting service.");
-                ServiceUtils.StartService(localComputer, "AlbeNix.Email.DataManager", new TimeSpan(0, 5, 0));
+                // The service is restarted only if it was running when this method began, which keeps
+                // its original state.
+                if (serviceIsStarted)
+                {
+                    Console.WriteLine("Restarting service.");
+                    ServiceUtils.StartService(localComputer, "AlbeNix.Email.DataManager", new TimeSpan(0, 5, 0));
+                }
             }
 
             Console.WriteLine("Exiting.");

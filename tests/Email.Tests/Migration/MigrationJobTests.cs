@@ -87,5 +87,22 @@ namespace Email.Tests.Migration
                 }
             });
         }
+
+        [Fact]
+        public void CreatesANewInstallationFromVersion7()
+        {
+            string v7 = Path.Combine(_dir, "v7");
+            Dbf.Write(v7, "PP4_SYSPARAMS", new[] { "NAME:C:40", "VALUE:C:60" }, new object[] { "SYS_EMAIL_TO", "admin@example.com" });
+
+            Run("/dehipp7", _dir, "Main", "First", "en-US", v7, v7);
+
+            WithDatabase(_dir, (computer, dsm) =>
+            {
+                IInstallation i;
+                using (TableInstallation t = new TableInstallation(computer, dsm)) i = t.GetInstallationByID(1);
+                using (TableSystemParameter t = new TableSystemParameter(i, dsm))
+                    Assert.Equal("admin@example.com", t.GetSystemParameterByName("SYS_EMAIL_TO")?.Value);
+            });
+        }
     }
 }
