@@ -219,7 +219,8 @@ namespace QuariTo.AlbeNix.Email.WebManager
                 if (IsInt(Request.Form["hidSearchAdvReturnCount"]) &&
                     Convert.ToInt32(Request.Form["hidSearchAdvReturnCount"]) > 0)
                     return Convert.ToInt32(Request.Form["hidSearchAdvReturnCount"]);
-                if (IsInt(Request.Cookies["MaxEntry"]) && Convert.ToInt32(Request.Cookies["MaxEntry"]) > 0)
+                if (Request.Cookies["MaxEntry"] != null && IsInt(Request.Cookies["MaxEntry"].Value) &&
+                    Convert.ToInt32(Request.Cookies["MaxEntry"].Value) > 0)
                     return Convert.ToInt32(Request.Cookies["MaxEntry"].Value);
                 return 1000;
             }
@@ -699,6 +700,7 @@ namespace QuariTo.AlbeNix.Email.WebManager
                                                      : BaseMonitorFolderItems.GetItem(SelectedFolder, new Guid(msgId));
                     if (item == null || item.Status == MonitoringFolderStatusEnum.Deliver)
                     {
+                        if (SessionSearchResults != null)
                         SessionSearchResults = BaseMonitorFolderItems.Search(
                             InstallationId, SearchOptions, null, null, 0, SearchMaxResult, SortType,
                                                                                 SortDirection);
