@@ -740,7 +740,7 @@ namespace QuariTo.AlbeNix.Email.WebManager {
                             if(AddSenderIP&&!cacheMesg.IpAddress.Equals(IPAddress.None)&&!cacheMesg.IpAddress.Equals(IPAddress.Any))
                             {
                                //Add IP adress to filter
-                              if(BaseWebManagerFilter.ExistsInFilter(InstallationId, IpRangeTypeEnum.Blacklist, cacheMesg.IpAddress)) {                  
+                              if(BaseWebManagerFilter.ExistsInFilter(InstallationId, IpRangeTypeEnum.Whitelist, cacheMesg.IpAddress)) {                  
                                     retValue.FailedFilterList.Add(cacheMesg.IpAddress.ToString());
                                     continue;
                                 }
@@ -1067,7 +1067,7 @@ namespace QuariTo.AlbeNix.Email.WebManager {
       // Only the text after the first dash is kept. "zh-hk" yields "hk", and a third segment such
       // as "-x" in "a-b-x" is dropped.
       if ( cultureInfo.Contains( "-" ) )
-        language = cultureInfo.Split( '-' )[ 1 ];
+        language = cultureInfo.Split( '-' )[ 1 ].ToLowerInvariant();
       CurrentLanguage = UiLanguages.Contains(language) ? language : string.Empty;
     }
     #endregion
