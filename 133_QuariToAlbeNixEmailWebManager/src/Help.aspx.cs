@@ -65,9 +65,17 @@ namespace QuariTo.AlbeNix.Email.WebManager
             String UserLanguage = "en-US";
             if (Request.UserLanguages != null)
             {
-                UserLanguage = Request.UserLanguages[0].ToString();
+                UserLanguage = Request.UserLanguages[0].ToString().Split(';')[0].Trim();
             }
-            CultureInfo ci = new CultureInfo(UserLanguage);
+            CultureInfo ci;
+            try
+            {
+                ci = new CultureInfo(UserLanguage);
+            }
+            catch (ArgumentException)
+            {
+                ci = new CultureInfo("en-US");
+            }
             Thread.CurrentThread.CurrentUICulture = ci;	
         }
         #region Web Form Designer generated code

@@ -1055,13 +1055,19 @@ namespace QuariTo.AlbeNix.Email.WebManager {
     /// Picks the UI culture from the browser's first preferred language, or "en-US" when the
     /// browser sends none. For "zh-tw" the part after the dash, "tw", becomes CurrentLanguage. For
     /// "en" with no dash the whole value is used. Any value not found in UiLanguages leaves
-    /// CurrentLanguage empty. The CultureInfo constructor throws for a name it does not recognise.
+    /// CurrentLanguage empty. A quality suffix such as ";q=0.8" is dropped, and a name the
+    /// CultureInfo constructor does not recognise falls back to "en-US".
     /// </summary>
     public void SetCulture() {
       string cultureInfo = "en-US";
       if (Request.UserLanguages != null)
-        cultureInfo = Request.UserLanguages[0].ToString();
-      CultureInfo ci = new CultureInfo(cultureInfo);
+        cultureInfo = Request.UserLanguages[0].ToString().Split(';')[0].Trim();
+      CultureInfo ci;
+      try {
+        ci = new CultureInfo(cultureInfo);
+      } catch (ArgumentException) {
+        ci = new CultureInfo("en-US");
+      }
       Thread.CurrentThread.CurrentUICulture = ci;
       string language = cultureInfo;
       // Only the text after the first dash is kept. "zh-hk" yields "hk", and a third segment such

@@ -68,11 +68,19 @@ namespace QuariTo.AlbeNix.Email.WebManager
             if( Request.UserLanguages != null)
             {
                 // Only the first, most preferred browser language is used; a quality suffix such
-                // as ";q=0.8" or an unknown tag would make the CultureInfo constructor throw.
-                culture = Request.UserLanguages[0].ToString();
+                // as ";q=0.8" is dropped and an unknown tag falls back to "en-US".
+                culture = Request.UserLanguages[0].ToString().Split(';')[0].Trim();
             }
 
-            System.Globalization.CultureInfo thisCulture = new System.Globalization.CultureInfo(culture);
+            System.Globalization.CultureInfo thisCulture;
+            try
+            {
+                thisCulture = new System.Globalization.CultureInfo(culture);
+            }
+            catch (ArgumentException)
+            {
+                thisCulture = new System.Globalization.CultureInfo("en-US");
+            }
             System.Threading.Thread.CurrentThread.CurrentUICulture = thisCulture;
         }
 
