@@ -70,9 +70,17 @@ namespace QuariTo.AlbeNix.Email.WebManager
             {
                 // Takes the first Accept-Language entry, so "de-DE,en;q=0.5" gives "de-DE".
                 // Without the header, "en-US" is kept.
-                UserLanguage = Request.UserLanguages[0].ToString();
+                UserLanguage = Request.UserLanguages[0].ToString().Split(';')[0].Trim();
             }
-			System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo(UserLanguage);
+			System.Globalization.CultureInfo ci;
+			try
+			{
+				ci = new System.Globalization.CultureInfo(UserLanguage);
+			}
+			catch (ArgumentException)
+			{
+				ci = new System.Globalization.CultureInfo("en-US");
+			}
 			// The UI culture decides which localized resource set the ResourceManager reads.
 			System.Threading.Thread.CurrentThread.CurrentUICulture = ci;
 		}
