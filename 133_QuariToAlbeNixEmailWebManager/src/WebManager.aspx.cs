@@ -528,7 +528,8 @@ namespace QuariTo.AlbeNix.Email.WebManager
                     item = SelectedFolder == 0 ? BaseMonitorFolderItems.GetItem(InstallationId, new Guid(ppid)) : BaseMonitorFolderItems.GetItem(SelectedFolder, new Guid(ppid)); 
                     if (item == null || item.Status == MonitoringFolderStatusEnum.Deleted)
                     {
-                        SessionSearchResults = BaseMonitorFolderItems.Search(InstallationId, SearchOptions, null, null, 0, SearchMaxResult, SortType, SortDirection);
+                        if (SessionSearchResults != null)
+                        SessionSearchResults = BaseMonitorFolderItems.Search(InstallationId, SearchOptions, CurrentUserPermissions, CurrentUserPermissions.EmailAddresses, 0, SearchMaxResult, SortType, SortDirection);
                         DisplayQuarantinedItems();
                     }
                     else
