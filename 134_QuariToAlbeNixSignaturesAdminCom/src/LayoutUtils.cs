@@ -584,10 +584,12 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
                 // Bounds are written even when the form is maximized. In that case they hold the
                 // maximized bounds, which are not applied on load because WindowState 1 takes
                 // priority.
-                regkey.SetValue("Height", f.Height);
-                regkey.SetValue("Width", f.Width);
-                regkey.SetValue("Top", f.Top);
-                regkey.SetValue("Left", f.Left);
+                // A minimized form writes its restore bounds.
+                bool bMin = f.WindowState == FormWindowState.Minimized;
+                regkey.SetValue("Height", bMin ? f.RestoreBounds.Height : f.Height);
+                regkey.SetValue("Width", bMin ? f.RestoreBounds.Width : f.Width);
+                regkey.SetValue("Top", bMin ? f.RestoreBounds.Top : f.Top);
+                regkey.SetValue("Left", bMin ? f.RestoreBounds.Left : f.Left);
 
                 FormWindowState winstate = f.WindowState;
                 if (winstate == FormWindowState.Maximized)
