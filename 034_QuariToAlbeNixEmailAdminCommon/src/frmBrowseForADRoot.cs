@@ -112,8 +112,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
         /// <param name="parentnode">The parentnode.</param>
         private void FillADList(ILdapObject root, Node parentnode)
         {
-            // Errors while reading are swallowed here, so a branch that cannot be read just shows
-            // no children. The caller's error message is not shown for them.
+            // Errors while reading are shown here, and a branch that cannot be read keeps its
+            // placeholder so that it can be expanded again.
             try
             {
                 Cursor = Cursors.WaitCursor;
@@ -163,7 +163,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                     objSearcher.PropertiesToLoad.Add("cn");
                     objSearcher.PropertiesToLoad.Add("distinguishedName");
                     objSearcher.PropertiesToLoad.Add("ou");
-                    foreach (System.DirectoryServices.SearchResult item in objSearcher.FindAll())
+                    using (System.DirectoryServices.SearchResultCollection results = objSearcher.FindAll())
+                    foreach (System.DirectoryServices.SearchResult item in results)
                     {
                         // Keeps the window painting while a large result set is read.
                         Application.DoEvents();
@@ -213,8 +214,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                     }
                 }
             }
-            catch
-            { }
+            catch (System.Exception ex)
+            {
+                // A failed expansion that added no children gets its placeholder back, so
+                // expanding the node again retries.
+                if (parentnode != null && parentnode.Items.Count == 0)
+                    CreateDummyNode(parentnode);
+                MessageBox.Show(this, ResourceUtils.GetString("FRMBROWSEFORADROOT_ERR_READADNODE", ex.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 this.Cursor = Cursors.Default;

@@ -44,7 +44,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				using (new SleepCursor(parent))
 				using (DirectorySearcher searcher = new DirectorySearcher("(&(objectClass=contact)(mail=*))", new string[] { "mail" }))
 				{
-					foreach (SearchResult result in searcher.FindAll())
+					using (SearchResultCollection results = searcher.FindAll())
+					foreach (SearchResult result in results)
 						addresses.Add((string)result.Properties["mail"][0]);
 				}
 				AddEmails(installation, filter, rows, addresses);

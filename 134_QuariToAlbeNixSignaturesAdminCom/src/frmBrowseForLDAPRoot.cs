@@ -140,7 +140,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 						searcher.PropertiesToLoad.Add("ou");
 
 						Xceed.SmartUI.Controls.TreeView.Node newnode;
-						foreach (SearchResult result in searcher.FindAll())
+						using (SearchResultCollection results = searcher.FindAll())
+						foreach (SearchResult result in results)
 						{
 							newnode = null;
 							// Only the last objectClass value is compared, so an entry the search
@@ -218,13 +219,11 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 				}
 				catch (Exception ex)
 				{
-					// An error is shown only while the tree is empty. A failed expansion leaves
-					// that node without children, and because its placeholder is already gone,
-					// expanding it again does not retry.
-					if (treeviewItems.Items.Count == 0)
-					{
-						MessageBox.Show(this, ResourceUtils.GetString("FRMBROWSEFORADROOT_ERR_READADDIRECTORY", ex.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-					}
+					// The error is always shown. A failed expansion that added no children gets
+					// its placeholder back, so expanding the node again retries.
+					if (parentnode != null && parentnode.Items.Count == 0)
+						CreateDummyNode(parentnode);
+					MessageBox.Show(this, ResourceUtils.GetString("FRMBROWSEFORADROOT_ERR_READADDIRECTORY", ex.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 			finally

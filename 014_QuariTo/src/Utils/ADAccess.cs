@@ -82,8 +82,9 @@ namespace QuariTo.Utils
             // Not disposed: under Mono that disconnects the connection the found entries share.
             DirectorySearcher searcher = new DirectorySearcher(new DirectoryEntry(FormatPath(baseDN)), filter);
             searcher.SearchScope = SearchScope.Subtree;
-            foreach (SearchResult sr in searcher.FindAll())
-                result.Add(sr.GetDirectoryEntry());
+            using (SearchResultCollection results = searcher.FindAll())
+                foreach (SearchResult sr in results)
+                    result.Add(sr.GetDirectoryEntry());
             return result;
         }
 
