@@ -176,6 +176,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
             // BeginInit and EndInit bracket the whole refill so the grid does not redraw or
             // re-sort once per added row; every path out of this method has to reach EndInit.
             gridItems.BeginInit();
+            try
+            {
 
             // Clearing first makes repeated calls replace the rows instead of appending
             // duplicates.
@@ -239,8 +241,11 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
             }
             
             gridItems.Scroll(ScrollDirection.PageDown);
-
-            gridItems.EndInit();
+            }
+            finally
+            {
+                gridItems.EndInit();
+            }
         }
 
         /// <summary>

@@ -168,8 +168,10 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
         public void FillList(List<object> excludelist, bool allowCache)
         {
             // BeginInit here is paired with EndInit at the end so that rows are added in one
-            // batch. An exception in between skips EndInit.
+            // batch. An exception in between still reaches EndInit.
             gridItems.BeginInit();
+            try
+            {
             gridItems.DataRows.Clear();
 
             List<Office365Object> _objectList = null;
@@ -229,7 +231,11 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
             // The USER column is sorted ascending in the designer, so row order follows the name,
             // not the order in which rows were added.
             gridItems.Scroll(ScrollDirection.Bottom);
-            gridItems.EndInit();
+            }
+            finally
+            {
+                gridItems.EndInit();
+            }
         }
         #endregion FillList
 
