@@ -254,7 +254,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
                 }
             }
             if (grid.SelectedRows.Count == 0)
-                grid.Scroll(ScrollDirection.ToLast);
+                grid.Scroll(ScrollDirection.Bottom);
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
             {
                 row.Visible = true;
             }
-            grid.Scroll(ScrollDirection.ToLast);
+            grid.Scroll(ScrollDirection.Bottom);
             grid.EndInit();
             grid.SelectedRows.Clear();
         }
