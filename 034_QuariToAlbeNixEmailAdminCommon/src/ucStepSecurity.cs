@@ -679,6 +679,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
       {
         frmException dlg = new frmException(ex);
         dlg.ShowDialog();
+        return false;
       }
       return true;
     }

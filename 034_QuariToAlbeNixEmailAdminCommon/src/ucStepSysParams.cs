@@ -327,6 +327,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 			{
 				frmException frm = new frmException(ex);
 				frm.ShowDialog();
+				return false;
 			}
 			return true;
 		}

@@ -7,7 +7,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 {
 	/// <summary>
 	/// The properties dialog: every ucBaseWizard page loads the item, the list on the left switches
-	/// pages, and OK validates every page before saving every page.
+	/// pages, and OK validates every page before saving every page; a page that fails to save keeps
+	/// the dialog open on that page.
 	/// </summary>
 	public class frmProperties : Form
 	{
@@ -132,8 +133,14 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 						return;
 					}
 				}
-				foreach (ucBaseWizard page in _pages)
-					page.SavePropertyData();
+				for (int i = 0; i < _pages.Length; i++)
+				{
+					if (!((ucBaseWizard)_pages[i]).SavePropertyData())
+					{
+						listboxPages.SelectedIndex = i;
+						return;
+					}
+				}
 				DialogResult = DialogResult.OK;
 				Close();
 			}

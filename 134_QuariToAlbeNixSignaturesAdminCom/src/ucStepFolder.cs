@@ -163,10 +163,10 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 			}
 			catch(Exception e)
 			{
-				// Save errors are reported here and swallowed, so the method returns true even
-				// when the update failed.
+				// Save errors are reported here, and the method returns false.
 				frmException f = new frmException(e,this.Installation.AlbeNixComputer);
 				f.ShowDialog();
+				return false;
 			}
 
 			return true;

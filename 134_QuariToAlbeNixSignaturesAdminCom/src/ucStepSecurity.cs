@@ -214,9 +214,10 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 			{
 				frmException formExcp = new frmException(ex, this.Installation.AlbeNixComputer);
 				formExcp.ShowDialog();
+				return false;
 			}
-			// Always reports success, even when a save error was shown. Rows processed before the
-			// error have already been written.
+			// Reports success only when no save error was shown. After an error, rows processed
+			// before it have already been written.
 			return true;
 		}
 
