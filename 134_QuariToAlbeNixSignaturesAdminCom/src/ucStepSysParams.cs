@@ -176,8 +176,9 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 			{
 				frmException dlg = new frmException(exc, Installation.AlbeNixComputer);
 				dlg.ShowDialog();
+				return false;
 			}
-			// As in loading, a failure is only reported in the dialog. Rows processed before the
+			// A failure is shown in the dialog and reported as false. Rows processed before the
 			// error may already be written.
 			return true;
 		}
