@@ -321,10 +321,11 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                     catch (Exception sxc)
                     {
                         // A failed timer-driven refresh returns silently so an unreachable service
-                        // does not raise an error every five seconds; on that path Loading stays
-                        // true and the timer is not re-enabled here.
+                        // does not raise an error every five seconds; on that path Loading is
+                        // cleared and the timer is left as it was.
                         if (this.isAutoRefresh)
                         {
+                            this.Loading = false;
                             return;
                         }
                         else
@@ -389,6 +390,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                 {
                     if (isAutoRefresh)
                     {
+                        this.Loading = false;
                         return;
                     }
                     else
