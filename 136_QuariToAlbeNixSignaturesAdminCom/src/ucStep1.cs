@@ -331,6 +331,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 			{
 				frmException frm = new frmException(ex, this.Installation.AlbeNixComputer);
 				frm.ShowDialog();
+
+				return false;
 			}
 
 			return true;
