@@ -483,7 +483,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 				objfrmException.ShowDialog();
 			}
 
-			return true;
+			return false;
 		}
 
 		public override ucBaseWizard GetNextStep()
