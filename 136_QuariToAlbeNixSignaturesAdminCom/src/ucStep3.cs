@@ -307,12 +307,13 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 									break;
 								case RuleUpdateMonthTypeEnum.MonthWeek:
 									radioMonthsThe.Checked = true;
-									// The stored week and weekday values are used directly as
-									// combo indexes, and the same integers are written back when
+									// The stored week value is used directly as the combo index.
+									// The day-name items run Mon..Sun while DayOfWeek starts at
+									// Sunday, so the weekday is shifted by one day here and when
 									// saving. The item order added in the constructor must stay in
 									// step with both enums.
 									comboMonthsWeekNo.SelectedIndex = (int) objIRule.UpdateSettings.MonthWeek;
-									comboMonthsDayName.SelectedIndex = (int) objIRule.UpdateSettings.MonthWeekDay;
+									comboMonthsDayName.SelectedIndex = ((int) objIRule.UpdateSettings.MonthWeekDay + 6) % 7;
 									break;
 							}
 							chkJan.Checked = objIRule.UpdateSettings.Months.Jan;
@@ -464,7 +465,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 				var monthType = (radioMonthsDay.Checked ? RuleUpdateMonthTypeEnum.MonthDay : RuleUpdateMonthTypeEnum.MonthWeek);		//0: MonthDay, 1: MonthWeek
 				short monthDay = (short) (comboMonthsDayNo.SelectedIndex + 1);			//1-31
 				short monthWeek = (short) comboMonthsWeekNo.SelectedIndex;				//0-4
-				short monthDayName = (short) comboMonthsDayName.SelectedIndex;			//0-6
+				short monthDayName = (short) ((comboMonthsDayName.SelectedIndex + 1) % 7);	//0-6, Sunday first
 				IMonths months = objMonths;
 				// The email-signature flag is taken over from the existing settings so that saving
 				// this page does not reset it. It is false when the rule has no settings yet.

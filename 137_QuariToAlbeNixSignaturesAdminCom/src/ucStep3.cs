@@ -1285,7 +1285,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                                 case RuleUpdateMonthTypeEnum.ByWeekday:
                                     this.radioMonthsThe.Checked = true;
                                     this.comboMonthsWeekNo.SelectedIndex = (int)campaignRule.UpdateSettings.MonthWeek;
-                                    this.comboMonthsDayName.SelectedIndex = (int)campaignRule.UpdateSettings.MonthWeekDay;
+                                    this.comboMonthsDayName.SelectedIndex = ((int)campaignRule.UpdateSettings.MonthWeekDay + 6) % 7;
                                     break;
                             }
 
@@ -1477,10 +1477,10 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                 // in the constructor must follow that enum's order, with Last at index 4 of the
                 // combo.
                 short ruleMonthWeek                         = (short)this.comboMonthsWeekNo.SelectedIndex;
-                // The day-name index is stored by a cast to DayOfWeek, and Init reads it back with
-                // the reverse cast. The seven items must therefore keep their order for a saved
-                // choice to show again.
-                short ruleMonthWeekDay                      = (short)this.comboMonthsDayName.SelectedIndex;
+                // The day-name combo starts at Monday, so the index is shifted by one to its
+                // DayOfWeek value, and Init shifts it back. The seven items must therefore keep
+                // their order for a saved choice to show again.
+                short ruleMonthWeekDay                      = (short)((this.comboMonthsDayName.SelectedIndex + 1) % 7);
                 IMonths ruleMonth                           = ruleMonths;
                 // Email signature and last run are carried over from the existing settings, so
                 // editing the schedule does not reset them. A rule with no settings starts with
@@ -1512,6 +1512,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
             {
                 frmException form = new frmException(ex, this.Installation.AlbeNixComputer);
                 form.ShowDialog();
+                return false;
             }
 
             return true;

@@ -545,6 +545,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 			{
 				frmException ex = new frmException( exc, Installation.AlbeNixComputer );
 				ex.ShowDialog();
+				return false;
 			}
 		
 			return true;

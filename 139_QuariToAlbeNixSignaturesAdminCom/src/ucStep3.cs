@@ -574,6 +574,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 			{
 				QuariTo.AlbeNix.Signatures.Admin.Common.frmException fe = new QuariTo.AlbeNix.Signatures.Admin.Common.frmException(ex, Installation.AlbeNixComputer);
 				fe.ShowDialog();
+				return false;
 			}
 
 			return true;

@@ -116,6 +116,8 @@ namespace Signatures.Tests.Admin.GoogleApps
                 rules.FlushCache();
                 IRule rule = rules.GetRuleByType(RuleTypeEnum.GoogleApps).Single(r => r.Name == "Everyone");
                 Assert.Equal("Google", rule.NewTemplate.Name);
+                // the schedule's day-name list starts with Monday, which is picked by default
+                Assert.Equal(DayOfWeek.Monday, rule.UpdateSettings.MonthWeekDay);
                 // as group expansion stores a member: the engine asks for the profile and the signature by login name
                 Assert.Equal(new[] { "jane.doe@wizard.example jane.doe wizard.example user", "sales@wizard.example sales@wizard.example wizard.example group", "tom.hill@wizard.example tom.hill wizard.example user" },
                     ruleUsers.RuleUsers(rule).Select(u => String.Join(" ", u.EmailAddress, u.AccountName, u.Path, u.Type == UserTypeEnum.Group ? "group" : "user")).OrderBy(u => u));
