@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Reflection;
 
 using Xceed.SmartUI.Controls.TreeView;
@@ -207,9 +208,9 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
             //PowerShell 2.0 is required
             float fltVersion = 0.0f;
             // An absent registry value reads as an empty string, which fails to parse and counts
-            // as not installed. Parsing uses the current culture, so a value such as "2.0" may not
-            // parse where the decimal separator is a comma.
-            return (float.TryParse(RegistryAccess.GetLMValue(@"SOFTWARE\Microsoft\PowerShell\1\PowerShellEngine", "PowerShellVersion", ""), out fltVersion) && (fltVersion >= 2.0));
+            // as not installed. Parsing uses the invariant culture, so a value such as "2.0" parses
+            // whatever the console's decimal separator is.
+            return (float.TryParse(RegistryAccess.GetLMValue(@"SOFTWARE\Microsoft\PowerShell\1\PowerShellEngine", "PowerShellVersion", ""), NumberStyles.Float, CultureInfo.InvariantCulture, out fltVersion) && (fltVersion >= 2.0));
         }
 
         #endregion
