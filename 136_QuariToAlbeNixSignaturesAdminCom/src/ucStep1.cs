@@ -323,6 +323,14 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 									tableRuleUser.AddRuleUser(this.Installation.User, (IRule)this.ItemDataList.Object, user.Type, user.Scope, user.Name, user.Guid, user.EmailAddress, user.AccountName, user.PathType, user.Credentials, user.Path, user.Filter, user.PathScope, user.Options);
 								}
 							}
+
+							if (this.ItemDataList.AdditionalObjects.ContainsKey("EXCLUDE_USERS"))
+							{
+								foreach (IRuleUser user in (System.Collections.IEnumerable)this.ItemDataList.AdditionalObjects["EXCLUDE_USERS"])
+								{
+									tableRuleUser.AddRuleUser(this.Installation.User, (IRule)this.ItemDataList.Object, user.Type, user.Scope, user.Name, user.Guid, user.EmailAddress, user.AccountName, user.PathType, user.Credentials, user.Path, user.Filter, user.PathScope, user.Options);
+								}
+							}
 						}
 					}
 				}

@@ -362,6 +362,16 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 										u.PathType, u.Credentials, u.Path, u.Filter, u.PathScope, u.Options);
 								}
 							}
+
+							// Save the exclude users
+							if (base.ItemDataList.AdditionalObjects.ContainsKey("EXCLUDE_USERS"))
+							{
+								foreach (IRuleUser u in (base.ItemDataList.AdditionalObjects["EXCLUDE_USERS"] as IEnumerable))
+								{
+									tu.AddRuleUser(base.Installation.User, base.ItemDataList.Object as IRule, u.Type, u.Scope, u.Name, u.Guid, u.EmailAddress, u.AccountName,
+										u.PathType, u.Credentials, u.Path, u.Filter, u.PathScope, u.Options);
+								}
+							}
 						}
 					}
 				}
@@ -370,6 +380,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 			{
 				frmException f = new frmException(ex, base.Installation.AlbeNixComputer);
 				f.ShowDialog();
+				return false;
 			}
 
 			return true;

@@ -230,16 +230,21 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                         using (TableRuleUser dbU = new TableRuleUser(Installation, Installation.AlbeNixComputer.Pipes.Configuration))
                         {
                             // The stored users of this rule are replaced rather than merged:
-                            // everything is deleted, then USERS is written back. A user dropped
-                            // from the grid is therefore removed from storage.
+                            // everything is deleted, then USERS and EXCLUDE_USERS are written
+                            // back. A user dropped from the grid is therefore removed from storage.
                             dbU.DeleteAllRuleUsers(ItemDataList.Object as IRule);
 
-                            // only add users here, rest is taken care of by external clients
+                            // add users and the excluded users that were loaded with them
                             if (ItemDataList.AdditionalObjects.ContainsKey("USERS"))
                             {
-                                // Only USERS is written here. EXCLUDE_USERS is loaded into the
-                                // data list but not saved by this step.
                                 foreach (IRuleUser iU in (ItemDataList.AdditionalObjects["USERS"] as System.Collections.IEnumerable))
+                                {
+                                    dbU.AddRuleUser(Installation.User, ItemDataList.Object as IRule, iU.Type, iU.Scope, iU.Name, iU.Guid, iU.EmailAddress, iU.AccountName, iU.PathType, iU.Credentials, iU.Path, iU.Filter, iU.PathScope, iU.Options);
+                                }
+                            }
+                            if (ItemDataList.AdditionalObjects.ContainsKey("EXCLUDE_USERS"))
+                            {
+                                foreach (IRuleUser iU in (ItemDataList.AdditionalObjects["EXCLUDE_USERS"] as System.Collections.IEnumerable))
                                 {
                                     dbU.AddRuleUser(Installation.User, ItemDataList.Object as IRule, iU.Type, iU.Scope, iU.Name, iU.Guid, iU.EmailAddress, iU.AccountName, iU.PathType, iU.Credentials, iU.Path, iU.Filter, iU.PathScope, iU.Options);
                                 }
