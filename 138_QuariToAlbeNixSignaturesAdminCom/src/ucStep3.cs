@@ -349,10 +349,11 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 									// MonthWeek value with no mapping. Its five items, first to
 									// last, must stay in the order of that enum.
 									this.comboMonthsWeekNo.SelectedIndex = (int)rule.UpdateSettings.MonthWeek;
-									// The day-name index round-trips through a plain cast, as at
-									// the save in ValidateData. Reordering the Mon..Sun items
+									// The day-name items run Mon..Sun while DayOfWeek starts at
+									// Sunday, so the index is shifted by one day here and at the
+									// save in ValidateData. Reordering the Mon..Sun items
 									// changes which stored day is shown.
-									this.comboMonthsDayName.SelectedIndex = (int)rule.UpdateSettings.MonthWeekDay;
+									this.comboMonthsDayName.SelectedIndex = ((int)rule.UpdateSettings.MonthWeekDay + 6) % 7;
 									break;
 							}
 							chkJan.Checked = rule.UpdateSettings.Months.Jan;
@@ -534,7 +535,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 					monthtype, 
 					monthday, 
 					(QuariTo.Common.MonthWeekEnum)monthweek, 
-					(DayOfWeek)monthweekday, 
+					(DayOfWeek)((monthweekday + 1) % 7), 
 					update_months,
 					emailsignature,
 					lastrun );
