@@ -286,6 +286,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 			{
 				frmException frm = new frmException(ex, this.Installation.AlbeNixComputer);
 				frm.ShowDialog();
+				return false;
 			}
 
 			return true;

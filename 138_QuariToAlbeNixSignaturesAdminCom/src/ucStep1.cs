@@ -320,6 +320,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 			{
 				frmException f = new frmException(ex, base.Installation.AlbeNixComputer);
 				f.ShowDialog();
+				return false;
 			}
 
 			return true;

@@ -205,8 +205,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                     }
                 }
             }
-            catch (Exception ex) { new frmException(ex, Installation.AlbeNixComputer).ShowDialog(); }
-            // This returns true even when loading failed and the error was shown.
+            catch (Exception ex) { new frmException(ex, Installation.AlbeNixComputer).ShowDialog(); return false; }
+            // This returns false when loading failed and the error was shown.
             return true;
         }
         public override bool SavePropertyData()
@@ -254,9 +254,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                     }
                 }
             }
-            catch (Exception ex) { new frmException(ex, Installation.AlbeNixComputer).ShowDialog(); }
-            // This returns true after a reported exception; only a failed rule write returns
-            // false.
+            catch (Exception ex) { new frmException(ex, Installation.AlbeNixComputer).ShowDialog(); return false; }
+            // This returns false after a reported exception or a failed rule write.
             return true;
         }
 
