@@ -341,12 +341,13 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 						
 								case QuariTo.AlbeNix.Signatures.Data.Common.RuleUpdateMonthTypeEnum.Weekday:
 									this.radioMonthsThe.Checked = true;
-									// The week and day-name indexes are taken as the stored enum
-									// values without mapping. The order of the items added in the
-									// constructor (first to last, Monday to Sunday) is what links
-									// them to MonthWeek and MonthWeekDay.
+									// The week index is taken as the stored enum value without
+									// mapping. The day-name index is shifted by one, as the combo
+									// starts on Monday and DayOfWeek on Sunday. The order of the
+									// items added in the constructor (first to last, Monday to
+									// Sunday) is what links them to MonthWeek and MonthWeekDay.
 									this.comboMonthsWeekNo.SelectedIndex = (int)r.UpdateSettings.MonthWeek;
-									this.comboMonthsDayName.SelectedIndex = (int)r.UpdateSettings.MonthWeekDay;
+									this.comboMonthsDayName.SelectedIndex = ((int)r.UpdateSettings.MonthWeekDay + 6) % 7;
 									break;
 							}
 
@@ -544,7 +545,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 				// Inverse of the load: index 14 stores day 15, so the range is always 1 to 31.
 				short dayNo							= (short)(this.comboMonthsDayNo.SelectedIndex + 1);
 				short weekNo						= (short)this.comboMonthsWeekNo.SelectedIndex;
-				short dayWeek						= (short)this.comboMonthsDayName.SelectedIndex;
+				short dayWeek						= (short)((this.comboMonthsDayName.SelectedIndex + 1) % 7);
 				IMonths monthly						= months;
 				// Not available
 				bool mailRule						= false;
