@@ -233,7 +233,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     private void celldataRowTemplateName_LeavingEdit(object sender, Xceed.Grid.LeavingEditEventArgs e)
     {
       // Rename the field
-      if (((Xceed.Grid.DataCell)sender).Value.ToString() != e.NewValue.ToString())
+      if (Convert.ToString(((Xceed.Grid.DataCell)sender).Value) != Convert.ToString(e.NewValue))
       {
         if (String.IsNullOrEmpty((string)e.NewValue))
         {
@@ -254,7 +254,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     private void celldataRowTemplateCode_LeavingEdit(object sender, Xceed.Grid.LeavingEditEventArgs e)
     {
       // Change the code of the field
-      if (((Xceed.Grid.DataCell)sender).Value.ToString() != e.NewValue.ToString())
+      if (Convert.ToString(((Xceed.Grid.DataCell)sender).Value) != Convert.ToString(e.NewValue))
       {
         if (String.IsNullOrEmpty((string)e.NewValue))
         {
@@ -275,7 +275,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     private void celldataRowTemplateType_LeavingEdit(object sender, Xceed.Grid.LeavingEditEventArgs e)
     {
       // Change the type of the field
-      if (((Xceed.Grid.DataCell)sender).Value.ToString() != e.NewValue.ToString())
+      if (Convert.ToString(((Xceed.Grid.DataCell)sender).Value) != Convert.ToString(e.NewValue))
       {
         if (String.IsNullOrEmpty((string)e.NewValue))
         {

@@ -235,7 +235,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 
             // Leaving the cell with the text unchanged sets no flag, so rows that were only
             // visited are not rewritten on OK.
-            if (cell.Value.ToString() != e.NewValue.ToString())
+            if (Convert.ToString(cell.Value) != Convert.ToString(e.NewValue))
             {
                 // An empty name cancels the edit, so the old value and the field stay as they
                 // were.
@@ -259,7 +259,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
         {
             DataCell cell = (sender as DataCell);
 
-            if (cell.Value.ToString() != e.NewValue.ToString())
+            if (Convert.ToString(cell.Value) != Convert.ToString(e.NewValue))
             {
                 // An empty code cancels the edit, so the old value and the field stay as they
                 // were.
@@ -281,7 +281,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
         {
             DataCell cell = (sender as DataCell);
 
-            if (cell.Value.ToString() != e.NewValue.ToString())
+            if (Convert.ToString(cell.Value) != Convert.ToString(e.NewValue))
             {
                 if (string.IsNullOrEmpty(e.NewValue as string))
                 {
