@@ -380,8 +380,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 		/// </summary>
 		public override bool SavePropertyData()
 		{
-		    // Only a failed template write returns false; an exception is shown and the method
-		    // still returns true.
+		    // A failed template write returns false; an exception is shown and the method
+		    // also returns false.
 		    try
 		    {
 				using (ProgressForm progressForm = new ProgressForm(FindForm(), ResourceUtils.GetString("PROGRESSFORM_DEFAULT_SAVING"), false))
@@ -434,6 +434,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 		    {
 		        frmException formex = new frmException(excep, Installation.AlbeNixComputer);
 		        formex.ShowDialog();
+		        return false;
 		    }
 
 			return true;
