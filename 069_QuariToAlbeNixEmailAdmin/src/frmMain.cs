@@ -75,8 +75,8 @@ namespace QuariTo.AlbeNix.Email.Admin
         /// <summary>
         /// The order matters. Settings are applied before texts and menu visibility. The startup
         /// progress form is closed before CreateNodes, because CreateNode opens its own progress
-        /// form. A connection failure then shows a logon-failed message and the form still opens
-        /// with whatever nodes were added before the failure.
+        /// form. A failed auto-connect shows a logon-failed message and the other installations
+        /// still get their nodes.
         /// </summary>
         public frmMain(ProgressForm progressform, ConnectionOptionsEnum options)
         {
@@ -287,7 +287,18 @@ namespace QuariTo.AlbeNix.Email.Admin
                         if ((pid.AutoConnect) || (options == ConnectionOptionsEnum.AutoLogin))
                         {
                             Program.log.InfoFormat("Auto-connecting to installation '{0}'", c.Name);
-                            pid.Connect(pf, new Credentials(CredentialsTypeEnum.Windows, WindowsIdentity.GetCurrent().Name, ""), options);
+                            try
+                            {
+                                pid.Connect(pf, new Credentials(CredentialsTypeEnum.Windows, WindowsIdentity.GetCurrent().Name, ""), options);
+                            }
+                            catch (Exception ex)
+                            {
+                                // A failed auto-connect leaves this installation disconnected
+                                // and the other installations still get their nodes.
+                                Program.log.Error("Failed to connect", ex);
+                                pid.Disconnect();
+                                MessageBox.Show(pf, ResourceUtils.GetString("PP_COMPUTERPAD_TASKPAD_LOGON_ERR_LOGONFAILED", pid.Name, ex.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
                         }
                     }
                 }

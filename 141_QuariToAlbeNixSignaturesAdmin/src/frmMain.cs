@@ -593,15 +593,24 @@ namespace QuariTo.AlbeNix.Signatures.Admin {
                     // asked for Connect.
                     if (pi.AutoConnect || options == ConnectionOptionsEnum.Connect) {
                         Program.log.InfoFormat("Auto-connecting to installation '{0}'", c.Name);
-                        pi.Connect(new QuariTo.Common.Credentials(QuariTo.Common.CredentialsTypeEnum.Windows
-                            , WindowsIdentity.GetCurrent().Name, ""), options);
+                        try {
+                            pi.Connect(new QuariTo.Common.Credentials(QuariTo.Common.CredentialsTypeEnum.Windows
+                                , WindowsIdentity.GetCurrent().Name, ""), options);
+                        } catch (System.Exception connectExc) {
+                            // A failed auto-connect leaves this installation disconnected and
+                            // the other installations and computers still get their nodes.
+                            Program.log.Error("Failed to connect", connectExc);
+                            pi.Disconnect();
+                            MessageBox.Show(this, connectExc is ComponentLoadException || connectExc is PermissionException ? connectExc.Message : ResourceUtils.GetString("PP_COMPUTERPAD_TASKPAD_AUTOCONNECT_ERR_LOGONFAILED", connectExc.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                     }
                 }
             } catch (ComponentLoadException exc) {
                 Program.log.Error("Component load error", exc);
                 // Load and permission errors are rethrown so the constructor shows their own
-                // message. Any other error reaches the caller only as ConnectionFailedException,
-                // and its detail stays in the log.
+                // message. Any other error outside the auto-connect reaches the caller only as
+                // ConnectionFailedException, and its detail stays in the log. Auto-connect errors
+                // are shown above.
                 throw exc;
             } catch (PermissionException exc) {
                 Program.log.Error("Permissions error", exc);
