@@ -340,7 +340,7 @@ namespace QuariTo.AlbeNix.Signatures.Common
 					catch { }
 					// The id is always -1 and link translation is off, since the images already
 					// come from the XML.
-					template = new SerializableTemplate(-1, name, description, type, format, orientation, subjectEncoding, htmlEncoding, rtfEncoding, plainEncoding, subject, html, rtf, plain, skipFont ? TemplateFontOptionsEnum.Skip : TemplateFontOptionsEnum.Update, font, fontColor, false, "", images);
+					template = new SerializableTemplate(-1, name, description, type, format, orientation, subjectEncoding, htmlEncoding, rtfEncoding, plainEncoding, subject, html, rtf, plain, (skipFont || font == null) ? TemplateFontOptionsEnum.Skip : TemplateFontOptionsEnum.Update, font, fontColor, false, "", images);
 				}
 			}
 			return template;
