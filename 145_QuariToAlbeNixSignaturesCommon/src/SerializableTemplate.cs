@@ -215,6 +215,9 @@ namespace QuariTo.AlbeNix.Signatures.Common
 			_imageLinksTrabslated = true; //prevent re-entry into this function.
 
 			string retVal = inputVal;
+			if (inputVal == null) {
+				return retVal;
+			}
 
 			Regex regex = new Regex ("(\\<\\s*[i|ı]mg[^\\>]+src\\s*\\=[\\'|\\\"](?<LINK>file://[^\\'|\\\"]+)[^\\>]*\\>)", RegexOptions.IgnoreCase);
 			MatchCollection matches = regex.Matches (inputVal);
