@@ -129,9 +129,14 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
             {
                 IAdminPermission ap = ToObject(row);
 
+                if (ap == null)
+                {
+                    continue;
+                }
+
                 // Only the first default row is kept. A later row with an empty name does not
                 // replace it, but a later row matching adminUserId does.
-                if (simpleAdminPermission == null && String.IsNullOrEmpty(ap.User.Name))
+                if (simpleAdminPermission == null && (ap.User != null) && String.IsNullOrEmpty(ap.User.Name))
                 {
                     simpleAdminPermission = (ISimpleAdminPermission)ap;
                     continue;
