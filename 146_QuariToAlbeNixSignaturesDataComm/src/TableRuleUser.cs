@@ -94,8 +94,10 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
             // no credentials, so clearing credentials is saved.
             data["Descriptor"] = ru.Credentials == null ? null : ru.Credentials.Descriptor;
             data["Path"] = ru.Path;
-            // Filter and PathScope are not part of the update, so changes to them on the object
-            // are not saved.
+            // Filter and PathScope are part of the update, so changes to them on the object are
+            // saved.
+            data["Filter"] = ru.Filter;
+            data["PathScope"] = (short)ru.PathScope;
             data["Options"] = (int)ru.Options;
             data["LMDate"] = DateTime.Now;
             data["LMUser"] = user.Name;
@@ -695,6 +697,10 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
             /// </summary>
             public List<IRuleUser> ResolveAllAD()
             {
+                return this.ResolveAllAD(new List<string>());
+            }
+            private List<IRuleUser> ResolveAllAD(List<string> visitedGroups)
+            {
                 List<IRuleUser> users = new List<IRuleUser>();
                 List<ILdapObject> aoList = null;
                 IRuleUser ru = null;
@@ -707,6 +713,11 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                         users.Add(this);
                         break;
                     case UserTypeEnum.Group:
+                        if (visitedGroups.Exists(delegate(string p) { return string.Compare(p, this._path, true) == 0; }))
+                        {
+                            break;
+                        }
+                        visitedGroups.Add(this._path);
                         ILdapObject groupLdapObject = this.GetLdapObject();
                         using (DirectoryEntry de = groupLdapObject.GetDirectoryEntry())
                         {
@@ -727,9 +738,9 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                                 // produced it.
                                 ru = new TableRuleUser.RuleUser(this._installation, this._rule, this._id, rule, RuleUserScopeEnum.Member, name, guid, email, account, this._pathType, this._credentials, ao.Path, null, PathScopeEnum.Subtree, UserOptionsEnum.None, this._created, this._lastModified);
                                 // Each member is resolved again, so nested groups are flattened.
-                                // Nothing records groups already visited, so groups that contain
-                                // each other recurse without end.
-                                users.AddRange(ru.ResolveAllAD());
+                                // Groups already visited are skipped, so groups that contain
+                                // each other are expanded only once.
+                                users.AddRange(((TableRuleUser.RuleUser)ru).ResolveAllAD(visitedGroups));
                             }
                         }
                         break;
@@ -864,9 +875,12 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                     // Aliases are cached per email address in a static dictionary shared by every
                     // RuleUser in the process, so a second object with the same address gets the
                     // first object's alias even if its directory path differs.
-                    if (RuleUser.emailAliasCache.ContainsKey(this._emailAddress))
+                    lock (RuleUser.emailAliasCache)
                     {
-                        return RuleUser.emailAliasCache[this._emailAddress];
+                        if (this._emailAddress != null && RuleUser.emailAliasCache.ContainsKey(this._emailAddress))
+                        {
+                            return RuleUser.emailAliasCache[this._emailAddress];
+                        }
                     }
 
                     string emailAlias = null;
@@ -881,13 +895,20 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                     // Add throws if another caller stored the same key since the ContainsKey
                     // check; the exception is swallowed and the value already stored is returned
                     // below, so the first writer's alias wins.
-                    try
+                    if (this._emailAddress == null)
                     {
-                        RuleUser.emailAliasCache.Add(this._emailAddress, emailAlias);
-                    } 
-                    catch {}
+                        return emailAlias;
+                    }
+                    lock (RuleUser.emailAliasCache)
+                    {
+                        try
+                        {
+                            RuleUser.emailAliasCache.Add(this._emailAddress, emailAlias);
+                        } 
+                        catch {}
 
-                    return RuleUser.emailAliasCache[this._emailAddress];
+                        return RuleUser.emailAliasCache[this._emailAddress];
+                    }
                 }
             }
             public ExchangeVersionEnum ExchangeVersion
@@ -896,9 +917,12 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                 {
                     // Like the alias cache, the Exchange version is cached statically per email
                     // address for the life of the process and is never refreshed.
-                    if (RuleUser.exchangeVersionCache.ContainsKey(this._emailAddress))
+                    lock (RuleUser.exchangeVersionCache)
                     {
-                        return RuleUser.exchangeVersionCache[this._emailAddress];
+                        if (RuleUser.exchangeVersionCache.ContainsKey(this._emailAddress))
+                        {
+                            return RuleUser.exchangeVersionCache[this._emailAddress];
+                        }
                     }
 
                     // Unknown stays in place when the directory lookup fails, and that Unknown is
@@ -936,13 +960,16 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
 
                     // A concurrent Add of the same key throws and is ignored; the value already in
                     // the cache is returned.
-                    try
+                    lock (RuleUser.exchangeVersionCache)
                     {
-                        RuleUser.exchangeVersionCache.Add(this._emailAddress, exchangeVersion);
-                    }
-                    catch { }
+                        try
+                        {
+                            RuleUser.exchangeVersionCache.Add(this._emailAddress, exchangeVersion);
+                        }
+                        catch { }
 
-                    return RuleUser.exchangeVersionCache[this._emailAddress];
+                        return RuleUser.exchangeVersionCache[this._emailAddress];
+                    }
                 }
             }
             public Dictionary<string, object> Properties
