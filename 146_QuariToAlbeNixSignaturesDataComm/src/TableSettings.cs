@@ -182,6 +182,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
             else
             {
                 UpdateRow(curSetting.Id, row);
+                curSetting = GetSettingByName(name);
             }
 
             return curSetting;
