@@ -65,6 +65,11 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Outlook
         private Dictionary<IRuleUser, IClientUpdate> _pendingUpdates;
 
         /// <summary>
+        /// Guards access to the pending updates list and the rule user cache
+        /// </summary>
+        private readonly object _pendingUpdatesLock = new object();
+
+        /// <summary>
         /// Cache of rule users
         /// </summary>
         private Dictionary<string, IRuleUser> _ruleUserCache;
@@ -385,8 +390,10 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Outlook
                                                     {
                                                         try
                                                         {
-                                                            _log.DebugFormat("Adding pending signature '{0}' to '{1}/{2}/{3}'", rule.NewTemplate.Name, ru.Name, ru.EmailAddress, ru.EmailAlias);
+                                                            _log.DebugFormat("Adding pending signature '{0}' to '{1}/{2}/{3}'", rule.NewTemplate != null ? rule.NewTemplate.Name : (rule.ReplyTemplate != null ? rule.ReplyTemplate.Name : null), ru.Name, ru.EmailAddress, ru.EmailAlias);
 
+                                                            lock (_pendingUpdatesLock)
+                                                            {
                                                             Dictionary<IRuleUser, IClientUpdate>.KeyCollection kc = _pendingUpdates.Keys;
                                                             IRuleUser pendingUpdateRu = kc.SingleOrDefault(x => x.AccountName == ru.AccountName);
 
@@ -409,6 +416,7 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Outlook
                                                             else
                                                             {
                                                                 _pendingUpdates.Add(ru, new ClientUpdate(rule.Id, rule.Name, rule.LastUpdated, rule.NewTemplate == null ? null : rule.NewTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tru), ru, jobOptions, true, CommonSettings.Default.OutlookHtmlImageBasePath, Engine.Common.SystemParameters.GetSystemParameter<System.Globalization.CultureInfo>(_dsm, inst, "SYS_FIELDS_USE_CULTURE", null)), rule.ReplyTemplate == null ? null : rule.ReplyTemplate.ToSerializableTemplate(true, _log, new TableMergeField(tru), ru, jobOptions, true, CommonSettings.Default.OutlookHtmlImageBasePath, Engine.Common.SystemParameters.GetSystemParameter<System.Globalization.CultureInfo>(_dsm, inst, "SYS_FIELDS_USE_CULTURE", null))));
+                                                            }
                                                             }
                                                         }
                                                         catch (Exception rex)
@@ -441,15 +449,15 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Outlook
                             }
                         }
 
-                        // All done on first run
-                        firstRun = false;
-
                         // Quit if we're told to stop
                         if (_state != ProcessorEngineStateEnum.Running)
                         {
                             break;
                         }
                     }
+
+                    // All done on first run
+                    firstRun = false;
                 }
                 catch (Exception e)
                 {
@@ -535,6 +543,7 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Outlook
             }
 
             // Now locate in pending list
+            lock (_pendingUpdatesLock)
             try
             {
                 if (ruleUser != null)
@@ -639,6 +648,7 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Outlook
                 ruleUser = GetRuleUser(userSid, installationId);
             }
 
+            lock (_pendingUpdatesLock)
             if (ruleUser != null && _pendingUpdates.ContainsKey(ruleUser))
             {
                 // Send confirmation to client
@@ -688,6 +698,7 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Outlook
         {
             IRuleUser ru = null;
             TableRuleUser.FindRuleUser fru = new TableRuleUser.FindRuleUser(user);
+            lock (_pendingUpdatesLock)
             ru = new List<IRuleUser>(_pendingUpdates.Keys).Find(fru.FindRuleUserPredicate);
             if (ru == null)
             {
@@ -696,6 +707,7 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Outlook
 
                 if (installation != null)
                 {
+                    lock (_pendingUpdatesLock)
                     using (TableRuleUser truTemp = new TableRuleUser(installation, _dsm))
                     {
                         // First attempt to locate in cache
