@@ -68,9 +68,9 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Sisa
                 
                 IServerChannelSinkProvider prov = new BinaryServerFormatterSinkProvider();
 
-                //Default TypeFilterLevel.Low prevents passing custom types. Since we can't allow just those types, crank 
-                //the value here to Full.
-                (prov as BinaryServerFormatterSinkProvider).TypeFilterLevel = TypeFilterLevel.Full;
+                //Keep TypeFilterLevel at Low so that only the types permitted at that level are deserialized
+                //from incoming messages.
+                (prov as BinaryServerFormatterSinkProvider).TypeFilterLevel = TypeFilterLevel.Low;
 
                 // create the channel
                 channel = new TcpServerChannel(properties, prov);
