@@ -20,6 +20,7 @@ namespace QuariTo.AlbeNix.Signatures.Events
     private IComputer _localComputer;
     private IDataSessionManager _dsm;
     private ReaderWriterLock _eventListLock;
+    private readonly object _addLock = new object();
     private Dictionary<int, SortedList<DateTime, IEventEx>> _events;
     private DateTime _lastChanged = CultureInfo.CurrentCulture.Calendar.MinSupportedDateTime;
 
@@ -188,7 +189,12 @@ namespace QuariTo.AlbeNix.Signatures.Events
 
       if(_events.ContainsKey(installationId))
       {
-        eventList = CutList(SortList(new List<IEventEx>(_events[installationId].Values), sortColumn, sortDirection), start, count); 
+        List<IEventEx> values;
+        lock (((ICollection)_events[installationId]).SyncRoot)
+        {
+          values = new List<IEventEx>(_events[installationId].Values);
+        }
+        eventList = CutList(SortList(values, sortColumn, sortDirection), start, count); 
       }
 
       return eventList;
@@ -379,27 +385,36 @@ namespace QuariTo.AlbeNix.Signatures.Events
         // cache from holding rows that the database does not have.
         if (e != null)
         {
-          if (!_events.ContainsKey(installationId))
+          lock (_addLock)
           {
-            _events.Add(installationId, new SortedList<DateTime, IEventEx>());
-          }
+            if (!_events.ContainsKey(installationId))
+            {
+              Dictionary<int, SortedList<DateTime, IEventEx>> events = new Dictionary<int, SortedList<DateTime, IEventEx>>(_events);
+              events.Add(installationId, new SortedList<DateTime, IEventEx>());
+              _events = events;
+            }
 
-          // The key uses the requested date with the same inversion and 1 ms collision step as
-          // Init, so added and loaded events sort alike.
-          DateTime time = DateTime.MaxValue.Subtract(new TimeSpan(date.Ticks));
-          while (_events[installationId].ContainsKey(time))
-          {
-            time = time.AddMilliseconds(1);
-          }
+            SortedList<DateTime, IEventEx> list = _events[installationId];
+            lock (((ICollection)list).SyncRoot)
+            {
+              // The key uses the requested date with the same inversion and 1 ms collision step as
+              // Init, so added and loaded events sort alike.
+              DateTime time = DateTime.MaxValue.Subtract(new TimeSpan(date.Ticks));
+              while (list.ContainsKey(time))
+              {
+                time = time.AddMilliseconds(1);
+              }
 
-          _events[installationId].Add(time, e);
-          _lastChanged = DateTime.Now;
+              list.Add(time, e);
+              _lastChanged = DateTime.Now;
 
-          // The cap is re-read from settings on every add, so a lowered MaxEventEntries trims the
-          // oldest entries on the next insert.
-          while(_events[installationId].Count > MaxEventEntries)
-          {
-            _events[installationId].RemoveAt(_events[installationId].Count - 1);
+              // The cap is re-read from settings on every add, so a lowered MaxEventEntries trims the
+              // oldest entries on the next insert.
+              while(list.Count > MaxEventEntries)
+              {
+                list.RemoveAt(list.Count - 1);
+              }
+            }
           }
         }
         
