@@ -140,13 +140,12 @@ namespace QuariTo.AlbeNix.Signatures.Profiles
             Array.Copy(rgb, 0, buf, 20, 3);
 
             //Font Name
-            Array.Clear(buf, 26, 22);
+            Array.Clear(buf, 26, 32);
 
-            // Encoded in the machine's ANSI code page. Names of up to 22 bytes stay inside the
-            // cleared field. Longer names write into the bytes after it, and names over 34 bytes
-            // make Array.Copy throw.
+            // Encoded in the machine's ANSI code page. The face name field holds 32 bytes from
+            // offset 26; longer names are cut to 31 bytes, so the name always ends in a zero byte.
             byte[] facename = Encoding.Default.GetBytes(font.Name);
-            Array.Copy(facename, 0, buf, 26, facename.Length); 
+            Array.Copy(facename, 0, buf, 26, Math.Min(facename.Length, 31)); 
 
             return buf;
         }    
@@ -184,17 +183,17 @@ namespace QuariTo.AlbeNix.Signatures.Profiles
         /// <summary>
         /// Each subkey name under the ProfileList key is treated as one SID, and no per-profile
         /// value is read. If the key is absent, the list stays empty. Both keys are opened for
-        /// write access.
+        /// read access.
         /// </summary>
         private void Init()
         {
-            using (RegistryKey root = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\ProfileList", true))
+            using (RegistryKey root = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\ProfileList", false))
             {
                 if (root != null)
                 {
                     foreach (string sid in root.GetSubKeyNames())
                     {
-                        using (RegistryKey item = root.OpenSubKey(sid, true))
+                        using (RegistryKey item = root.OpenSubKey(sid, false))
                         {
                             _items.Add(new Profile(sid));
                         }
