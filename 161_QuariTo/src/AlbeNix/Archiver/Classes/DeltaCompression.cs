@@ -60,7 +60,7 @@ namespace QuariTo.AlbeNix.Archiver.Classes
                                         [MarshalAs(UnmanagedType.LPWStr)]string newFile,
                                         [MarshalAs(UnmanagedType.LPWStr)]string diffFile,
                                         [MarshalAs(UnmanagedType.U4)]uint optionFlags,
-                                        [MarshalAs(UnmanagedType.I8)]long optionData);
+                                        IntPtr optionData);
 
         [DllImport("mspatcha.dll", EntryPoint="ApplyPatchToFileW", SetLastError=true)]
         private extern static bool ApplyPatchToFile(
@@ -146,7 +146,7 @@ namespace QuariTo.AlbeNix.Archiver.Classes
 
             // optionData is always 0. A false return becomes a managed exception built from the
             // last Win32 error.
-            if (!CreatePatchFile(orgFileName, newFileName, deltaFileName, createFlags, 0))
+            if (!CreatePatchFile(orgFileName, newFileName, deltaFileName, createFlags, IntPtr.Zero))
                 Marshal.ThrowExceptionForHR(Marshal.GetHRForLastWin32Error());
         }
 
