@@ -30,7 +30,7 @@ namespace QuariTo.Utils
                 msSrc = new MemoryStream(data);
                 msDst = new MemoryStream();
 
-                Compress(msSrc, msDst);
+                CompressCore(msSrc, msDst);
 
                 // Compress has already closed msDst through the gzip stream. ToArray still returns
                 // the full contents of a closed MemoryStream.
@@ -64,7 +64,7 @@ namespace QuariTo.Utils
             {
                 msDst = new MemoryStream();
 
-                Compress(stmSrc, msDst);
+                CompressCore(stmSrc, msDst);
 
                 // Same as the buffer overload: msDst is closed by now, and ToArray still works.
                 ret = msDst.ToArray();
@@ -117,20 +117,25 @@ namespace QuariTo.Utils
         {
             try
             {
-                // 4096-byte scratch buffer, reused for every chunk of the copy.
-                byte[] buf = new byte[4096];
-
-                // Disposing GZipOutputStream writes the gzip trailer. Because IsStreamOwner
-                // defaults to true, it also closes stmDst, so callers cannot write to stmDst after
-                // this returns.
-                using (Stream s = new GZipOutputStream(stmDst))
-                {
-                    ICSharpCode.SharpZipLib.Core.StreamUtils.Copy(stmSrc, s, buf);
-                }
+                CompressCore(stmSrc, stmDst);
             }
             catch (Exception ex)
             {
                 ErrorReporting.Report(ex);
+            }
+        }
+
+        private static void CompressCore(Stream stmSrc, Stream stmDst)
+        {
+            // 4096-byte scratch buffer, reused for every chunk of the copy.
+            byte[] buf = new byte[4096];
+
+            // Disposing GZipOutputStream writes the gzip trailer. Because IsStreamOwner
+            // defaults to true, it also closes stmDst, so callers cannot write to stmDst after
+            // this returns.
+            using (Stream s = new GZipOutputStream(stmDst))
+            {
+                ICSharpCode.SharpZipLib.Core.StreamUtils.Copy(stmSrc, s, buf);
             }
         }
 
@@ -149,7 +154,7 @@ namespace QuariTo.Utils
                 msSrc = new MemoryStream(data);
                 msDst = new MemoryStream();
 
-                Decompress(msSrc, msDst);
+                DecompressCore(msSrc, msDst);
 
                 // Decompress does not close msDst here, so ToArray sees everything that was
                 // written.
@@ -183,7 +188,7 @@ namespace QuariTo.Utils
             {
                 msDst = new MemoryStream();
 
-                Decompress(stmSrc, msDst);
+                DecompressCore(stmSrc, msDst);
 
                 ret = msDst.ToArray();
             }
@@ -209,13 +214,18 @@ namespace QuariTo.Utils
             {
                 // A bad gzip header throws, either when the stream is created or on the first
                 // read, and is reported.
-                GZipInputStream usZCS = new GZipInputStream(stmSrc);
-                StreamUtils.CopyNoPosReset(usZCS, stmDst, false, false);
+                DecompressCore(stmSrc, stmDst);
             }
             catch (Exception ex)
             {
                 ErrorReporting.Report(ex);
             }
+        }
+
+        private static void DecompressCore(Stream stmSrc, Stream stmDst)
+        {
+            GZipInputStream usZCS = new GZipInputStream(stmSrc);
+            StreamUtils.CopyNoPosReset(usZCS, stmDst, false, false);
         }
     }
 }

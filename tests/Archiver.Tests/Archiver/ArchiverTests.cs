@@ -247,6 +247,12 @@ namespace QuariTo.AlbeNix.Archiver.Monitoring {
         }
 
         [Fact]
+        public void SharpZipLibBufferDecompressGivesNullForDataThatIsNotGzip()
+        {
+            Assert.Null(GZipSharpZipLibCompressor.Decompress(Data));
+        }
+
+        [Fact]
         public void StreamCompressionLeavesTheDestinationOpen()
         {
             MemoryStream dst = new MemoryStream();
