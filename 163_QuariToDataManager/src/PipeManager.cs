@@ -336,6 +336,10 @@ namespace QuariTo.DataManager
                                             do
                                             {
                                                 bytesRead = ns.Read(buf, 0, buf.Length);
+                                                if (bytesRead == 0 && length > 0)
+                                                {
+                                                    throw new Exception("Connection closed before content completed");
+                                                }
                                                 length -= bytesRead;
                                                 ms.Write(buf, 0, bytesRead);
 

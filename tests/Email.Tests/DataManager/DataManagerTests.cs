@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Xml;
 using Microsoft.Isam.Esent.Interop;
 using QuariTo.AlbeNix.Email.Data.Common;
@@ -39,7 +41,7 @@ namespace Email.Tests.DataManager
 
         // The DataManager's console start beside its settings, with its files in the test folder,
         // one pipe manager on a pipe of its own and no remoting, so that it runs beside a service.
-        internal static Process StartDataManager(string dir, string db, string pipe)
+        internal static Process StartDataManager(string dir, string db, string pipe, int tcpPort = 0)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             XmlDocument doc = new XmlDocument();
@@ -52,7 +54,7 @@ namespace Email.Tests.DataManager
             set("ESEDBNames", list(db));
             set("RequestProcessors", list(Path.Combine(bin, "AlbeNix.Email.Engine.dll")));
             set("DebugLogFilename", Path.Combine(dir, "DataManager.xml"));
-            set("TcpListenerPort", "0");
+            set("TcpListenerPort", tcpPort.ToString());
             set("IpcListenerPort", new Random().Next(20000, 60000).ToString());
             XmlElement migration = (XmlElement)doc.SelectSingleNode("//setting[@name='PerformanceMonitor']").CloneNode(true);
             migration.SetAttribute("name", "MigrationMode");
@@ -83,6 +85,41 @@ namespace Email.Tests.DataManager
                     row["Name"] = "New Zealand";
                     Assert.NotNull(table.AddRow(row));
                     Assert.Contains(table.Rows, r => "New Zealand".Equals(r["Name"]));
+                }
+                finally
+                {
+                    dataManager.StandardInput.WriteLine();
+                    if (!dataManager.WaitForExit(30000)) dataManager.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void TcpListenerAnswersTheNextClientAfterOneThatHungUpEarly()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            using (Process dataManager = StartDataManager(_dir, _db, "EMAILTESTS" + Guid.NewGuid().ToString("N"), port))
+            {
+                try
+                {
+                    // announces 100 bytes and hangs up without sending them (the listener starts on a thread of its own)
+                    TcpClient early = null;
+                    for (int i = 0; early == null; i++)
+                        try { early = new TcpClient("127.0.0.1", port); } catch (SocketException) { if (i == 50) throw; System.Threading.Thread.Sleep(200); }
+                    using (early)
+                        early.GetStream().Write(BitConverter.GetBytes(100), 0, 4);
+
+                    byte[] request = new RequestObject("DBCommand", new DBCommand(DBCommandTypeEnum.Fill, "Country", false)).Serialize();
+                    using (TcpClient client = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 10000 })
+                    {
+                        NetworkStream ns = client.GetStream();
+                        ns.Write(BitConverter.GetBytes(request.Length), 0, 4);
+                        ns.Write(request, 0, request.Length);
+                        Assert.Equal(4, ns.Read(new byte[4], 0, 4));
+                    }
                 }
                 finally
                 {
