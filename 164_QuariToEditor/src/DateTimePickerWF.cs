@@ -533,7 +533,14 @@ namespace QuariTo.Editor
         {
             // Removes the old labels before the new grid is built. GetSchedule and the handlers
             // scan every child, so labels left from an earlier interval would be read as cells.
-            panelClient.Controls.Clear();
+            while (panelClient.Controls.Count > 0)
+            {
+                Control oldControl = panelClient.Controls[0];
+                Font oldFont = oldControl.Font;
+                bool ownFont = !Object.ReferenceEquals(oldFont, panelClient.Font);
+                oldControl.Dispose();
+                if (ownFont) oldFont.Dispose();
+            }
 
             int LabelLeftWidth = 50;
             int LabelColumnWidth = 22;
@@ -1009,14 +1016,14 @@ namespace QuariTo.Editor
                 // A 10 px step is smaller than a cell (22 x 20), so every cell under the rectangle
                 // is sampled at least once. The selected list stops a cell that is hit several
                 // times from being toggled back.
-                for (int x = g_mousestart.X; x <= r.X; x += 10)  // step horizontally across the rectangle
+                for (int x = g_mousestart.X; x < r.X + 10; x += 10)  // step horizontally across the rectangle
                 {
-                    for (int y = g_mousestart.Y; y <= r.Y; y += 10) // step vertically across the rectangle
+                    for (int y = g_mousestart.Y; y < r.Y + 10; y += 10) // step vertically across the rectangle
                     {
                         // GetChildAtPoint returns null for points outside all child controls. The
                         // cast assumes every child of panelClient is a Label, which holds because
                         // ShowGrid adds only labels.
-                        Label GotLabel = (Label)panelClient.GetChildAtPoint(panelClient.PointToClient(new Point(x, y)));
+                        Label GotLabel = (Label)panelClient.GetChildAtPoint(panelClient.PointToClient(new Point(Math.Min(x, r.X), Math.Min(y, r.Y))));
 
                         if (GotLabel != null)
                         {
