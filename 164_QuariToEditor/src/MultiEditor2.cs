@@ -1583,7 +1583,7 @@ namespace QuariTo.Editor
 				if (SelectedEditor == PP4Editors.PP4EditorHtml)
 					txtHtml.SelectionFont = new Font(txtHtml.SelectionFont.Name, Convert.ToSingle(comboRtfSize.SelectedItem.Text), txtHtml.SelectionFont.Style);
 				else
-					txtRtf.SelectionFont = new Font(txtRtf.SelectionFont.FontFamily, Convert.ToSingle(comboRtfSize.SelectedItem.Text));
+					txtRtf.SelectionFont = new Font(txtRtf.SelectionFont.FontFamily, Convert.ToSingle(comboRtfSize.SelectedItem.Text), txtRtf.SelectionFont.Style);
 			}
 			catch
 			{
@@ -2606,7 +2606,7 @@ namespace QuariTo.Editor
 		/// </summary>
 		private void chkPreview_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (chkPreview.Checked && null != OnPreviewEvent)
+			if (chkPreview.Checked)
 			{
 				PreviewEventArgs args;
 
@@ -2631,7 +2631,8 @@ namespace QuariTo.Editor
 				chkPreview.Tag = "";
 
 				args = new PreviewEventArgs(txtHtml.Tag.ToString(), txtRtf.Rtf, chkPreview.Tag.ToString());
-				OnPreviewEvent(this, args);
+				if (null != OnPreviewEvent)
+					OnPreviewEvent(this, args);
 
 				// The host may hand back a path in userPath; it is kept on chkPreview.Tag.
 				chkPreview.Tag = args.userPath;
