@@ -74,6 +74,8 @@ namespace QuariTo.Editor
 					pnDash.Width   =   1;
 					Rectangle   rDash   =   new   Rectangle(0,   0,   width,   height   );
 					formG.DrawRectangle(pnDash,   rDash);
+					pnDash.Dispose();
+					formG.Dispose();
 				}
 			}
 			catch(System.Exception e)
@@ -132,6 +134,7 @@ namespace QuariTo.Editor
 		protected override void OnGotFocus(EventArgs e)
 		{
 			
+			base.OnGotFocus(e);
 			this.drawFocus(this) ;
 		}
 

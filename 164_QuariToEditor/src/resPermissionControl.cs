@@ -784,6 +784,8 @@ namespace QuariTo.Editor
                 myPen.Width = 1;
                 Rectangle rect = new Rectangle(0,0,width,height);
                 g.DrawRectangle(myPen, rect);
+                myPen.Dispose();
+                g.Dispose();
             }
             catch
             {}
