@@ -73,6 +73,12 @@ namespace QuariTo.Editor
 			menuDateTime.Items.Clear();
 			menuCounters.Items.Clear();
 			menuOther.Items.Clear();
+			menuUser.Visible = true;
+			menuMessage.Visible = true;
+			menuDateTime.Visible = true;
+			menuCounters.Visible = true;
+			menuOther.Visible = true;
+			menuFields.Enabled = true;
 
 			string sField;
 			Xceed.SmartUI.SmartItem menuItem;
