@@ -129,6 +129,7 @@ namespace QuariTo.Exchange {
 			return (Read(key) != null);
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public bool RemoveAll() {
 			try {
 				_Timetable.Clear();
@@ -140,6 +141,7 @@ namespace QuariTo.Exchange {
 			}
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public bool RemoveItem(object key) {
 			try {
 				TimestampedValue tValue = (TimestampedValue)_Data[key];

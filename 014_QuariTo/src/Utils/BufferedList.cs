@@ -136,6 +136,7 @@ namespace QuariTo.Utils
             return Read(key) != null;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool RemoveAll()
         {
             try
@@ -150,6 +151,7 @@ namespace QuariTo.Utils
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool RemoveItem(object key)
         {
             try
