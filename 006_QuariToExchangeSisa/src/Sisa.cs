@@ -249,7 +249,7 @@ namespace QuariTo.Exchange.Sisa
             List<string> result = new List<string>();
             string requestedFields = String.Format(" \"{0}\"  ", "http://schemas.microsoft.com/exchange/permanenturl");
 
-            string sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') ", requestedFields, folderurl);
+            string sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') ", requestedFields, EscapeQuotes(folderurl));
 
             log.DebugFormat("Running query: {0}", sql);
 
@@ -527,7 +527,7 @@ namespace QuariTo.Exchange.Sisa
             if (RegistryAccess.GetLMValue((ProductTypeEnum)System.Enum.Parse(typeof(ProductTypeEnum), QuariTo.Exchange.Sisa.Properties.Settings.Default.ProductTypeName), Constants.regSisaMapiMessageIdSearch, false))
             {
                 sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""{2}"" = '{3}'",
-                     requestedFields, folderUrl, "http://schemas.microsoft.com/mapi/proptag/0x1035001E", messageId);
+                     requestedFields, EscapeQuotes(folderUrl), "http://schemas.microsoft.com/mapi/proptag/0x1035001E", messageId);
             }
             else if (RegistryAccess.GetLMValue((ProductTypeEnum)System.Enum.Parse(typeof(ProductTypeEnum), QuariTo.Exchange.Sisa.Properties.Settings.Default.ProductTypeName), Constants.regSisaDateMessageIdSearch, false))
             {
@@ -537,12 +537,12 @@ namespace QuariTo.Exchange.Sisa
                 // Sisa query must be in this standard format
                 string dateStr = string.Format("{0}T{1}Z", date.ToString("yyyy-MM-dd"), date.ToString("HH:mm:ss.000"));
                 sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""urn:schemas:mailheader:date"" >= CAST(""{2}"" AS 'dateTime.tz') and ""urn:schemas:mailheader:message-id"" = '{3}'",
-                     requestedFields, folderUrl, dateStr, messageId);
+                     requestedFields, EscapeQuotes(folderUrl), dateStr, messageId);
             }
             else
             {
                 sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""urn:schemas:mailheader:message-id"" = '{2}'",
-                     requestedFields, folderUrl, messageId);
+                     requestedFields, EscapeQuotes(folderUrl), messageId);
             }
 
             ADODB.Connection connection = null;
@@ -634,12 +634,12 @@ namespace QuariTo.Exchange.Sisa
             if (string.IsNullOrEmpty(threadIndex) || threadIndex.Contains("=?") || !IsBase64Text(threadIndex))
             {
                 sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""{2}"" = '{3}'",
-                     requestedFields, folderUrl, "http://schemas.microsoft.com/mapi/proptag/0x0070001E", threadTopic);
+                     requestedFields, EscapeQuotes(folderUrl), "http://schemas.microsoft.com/mapi/proptag/0x0070001E", threadTopic);
             }
             else
             {
                 sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""{2}"" = '{3}' AND ""{4}"" = CAST(""{5}"" AS 'bin.base64')",
-                     requestedFields, folderUrl, "http://schemas.microsoft.com/mapi/proptag/0x0070001E", threadTopic, "http://schemas.microsoft.com/mapi/proptag/0x00710102", threadIndex);
+                     requestedFields, EscapeQuotes(folderUrl), "http://schemas.microsoft.com/mapi/proptag/0x0070001E", threadTopic, "http://schemas.microsoft.com/mapi/proptag/0x00710102", threadIndex);
             }
 
             ADODB.Connection connection = null;
@@ -721,7 +721,7 @@ namespace QuariTo.Exchange.Sisa
             messageId = EscapeQuotes(messageId);
             // The property name is used as given, without a schema namespace.
             string sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""{2}"" = '{3}'",
-                 requestedFields, folderUrl, "PR_RIM_INTERNET_MESSAGE_ID", messageId);
+                 requestedFields, EscapeQuotes(folderUrl), "PR_RIM_INTERNET_MESSAGE_ID", messageId);
 
             ADODB.Connection connection = null;
             ADODB.Recordset recordset = new ADODB.Recordset();
@@ -846,12 +846,12 @@ namespace QuariTo.Exchange.Sisa
                     if (RegistryAccess.GetLMValue((ProductTypeEnum)System.Enum.Parse(typeof(ProductTypeEnum), QuariTo.Exchange.Sisa.Properties.Settings.Default.ProductTypeName), Constants.regSisaSearchEncodedSubject, false))
                     {
                         sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""urn:schemas:mailheader:date"" >= CAST(""{2}"" AS 'dateTime.tz') and ""urn:schemas:mailheader:date"" <= CAST(""{3}"" AS 'dateTime.tz') and ""urn:schemas:mailheader:subject"" = '{4}'",
-                             requestedFields, folderUrl, dateStart, dateEnd, subject);
+                             requestedFields, EscapeQuotes(folderUrl), dateStart, dateEnd, subject);
                     }
                     else
                     {
                         sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""urn:schemas:mailheader:date"" >= CAST(""{2}"" AS 'dateTime.tz') and ""urn:schemas:mailheader:date"" <= CAST(""{3}"" AS 'dateTime.tz') and ""urn:schemas:httpmail:subject"" = '{4}'",
-                             requestedFields, folderUrl, dateStart, dateEnd, subject);
+                             requestedFields, EscapeQuotes(folderUrl), dateStart, dateEnd, subject);
                     }
 
                 }
@@ -860,12 +860,12 @@ namespace QuariTo.Exchange.Sisa
                     if (RegistryAccess.GetLMValue((ProductTypeEnum)System.Enum.Parse(typeof(ProductTypeEnum), QuariTo.Exchange.Sisa.Properties.Settings.Default.ProductTypeName), Constants.regSisaSearchEncodedSubject, false))
                     {
                         sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""urn:schemas:mailheader:subject"" = '{2}' and ""urn:schemas:mailheader:date"" >= CAST(""{3}"" AS 'dateTime.tz') and ""urn:schemas:mailheader:date"" <= CAST(""{4}"" AS 'dateTime.tz')",
-                            requestedFields, folderUrl, subject, dateStart, dateEnd);
+                            requestedFields, EscapeQuotes(folderUrl), subject, dateStart, dateEnd);
                     }
                     else
                     {
                         sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""urn:schemas:httpmail:subject"" = '{2}' and ""urn:schemas:mailheader:date"" >= CAST(""{3}"" AS 'dateTime.tz') and ""urn:schemas:mailheader:date"" <= CAST(""{4}"" AS 'dateTime.tz')",
-                            requestedFields, folderUrl, subject, dateStart, dateEnd);
+                            requestedFields, EscapeQuotes(folderUrl), subject, dateStart, dateEnd);
                     }
                 }
             }
@@ -875,14 +875,14 @@ namespace QuariTo.Exchange.Sisa
                 if (RegistryAccess.GetLMValue((ProductTypeEnum)System.Enum.Parse(typeof(ProductTypeEnum), QuariTo.Exchange.Sisa.Properties.Settings.Default.ProductTypeName), Constants.regSisaSearchDateSubject, false))
                 {
                     sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""urn:schemas:mailheader:date"" >= CAST(""{2}"" AS 'dateTime.tz') and ""urn:schemas:mailheader:date"" <= CAST(""{3}"" AS 'dateTime.tz') and ""urn:schemas:mailheader:subject"" IS NULL",
-                        requestedFields, folderUrl, dateStart, dateEnd);
+                        requestedFields, EscapeQuotes(folderUrl), dateStart, dateEnd);
                 }
                 else
                 {
                     // Only placeholders 3 and 4 are used here, so the subject argument at index 2
                     // is skipped on purpose to keep the dates in place.
                     sql = String.Format(@"SELECT {0} FROM scope ('shallow traversal of ""{1}""') WHERE ""urn:schemas:mailheader:subject"" IS NULL and ""urn:schemas:mailheader:date"" >= CAST(""{3}"" AS 'dateTime.tz') and ""urn:schemas:mailheader:date"" <= CAST(""{4}"" AS 'dateTime.tz')",
-                        requestedFields, folderUrl, subject, dateStart, dateEnd);
+                        requestedFields, EscapeQuotes(folderUrl), subject, dateStart, dateEnd);
                 }
             }
 

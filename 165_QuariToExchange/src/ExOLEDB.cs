@@ -344,7 +344,7 @@ namespace QuariTo.Exchange
                 }
 
                 //Add the URL to the search trail.
-                query += string.Format("\"{0}\"') ", this.Url + suburl);
+                query += string.Format("\"{0}\"') ", (this.Url + suburl).Replace("'", "''"));
 
                 //Check if there are any filters.
                 if (filterList.Count > 0)
@@ -391,6 +391,10 @@ namespace QuariTo.Exchange
                         //Add the properties to the dictionary.
                         values.Add(field, recordset.Fields[field].Value);
                     }
+                    //Select * returns every field of the row.
+                    if (fieldList.Count == 0)
+                        foreach (Field field in recordset.Fields)
+                            values.Add(field.Name, field.Value);
                     //Add the items to the result.
                     result.Add(values);
 
