@@ -50,7 +50,7 @@ namespace QuariTo.Exchange
                 if (UserName.Contains("\\"))
                     return UserName.Substring(0, UserName.IndexOf("\\"));
                 else
-                    return UserName;
+                    return string.Empty;
             }
         }
 
