@@ -26,6 +26,10 @@ namespace QuariTo.Exchange {
         /// </summary>
         public string _url = "https://localhost/EWS/exchange.asmx";
         /// <summary>
+        /// True once the web service URL has been set explicitly
+        /// </summary>
+        private bool _urlSet = false;
+        /// <summary>
         /// The username (Not needed)
         /// </summary>
         private string _userName = "";
@@ -79,10 +83,13 @@ namespace QuariTo.Exchange {
 
         public string Url {
             get {
+                if (_urlSet)
+                    return _url;
                 return string.Format("{0}//{1}/EWS/exchange.asmx", (UseSSL ? "https:" : "http:"), Server);
             }
             set {
                 _url = value;
+                _urlSet = true;
             }
         }
 
@@ -819,9 +826,13 @@ namespace QuariTo.Exchange {
             item.MimeContent = bdContent;
             item.IsRead = true;
             item.IsReadSpecified = true;
-            item.ExtendedProperty = new EWS.ExtendedPropertyType[2];
-            item.ExtendedProperty[0] = extendedPropType;        //store the SISAtagHeader
-            item.ExtendedProperty[1] = isNotInvite;             //and the false meeting inivitation flag
+            if (sisaTag != null) {
+                item.ExtendedProperty = new EWS.ExtendedPropertyType[2];
+                item.ExtendedProperty[0] = extendedPropType;        //store the SISAtagHeader
+                item.ExtendedProperty[1] = isNotInvite;             //and the false meeting inivitation flag
+            } else {
+                item.ExtendedProperty = new EWS.ExtendedPropertyType[] { isNotInvite };
+            }
 
             // Create the Create request...
             EWS.CreateItemType createItem = new EWS.CreateItemType();
@@ -926,7 +937,7 @@ namespace QuariTo.Exchange {
             restrictionType.Item = containsExpr;
 
             EWS.FindFolderType findFolder = new EWS.FindFolderType();
-            findFolder.Traversal = EWS.FolderQueryTraversalType.Deep;
+            findFolder.Traversal = EWS.FolderQueryTraversalType.Shallow;
             findFolder.ParentFolderIds = folderIdArray;
             findFolder.FolderShape = folderShape;
             findFolder.Restriction = restrictionType;
@@ -1341,6 +1352,7 @@ namespace QuariTo.Exchange {
 
             try {
                 bool fInitFolderSync = string.IsNullOrEmpty(syncState);
+                string newSyncState = syncState;
 
                 // Identify the folder in which changes should be searched for
                 EWS.DistinguishedFolderIdType targetSentFolder = new EWS.DistinguishedFolderIdType();
@@ -1356,8 +1368,8 @@ namespace QuariTo.Exchange {
                         syncFolderItemsRequest.ItemShape = new EWS.ItemResponseShapeType();
                         syncFolderItemsRequest.ItemShape.BaseShape = EWS.DefaultShapeNamesType.Default;
                         syncFolderItemsRequest.MaxChangesReturned = 512;
-                        if (!string.IsNullOrEmpty(syncState))
-                            syncFolderItemsRequest.SyncState = syncState;
+                        if (!string.IsNullOrEmpty(newSyncState))
+                            syncFolderItemsRequest.SyncState = newSyncState;
 
                         // Execute the request
                         EWS.SyncFolderItemsResponseType syncFolderItemsResponse = esb.SyncFolderItems(syncFolderItemsRequest);
@@ -1372,7 +1384,7 @@ namespace QuariTo.Exchange {
                                 EWS.SyncFolderItemsResponseMessageType sfirm = (EWS.SyncFolderItemsResponseMessageType)rmt;
 
                                 // Save off latest sync state (only if successful)
-                                syncState = sfirm.SyncState;
+                                newSyncState = sfirm.SyncState;
 
                                 if (sfirm.Changes.Items != null && sfirm.Changes.Items.Length > 0) {
                                     foreach (object oa_item in sfirm.Changes.Items) {
@@ -1391,6 +1403,7 @@ namespace QuariTo.Exchange {
                         // On an initial sync, continue to look for all changed items
                     } while (fInitFolderSync);
                 }
+                syncState = newSyncState;
                 return ret;
             } catch (Exception ex) {
                 throw new EWSException(string.Format("Failed to send email. ({0})", ex.Message));
