@@ -404,6 +404,10 @@ namespace QuariTo.GoogleApps
         /// </summary>
         private List<ICredentials> _credentials;
         private IWebProxy _proxy;
+        /// <summary>
+        /// Member ids of nested groups currently being expanded by GetGroupMembers.
+        /// </summary>
+        private List<string> _groupsInExpansion = new List<string>();
 
         /// <summary>
         /// Creates a new administration credentials with the specified credentials
@@ -507,14 +511,15 @@ namespace QuariTo.GoogleApps
 
                 foreach (UserEntry e in service.RetrieveAllUsers().Entries)
                 {
-                    // Users are deduplicated by login name alone, so the same login in two domains
-                    // is kept only for the first credential that lists it.
-                    if (!usersAdded.Contains(e.Login.UserName))
+                    // Users are deduplicated by login name and domain, so the same login in two
+                    // domains is kept once for each domain.
+                    string userKey = (e.Login.UserName + "@" + c.Domain).ToLower();
+                    if (!usersAdded.Contains(userKey))
                     {
                         // Each user keeps the credential and domain that found it, which later
                         // calls use to reach that user's domain.
                         returnList.Add(new GoogleAppsUser(e.Login.UserName, e.Name.GivenName, e.Name.FamilyName, c.Domain, c));
-                        usersAdded.Add(e.Login.UserName);
+                        usersAdded.Add(userKey);
                     }
                 }
             }
@@ -603,9 +608,21 @@ namespace QuariTo.GoogleApps
                         }
 
                         // Nested groups are expanded recursively. Users are not deduplicated, so a
-                        // user reached through two paths is listed twice, and a group that
-                        // contains itself directly or indirectly keeps recursing.
-                        returnList.AddRange(GetGroupMembers(new GoogleAppsGroup(memberGroup, memberDomain, group.Credentials)));
+                        // user reached through two paths is listed twice; a group already being
+                        // expanded on the current path is not expanded again.
+                        string groupKey = m.MemberId.ToLower();
+                        if (!_groupsInExpansion.Contains(groupKey))
+                        {
+                            _groupsInExpansion.Add(groupKey);
+                            try
+                            {
+                                returnList.AddRange(GetGroupMembers(new GoogleAppsGroup(memberGroup, memberDomain, group.Credentials)));
+                            }
+                            finally
+                            {
+                                _groupsInExpansion.Remove(groupKey);
+                            }
+                        }
                         break;
                 }
             }

@@ -138,6 +138,8 @@ namespace QuariTo.Office365
         ICredentials _credentials;
         IOffice365Proxy _proxy;
         Runspace _rs;
+        // Member ids of nested groups currently being expanded by GetGroupMembers.
+        List<string> _groupsInExpansion = new List<string>();
 
         /// <summary>
         /// Initializes a new instance of the Administration class
@@ -314,7 +316,19 @@ namespace QuariTo.Office365
                         {
                             if (objRec.Type == Office365ObjectTypeEnum.Group)
                             {
-                                list.AddRange(GetGroupMembers((Office365Group)objRec));
+                                // a group already being expanded on the current path is not expanded again
+                                if (!_groupsInExpansion.Contains(item))
+                                {
+                                    _groupsInExpansion.Add(item);
+                                    try
+                                    {
+                                        list.AddRange(GetGroupMembers((Office365Group)objRec));
+                                    }
+                                    finally
+                                    {
+                                        _groupsInExpansion.Remove(item);
+                                    }
+                                }
                             }
                             else
                             {

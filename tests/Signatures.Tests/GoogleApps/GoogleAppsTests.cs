@@ -46,6 +46,22 @@ namespace Signatures.Tests.GoogleApps
         }
 
         [Fact]
+        public void GetGroupMembers_ExpandsGroupsThatContainEachOther()
+        {
+            AppsService c = new AppsService("sig-c.example", "admin", "x");
+            c.CreateUser("cid", "Cid", "C", "p");
+            c.Groups.CreateGroup("left", "Left", "", "Anyone");
+            c.Groups.CreateGroup("right", "Right", "", "Anyone");
+            c.Groups.AddMemberToGroup("right@sig-c.example", "left");
+            c.Groups.AddMemberToGroup("left@sig-c.example", "right");
+            c.Groups.AddMemberToGroup("cid@sig-c.example", "right");
+
+            List<GoogleAppsUser> members = new Administration("sig-c.example", Admin, null).GetGroupMembers(new GoogleAppsGroup("left", "Left", "sig-c.example", Admin));
+
+            Assert.Equal(new[] { "cid@sig-c.example" }, members.Select(m => m.EmailAddress));
+        }
+
+        [Fact]
         public void GetProfile_ReadsTranslatedPathsAndLeavesMissingOnesEmpty()
         {
             Contact contact = new Contact();
