@@ -356,10 +356,13 @@ namespace QuariTo.Logger
                     builder.Append(trace.GetFrame(2).GetMethod().ReflectedType.Name);
                     builder.Append(".");
                     builder.Append(trace.GetFrame(2).GetMethod().Name + "()");
-                    builder.Append(" , ");
-                    builder.Append(trace.GetFrame(3).GetMethod().ReflectedType.Name);
-                    builder.Append(".");
-                    builder.Append(trace.GetFrame(3).GetMethod().Name + "()");
+                    if (trace.FrameCount > 3)
+                    {
+                        builder.Append(" , ");
+                        builder.Append(trace.GetFrame(3).GetMethod().ReflectedType.Name);
+                        builder.Append(".");
+                        builder.Append(trace.GetFrame(3).GetMethod().Name + "()");
+                    }
                 }
 
                 builder.AppendLine();
