@@ -54,9 +54,8 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter
                 using (IDataSession ds = (CommonData.CachedData as ESENTData).DataSession)
                 {
                     IDictionary<string,object> row = (CommonData.CachedData as ESENTData).GetTableRow(ds, "Language", (int) languageId);
-                    // When the language row or parameter set row is missing, only a warning is
-                    // logged and all fields stay zero. This gives zero thresholds, so every mail
-                    // is classed as Spam.
+                    // When the language row or parameter set row is missing, a warning is
+                    // logged and an exception is thrown, so the zero thresholds are not used.
                     if (row != null)
                     {
                         // The language row points to its parameter set through ParameterSetId.
@@ -83,11 +82,13 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter
                         else
                         {
                             Logger.Log.WarnFormat("PrameterSet not found! Parameters not loaded! languageId={0}",languageId);
+                            throw new InvalidOperationException(String.Format("ParameterSet not found for languageId={0}", languageId));
                         }
                     }
                     else
                     {
                         Logger.Log.WarnFormat("Language not found! Parameters not loaded! languageId={0}",languageId);
+                        throw new InvalidOperationException(String.Format("Language not found for languageId={0}", languageId));
                     }
                 }	
 			}
