@@ -76,9 +76,17 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Common
         }
         void Callback(IAsyncResult ar)
         {
-            // EndInvoke rethrows any exception from DoWork, in which case OnComplete is skipped
+            // EndInvoke rethrows any exception from DoWork; it is logged here, OnComplete is skipped
             // and Completed is never raised.
-            Invoker.EndInvoke(ar);
+            try
+            {
+                Invoker.EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                Logger.Log.InfoFormat("Command [{0}] failed: {1}", this.GetType().Name, ex);
+                return;
+            }
             OnComplete();
         }
         /// <summary>
