@@ -219,7 +219,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Storage
                     // The insert runs under the same lock as the update, so a parallel call cannot
                     // add a second row between the two.
                     updatedRows = (new BayesianDataSetTableAdapters.ResultTableAdapter())
-                        .Insert(languageId, DateTime.Now, messagesCounter, hamCounter, lowCounter, highCounter);
+                        .Insert(languageId, DateTime.Today, messagesCounter, hamCounter, lowCounter, highCounter);
                     if (updatedRows == 1) return true;
                 }
             }
