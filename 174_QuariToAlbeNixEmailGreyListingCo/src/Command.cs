@@ -62,8 +62,15 @@ namespace QuariTo.AlbeNix.Email.GreyListing.Commands
         private void Callback(IAsyncResult ar)
         {
             // EndInvoke must be called so the async call's resources are released; if DoWork
-            // threw, it is rethrown here and OnComplete is skipped.
-            Invoker.EndInvoke( ar );
+            // threw, it is rethrown here, logged, and OnComplete still runs.
+            try
+            {
+                Invoker.EndInvoke( ar );
+            }
+            catch (Exception ex)
+            {
+                Logger.Log.InfoFormat("Command [{0}] failed: {1}", GetType().Name, ex);
+            }
             OnComplete();
         }
 
