@@ -14,10 +14,12 @@ namespace QuariTo.AlbeNix.Email.Printing
 
         public bool Print(DataSet data, string reportFile, string printerName, int copies)
         {
-            ReportDocument document = this.PrepareReport(reportFile, data);
-            document.PrintOptions.PrinterName = printerName;
-            // Collation is off. A start and end page of 0 and 0 print every page.
-            document.PrintToPrinter(copies, false, 0, 0);
+            using (ReportDocument document = this.PrepareReport(reportFile, data))
+            {
+                document.PrintOptions.PrinterName = printerName;
+                // Collation is off. A start and end page of 0 and 0 print every page.
+                document.PrintToPrinter(copies, false, 0, 0);
+            }
             return true;
         }
 
@@ -29,8 +31,10 @@ namespace QuariTo.AlbeNix.Email.Printing
             {
                 return false;
             }
-            ReportDocument document = this.PrepareReport(reportFile, data);
-            return this.Export(document, CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, outputPath);
+            using (ReportDocument document = this.PrepareReport(reportFile, data))
+            {
+                return this.Export(document, CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, outputPath);
+            }
         }
 
         /// <summary>
