@@ -47,9 +47,15 @@ namespace QuariTo.AlbeNix.Email.Printing.Common
 		}
 		private void Callback(IAsyncResult ar)
 		{
-			// EndInvoke rethrows any exception from DoWork, so OnComplete is then skipped and
-			// Completed never fires.
-			Invoker.EndInvoke(ar);
+			// EndInvoke rethrows any exception from DoWork; it is caught here so OnComplete
+			// still runs and Completed fires.
+			try
+			{
+				Invoker.EndInvoke(ar);
+			}
+			catch(Exception)
+			{
+			}
 			OnComplete();
 		}
 		public virtual void ExecuteSync()
