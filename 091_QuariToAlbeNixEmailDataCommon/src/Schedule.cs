@@ -474,16 +474,16 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     break;
 
                             // Between and NotBetween are inclusive of both ends. If Date1 falls
-                            // after Date2 no day is inside the range, so Between never matches and
-                            // NotBetween always does.
+                            // after Date2, the range wraps over the year end when IgnoreYear is set
+                            // (20 Dec to 5 Jan); otherwise no day is inside it.
                             case DateOperatorEnum.Between:
-                                if ((now.CompareTo(d1) < 0) || (now.CompareTo(d2) > 0))
+                                if ((_ignoreYear && d1 > d2) ? ((now < d1) && (now > d2)) : ((now.CompareTo(d1) < 0) || (now.CompareTo(d2) > 0)))
                                     return false;
                                 else
                                     break;
 
                             case DateOperatorEnum.NotBetween:
-                                if ((now >= d1) && (now <= d2))
+                                if ((_ignoreYear && d1 > d2) ? ((now >= d1) || (now <= d2)) : ((now >= d1) && (now <= d2)))
                                     return false;
                                 else
                                     break;

@@ -71,7 +71,7 @@ namespace QuariTo.Utils.Scheduling
             // The time of day is kept here, so the range covers from midnight of the start day to
             // 23:59:59 of the end day.
             DateTime d = new DateTime((_ignoreYear) ? IgnoredYear : date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second);
-            return (d >= s && d <= e);
+            return (_ignoreYear && s > e) ? (d >= s || d <= e) : (d >= s && d <= e);
         }
     } //DateSchedule
 
