@@ -1365,58 +1365,49 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                     // read the instructions to be executed
                     List<ArchiverSProc> instructions = ArchiverSProc.LoadAllFromXml(xmlData);
 
-                    // A failing instruction is reported and rethrown, so the whole transaction is
-                    // rolled back and Failed is returned.
+                    // A failing instruction ends the loop: the whole transaction is rolled back,
+                    // the failure is reported once below and Failed is returned.
                     foreach (ArchiverSProc instruction in instructions)
                     {
-                        try
+                        SqlCommand cmd = null;
+                        if (PrepareSProcSqlCommand(conn, sqlTransaction, instruction.COMMAND, out cmd))
                         {
-                            SqlCommand cmd = null;
-                            if (PrepareSProcSqlCommand(conn, sqlTransaction, instruction.COMMAND, out cmd))
+                            cmd.ExecuteNonQuery();
+
+                            // and collect output
+                            List<ReturnParameters.Parameter> rpList = new List<ReturnParameters.Parameter>();
+
+                            foreach (SqlParameter par in cmd.Parameters)
                             {
-                                cmd.ExecuteNonQuery();
-
-                                // and collect output
-                                List<ReturnParameters.Parameter> rpList = new List<ReturnParameters.Parameter>();
-
-                                foreach (SqlParameter par in cmd.Parameters)
+                                if (par.Direction == ParameterDirection.Output)
                                 {
-                                    if (par.Direction == ParameterDirection.Output)
-                                    {
-                                        ReturnParameters.Parameter rp = new ReturnParameters.Parameter();
-                                        rp.name = par.ParameterName;
-                                        rp.length = par.Size;
-                                        // An output left as DBNull turns into an empty string
-                                        // here, and int.Parse on that value throws in the callers.
-                                        rp.VALUE = par.Value.ToString();
+                                    ReturnParameters.Parameter rp = new ReturnParameters.Parameter();
+                                    rp.name = par.ParameterName;
+                                    rp.length = par.Size;
+                                    // An output left as DBNull turns into an empty string
+                                    // here, and int.Parse on that value throws in the callers.
+                                    rp.VALUE = par.Value.ToString();
 
-                                        rpList.Add(rp);
-                                    }
-                                }
-
-                                ReturnParameters rpParams = new ReturnParameters();
-                                rpParams.sprocname = instruction.COMMAND.name;
-                                rpParams.date = DateTime.Now;
-                                rpParams.PARAMETER = rpList.ToArray();
-
-                                // The first instruction's output becomes the root document, and
-                                // the output of each later instruction is appended under that root
-                                // as a child.
-                                if (xmlOutput == null)
-                                {
-                                    xmlOutput = Utils.XMLExImp.ToDocument(typeof(ReturnParameters), rpParams);
-                                }
-                                else
-                                {
-                                    xmlOutput.DocumentElement.AppendChild(xmlOutput.ImportNode(Utils.XMLExImp.ToNode(typeof(ReturnParameters), rpParams), true));
+                                    rpList.Add(rp);
                                 }
                             }
-                        }
-                        catch (Exception ex)
-                        {
-                            ErrorReporting.Report(ErrorCodeEnum.FAILEDTOUPDATEDATASTORAGE, ex);
-                            result = DataStorageResult.Failed;
-                            throw;
+
+                            ReturnParameters rpParams = new ReturnParameters();
+                            rpParams.sprocname = instruction.COMMAND.name;
+                            rpParams.date = DateTime.Now;
+                            rpParams.PARAMETER = rpList.ToArray();
+
+                            // The first instruction's output becomes the root document, and
+                            // the output of each later instruction is appended under that root
+                            // as a child.
+                            if (xmlOutput == null)
+                            {
+                                xmlOutput = Utils.XMLExImp.ToDocument(typeof(ReturnParameters), rpParams);
+                            }
+                            else
+                            {
+                                xmlOutput.DocumentElement.AppendChild(xmlOutput.ImportNode(Utils.XMLExImp.ToNode(typeof(ReturnParameters), rpParams), true));
+                            }
                         }
 
                     }

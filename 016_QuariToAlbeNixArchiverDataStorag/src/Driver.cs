@@ -1530,8 +1530,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
         private DataStorageResult StoreDataSProc(string connectionString, XmlDocument xmlData, out XmlDocument xmlOutput)
         {
             xmlOutput = null;
-            // Per-command failures are reported and rethrown, so the whole transaction is rolled
-            // back and ERROR is returned.
+            // A failing command ends the loop: the whole transaction is rolled back, the failure
+            // is reported once below and ERROR is returned.
             var result = DataStorageResult.UNKNOWN_ERROR;
 
             var sqlConn = new SqlConnection(GetDBConnectionString(connectionString));
@@ -1581,12 +1581,6 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                                 else
                                     xmlOutput.DocumentElement.AppendChild(xmlOutput.ImportNode(XMLExImp.ToNode(typeof(ReturnParameters), labOutputParameters), true));
                             }
-                        }
-                        catch (Exception ex)
-                        {
-                            ErrorReporting.Report(ErrorCodeEnum.Driver_GeneralError, ex);
-                            result = DataStorageResult.ERROR;
-                            throw;
                         }
                         finally
                         {

@@ -1212,7 +1212,6 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             errorMessage = string.Empty;
             bool res = true;
             MySQL.MySqlConnection connection = null;
-            MySQL.MySqlConnection cnn1 = null;
             MySQL.MySqlCommand cmd = null;
             try
             {
@@ -1300,13 +1299,6 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             {
                 if (cmd != null)
                     cmd.Dispose();
-
-                if (cnn1 != null)
-                {
-                    if (cnn1.State == ConnectionState.Open)
-                        cnn1.Close();
-                    cnn1.Dispose();
-                }
             }
         }
 

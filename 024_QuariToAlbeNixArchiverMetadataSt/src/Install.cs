@@ -376,56 +376,48 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
             // Convert each resource to an xml node and load it into a list
             foreach (SqlResScript sqlRes in sqlResources)
             {
-                // Each script has its own try block. A failed conversion is passed on to the
-                // caller, so the install package is never built with a script missing.
+                // A script that fails to convert throws to the caller, so the install package is
+                // never built with a script missing.
+                // Each script starts with fixed defaults. Only the name, the body and the type
+                // come from the resource.
+                MetadataStorageScript script = new MetadataStorageScript();
+                // Script bodies are stored as they are, without any value encoding.
+                script.encoding = XmlValueEncodingTypeEnum.Normal;
+                script.objectname = sqlRes.ObjectName;
+                // Zero is written for every script; no per-script choice is made here.
+                script.replace = 0;
+                script.SCRIPT = sqlRes.ObjectBody;
+                // NA is the fallback type, and it stays in place whenever the resource type
+                // string does not name an enum member.
+                script.type = XmlScriptObjectTypeEnum.NA;
+
+                // Try to set the database object type, use default if fails
                 try
                 {
-                    // Each script starts with fixed defaults. Only the name, the body and the type
-                    // come from the resource.
-                    MetadataStorageScript script = new MetadataStorageScript();
-                    // Script bodies are stored as they are, without any value encoding.
-                    script.encoding = XmlValueEncodingTypeEnum.Normal;
-                    script.objectname = sqlRes.ObjectName;
-                    // Zero is written for every script; no per-script choice is made here.
-                    script.replace = 0;
-                    script.SCRIPT = sqlRes.ObjectBody;
-                    // NA is the fallback type, and it stays in place whenever the resource type
-                    // string does not name an enum member.
-                    script.type = XmlScriptObjectTypeEnum.NA;
-
-                    // Try to set the database object type, use default if fails
-                    try
-                    {
-                        // The parse ignores case, so "Table", "table" and "TABLE" all map to the
-                        // same member. Any failure is swallowed and the type stays NA.
-                        script.type = (XmlScriptObjectTypeEnum)System.Enum.Parse(
-                            typeof(XmlScriptObjectTypeEnum), sqlRes.ObjectType, true);
-                    }
-                    catch
-                    {
-                    }
-
-                    // Try to add to load xml
-                    if (loadData == null)
-                    {
-                        // The first script that converts becomes the root document. Every later
-                        // node is appended under its DocumentElement.
-                        loadData = XMLExImp.ToDocument(typeof(MetadataStorageScript), script);
-                    }
-                    else
-                    {
-                        // The node comes from a separate document, so it has to be imported before
-                        // AppendChild; appending it directly throws. The deep import (true) copies
-                        // the whole script subtree, body included.
-                        loadData.DocumentElement.AppendChild(
-                            loadData.ImportNode(
-                                XMLExImp.ToNode(typeof(MetadataStorageScript), script), true));
-                    }
+                    // The parse ignores case, so "Table", "table" and "TABLE" all map to the
+                    // same member. Any failure is swallowed and the type stays NA.
+                    script.type = (XmlScriptObjectTypeEnum)System.Enum.Parse(
+                        typeof(XmlScriptObjectTypeEnum), sqlRes.ObjectType, true);
                 }
                 catch
                 {
-                    // Pass the failure on to the caller
-                    throw;
+                }
+
+                // Try to add to load xml
+                if (loadData == null)
+                {
+                    // The first script that converts becomes the root document. Every later
+                    // node is appended under its DocumentElement.
+                    loadData = XMLExImp.ToDocument(typeof(MetadataStorageScript), script);
+                }
+                else
+                {
+                    // The node comes from a separate document, so it has to be imported before
+                    // AppendChild; appending it directly throws. The deep import (true) copies
+                    // the whole script subtree, body included.
+                    loadData.DocumentElement.AppendChild(
+                        loadData.ImportNode(
+                            XMLExImp.ToNode(typeof(MetadataStorageScript), script), true));
                 }
             }
 

@@ -390,22 +390,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             // A fill without a parent node always adds a new root, so the old tree is cleared
             // first to avoid two roots.
             this.treeviewItems.Items.Clear();
-            if (string.IsNullOrEmpty(txtServer.Text))
-            {
-                FillADList(null, null);
-            }
-            else
-            {
-                try
-                {
-                    Computer computer = new QuariTo.AlbeNix.Email.Data.Common.Computer((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Settings.Default.ProductTypeName), txtServer.Text, 0);
-                    FillADList(new QuariTo.ActiveDirectory.LdapObject(ActiveDirectoryAccess.GetNamingContext(computer), _credentials), null);
-                }
-                catch (System.Exception ex)
-                {
-                    MessageBox.Show(this, ResourceUtils.GetString("FRMBROWSEFORADROOT_ERR_READADNODE", ex.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-            }
+            // Without a root, FillADList reads the entered server (or the local domain) itself and
+            // shows an error that stops it.
+            FillADList(null, null);
         }
 
         /// <summary>

@@ -168,7 +168,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       sepFilter.Visible               = (((IFilter)ItemDataList.Object).PredefinedType == PredefinedFilterTypeEnum.whitelist || ((IFilter)ItemDataList.Object).PredefinedType == PredefinedFilterTypeEnum.blacklist);
       toolComboFilter.Visible      = sepFilter.Visible;
 
-      colScope.Visible              = (((IFilter)ItemDataList.Object).PredefinedType == PredefinedFilterTypeEnum.whitelist || ((IFilter)ItemDataList.Object).PredefinedType == PredefinedFilterTypeEnum.blacklist);
+      colScope.Visible              = sepFilter.Visible;
       // Importing from sent items is offered only when that component is installed on the target
       // computer.
       toolImportSentItems.Visible   = ProductInformation.AlbeNixComponentInstalled(Installation.Computer, AlbeNixComponentEnum.AlbeNixSent);

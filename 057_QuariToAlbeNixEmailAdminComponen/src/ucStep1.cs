@@ -97,10 +97,24 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 		{
 			try
 			{
+				// Neither radio button is checked by default, so the user must pick one; with
+				// ShowMessages false the check fails silently, letting the wizard probe validity
+				// without a dialog.
+				if (!radioUser.Checked && !radioAdmin.Checked)
+				{
+					if (ShowMessages) System.Windows.Forms.MessageBox.Show
+							  ( this.FindForm()
+							  , QuariTo.AlbeNix.Email.Resources.ResourceUtils.GetString("PP4_REPORTJOBS_WIZARD_STEP1_VALIDATION_NOTYPESELECTED")
+							  , QuariTo.AlbeNix.Email.Resources.ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION")
+							  , System.Windows.Forms.MessageBoxButtons.OK
+							  , System.Windows.Forms.MessageBoxIcon.Information
+							  );		
+					return false;
+				}
 				// The report object is created only on the first pass; if the user goes back and
 				// forward again, the existing object and any later-step edits are kept, and only
 				// its Type is refreshed from the radio buttons below.
-				if (this.ItemDataList.Object == null && (radioUser.Checked || radioAdmin.Checked))
+				if (this.ItemDataList.Object == null)
 				{
 					this.ItemDataList.Object = new QuariTo.AlbeNix.Email.Data.Common.TableFolderReport.FolderReport
 						( this.Installation
@@ -133,25 +147,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						, new QuariTo.AlbeNix.Email.Data.Common.UserModification(this.Installation.User, System.DateTime.Now) // UserCreated
 						, new QuariTo.AlbeNix.Email.Data.Common.UserModification(this.Installation.User, System.DateTime.Now));// UserModified
 				}
-				if (this.ItemDataList.Object != null) (this.ItemDataList.Object as QuariTo.AlbeNix.Email.Data.Common.IFolderReport).Type = radioUser.Checked ? QuariTo.AlbeNix.Email.Data.Common.FolderReportTypeEnum.User : QuariTo.AlbeNix.Email.Data.Common.FolderReportTypeEnum.Admin;
-				// Neither radio button is checked by default, so the user must pick one; with
-				// ShowMessages false the check fails silently, letting the wizard probe validity
-				// without a dialog.
-				if (!radioUser.Checked && !radioAdmin.Checked)
-				{
-					if (ShowMessages) System.Windows.Forms.MessageBox.Show
-							  ( this.FindForm()
-							  , QuariTo.AlbeNix.Email.Resources.ResourceUtils.GetString("PP4_REPORTJOBS_WIZARD_STEP1_VALIDATION_NOTYPESELECTED")
-							  , QuariTo.AlbeNix.Email.Resources.ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION")
-							  , System.Windows.Forms.MessageBoxButtons.OK
-							  , System.Windows.Forms.MessageBoxIcon.Information
-							  );		
-					return false;
-				}
-				else
-				{
-					return true;
-				}
+				(this.ItemDataList.Object as QuariTo.AlbeNix.Email.Data.Common.IFolderReport).Type = radioUser.Checked ? QuariTo.AlbeNix.Email.Data.Common.FolderReportTypeEnum.User : QuariTo.AlbeNix.Email.Data.Common.FolderReportTypeEnum.Admin;
+				return true;
 			}
 			catch (System.Exception exc)
 			{

@@ -43,13 +43,13 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.SpamCharacteristics
             // triggered.
             if (parameters.Count == 1)
             {
-                DateTime sent = mp.DateSent;
+                DateTime sent = mp.DateSent.Add(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now));
+                int hours = Convert.ToInt32(parameters[0].Value);
                 // Adds the local UTC offset for the current moment to DateSent, then the hour
                 // limit; triggers when that is still before now. Example: offset +2, limit 3, sent
                 // 08:00 gives 13:00, so it triggers at 13:01 local. It also triggers when the offset
                 // DateSent minus the limit is still after now.
-                if (sent.Add(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now)).AddHours(Convert.ToInt32(parameters[0].Value)) < DateTime.Now
-                    || sent.Add(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now)).AddHours(-Convert.ToInt32(parameters[0].Value)) > DateTime.Now)
+                if (sent.AddHours(hours) < DateTime.Now || sent.AddHours(-hours) > DateTime.Now)
                 {
                     triggered = true;
                 }

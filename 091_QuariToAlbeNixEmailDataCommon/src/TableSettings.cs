@@ -63,13 +63,12 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             if (setting == null)
             {
                 AddRow(newSetting);
-                setting = GetSettingByName(name);
             }
             else
             {
                 UpdateRow(setting.Id, newSetting);
-                setting = GetSettingByName(name);
             }
+            setting = GetSettingByName(name);
 
             return setting;
         }

@@ -12,9 +12,8 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
 {
 	public class SpamCharComponent : IDisposable
 	{
-		private static Dictionary<string, SpamChar> _components;
-		private static Dictionary<string, string> _componentNames;
-		private static readonly object _cacheInitLock = new object();
+		private static Dictionary<string, SpamChar> _components = new Dictionary<string, SpamChar>();
+		private static Dictionary<string, string> _componentNames = new Dictionary<string, string>();
 		private Log _log;
 		private IDataSessionManager _dsm;
 		private IInstallation _installation;
@@ -26,14 +25,6 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
 			_dsm = dsm;
 			_installation = installation;
 			_pdi = pdi;
-
-			lock (_cacheInitLock)
-			{
-				if (_components == null)
-					_components = new Dictionary<string, SpamChar>();
-				if (_componentNames == null)
-					_componentNames = new Dictionary<string, string>();
-			}
 		}
 
 		/// <summary>

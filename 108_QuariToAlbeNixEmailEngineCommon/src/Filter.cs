@@ -981,14 +981,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
         else
         {
           ret = new FilterExpression(data, type, caseSens);
-          // A failed Add is ignored and the new instance is still returned.
-          try
-          {
-            _filterExpressions.Add(hash, ret);
-          }
-          catch
-          {
-          }
+          _filterExpressions.Add(hash, ret);
         }
       }
 
@@ -1012,14 +1005,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
         else
         {
           ret = new IpAddressMask(type, ip1, ip2);
-          // A failed Add is ignored and the newly built mask is still returned.
-          try
-          {
-            _ipAddressMasks.Add(hash, ret);
-          }
-          catch
-          {
-          }
+          _ipAddressMasks.Add(hash, ret);
         }
       }
 

@@ -584,21 +584,12 @@ namespace QuariTo.AlbeNix.Email.Engine
 				}
 				if (String.IsNullOrEmpty(result))
 				{
-					// Get the zipped file contents to be checked through a temporary file
-					string contentTempFile = Path.Combine(ProductInformation.GetPath(_installation.Computer.ProductType, AlbeNixPathEnum.AlbeNix), String.Format("{0}_{1}", Guid.NewGuid(), Path.GetFileName(fileName)));
-					try
+					// Get the zipped file contents to be checked
+					using (StreamReader streamReader = new StreamReader(stm, true))
 					{
-						stm.SaveToFile(contentTempFile);
-						using (StreamReader streamReader = new StreamReader(contentTempFile, true))
-						{
-							char[] buffer = new char[maxBufferSize];
-							int offSet = streamReader.Read(buffer, 0, buffer.Length);
-							result = new string(buffer, 0, offSet);
-						}
-					}
-					finally
-					{
-						File.Delete(contentTempFile);
+						char[] buffer = new char[maxBufferSize];
+						int offSet = streamReader.Read(buffer, 0, buffer.Length);
+						result = new string(buffer, 0, offSet);
 					}
 				}
 			}

@@ -398,21 +398,21 @@ namespace QuariTo.AlbeNix.Email.Events
 					// This uses the same inverted key and 1 ms de-duplication as Init, so added
 					// events interleave correctly with loaded ones.
 					DateTime key = DateTime.MaxValue.Subtract(new TimeSpan(date.Ticks));
-					while (_events[installationId].ContainsKey(key))
+					while (list.ContainsKey(key))
 					{
 						//guarantee that the key is unique
 						key = key.AddMilliseconds(1d);
 					}
-					_events[installationId].Add(key, e);
+					list.Add(key, e);
 					// _lastChanged is updated only here. A reload does not update it.
 					_lastChanged = DateTime.Now;
 					try
 					{
 						// After each add, the oldest entries (at the end) are removed until the
 						// list is back within MaxEventEntries.
-						while (_events[installationId].Count > MaxEventEntries)
+						while (list.Count > MaxEventEntries)
 						{
-							_events[installationId].RemoveAt(_events[installationId].Count - 1);
+							list.RemoveAt(list.Count - 1);
 						}
 					}
 					catch

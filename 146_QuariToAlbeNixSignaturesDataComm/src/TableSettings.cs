@@ -177,13 +177,12 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
             if (curSetting == null)
             {
                 AddRow(row);
-                curSetting = GetSettingByName(name);
             }
             else
             {
                 UpdateRow(curSetting.Id, row);
-                curSetting = GetSettingByName(name);
             }
+            curSetting = GetSettingByName(name);
 
             return curSetting;
         }

@@ -102,7 +102,7 @@ namespace Email.Tests.Admin
                 RuleWizard.Field<RadioButton>(form, "radioMonthsThe").Checked = true;
                 // the day list starts with Monday
                 RuleWizard.Field<Xceed.Editors.WinComboBox>(form, "comboMonthsDayName").SelectedIndex = 0;
-                typeof(R.frmAutoGen).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                DialogAnswer.Click(form, "btnOK_Click");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
             using (TableSqlReport reports = new TableSqlReport(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
