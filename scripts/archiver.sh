@@ -51,9 +51,9 @@ if ! listening "$ldapport"; then
   ldap="$data/ldap"; rm -rf "$ldap"; mkdir -p "$ldap/db"
   metadata=$(csharp -r:"$bin/QuariTo.dll" -e "print(QuariTo.Utils.RijndaelEncryptor.EncryptString(\"server=127.0.0.1;database=albenix_archiver;uid=albenix;password=albenix;Allow User Variables=True;\", QuariTo.AlbeNix.Archiver.Constants.ConnectionStringPassword));")
   sed "s#@BASEDN@#$basedn#g; s#@HOST@#$host#g; s#@PORT@#$port#g; s#@QUEUEHOST@#127.0.0.1#g; s#@METADATA@#$metadata#g" \
-    033_QuariToAlbeNixArchiver/ldap/archiver.ldif > "$ldap/data.ldif"
+    AlbeNix.Archiver.Service/ldap/archiver.ldif > "$ldap/data.ldif"
   printf 'include /etc/ldap/schema/core.schema\ninclude %s\nmodulepath /usr/lib/ldap\nmoduleload back_mdb\ndatabase mdb\nsuffix "%s"\nrootdn "cn=admin,%s"\nrootpw secret\ndirectory %s\n' \
-    "$root/033_QuariToAlbeNixArchiver/ldap/res-ppa.schema" "$basedn" "$basedn" "$ldap/db" > "$ldap/slapd.conf"
+    "$root/AlbeNix.Archiver.Service/ldap/res-ppa.schema" "$basedn" "$basedn" "$ldap/db" > "$ldap/slapd.conf"
   /usr/sbin/slapadd -f "$ldap/slapd.conf" -l "$ldap/data.ldif" 2>/dev/null
   /usr/sbin/slapd -f "$ldap/slapd.conf" -h "ldap://127.0.0.1:$ldapport/" </dev/null >/dev/null 2>&1
   wait_for "$ldapport"

@@ -11,7 +11,7 @@ bin="$root/bin"
 data="${ALBENIX_SIGNATURES_DATA:-$HOME/.albenix/signatures}"
 mkdir -p "$data"/{Data,Logs,Temp}
 cp "$bin/QuariTo.DataManager.exe" "$bin/AlbeNix.Signatures.DataManager.exe"
-cp "$root/163_QuariToDataManager/Signatures/QuariTo.DataManager.exe.config" "$bin/AlbeNix.Signatures.DataManager.exe.config"
+cp "$root/QuariTo.DataManager/Signatures/QuariTo.DataManager.exe.config" "$bin/AlbeNix.Signatures.DataManager.exe.config"
 code="var t = QuariTo.Common.ProductTypeEnum.Signatures;"
 for kv in InstallPath=$bin ProcessorPath=$bin ToolsPath=$bin HelpPath=$bin DataPath=$data/Data LogPath=$data/Logs TempPath=$data/Temp; do
   code="$code QuariTo.Registry.RegistryAccess.SetLMValue(t, \"${kv%%=*}\", @\"${kv#*=}\");"

@@ -18,7 +18,7 @@ namespace Email.Tests.Web
         public ChallengeResponseTests()
         {
             RegistryAccess.SetLMValue(ProductTypeEnum.Officer, "InstallPath", AppDomain.CurrentDomain.BaseDirectory);
-            _site = new Site(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "089_QuariToAlbeNixEmailChallengeResp"));
+            _site = new Site(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "QuariTo.AlbeNix.Email.ChallengeResponse"));
         }
 
         public void Dispose()

@@ -32,7 +32,7 @@ namespace Email.Tests.Web
 
         public WebManagerTests()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory, root = Path.Combine(bin, "..", "133_QuariToAlbeNixEmailWebManager");
+            string bin = AppDomain.CurrentDomain.BaseDirectory, root = Path.Combine(bin, "..", "QuariTo.AlbeNix.Email.WebManager");
             foreach (string file in Directory.GetFiles(root, "*", SearchOption.AllDirectories))
             {
                 string relative = file.Substring(root.Length + 1);

@@ -62,7 +62,7 @@ namespace Signatures.Tests.Admin
 
             // the Signatures DataManager's console start with its files here, one pipe, only the registry remoted
             XmlDocument doc = new XmlDocument();
-            doc.Load(Path.Combine(bin, "..", "163_QuariToDataManager", "Signatures", "QuariTo.DataManager.exe.config"));
+            doc.Load(Path.Combine(bin, "..", "QuariTo.DataManager", "Signatures", "QuariTo.DataManager.exe.config"));
             Action<string, string> set = (name, value) => doc.SelectSingleNode("//setting[@name='" + name + "']/value").InnerXml = value;
             Func<string[], string> list = items => "<ArrayOfString>" + string.Concat(items.Select(i => "<string>" + i + "</string>")) + "</ArrayOfString>";
             set("NumberOfPipeManagers", "1");
