@@ -99,7 +99,7 @@ namespace SetMsiProperty
 				}
 
 				// Create the record to fill in the query parameters
-				record = MsiCreateRecord( (uint) 2 );
+				record = MsiCreateRecord( 2 );
 				if (database == IntPtr.Zero)
 				{
 					throw new MsiInstallationSupportException(string.Format(CultureInfo.InvariantCulture, "MsiCreateRecord failed to return a valid record handle."));
@@ -192,7 +192,7 @@ namespace SetMsiProperty
 				}
 
 				// Create the record to fill in the query parameters
-				record = MsiCreateRecord( (uint) 2 );
+				record = MsiCreateRecord( 2 );
 				if (database == IntPtr.Zero)
 				{
 					throw new MsiInstallationSupportException(string.Format(CultureInfo.InvariantCulture, "MsiCreateRecord failed to return a valid record handle."));
