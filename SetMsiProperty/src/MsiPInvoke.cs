@@ -85,10 +85,9 @@ namespace SetMsiProperty
 			IntPtr record = IntPtr.Zero;
 			IntPtr view = IntPtr.Zero;
 
-			int MSI_OPEN_MODE=MSIDBOPEN_DIRECT;
 			// The API takes a string pointer here, but predefined persistence modes are passed as
 			// small integers in its place. Here 2 selects direct read/write mode.
-			IntPtr ptrMSI_OPEN_MODE = new IntPtr(MSI_OPEN_MODE);
+			IntPtr ptrMSI_OPEN_MODE = new IntPtr(MSIDBOPEN_DIRECT);
 			try
 			{
 				// Open the db
@@ -180,8 +179,7 @@ namespace SetMsiProperty
 			IntPtr record = IntPtr.Zero;
 			IntPtr view = IntPtr.Zero;
 
-			int MSI_OPEN_MODE=MSIDBOPEN_DIRECT;
-			IntPtr ptrMSI_OPEN_MODE = new IntPtr(MSI_OPEN_MODE);
+			IntPtr ptrMSI_OPEN_MODE = new IntPtr(MSIDBOPEN_DIRECT);
 			try
 			{
 				// Open the db
