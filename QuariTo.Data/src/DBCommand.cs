@@ -384,7 +384,7 @@ namespace QuariTo.Data
 
           case JET_coltyp.LongText:
           case JET_coltyp.Text:
-            value = Api.RetrieveColumnAsString(dt.Session.Id, dt.Id, colInfo.Columnid, ((Int32)colInfo.Cp == 1200) ? Encoding.Unicode : Encoding.ASCII);
+            value = Api.RetrieveColumnAsString(dt.Session.Id, dt.Id, colInfo.Columnid, (colInfo.Cp == JET_CP.Unicode) ? Encoding.Unicode : Encoding.ASCII);
             break;
 
           case JET_coltyp.Short:
@@ -441,7 +441,7 @@ namespace QuariTo.Data
 
           case JET_coltyp.LongText:
           case JET_coltyp.Text:
-            Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, (String)val, ((Int32)colInfo.Cp == 1200) ? Encoding.Unicode : Encoding.ASCII);
+            Api.SetColumn(dt.Session.Id, dt.Id, colInfo.Columnid, (String)val, (colInfo.Cp == JET_CP.Unicode) ? Encoding.Unicode : Encoding.ASCII);
             break;
 
           case JET_coltyp.Short:
