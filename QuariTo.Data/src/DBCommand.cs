@@ -108,10 +108,10 @@ namespace QuariTo.Data
               break;
 
             case DBCommandTypeEnum.Defragment:
-              int toComplete = 100;
-              int actualComplete=-1;
-              Api.JetDefragment(session.Id, session.DbId, tableName, ref toComplete, ref actualComplete, DefragGrbit.BatchStart);
-              obj = toComplete;
+              int numPasses = 100;
+              int numSeconds=-1;
+              Api.JetDefragment(session.Id, session.DbId, tableName, ref numPasses, ref numSeconds, DefragGrbit.BatchStart);
+              obj = numPasses;
               break;
 
             case DBCommandTypeEnum.GetByRowNo:
