@@ -326,7 +326,7 @@ namespace QuariTo.Data
                         // The autoincrement value is assigned when the insert is prepared, so it
                         // is read from the copy buffer before Save. Unlike Update, null entries
                         // are skipped here, so those columns keep their defaults.
-                        if ((int)(colInfo.Grbit & ColumndefGrbit.ColumnAutoincrement) > 0) retval = Api.RetrieveColumnAsInt32(dt.Session.Id, dt.Id, colInfo.Columnid, RetrieveColumnGrbit.RetrieveCopy);
+                        if ((colInfo.Grbit & ColumndefGrbit.ColumnAutoincrement) > 0) retval = Api.RetrieveColumnAsInt32(dt.Session.Id, dt.Id, colInfo.Columnid, RetrieveColumnGrbit.RetrieveCopy);
                         if (newRow.ContainsKey(colInfo.Name) && newRow[colInfo.Name] != null)
                             SetRecordField(dt, colInfo, newRow[colInfo.Name]);
 

@@ -15,7 +15,7 @@ namespace QuariTo.Data
 		public DataSession(IDataSessionManager dsm, string fileName)
 		{
 			_dsm = dsm;
-			_session = new Microsoft.Isam.Esent.Interop.Session((JET_INSTANCE) _dsm.Instance);
+			_session = new Microsoft.Isam.Esent.Interop.Session(_dsm.Instance);
 			Microsoft.Isam.Esent.Interop.Api.JetAttachDatabase(_session, fileName, AttachDatabaseGrbit.None);
 			Microsoft.Isam.Esent.Interop.Api.JetOpenDatabase(_session, fileName, null, out _dbId, OpenDatabaseGrbit.None);
 		}
