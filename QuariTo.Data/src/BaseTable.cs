@@ -202,7 +202,7 @@ namespace QuariTo.Data
 			{
 				DBCommand command = new DBCommand(DBCommandTypeEnum.Defragment, _tableName);
 				RequestObject request = new RequestObject("DBCommand", command);
-                HandleRequest((byte[]) request.Serialize());
+                HandleRequest(request.Serialize());
 			}
 		}
 
@@ -414,7 +414,6 @@ namespace QuariTo.Data
 			if (_mode == TableModeEnum.Local)
 			{
 				DBCommandLocal command = new DBCommandLocal(DBCommandTypeEnum.GetByIndex, _tableName, indexName, indexes, false);
-				RequestObject request = new RequestObject("DBCommand", command);
 				return (List<Dictionary<string, object>>) command.Request(_dsm);
 			}
 			else
