@@ -54,11 +54,11 @@ namespace QuariTo.DataManager
                     LastAction = DateTime.Now;
 
                     // block until a read has been initiated
-                    Byte[] writeBuffer = PipeConnection.ReadBytes();
+                    Byte[] request = PipeConnection.ReadBytes();
                     LastAction = DateTime.Now;
 
                     // service the request and talk back to the client
-                    PipeConnection.WriteBytes(DataManager.PipeManagers[_pipeManagerNumber].HandleRequest(this, writeBuffer));
+                    PipeConnection.WriteBytes(DataManager.PipeManagers[_pipeManagerNumber].HandleRequest(this, request));
                     LastAction = DateTime.Now;
 
                     // "go back to sleep" until another client wants to connect
