@@ -397,7 +397,7 @@ namespace QuariTo.DataManager
 
                 _ipcService = new IpcService(DataManager.Log);
                 RemotingServices.Marshal(_ipcService, typeof(IpcService).FullName);
-                _ipcService.Request += new IpcServiceEventHandler(ips_Request);
+                _ipcService.Request += new IpcServiceEventHandler(ipcService_Request);
             }
             catch (Exception ex)
             {
@@ -406,7 +406,7 @@ namespace QuariTo.DataManager
         }
 
 
-        void ips_Request(object sender, IpcServiceEventArgs e)
+        void ipcService_Request(object sender, IpcServiceEventArgs e)
         {
             e.Request = HandleRequest(sender, e.Request);
         }
