@@ -240,7 +240,7 @@ namespace AlbeNix.Archiver.Audit
 
                 // Item rows are only attempted when the lowest bit of the store result is set.
                 // Otherwise the audit entry is taken as not written and nothing else is done.
-                if (((int)storeResult & 1) != 0)
+                if (((int)storeResult & (int)MetaStorageResult.Success) != 0)
                 {
                     if (logChildren == true)
                     {
