@@ -668,7 +668,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             // Setup scripts are returned only in Normal mode, and only when the registry flag is
             // 1, which is also the value used when the flag is missing.
             if (loadMode == ComponentLoadMode.Normal &&
-                (Utils.RegistryAccess.GetPPAInt(Constants.regRunSQLScriptsOnStartup, (int)1)) == (int)1)
+                (Utils.RegistryAccess.GetPPAInt(Constants.regRunSQLScriptsOnStartup, 1)) == 1)
             {
                 xmlLoadData = Install.GetXmlLoadData();
             }
@@ -1229,7 +1229,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                 instruction.COMMAND.VARIABLE[3].VALUE = "0";
 
                 XmlDocument xmlData = null;
-                if (((int)this.Store(connectionString, Utils.XMLExImp.ToDocument(typeof(ArchiverSProc), instruction), out xmlData) & (int)DataStorageResult.Succeeded) == (int)0)
+                if (((int)this.Store(connectionString, Utils.XMLExImp.ToDocument(typeof(ArchiverSProc), instruction), out xmlData) & (int)DataStorageResult.Succeeded) == 0)
                 {
                     throw new Exception(string.Format("Failed to run {0}", instruction.COMMAND.name));
                 }
