@@ -138,7 +138,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
                   iMetadataStorageScript.objectname = iResScript.ObjectName;
                   // A replace value of 0 marks the script as not to be replaced on install.
                   // Objects that already exist in the database are meant to be left as they are.
-                  iMetadataStorageScript.replace = (int)0;                     //Do not replace on install
+                  iMetadataStorageScript.replace = 0;                     //Do not replace on install
                   iMetadataStorageScript.SCRIPT = iResScript.ObjectBody;
                   // DEFAULT is assigned first so the script still has a type when the parse below
                   // fails.
