@@ -104,7 +104,7 @@ namespace QuariTo.AlbeNix.Archiver.XML
         /// <returns></returns>
         public override string ToString()
         {
-            XmlDocument xmldoc = XMLExImp.ToDocument(typeof(AuditDetails), (object)this);
+            XmlDocument xmldoc = XMLExImp.ToDocument(typeof(AuditDetails), this);
             return xmldoc.OuterXml;
         }
         #endregion constructors
