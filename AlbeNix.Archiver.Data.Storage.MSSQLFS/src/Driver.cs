@@ -691,8 +691,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
         {
             string dataFolder = CreateDataFolderPath(connectionString, contentid, encryptionId);
             string fileName = string.Format("{0}-{1}.dat", contentid, encryptionId);
-            string filePath = Path.Combine(dataFolder, fileName);
-            return filePath;
+            return Path.Combine(dataFolder, fileName);
         }
 
         public bool Query(string connectionString, XmlDocument xmlData, out DataSet ds)
@@ -854,8 +853,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
         {
             string dataFolder = CreateDataFolderPath(connectionString, contentId, encryptionId);
             string fileName = string.Format("{0}-{1}.dat", contentId, encryptionId);
-            string filePath = Path.Combine(dataFolder, fileName);
-            return filePath;
+            return Path.Combine(dataFolder, fileName);
         }
 
 
