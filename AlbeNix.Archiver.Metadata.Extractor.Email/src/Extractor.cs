@@ -65,9 +65,8 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
         {
             get
             {
-                System.Reflection.Assembly assemblyCSV = System.Reflection.Assembly.GetExecutingAssembly();
-                System.Version myVersion = assemblyCSV.GetName().Version;
-                return myVersion;
+                System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
+                return assembly.GetName().Version;
             }
         }
 
@@ -1328,9 +1327,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
             objNewArchiverData.doNotStoreOriginalData = false;
             objNewArchiverData.type = objArchiverData.type;
             objNewArchiverData.userGuid = objArchiverData.userGuid;
-            XmlDocument xmlDocNewItem = XMLExImp.ToDocument(typeof(ArchiverData), objNewArchiverData);
-
-            return xmlDocNewItem;
+            return XMLExImp.ToDocument(typeof(ArchiverData), objNewArchiverData);
         }
 
         /// <summary>
