@@ -58,8 +58,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
 		{
 			get
 			{
-				Version version = Assembly.GetExecutingAssembly().GetName().Version;
-				return version;
+				return Assembly.GetExecutingAssembly().GetName().Version;
 			}
 		}
 

@@ -49,8 +49,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
       {
       get
         {
-        Version me = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-        return me;
+        return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
         }
       }
 

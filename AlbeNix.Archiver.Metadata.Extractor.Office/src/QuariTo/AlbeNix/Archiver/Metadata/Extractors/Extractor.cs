@@ -80,8 +80,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
       {
          get
          {
-            Version cVersion = Assembly.GetExecutingAssembly().GetName().Version;
-            return cVersion;
+            return Assembly.GetExecutingAssembly().GetName().Version;
          }
       }
 
