@@ -75,8 +75,7 @@ namespace QuariTo.AlbeNix.Archiver.XML
             {
                 try
                 {
-                    byte[] returnData = File.ReadAllBytes(this.LocalDataPath);
-                    return returnData;
+                    return File.ReadAllBytes(this.LocalDataPath);
                 }
                 catch (Exception e)
                 {
@@ -206,9 +205,7 @@ namespace QuariTo.AlbeNix.Archiver.XML
 
             XmlNode tempNode = xmldoc.SelectSingleNode(XPath);
 
-            ArchiverData _returnObject = (ArchiverData)QuariTo.Utils.XMLExImp.FromNode(typeof(ArchiverData), tempNode);
-
-            return _returnObject;
+            return (ArchiverData)QuariTo.Utils.XMLExImp.FromNode(typeof(ArchiverData), tempNode);
         }
 
         public static Boolean Exists(XmlDocument xmldoc)
