@@ -146,9 +146,7 @@ namespace QuariTo.AlbeNix.Archiver.Restorer.Classes
 					string html = ResourceUtils.GetString("PPA_RESTORING_CONTENT_REPLACER_HTML", linkToRestoreItem);
 
 					Logger.Write("Item Found. Stubing: " + item.url);
-					bool res = Restorer.RemoveContent(item, txt, html, false);
-
-					return res;
+					return Restorer.RemoveContent(item, txt, html, false);
 				}
 				else
 				{
