@@ -174,8 +174,7 @@ namespace QuariTo.Zip
             {
                 // The entire input is read into memory before decompressing. The result is a new
                 // stream positioned at 0.
-                MemoryStream outputStream = new MemoryStream(Decompress(inputStreamEx.ReadAll()));
-                return outputStream;
+                return new MemoryStream(Decompress(inputStreamEx.ReadAll()));
             }
         }
 
@@ -193,8 +192,7 @@ namespace QuariTo.Zip
         {
             using (StreamEx inputStreamEx = new StreamEx(stm))
             {
-                MemoryStream outputStream = new MemoryStream(Compress(inputStreamEx.ReadAll()));
-                return outputStream;
+                return new MemoryStream(Compress(inputStreamEx.ReadAll()));
             }
         }
 
