@@ -629,7 +629,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                     //get output values
                     err = Int32.Parse(sqlCommand.Parameters[Config.VariablePrefix + "ERRORCODE"].Value.ToString());
 
-                    //CR2849: If return value < 0, end request
+                    //If return value < 0, end request
                     folderAlreadyExists = (err == 1);
                     if (err < 0)
                         throw new Exception("Failed to store data location information");
@@ -1398,7 +1398,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
             }
             catch (Exception ex)
             {
-                //CR2249 : should not report on what is intended behaviour
+                //Should not report on what is intended behaviour
                 errorMessage = ex.Message;
                 File.AppendAllText(Path.Combine(RegistryAccess.GetPPAString("LogPath"), "ppa_mysql_mdb_create_datavault.txt"), string.Format("!!!MAJOR ERROR:{0}\r\n", ex.Message));
                 return false;
@@ -1706,7 +1706,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                         sql = sql.Replace("%DBNAME%", "'" + GetParameterValueFromConnectionString("database", connectionString, ";").ToLower().Replace("\\", "\\\\").Replace("'", "''") + "'");
                         sql = sql.Replace("%OBJNAME%", "'" + objectName.ToLower().Replace("\\", "\\\\").Replace("'", "''") + "'");
 
-                        //CR3078: Remove ` from code
+                        //Remove ` from code
                         sql = sql.Replace("`", "");
 
                         if (sql.Length > 0)
