@@ -471,8 +471,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
 
         public DataStorageResult Store(string connectionString, XmlDocument xmlData)
         {
-            XmlDocument foo;
-            return Store(connectionString, xmlData, out foo);
+            XmlDocument xmlOutput;
+            return Store(connectionString, xmlData, out xmlOutput);
         }
 
         public DataStorageResult Store(string connectionString, XmlDocument xmlData, out XmlDocument xmlOutput)
@@ -1178,9 +1178,9 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                         p.Value = dbname;
                         sqlComm.Parameters.Add(p);
 
-                        using (var foo = sqlComm.ExecuteReader())
+                        using (var dataReader = sqlComm.ExecuteReader())
                         {
-                            dbexists = foo.HasRows;
+                            dbexists = dataReader.HasRows;
                         }
                     }
 
