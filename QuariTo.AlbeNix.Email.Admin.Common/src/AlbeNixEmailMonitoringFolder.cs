@@ -254,8 +254,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 						// an 800x600 dialog give Left 560 and Top 240.
 						dlg.StartPosition = FormStartPosition.Manual;
 						dlg.ShowInTaskbar = true;
-						dlg.Left = (int)(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 2) - (dlg.Width / 2);
-						dlg.Top	 = (int)(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height / 2) - (dlg.Height / 2);
+						dlg.Left = (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 2) - (dlg.Width / 2);
+						dlg.Top	 = (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height / 2) - (dlg.Height / 2);
 						return (dlg.ShowDialog() == DialogResult.OK);
 					}
 				}

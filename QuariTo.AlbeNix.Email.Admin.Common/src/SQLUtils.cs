@@ -58,7 +58,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
 					using (SqlCommand sqlcmd = new SqlCommand("SELECT NAME FROM SYSDATABASES WHERE NAME = @name", sqlconn))
 					{
-						sqlcmd.Parameters.AddWithValue("@name", (object)DatabaseName ?? string.Empty);
+						sqlcmd.Parameters.AddWithValue("@name", DatabaseName ?? string.Empty);
 
 						using (SqlDataReader dr = sqlcmd.ExecuteReader())
 						{
@@ -151,7 +151,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
 					using (SqlCommand sqlcmd = new SqlCommand("SELECT * FROM SYSOBJECTS WHERE NAME = @name", sqlconn))
 					{
-						sqlcmd.Parameters.AddWithValue("@name", (object)TableName ?? string.Empty);
+						sqlcmd.Parameters.AddWithValue("@name", TableName ?? string.Empty);
 
 						using (SqlDataReader dr = sqlcmd.ExecuteReader())
 						{

@@ -682,7 +682,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                 // The Everyone entry is the admin user returned here, granted all
                                 // five rights.
                                 IAdminUser AdminUser = tableAdminUser.GetEveryoneAdminUser();
-                                tableMonitoringFolderPermissions.AddMonitoringPermission(Installation.User, (IMonitoringFolder)(object)Folder, AdminUser, true, true, true, true, true);
+                                tableMonitoringFolderPermissions.AddMonitoringPermission(Installation.User, (IMonitoringFolder)Folder, AdminUser, true, true, true, true, true);
                             }
                         }
                         foreach (IMonitoringFolderPermission permissions in tableFolderPermission.GetMonitoringPermissionsByFolderID(Folder.Id))
@@ -952,7 +952,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                             Xceed.Grid.DataRow gridRow = gridItems.DataRows.AddNew();
                             // New local entries start with every right granted and id -1. They are
                             // flagged NewRecord so that SavePropertyData inserts them.
-                            QuariTo.AlbeNix.Email.Data.Common.TableMonitoringFolderPermissions.MonitoringFolderPermission permissions = new QuariTo.AlbeNix.Email.Data.Common.TableMonitoringFolderPermissions.MonitoringFolderPermission(Installation, (IMonitoringFolder)(object)Folder, -1, MonitoringFolderPermissionUserTypeEnum.Local, user, true, true, true, true, true);
+                            QuariTo.AlbeNix.Email.Data.Common.TableMonitoringFolderPermissions.MonitoringFolderPermission permissions = new QuariTo.AlbeNix.Email.Data.Common.TableMonitoringFolderPermissions.MonitoringFolderPermission(Installation, (IMonitoringFolder)Folder, -1, MonitoringFolderPermissionUserTypeEnum.Local, user, true, true, true, true, true);
                             permissions.NewRecord = true;
                             gridRow.Cells["NAME"].Value = user.Name;
                             gridRow.Cells["IMAGE"].Value = user.IsAdministrator ? 1 : 0;
@@ -971,7 +971,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                             // Licensed users become global entries whose user is an EmailAddress
                             // built from their address, and that address is also the displayed
                             // name.
-                            QuariTo.AlbeNix.Email.Data.Common.TableMonitoringFolderPermissions.MonitoringFolderPermission permissions = new QuariTo.AlbeNix.Email.Data.Common.TableMonitoringFolderPermissions.MonitoringFolderPermission(Installation, (IMonitoringFolder)(object)Folder, -1, MonitoringFolderPermissionUserTypeEnum.Global, new QuariTo.Common.EmailAddress(user.EmailAddress), true, true, true, true, true);
+                            QuariTo.AlbeNix.Email.Data.Common.TableMonitoringFolderPermissions.MonitoringFolderPermission permissions = new QuariTo.AlbeNix.Email.Data.Common.TableMonitoringFolderPermissions.MonitoringFolderPermission(Installation, (IMonitoringFolder)Folder, -1, MonitoringFolderPermissionUserTypeEnum.Global, new QuariTo.Common.EmailAddress(user.EmailAddress), true, true, true, true, true);
                             permissions.NewRecord = true;
                             gridRow.Cells["NAME"].Value = user.EmailAddress;
                             gridRow.Cells["IMAGE"].Value = 0;
