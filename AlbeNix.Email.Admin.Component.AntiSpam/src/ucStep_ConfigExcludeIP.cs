@@ -115,7 +115,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
         if (row.Cells["IP_START"].Value.ToString().Trim().Length > 0 && !System.Net.IPAddress.TryParse(row.Cells["IP_START"].Value.ToString().Trim(), out address)) {
           //Invalid address
           if (ShowMessages) {
-            MessageBox.Show((Form)this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", row.Cells["IP_START"].Value.ToString().Trim()), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", row.Cells["IP_START"].Value.ToString().Trim()), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
           }
           // The first invalid cell stops validation, so at most one message is shown per call.
           return false;
@@ -123,7 +123,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
         if (row.Cells["IP_END"].Value.ToString().Trim().Length > 0 && !System.Net.IPAddress.TryParse(row.Cells["IP_END"].Value.ToString().Trim(), out address2)) {
           //Invalid address
           if (ShowMessages) {
-            MessageBox.Show((Form)this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", row.Cells["IP_END"].Value.ToString().Trim()), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", row.Cells["IP_END"].Value.ToString().Trim()), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
           }
           return false;
         }
@@ -415,7 +415,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
       System.Net.IPAddress address2;
       if (!System.Net.IPAddress.TryParse((string)insertionRow1.Cells["IP_START"].Value, out address)) {
         //Invalid address
-        MessageBox.Show((Form)this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", (string)insertionRow1.Cells["IP_START"].Value), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+        MessageBox.Show(this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", (string)insertionRow1.Cells["IP_START"].Value), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         e.Cancel = true; return;
       }
       // The cell is replaced with the parsed address's ToString form, so the grid shows the
@@ -428,7 +428,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
       if (insertionRow1.Cells["IP_END"].Value.ToString().Length > 0) {
         if (!System.Net.IPAddress.TryParse((string)insertionRow1.Cells["IP_END"].Value, out address2)) {
           //Invalid address
-          MessageBox.Show((Form)this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", (string)insertionRow1.Cells["IP_END"].Value), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+          MessageBox.Show(this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", (string)insertionRow1.Cells["IP_END"].Value), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
           // An end address that does not parse cancels the edit, so the row is not inserted
           // until the end address is corrected.
           e.Cancel = true; return;
@@ -480,7 +480,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
         System.Net.IPAddress address;
         if (!System.Net.IPAddress.TryParse((string)e.NewValue, out address)) {
           //Invalid address
-          MessageBox.Show((Form)this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", e.NewValue.ToString()), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+          MessageBox.Show(this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", e.NewValue.ToString()), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
           // Cancelling keeps the cell in edit mode with the rejected text.
           e.Cancel = true; return;
         }
@@ -508,7 +508,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
         if (e.NewValue.ToString().Length > 0) {
           if (!System.Net.IPAddress.TryParse((string)e.NewValue, out address)) {
             //Invalid address
-            MessageBox.Show((Form)this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", e.NewValue.ToString()), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", e.NewValue.ToString()), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             e.Cancel = true; return;
           }
           e.NewValue = address.ToString();
