@@ -284,7 +284,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					using (frmBrowseForPublicFolderWebDav frmBrowse = new frmBrowseForPublicFolderWebDav(_installation, frmLogin.UserName, frmLogin.Password))
 					{
 						// get list with progress dlg
-						using (ProgressForm frmProgress = new ProgressForm((Control)this.FindForm(), ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), false))
+						using (ProgressForm frmProgress = new ProgressForm(this.FindForm(), ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), false))
 						{
 							string strError = "";
 							// The last public-folder flag picks between a public folder list and a
