@@ -273,7 +273,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 								case DnsblReturnTypeEnum.RESULT_IP_ADDRESS:
                                     // A value of any other type gets no RETVAL text, but it still
                                     // gets an action and a Tag.
-                                    dataRow.Cells["RETVAL"].Value = ((object)c.IpMask).ToString();
+                                    dataRow.Cells["RETVAL"].Value = c.IpMask.ToString();
 									break;	
 							}
 	
