@@ -210,7 +210,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 		public ucBaseTaskpad GetDefaultTaskpad(StatusBarUpdateEventHandler statusbarEventHandler, IAlbeNixEmailComponent component)
 		{
 			//create the tasklist
-			if ((object)_taskpad == null)
+			if (_taskpad == null)
 			{
 				_taskpad = new ucDefTaskpad(statusbarEventHandler);
 			}
