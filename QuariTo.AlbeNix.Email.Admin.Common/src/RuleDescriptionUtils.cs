@@ -127,9 +127,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 				// selected.
 				if ((itemDataList.Object as IRule).HasConditions)
 				{
-					// flag marks that the first selected condition has been written. It gets
+					// firstWritten marks that the first selected condition has been written. It gets
 					// "when", and every later one is prefixed by the rule's operator instead.
-					bool flag = false;
+					bool firstWritten = false;
 
 					foreach (ICondition cnd in itemDataList.Installation.Conditions.Items)
 					{
@@ -137,11 +137,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 						{
 							sb.Append("\n");
 
-							if (!flag)
+							if (!firstWritten)
 							{
 								sb.Append(ResourceUtils.GetString("PP4_RULES_WIZARD_DESCRIPTION_CONSTANTS_WHEN"));
 
-								flag = true;
+								firstWritten = true;
 							}
 							else
 							{
@@ -174,7 +174,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 				// rule's ExceptionOperator.
 				if ((itemDataList.Object as IRule).HasExceptions)
 				{
-					bool flag = false;
+					bool firstWritten = false;
 
 					foreach (ICondition cnd in itemDataList.Installation.Conditions.Items)
 					{
@@ -182,11 +182,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 						{
 							sb.Append("\n");
 
-							if (!flag)
+							if (!firstWritten)
 							{
 								sb.Append(ResourceUtils.GetString("PP4_RULES_WIZARD_DESCRIPTION_CONSTANTS_EXCEPTIF"));
 
-								flag = true;
+								firstWritten = true;
 							}
 							else
 							{
@@ -302,7 +302,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
 				if(((itemDataList.Object as ISetting).Data as IMailBackup).HasConditions)
 				{
-					bool flag = false;
+					bool firstWritten = false;
 
 					foreach(ICondition cnd in itemDataList.Installation.Conditions.Items)
 					{
@@ -310,11 +310,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 						{
 							sb.Append("\n");
 
-							if(!flag)
+							if(!firstWritten)
 							{
 								sb.Append(ResourceUtils.GetString("PP4_RULES_WIZARD_DESCRIPTION_CONSTANTS_WHEN"));
 
-								flag = true;
+								firstWritten = true;
 							}
 							else
 							{
@@ -341,7 +341,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
 				if(((itemDataList.Object as ISetting).Data as IMailBackup).HasExceptions)
 				{
-					bool flag = false;
+					bool firstWritten = false;
 
 					foreach(ICondition cnd in itemDataList.Installation.Conditions.Items)
 					{
@@ -349,11 +349,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 						{
 							sb.Append("\n");
 
-							if(!flag)
+							if(!firstWritten)
 							{
 								sb.Append(ResourceUtils.GetString("PP4_RULES_WIZARD_DESCRIPTION_CONSTANTS_EXCEPTIF"));
 
-								flag = true;
+								firstWritten = true;
 							}
 							else
 							{
