@@ -1101,9 +1101,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
         private void contextMenuItemDuplicate_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
         {
-            ISchedule schedule1;
-            ISchedule schedule2;
-            string str;
+            ISchedule original;
+            ISchedule duplicate;
+            string newName;
             int num;
 
             try
@@ -1113,8 +1113,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                     using (ProgressForm f = new ProgressForm(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_SAVING"), false))
                     {
                         DataRow view = (DataRow)this.gridItems.SelectedRows[0];
-                        schedule1 = (ISchedule)this.gridItems.SelectedRows[0].Tag;
-                        str = ResourceUtils.GetString("ALLFORMS_DUPLICATE_NAME", schedule1.Name);
+                        original = (ISchedule)this.gridItems.SelectedRows[0].Tag;
+                        newName = ResourceUtils.GetString("ALLFORMS_DUPLICATE_NAME", original.Name);
                         // Probes candidate names against the names currently in the grid, not the
                         // store. The first free candidate wins. If all 32767 candidates are taken,
                         // the last one is used as it stands.
@@ -1122,29 +1122,29 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                         {
                             // This rebuilds the full name list on every pass, so the cost grows
                             // with rows times attempts.
-                            if (XceedUtils.GetAllRowsColumnString(this.gridItems.DataRows, "NAME", false).Contains(str) == false) break;
+                            if (XceedUtils.GetAllRowsColumnString(this.gridItems.DataRows, "NAME", false).Contains(newName) == false) break;
                             // Later candidates take the loop counter, so the second try uses
                             // number 0, the third uses 1, and so on.
-                            str = ResourceUtils.GetString("ALLFORMS_DUPLICATE_ALT_NAME", schedule1.Name, num.ToString());
+                            newName = ResourceUtils.GetString("ALLFORMS_DUPLICATE_ALT_NAME", original.Name, num.ToString());
                         }
 
                         using (TableSchedule table = new TableSchedule(this._installation, this._installation.AlbeNixComputer.Pipes.Configuration))
                         {
-                            schedule2 = table.AddSchedule(this._installation.User,
-                                                          schedule1.Folder,
-                                                          schedule1.Type,
-                                                          str,
-                                                          schedule1.Description,
-                                                          schedule1.UseWeekSchedule,
-                                                          schedule1.WeekScheduleDisplay,
-                                                          schedule1.WeekSchedule,
-                                                          schedule1.UseDateSchedule,
-                                                          schedule1.IgnoreYear,
-                                                          schedule1.DateOperator,
-                                                          schedule1.Date1,
-                                                          schedule1.Date2);
+                            duplicate = table.AddSchedule(this._installation.User,
+                                                          original.Folder,
+                                                          original.Type,
+                                                          newName,
+                                                          original.Description,
+                                                          original.UseWeekSchedule,
+                                                          original.WeekScheduleDisplay,
+                                                          original.WeekSchedule,
+                                                          original.UseDateSchedule,
+                                                          original.IgnoreYear,
+                                                          original.DateOperator,
+                                                          original.Date1,
+                                                          original.Date2);
                             // Reloading with the new schedule selects the copy.
-                            this.FillList(schedule2);
+                            this.FillList(duplicate);
                         }
                     }
                 }
