@@ -82,8 +82,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
       }
       catch (Exception exception)
       {
-        frmException exception2 = new frmException(exception);
-        exception2.ShowDialog();
+        frmException exceptionForm = new frmException(exception);
+        exceptionForm.ShowDialog();
       }
     }
 
@@ -105,8 +105,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
       }
       catch (Exception exception)
       {
-        frmException exception2 = new frmException(exception);
-        exception2.ShowDialog();
+        frmException exceptionForm = new frmException(exception);
+        exceptionForm.ShowDialog();
       }
     }
 
@@ -211,8 +211,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
       }
       catch (Exception exception)
       {
-        frmException exception2 = new frmException(exception);
-        exception2.ShowDialog();
+        frmException exceptionForm = new frmException(exception);
+        exceptionForm.ShowDialog();
       }
     }
 
@@ -253,8 +253,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
       }
       catch (Exception exception)
       {
-        frmException exception2 = new frmException(exception);
-        exception2.ShowDialog();
+        frmException exceptionForm = new frmException(exception);
+        exceptionForm.ShowDialog();
       }
     }
 
