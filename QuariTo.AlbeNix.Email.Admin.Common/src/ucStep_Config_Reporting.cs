@@ -97,8 +97,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             }
             catch (Exception E)
             {
-                frmException exception = new frmException(E);
-                exception.ShowDialog();
+                frmException exceptionForm = new frmException(E);
+                exceptionForm.ShowDialog();
             }
         }
 
@@ -114,8 +114,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             }
             catch (Exception E)
             {
-                frmException exception = new frmException(E);
-                exception.ShowDialog();
+                frmException exceptionForm = new frmException(E);
+                exceptionForm.ShowDialog();
             }
         }
 
@@ -189,8 +189,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 			}
             catch (Exception E)
 			{
-                frmException exception = new frmException(E);
-                exception.ShowDialog();
+                frmException exceptionForm = new frmException(E);
+                exceptionForm.ShowDialog();
 			}
 
 			#endregion
@@ -382,8 +382,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 			}
             catch (Exception E)
 			{
-                frmException exception = new frmException(E);
-                exception.ShowDialog();
+                frmException exceptionForm = new frmException(E);
+                exceptionForm.ShowDialog();
 			}
 
 			return true;
@@ -425,8 +425,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             }
             catch (Exception E)
             {
-                frmException exception = new frmException(E);
-                exception.ShowDialog();
+                frmException exceptionForm = new frmException(E);
+                exceptionForm.ShowDialog();
                 // Returns null when the next step could not be chosen.
                 return null;
             }
