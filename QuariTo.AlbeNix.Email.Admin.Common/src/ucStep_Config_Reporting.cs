@@ -297,12 +297,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                 // A script for the current UI language is preferred, falling back
                                 // to the generic one. For example, Language "de" looks for
                                 // ppe_dbcreate.de.sql first.
-                                string script1 = Path.Combine(ProductInformation.GetPath(Installation.AlbeNixComputer.ProductType, AlbeNixPathEnum.Scripts), $"ppe_dbcreate.{ResourceUtils.Language}.sql");
-                                string script2 = Path.Combine(ProductInformation.GetPath(Installation.AlbeNixComputer.ProductType, AlbeNixPathEnum.Scripts), "ppe_dbcreate.sql");
-                                string script = script2;
+                                string localizedScript = Path.Combine(ProductInformation.GetPath(Installation.AlbeNixComputer.ProductType, AlbeNixPathEnum.Scripts), $"ppe_dbcreate.{ResourceUtils.Language}.sql");
+                                string defaultScript = Path.Combine(ProductInformation.GetPath(Installation.AlbeNixComputer.ProductType, AlbeNixPathEnum.Scripts), "ppe_dbcreate.sql");
+                                string script = defaultScript;
 
-                                if (System.IO.File.Exists(script1) == true)
-                                    script = script1;
+                                if (System.IO.File.Exists(localizedScript) == true)
+                                    script = localizedScript;
 
                                 if (SQLUtils.CreateSQLDatabaseInstance(connStringForMaster, script, txtDB.TextBoxArea.Text, out error) == false)
                                 {
