@@ -107,12 +107,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
         if (row.IsBeingEdited) { row.EndEdit(); }
       }
 
-      System.Net.IPAddress address;
-      System.Net.IPAddress address2;
+      System.Net.IPAddress startAddress;
+      System.Net.IPAddress endAddress;
       foreach (Xceed.Grid.DataRow row in gridItems.DataRows) {
         // An empty start cell passes this check. Values are trimmed before parsing, so surrounding
         // spaces are not an error.
-        if (row.Cells["IP_START"].Value.ToString().Trim().Length > 0 && !System.Net.IPAddress.TryParse(row.Cells["IP_START"].Value.ToString().Trim(), out address)) {
+        if (row.Cells["IP_START"].Value.ToString().Trim().Length > 0 && !System.Net.IPAddress.TryParse(row.Cells["IP_START"].Value.ToString().Trim(), out startAddress)) {
           //Invalid address
           if (ShowMessages) {
             MessageBox.Show(this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", row.Cells["IP_START"].Value.ToString().Trim()), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -120,7 +120,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
           // The first invalid cell stops validation, so at most one message is shown per call.
           return false;
         }
-        if (row.Cells["IP_END"].Value.ToString().Trim().Length > 0 && !System.Net.IPAddress.TryParse(row.Cells["IP_END"].Value.ToString().Trim(), out address2)) {
+        if (row.Cells["IP_END"].Value.ToString().Trim().Length > 0 && !System.Net.IPAddress.TryParse(row.Cells["IP_END"].Value.ToString().Trim(), out endAddress)) {
           //Invalid address
           if (ShowMessages) {
             MessageBox.Show(this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", row.Cells["IP_END"].Value.ToString().Trim()), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -411,29 +411,29 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
         e.Cancel = true; return;
       }
 
-      System.Net.IPAddress address;
-      System.Net.IPAddress address2;
-      if (!System.Net.IPAddress.TryParse((string)insertionRow1.Cells["IP_START"].Value, out address)) {
+      System.Net.IPAddress startAddress;
+      System.Net.IPAddress endAddress;
+      if (!System.Net.IPAddress.TryParse((string)insertionRow1.Cells["IP_START"].Value, out startAddress)) {
         //Invalid address
         MessageBox.Show(this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", (string)insertionRow1.Cells["IP_START"].Value), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         e.Cancel = true; return;
       }
       // The cell is replaced with the parsed address's ToString form, so the grid shows the
       // normalised text that RowInserted parses again.
-      insertionRow1.Cells["IP_START"].Value = address.ToString();
+      insertionRow1.Cells["IP_START"].Value = startAddress.ToString();
 
       // A null or blank end becomes "", so later ToString calls on the end cell cannot hit null
       // and the row counts as a single address.
       if (insertionRow1.Cells["IP_END"].Value == null || insertionRow1.Cells["IP_END"].Value.ToString().Trim().Length == 0) { insertionRow1.Cells["IP_END"].Value = ""; }
       if (insertionRow1.Cells["IP_END"].Value.ToString().Length > 0) {
-        if (!System.Net.IPAddress.TryParse((string)insertionRow1.Cells["IP_END"].Value, out address2)) {
+        if (!System.Net.IPAddress.TryParse((string)insertionRow1.Cells["IP_END"].Value, out endAddress)) {
           //Invalid address
           MessageBox.Show(this.FindForm(), Email.Resources.ResourceUtils.GetString("PP4_ANTISPAM_TASKPAD_EXCLUSIONS_INTIP_VALIDATION_IPINVALID", (string)insertionRow1.Cells["IP_END"].Value), Email.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
           // An end address that does not parse cancels the edit, so the row is not inserted
           // until the end address is corrected.
           e.Cancel = true; return;
         }
-        insertionRow1.Cells["IP_END"].Value = address2.ToString();
+        insertionRow1.Cells["IP_END"].Value = endAddress.ToString();
       }
 
     }
