@@ -297,19 +297,19 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                 {
                                     string htmlData = sr.ReadToEnd();
 
-                                    Tab tab2 = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_HTMLSOURCE"), 0);
-                                    tab2.Tag = new ucMessageDetailsText(htmlData, false);
-                                    tsDetails.Items.Insert(0, tab2);
+                                    Tab sourceTab = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_HTMLSOURCE"), 0);
+                                    sourceTab.Tag = new ucMessageDetailsText(htmlData, false);
+                                    tsDetails.Items.Insert(0, sourceTab);
 
-                                    Tab tab3 = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_HTML"), 0);
-                                    tab3.Tag = new ucMessageDetailsHTML(htmlData, treeviewItems, false);
+                                    Tab htmlTab = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_HTML"), 0);
+                                    htmlTab.Tag = new ucMessageDetailsHTML(htmlData, treeviewItems, false);
                                     // With the parameter set, the rendered HTML tab goes first.
                                     // Otherwise it goes at index 1, right after the HTML source
                                     // tab inserted just above.
                                     if (Installation.GetSystemParameter("SYS_MONITORING_FOLDER_HTMLTABFIRST", false))
-                                        tsDetails.Items.Insert(0, tab3);
+                                        tsDetails.Items.Insert(0, htmlTab);
                                     else
-                                        tsDetails.Items.Insert(1, tab3);
+                                        tsDetails.Items.Insert(1, htmlTab);
                                 }
                                 else if (bp.ContentType.ToLower().Equals("text/plain"))
                                 {
@@ -327,9 +327,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                 }
                                 else if (bp.TnefBody != null)
                                 {
-                                    using (StreamEx ms2 = new StreamEx(new MemoryStream(bp.TnefBody.Content)))
+                                    using (StreamEx tnefStream = new StreamEx(new MemoryStream(bp.TnefBody.Content)))
                                     {
-                                        byte[] temp = ms2.ReadAll();
+                                        byte[] temp = tnefStream.ReadAll();
                                         string tnefbody = null;
                                         // A zero second byte is taken as UTF-16 little-endian
                                         // text: "Hi" stored as 48 00 69 00 has temp[1] == 0. Two
@@ -341,9 +341,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                         }
                                         else
                                         {
-                                            using (StreamReader sr2 = new StreamReader(new MemoryStream(temp), true))
+                                            using (StreamReader tnefReader = new StreamReader(new MemoryStream(temp), true))
                                             {
-                                                tnefbody = sr2.ReadToEnd();
+                                                tnefbody = tnefReader.ReadToEnd();
                                             }
                                         }
                                         // Formats other than the three listed add no body tab,
@@ -351,28 +351,28 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                         switch (bp.TnefBody.Format)
                                         {
                                             case MonitoringEmailTnefBodyFormatEnum.Html:
-                                                Tab tab = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_HTMLSOURCE"), 0);
-                                                tab.Tag = new ucMessageDetailsText(tnefbody, false);
-                                                tsDetails.Items.Insert(0, tab);
+                                                Tab sourceTab = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_HTMLSOURCE"), 0);
+                                                sourceTab.Tag = new ucMessageDetailsText(tnefbody, false);
+                                                tsDetails.Items.Insert(0, sourceTab);
 
-                                                Tab tab2 = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_HTML"), 0);
-                                                tab2.Tag = new ucMessageDetailsHTML(tnefbody, treeviewItems, false);
+                                                Tab htmlTab = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_HTML"), 0);
+                                                htmlTab.Tag = new ucMessageDetailsHTML(tnefbody, treeviewItems, false);
                                                 if (Installation.GetSystemParameter("SYS_MONITORING_FOLDER_HTMLTABFIRST", false))
-                                                    tsDetails.Items.Insert(0, tab2);
+                                                    tsDetails.Items.Insert(0, htmlTab);
                                                 else
-                                                    tsDetails.Items.Insert(1, tab2);
+                                                    tsDetails.Items.Insert(1, htmlTab);
                                                 break;
 
                                             case MonitoringEmailTnefBodyFormatEnum.Rtf:
-                                                Tab tab3 = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_RTF"), 0);
-                                                tab3.Tag = new ucMessageDetailsRTF(tnefbody, false);
-                                                tsDetails.Items.Insert(0, tab3);
+                                                Tab rtfTab = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_RTF"), 0);
+                                                rtfTab.Tag = new ucMessageDetailsRTF(tnefbody, false);
+                                                tsDetails.Items.Insert(0, rtfTab);
                                                 break;
 
                                             case MonitoringEmailTnefBodyFormatEnum.PlainText:
-                                                Tab tab4 = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_PLAINTEXT"), 0);
-                                                tab4.Tag = new ucMessageDetailsText(tnefbody, false);
-                                                tsDetails.Items.Insert(0, tab4);
+                                                Tab textTab = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_PLAINTEXT"), 0);
+                                                textTab.Tag = new ucMessageDetailsText(tnefbody, false);
+                                                tsDetails.Items.Insert(0, textTab);
                                                 break;
                                         }
                                     }
