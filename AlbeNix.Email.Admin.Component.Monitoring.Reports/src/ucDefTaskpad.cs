@@ -287,7 +287,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
                         // The progress percentage uses a counter that is never reset here, so it
                         // keeps growing across refreshes.
-                        this.UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", MathUtils.GetPercentage(this.DummyCtr1++, Convert.ToInt32(folderReports.Count)));
+                        this.UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", MathUtils.GetPercentage(this.DummyCtr1++, folderReports.Count));
                     }
                 }
 
@@ -453,7 +453,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
                         if (!tableFolderReport.UpdateFolderReport(Installation.User, folderReport))
                         {
-                            MessageBox.Show(FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", ((DataRow)dataRow).Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", dataRow.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
 
@@ -461,7 +461,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                         dataRow.Tag = folderReport;
 
                         // Update Image
-                        ((DataRow)dataRow).Cells["IMAGE"].Value = (folderReport.Enabled) ? 0 : 1;
+                        dataRow.Cells["IMAGE"].Value = (folderReport.Enabled) ? 0 : 1;
                     }
                 }
             }
@@ -763,7 +763,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					DataRow dataRow = (DataRow)gridItems.SelectedRows[0];
                     IFolderReport folderReport = (IFolderReport)dataRow.Tag;
 
-					if(MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_REPORTJOBS_TASKPAD_DELETE_CONFIRM", ((DataRow)dataRow).Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+					if(MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_REPORTJOBS_TASKPAD_DELETE_CONFIRM", dataRow.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
 						// Child links, that is monitoring folders and then users, are deleted
 						// before the job itself. The grid row is removed without reloading.
@@ -805,9 +805,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					DataRow dataRow = (DataRow) gridItems.SelectedRows[0];
                     
 					if(Folder.ItemProperties(FindForm(),
-											 Folder.Component.GetPropertyPages(((IFolderReport)((DataRow)dataRow).Tag).Type),
+											 Folder.Component.GetPropertyPages(((IFolderReport)dataRow.Tag).Type),
                                              (IFolderReport)dataRow.Tag,
-                                             ResourceUtils.GetString("PP4_REPORTJOBS_PROPERTIES_CAPTION", ((DataRow)dataRow).Cells["NAME"].Value.ToString()),
+                                             ResourceUtils.GetString("PP4_REPORTJOBS_PROPERTIES_CAPTION", dataRow.Cells["NAME"].Value.ToString()),
                                              ResourceUtils.GetString("PP4_REPORTJOBS_PROPERTIES_LBLTITLE"),
                                              ResourceUtils.GetString("PP4_REPORTJOBS_PROPERTIES_LBLTITLEDESC"),
                                              ResourceUtils.GetString("PP4_REPORTJOBS_PROPERTIES_LBLDATATITLEDESC"),
@@ -837,7 +837,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				{
                     DataRow dataRow = (DataRow)gridItems.SelectedRows[0];
 
-					if(MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_REPORTJOBS_TASKPAD_RUNNOW_CONFIRM", ((DataRow)dataRow).Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+					if(MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_REPORTJOBS_TASKPAD_RUNNOW_CONFIRM", dataRow.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
 						try
 						{
@@ -851,7 +851,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                             if (!monitor.RunNow(Installation.Id, folderReport.Id, out RetVal))
 								throw new Exception(RetVal);
 
-                            MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_REPORTJOBS_TASKPAD_RUNNOW_COMPLETE", ((DataRow)dataRow).Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_REPORTJOBS_TASKPAD_RUNNOW_COMPLETE", dataRow.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 							UpdateInformation();
 						}
 						catch(Exception ex)

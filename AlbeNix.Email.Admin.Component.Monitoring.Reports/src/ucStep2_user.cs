@@ -659,7 +659,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						List<ILicensedUser> users = new List<ILicensedUser>();
 						// The users already in the grid are passed to the dialog along with the
 						// current exclusions.
-						foreach(ILicensedUser us in (List<object>)XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false))
+						foreach(ILicensedUser us in XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false))
 						{
 							users.Add(us);
 						}
@@ -704,7 +704,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						List<ILicensedUser> users = new List<ILicensedUser>();
 						// The current grid users go to the dialog. Its SelectedUsers are appended
 						// below and are not merged with rows already present.
-						foreach(ILicensedUser us in (List<object>)XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false))
+						foreach(ILicensedUser us in XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false))
 						{
 							users.Add(us);
 						}
