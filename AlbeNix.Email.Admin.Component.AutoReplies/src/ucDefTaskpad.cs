@@ -292,7 +292,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                         row.EndEdit();
                         // DummyCtr1 counts the rows added in this load, against the total in
                         // listItems. For example, with 4 items it is passed 0, 1, 2 and 3 in turn.
-                        UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", MathUtils.GetPercentage(DummyCtr1++, Convert.ToInt32(listItems.Count)));
+                        UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", MathUtils.GetPercentage(DummyCtr1++, listItems.Count));
                     }
                 }
                 RestoreGridSelection(gridItems);
@@ -686,7 +686,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                         customReply.Enable = !disable;
                         if (!autoRep.UpdateAutoReply(Installation.User, customReply))
                         {
-                            System.Windows.Forms.MessageBox.Show(FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", ((DataRow)dataRow).Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                            System.Windows.Forms.MessageBox.Show(FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", dataRow.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                             return;
                         }
                         dataRow.Tag = customReply;

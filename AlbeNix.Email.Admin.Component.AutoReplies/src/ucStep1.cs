@@ -252,7 +252,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				{
 					// Text and Tag change only on OK; cancelling keeps the previous filter.
 					txtFilter.Text = frmFilters.SelectedFilter.Name;
-					txtFilter.Tag = (object)frmFilters.SelectedFilter;
+					txtFilter.Tag = frmFilters.SelectedFilter;
 				}
 			}
 		}
