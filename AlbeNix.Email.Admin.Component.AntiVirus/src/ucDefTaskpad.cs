@@ -312,7 +312,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
                         // DummyCtr1 is pre-incremented per row, so with 4 actions the bar shows
                         // 25, 50, 75 and 100 percent, assuming the counter starts at zero.
-                        UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", MathUtils.GetPercentage(++DummyCtr1,Convert.ToInt32(genericActions.Count)));
+                        UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", MathUtils.GetPercentage(++DummyCtr1,genericActions.Count));
                     }
                 }
 
