@@ -216,7 +216,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						{
 							// Every return-code rule kept under the "ITEMS" key is saved against
 							// the new entry; a missing mask or address is passed on as null.
-							foreach(ISurblReturn surblReturn in (IEnumerable)((Dictionary<string, object>)ItemDataList.AdditionalObjects)["ITEMS"])
+							foreach(ISurblReturn surblReturn in (IEnumerable)ItemDataList.AdditionalObjects["ITEMS"])
 								tdr.AddSurblReturn(Installation.User, surbl, surblReturn.Type, 
 									surblReturn.IpMask != null && surblReturn.IpMask.IpAddress1 != null?surblReturn.IpMask.IpAddress1:null, 
 									surblReturn.IpMask != null && surblReturn.IpMask.IpAddress2 != null?surblReturn.IpMask.IpAddress2:null, 
