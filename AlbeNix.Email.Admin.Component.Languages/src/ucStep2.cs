@@ -232,7 +232,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							// AdditionalObjects must be a Dictionary<string, object> holding an
 							// "ITEMS" enumerable of ILanguageElem. Otherwise the cast throws after
 							// the language row is already added, leaving it without elements.
-							System.Collections.IEnumerable items = (System.Collections.IEnumerable) ((System.Collections.Generic.Dictionary<string, object>)ItemDataList.AdditionalObjects)["ITEMS"];
+							System.Collections.IEnumerable items = (System.Collections.IEnumerable) ItemDataList.AdditionalObjects["ITEMS"];
 							foreach (ILanguageElem item in items)
 							{
 								dbLanguageElem.AddLanguageElem(
