@@ -1168,10 +1168,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 {
                     ItemDataList.AdditionalObjects.Remove("ITEMS");
                 }
-                ItemDataList.AdditionalObjects.Add("ITEMS", XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false) as List<object>);
+                ItemDataList.AdditionalObjects.Add("ITEMS", XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false));
 
                 //Check available items in list
-                if ((XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false) as List<object>).Count == 0)
+                if (XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false).Count == 0)
                 {
                     // An empty list is allowed only if the user confirms it. Without messages it
                     // passes silently.

@@ -218,7 +218,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					(gridItems.DataRows, null, false));
 
 				// Check if we got any items
-				if (((List<object>)XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false)).Count == 0)
+				if (XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false).Count == 0)
 				{
 					if (ShowMessages)
 					{
