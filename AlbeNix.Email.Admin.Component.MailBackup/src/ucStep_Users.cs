@@ -433,7 +433,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             List<ILicensedUser> SelectedUsers = new List<ILicensedUser>();
             // The current rows are passed in so the dialog can show which users are already
             // chosen.
-            foreach (ILicensedUser User in (List<object>)XceedUtils.GetAllRowsColumn(this.gridItems.DataRows, null, false))
+            foreach (ILicensedUser User in XceedUtils.GetAllRowsColumn(this.gridItems.DataRows, null, false))
             {
               SelectedUsers.Add(User);
             }
