@@ -391,7 +391,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       if (string.IsNullOrEmpty((string)e.NewValue))
       {
         (sender as DataCell).ParentRow.Visible = false;
-        ((((sender as DataCell).ParentRow.Tag as IAttachmentTypeMap)) as ITableRecord).DeleteRecord = true;
+        ((sender as DataCell).ParentRow.Tag as IAttachmentTypeMap).DeleteRecord = true;
         return;
       }
 
@@ -402,12 +402,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         return;
       }
 
-      ((((sender as DataCell).ParentRow.Tag as IAttachmentTypeMap)) as IAttachmentTypeMap).MapAsString = (string)e.NewValue;
-      ((((sender as DataCell).ParentRow.Tag as IAttachmentTypeMap)) as ITableRecord).ChangedRecord = true;
+      ((sender as DataCell).ParentRow.Tag as IAttachmentTypeMap).MapAsString = (string)e.NewValue;
+      ((sender as DataCell).ParentRow.Tag as IAttachmentTypeMap).ChangedRecord = true;
 
       // The cell shows the map's own string form after the assignment, so what is displayed
       // matches what will be saved.
-      e.NewValue = ((((sender as DataCell).ParentRow.Tag as IAttachmentTypeMap)) as IAttachmentTypeMap).MapAsString;
+      e.NewValue = ((sender as DataCell).ParentRow.Tag as IAttachmentTypeMap).MapAsString;
     }
 
     private void gridMaps_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -421,7 +421,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           foreach (DataRow dataRow in gridMaps.SelectedRows)
           {
             dataRow.Visible = false;
-            (((dataRow.Tag as IAttachmentTypeMap)) as ITableRecord).DeleteRecord = true;
+            (dataRow.Tag as IAttachmentTypeMap).DeleteRecord = true;
           }
         }
       }
