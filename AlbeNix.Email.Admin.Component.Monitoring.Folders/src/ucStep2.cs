@@ -192,7 +192,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 // added in the constructor (move, delete, deliver) must therefore stay in the
                 // enum's order. ValidateData also treats index 0 as the move action.
                 comboAction.SelectedIndex = (int)folderAction.FolderAction.Type;
-                txtDelay.Value = (object) folderAction.FolderAction.Interval.Value;
+                txtDelay.Value = folderAction.FolderAction.Interval.Value;
                 // The interval operator starts at 1 while the combo index starts at 0. For
                 // example, operator 1 selects index 0, the first item (minutes). ValidateData adds
                 // the 1 back.
@@ -561,7 +561,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 if (select.ShowDialog(this) == DialogResult.OK)
                 {
                     this.txtAcceptSender.Text = select.SelectedTemplate.Name;
-                    this.txtAcceptSender.Tag = select.SelectedTemplate as ITemplate;
+                    this.txtAcceptSender.Tag = select.SelectedTemplate;
                 }
             }
         }
@@ -574,7 +574,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 if (select.ShowDialog(this) == DialogResult.OK)
                 {
                     this.txtAcceptSenderManager.Text = select.SelectedTemplate.Name;
-                    this.txtAcceptSenderManager.Tag = select.SelectedTemplate as ITemplate;
+                    this.txtAcceptSenderManager.Tag = select.SelectedTemplate;
                 }
             }
         }
@@ -587,7 +587,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 if (select.ShowDialog(this) == DialogResult.OK)
                 {
                     this.txtAcceptAdministrator.Text = select.SelectedTemplate.Name;
-                    this.txtAcceptAdministrator.Tag = select.SelectedTemplate as ITemplate;
+                    this.txtAcceptAdministrator.Tag = select.SelectedTemplate;
                 }
             }
         }
@@ -619,7 +619,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 if (select.ShowDialog(this) == DialogResult.OK)
                 {
                     this.txtAcceptOther.Text = select.SelectedTemplate.Name;
-                    this.txtAcceptOther.Tag = select.SelectedTemplate as ITemplate;
+                    this.txtAcceptOther.Tag = select.SelectedTemplate;
                 }
             }
         }
@@ -632,7 +632,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 if (select.ShowDialog(this) == DialogResult.OK)
                 {
                     this.txtAcceptRecipient.Text = select.SelectedTemplate.Name;
-                    this.txtAcceptRecipient.Tag = select.SelectedTemplate as ITemplate;
+                    this.txtAcceptRecipient.Tag = select.SelectedTemplate;
                 }
             }
         }
@@ -645,7 +645,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 if (select.ShowDialog(this) == DialogResult.OK)
                 {
                     this.txtAcceptRecipientManager.Text = select.SelectedTemplate.Name;
-                    this.txtAcceptRecipientManager.Tag = select.SelectedTemplate as ITemplate;
+                    this.txtAcceptRecipientManager.Tag = select.SelectedTemplate;
                 }
             }
         }
