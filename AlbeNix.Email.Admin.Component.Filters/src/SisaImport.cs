@@ -47,7 +47,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                             foreach (DataRow row in DataRows)
                             {
                                 row.Visible = false;
-                                ((row.Tag as IFilterElem) as ITableRecord).DeleteRecord = true;
+                                (row.Tag as IFilterElem).DeleteRecord = true;
                             }
                         }
                         else

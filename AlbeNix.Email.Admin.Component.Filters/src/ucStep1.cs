@@ -54,7 +54,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 //
                 // Automatically add _enhanced_ scaling to Form's controls
                 //
-                FontUtils.UpdateFont(this as Control);
+                FontUtils.UpdateFont(this);
                 // Runs after InitializeComponent and the font update, so the saved size overrides
                 // the designer size.
                 LayoutUtils.LoadControlSize(System.Reflection.Assembly.GetExecutingAssembly(), this);
