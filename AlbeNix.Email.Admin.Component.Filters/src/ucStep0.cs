@@ -140,8 +140,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 // Each call builds a fresh ucStep1; null is returned only if that construction
                 // throws.
-                ucStep1 ctlStep1 = new ucStep1();
-                return ctlStep1;
+                return new ucStep1();
             }
             catch (Exception e)
             {
