@@ -164,7 +164,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				// Required for Windows Form Designer support
 				//
 				InitializeComponent();
-				FontUtils.UpdateFont((Control) this);
+				FontUtils.UpdateFont(this);
 				LayoutUtils.LoadControlSize(System.Reflection.Assembly.GetExecutingAssembly(), this);
 				//
 				StatusBarEvent = StatusbarEventHandler;
