@@ -42,7 +42,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				{
 					// Tab 0 is the users page, the first page from GetPropertyPages.
 					case ("USERS"):
-						((parentStep as Control).FindForm() as frmProperties).SetCurrentTabIndex(0);
+						(parentStep.FindForm() as frmProperties).SetCurrentTabIndex(0);
 						break;
 					default:
 						// The key is tested against each condition's condition constant, then its
