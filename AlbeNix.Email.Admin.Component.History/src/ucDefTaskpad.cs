@@ -1311,30 +1311,30 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				bool RemoveRow = false;
 				//
 				IHistoryEx h = (IHistoryEx)tmpRow.Tag;
-				string s1 = (string)cellvalueRow1IP_ADDRESS.Value;
-				string s2 = (string)cellvalueRow1SENDER.Value;
-				string s3 = (string)cellvalueRow1RECIPIENTS.Value;
-				string s4 = (string)cellvalueRow1SUBJECT.Value;
-				string s5 = (string)cellvalueRow1ACTION.Value;
+				string ipFilter = (string)cellvalueRow1IP_ADDRESS.Value;
+				string senderFilter = (string)cellvalueRow1SENDER.Value;
+				string recipientFilter = (string)cellvalueRow1RECIPIENTS.Value;
+				string subjectFilter = (string)cellvalueRow1SUBJECT.Value;
+				string actionFilter = (string)cellvalueRow1ACTION.Value;
 				//
-				if(!string.IsNullOrEmpty(s1) && !RemoveRow)
-				{ if(h.IpAddress.ToString().Length < s1.Length || (h.IpAddress.ToString().Length >= s1.Length && string.Compare(s1, 0, h.IpAddress.ToString(), 0, s1.Length, true) != 0)) { RemoveRow = true; } }
+				if(!string.IsNullOrEmpty(ipFilter) && !RemoveRow)
+				{ if(h.IpAddress.ToString().Length < ipFilter.Length || (h.IpAddress.ToString().Length >= ipFilter.Length && string.Compare(ipFilter, 0, h.IpAddress.ToString(), 0, ipFilter.Length, true) != 0)) { RemoveRow = true; } }
                 
-                if (!string.IsNullOrEmpty(s2) && !RemoveRow)
-                { if (h.Sender.Address.Length < s2.Length || (h.Sender.Address.Length >= s2.Length && string.Compare(s2, 0, h.Sender.Address, 0, s2.Length, true) != 0 && h.Sender.EmailDomain.Length >= s2.Length && string.Compare(s2, 0, h.Sender.EmailDomain, 0, s2.Length, true) != 0)) { RemoveRow = true; } }
+                if (!string.IsNullOrEmpty(senderFilter) && !RemoveRow)
+                { if (h.Sender.Address.Length < senderFilter.Length || (h.Sender.Address.Length >= senderFilter.Length && string.Compare(senderFilter, 0, h.Sender.Address, 0, senderFilter.Length, true) != 0 && h.Sender.EmailDomain.Length >= senderFilter.Length && string.Compare(senderFilter, 0, h.Sender.EmailDomain, 0, senderFilter.Length, true) != 0)) { RemoveRow = true; } }
 				//
-				if(!string.IsNullOrEmpty(s3) && !RemoveRow)
+				if(!string.IsNullOrEmpty(recipientFilter) && !RemoveRow)
 				{
 					bool b = false;
-					foreach(IEmailAddress a in h.Recipients) { if((a.Address.Length >= s3.Length && string.Compare(s3, 0, a.Address, 0, s3.Length, true) == 0) || (a.EmailDomain.Length >= s3.Length && string.Compare(s3, 0, a.EmailDomain, 0, s3.Length, true) == 0)) { b = true; break; } }
+					foreach(IEmailAddress a in h.Recipients) { if((a.Address.Length >= recipientFilter.Length && string.Compare(recipientFilter, 0, a.Address, 0, recipientFilter.Length, true) == 0) || (a.EmailDomain.Length >= recipientFilter.Length && string.Compare(recipientFilter, 0, a.EmailDomain, 0, recipientFilter.Length, true) == 0)) { b = true; break; } }
 					RemoveRow = !b;
 				}
 				//
-				if(!string.IsNullOrEmpty(s4) && !RemoveRow)
-				{ if(h.Subject.Length < s4.Length || (string.Compare(s4, 0, h.Subject, 0, s4.Length, true) != 0)) RemoveRow = true; }
+				if(!string.IsNullOrEmpty(subjectFilter) && !RemoveRow)
+				{ if(h.Subject.Length < subjectFilter.Length || (string.Compare(subjectFilter, 0, h.Subject, 0, subjectFilter.Length, true) != 0)) RemoveRow = true; }
 				//
-				if(!string.IsNullOrEmpty(s5) && !s5.StartsWith("[") && !RemoveRow)
-                { if (h.ActionDescription.Length < s5.Length || (string.Compare(s5, h.ActionDescription, false) != 0)) RemoveRow = true; }
+				if(!string.IsNullOrEmpty(actionFilter) && !actionFilter.StartsWith("[") && !RemoveRow)
+                { if (h.ActionDescription.Length < actionFilter.Length || (string.Compare(actionFilter, h.ActionDescription, false) != 0)) RemoveRow = true; }
                 //
 				tmpRow.Visible = !RemoveRow;
 			}
