@@ -782,14 +782,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 Application.DoEvents();
 
                 // get list
-                IList<IMonitoringFolderItem> mfis1 = this.mfis.Search(Installation.Id, options, null, null, 0, -1, MonitoringFolderItemSortColumnEnum.DateProcessed, GenericSortDirectionEnum.Descending);
+                IList<IMonitoringFolderItem> foundItems = this.mfis.Search(Installation.Id, options, null, null, 0, -1, MonitoringFolderItemSortColumnEnum.DateProcessed, GenericSortDirectionEnum.Descending);
                 
                 // check paging and cut list if necessary
                 if (this.EnablePaging)
                 {
                     // The item count must be updated before CanStepBack, CanStepForward and
                     // PageCount are read below, since they depend on it.
-                    this.PagingInformation.UpdateItemCount(mfis1.Count);
+                    this.PagingInformation.UpdateItemCount(foundItems.Count);
 
                     // reset page number on search button
                     if (sender == btnSearch)
@@ -814,13 +814,13 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     // paging on, the full list is sorted by processing date, newest first, and
                     // only the current page is cut out for the grid. The grid therefore never
                     // holds more than one page.
-                    mfis1 = this.mfis.CutList(this.mfis.SortList(Installation.Id, mfis1, MonitoringFolderItemSortColumnEnum.DateProcessed, GenericSortDirectionEnum.Descending), this.PagingInformation.StartEnumerateIndex, this.PagingInformation.PageSize);
+                    foundItems = this.mfis.CutList(this.mfis.SortList(Installation.Id, foundItems, MonitoringFolderItemSortColumnEnum.DateProcessed, GenericSortDirectionEnum.Descending), this.PagingInformation.StartEnumerateIndex, this.PagingInformation.PageSize);
                 }
                 
                 // on this point we only need the folder object for the .FullName property
                 using (TableMonitoringFolder tableFolders = new TableMonitoringFolder(Installation, Installation.AlbeNixComputer.Pipes.Configuration))
                 {
-                    foreach (IMonitoringFolderItem mfi in mfis1)
+                    foreach (IMonitoringFolderItem mfi in foundItems)
                     {
                         // AddNew opens the row for editing, and EndEdit below commits it once all
                         // its cells are set.
