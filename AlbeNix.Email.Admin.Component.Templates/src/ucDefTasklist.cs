@@ -368,7 +368,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                         row.Tag = template;
                         row.Visible = false;
                         row.EndEdit();
-                        UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", MathUtils.GetPercentage(++DummyCtr1, Convert.ToInt32(templates.Count)));
+                        UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", MathUtils.GetPercentage(++DummyCtr1, templates.Count));
                     }
                 }
                 //---
@@ -597,7 +597,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     // Cell navigation is turned on only so the NAME cell can enter edit mode.
                     // celldataRowTemplate1column11_EditLeft turns it off again.
                     this.gridItems.AllowCellNavigation = true;
-                    Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)(object)this.gridItems.SelectedRows[0];
+                    Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)this.gridItems.SelectedRows[0];
                     // The NAME cell is made writable only for this rename.
                     row.Cells["NAME"].ReadOnly = false;
                     row.Cells["NAME"].EnterEdit();
@@ -623,8 +623,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             // no surrounding try/catch.
             if (this.gridItems.SelectedRows.Count > 0)
             {
-                Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)(object)this.gridItems.SelectedRows[0];
-                ITemplate template = (ITemplate)(object)row.Tag;
+                Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)this.gridItems.SelectedRows[0];
+                ITemplate template = (ITemplate)row.Tag;
                 //---
                 // Determine file extension by content
                 //---
@@ -739,8 +739,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                         //---
                         // Get selected items
                         //---
-                        Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)(object)this.gridItems.SelectedRows[0];
-                        ITemplate template = (ITemplate)(object)row.Tag;
+                        Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)this.gridItems.SelectedRows[0];
+                        ITemplate template = (ITemplate)row.Tag;
                         //---
                         // Compose a new nameless item
                         //---
@@ -802,8 +802,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     {
                         if (frmMove.ShowDialog(this.FindForm()) == DialogResult.OK)
                         {
-                            Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)(object)this.gridItems.SelectedRows[0];
-                            ITemplate template = (ITemplate)(object)row.Tag;
+                            Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)this.gridItems.SelectedRows[0];
+                            ITemplate template = (ITemplate)row.Tag;
                             using (TableTemplate table = new TableTemplate(this.Installation, Installation.AlbeNixComputer.Pipes.Configuration))
                             {
                                 //---
@@ -817,7 +817,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                                 //---
                                 //  Set the new folder
                                 //---
-                                template.Folder = (IAdminFolder)frmMove.DestinationFolder;
+                                template.Folder = frmMove.DestinationFolder;
                                 //---
                                 // Update the item
                                 //---
@@ -977,7 +977,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     //---
                     using (TableTemplate table = new TableTemplate(this.Installation, Installation.AlbeNixComputer.Pipes.Configuration))
                     {
-                        ITemplate template = (ITemplate)(object)cell.ParentRow.Tag;
+                        ITemplate template = (ITemplate)cell.ParentRow.Tag;
                         // The template itself is passed so that its own current name does not
                         // count as a clash. Only other templates in this folder block the rename.
                         if ((table.TemplateExists(this.Folder.Id, e.NewValue.ToString(), template)))
@@ -1087,8 +1087,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 //---
                 if (this.gridItems.SelectedRows.Count > 0 && this.Permissions.Delete)
                 {
-                    Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)(object)this.gridItems.SelectedRows[0];
-                    ITemplate template = (ITemplate)(object)row.Tag;
+                    Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)this.gridItems.SelectedRows[0];
+                    ITemplate template = (ITemplate)row.Tag;
                     if (MessageBox.Show(this.FindForm(), ResourceUtils.GetString("PP4_TEMPLATES_TASKLIST_DELETE_CONFIRM", template.Name), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         using (TableTemplate table = new TableTemplate(this.Installation, Installation.AlbeNixComputer.Pipes.Configuration))
@@ -1130,14 +1130,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 Loading = true;
                 if (this.gridItems.SelectedRows.Count > 0 && this.Permissions.Edit)
                 {
-                    Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)(object)this.gridItems.SelectedRows[0];
+                    Xceed.Grid.DataRow row = (Xceed.Grid.DataRow)this.gridItems.SelectedRows[0];
                     //---
                     //  Get the property pages
                     //---
                     if (Folder.ItemProperties(
                         FindForm(),
-                        Folder.Component.GetPropertyPages(((ITemplate)(object)row.Tag).Type),
-                        ((ITemplate)(object)row.Tag),
+                        Folder.Component.GetPropertyPages(((ITemplate)row.Tag).Type),
+                        ((ITemplate)row.Tag),
                         ResourceUtils.GetString("PP4_TEMPLATES_PROPERTIES_CAPTION", row.Cells["NAME"].Value.ToString()),
                         ResourceUtils.GetString("PP4_TEMPLATES_PROPERTIES_LBLTITLE"),
                         ResourceUtils.GetString("PP4_TEMPLATES_PROPERTIES_LBLTITLEDESC"),
