@@ -321,7 +321,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 						// The progress value is a percentage of the pop3s count, worked out from
 						// the counter and raised once per row.
-						UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", QuariTo.Common.MathUtils.GetPercentage(DummyCtr1++, Convert.ToInt32(pop3s.Count)));
+						UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", QuariTo.Common.MathUtils.GetPercentage(DummyCtr1++, pop3s.Count));
 					}
 				}
 

@@ -385,7 +385,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                             item.EndEdit();
 
                             // update status bar
-                            UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", MathUtils.GetPercentage(DummyCtr1 = DummyCtr1 + 1, Convert.ToInt32(reports.Count)));
+                            UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", MathUtils.GetPercentage(DummyCtr1 = DummyCtr1 + 1, reports.Count));
                         }
                     }
                 }
