@@ -157,7 +157,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
                 if (this.comboPrimaryAction.SelectedIndex != -1)
                 {
-                    (this.ItemDataList.Object as IRule).PrimaryAction = (RuleActionEnum)(int)(Int16)comboPrimaryAction.SelectedItem.Values[1];
+                    (this.ItemDataList.Object as IRule).PrimaryAction = (RuleActionEnum)(Int16)comboPrimaryAction.SelectedItem.Values[1];
                 }
 
                 (this.ItemDataList.Object as IRule).HasSecondaryActions = this.Installation.Actions.AnyActionSelected();
@@ -232,7 +232,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 this.comboPrimaryAction.Items.Clear();
                 this.comboPrimaryAction.Items.Add(new object[] { ResourceUtils.GetString("PP4_RULES_ACTIONS_PRIACCEPT_NAME"), 
-                    (Int16)(Int32)RuleActionEnum.Accept });
+                    (Int16)RuleActionEnum.Accept });
 
                 this.optionlistActions.SuspendUpdate();
                 this.optionlistActions.Items.Clear();
