@@ -1764,7 +1764,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           // renamed.
           if (filterTable.FilterExists((treeviewItems.SelectedItem.Tag as IAlbeNixEmailFolder).Id, e.NewValue.ToString(), filter))
           {
-            MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_FILTERS_TASKLIST_RENAME_ITEM_NAME_EXISTS", new object[] { e.NewValue.ToString() }), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_FILTERS_TASKLIST_RENAME_ITEM_NAME_EXISTS", e.NewValue.ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             e.Cancel = true;
             return;
           }
@@ -1774,7 +1774,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           filter.Name = e.NewValue.ToString();
           if (!filterTable.UpdateFilter(_component.Installation.User, filter))
           {
-            MessageBox.Show(FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", new object[] { dataCell.ParentRow.Cells["NAME"].Value.ToString() }), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", dataCell.ParentRow.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             e.Cancel = true;
             return;
           }
@@ -1813,7 +1813,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         {
           DataRow dataRow = (DataRow)grid.SelectedRows[0];
           IAlbeNixEmailFolder currentFolder = treeviewItems.SelectedItem.Tag as IAlbeNixEmailFolder;
-          if (currentFolder.ItemProperties(FindForm(), _component.GetPropertyPages((object)(dataRow.Tag as IFilter).Type), (IFilter)dataRow.Tag, ResourceUtils.GetString("PP4_FILTERS_PROPERTIES_CAPTION", new object[] { dataRow.Cells["NAME"].Value.ToString() }), ResourceUtils.GetString("PP4_FILTERS_PROPERTIES_LBLTITLE"), ResourceUtils.GetString("PP4_FILTERS_PROPERTIES_LBLTITLEDESC"), "", "", false))
+          if (currentFolder.ItemProperties(FindForm(), _component.GetPropertyPages((dataRow.Tag as IFilter).Type), (IFilter)dataRow.Tag, ResourceUtils.GetString("PP4_FILTERS_PROPERTIES_CAPTION", dataRow.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("PP4_FILTERS_PROPERTIES_LBLTITLE"), ResourceUtils.GetString("PP4_FILTERS_PROPERTIES_LBLTITLEDESC"), "", "", false))
           {
             FillItemList((IAlbeNixEmailFolder)treeviewItems.SelectedItem.Tag, GetSelectedFilters());
           }
@@ -1867,7 +1867,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           {
             DataRow dataRow = (DataRow)grid.SelectedRows[0];
             IFilter srcFilter = (IFilter)dataRow.Tag;
-            string newFilterName = ResourceUtils.GetString("ALLFORMS_DUPLICATE_NAME", new object[] { srcFilter.Name });
+            string newFilterName = ResourceUtils.GetString("ALLFORMS_DUPLICATE_NAME", srcFilter.Name);
             // Tries the duplicate name pattern first, then numbered alternatives, until one is not
             // already used in this grid. Only grid rows are checked, not the database.
             for (int newNameCtr = 0; newNameCtr < short.MaxValue; newNameCtr++)
@@ -1876,7 +1876,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
               {
                 break;
               }
-              newFilterName = ResourceUtils.GetString("ALLFORMS_DUPLICATE_ALT_NAME", new object[] { srcFilter.Name, newNameCtr.ToString() });
+              newFilterName = ResourceUtils.GetString("ALLFORMS_DUPLICATE_ALT_NAME", srcFilter.Name, newNameCtr.ToString());
             }
 
             TableFilter filterTable = new TableFilter(_component.Installation, _component.Installation.AlbeNixComputer.Pipes.Configuration);
@@ -1888,19 +1888,19 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
               {
                 // Elements are copied one at a time to the new filter, each with a fresh Guid. If
                 // a copy fails partway, the new filter keeps the elements added so far.
-                foreach (IFilterElem srcFilterElem in filterElemTable.FilterElems(srcFilter, (IUser)null))
+                foreach (IFilterElem srcFilterElem in filterElemTable.FilterElems(srcFilter, null))
                 {
                   filterElemTable.AddFilterElem(_component.Installation.User, newFilter, srcFilterElem.Scope, srcFilterElem.Expression, srcFilterElem.CountMultiple, srcFilterElem.Score, srcFilterElem.User, Guid.NewGuid());
                 }
               }
               finally
               {
-                ((IDisposable)filterElemTable).Dispose();
+                filterElemTable.Dispose();
               }
             }
             finally
             {
-              ((IDisposable)filterTable).Dispose();
+              filterTable.Dispose();
             }
           }
 
@@ -1937,13 +1937,13 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
               // name.
               if (filterTable.FilterExists(dlgMoveToFolder.DestinationFolder.Id, filter.Name))
               {
-                MessageBox.Show(FindForm(), ResourceUtils.GetString("FRM_MAINFORM_DRAGDROP_ERROR_ITEMEXISTSINFOLDER", new object[] { filter.Name, dlgMoveToFolder.DestinationFolder.Name }), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(FindForm(), ResourceUtils.GetString("FRM_MAINFORM_DRAGDROP_ERROR_ITEMEXISTSINFOLDER", filter.Name, dlgMoveToFolder.DestinationFolder.Name), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
               }
               filter.Folder = dlgMoveToFolder.DestinationFolder;
               if (!filterTable.UpdateFilter(_component.Installation.User, filter))
               {
-                MessageBox.Show(FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", new object[] { filter.Name }), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", filter.Name), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
               }
 
               // The row is removed even when the update reports failure.
@@ -1973,7 +1973,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         {
           DataRow dataRow = (DataRow)grid.SelectedRows[0];
           IFilter filter = (IFilter)dataRow.Tag;
-          if (MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_FILTERS_TASKLIST_DELETE_CONFIRM", new object[] { filter.Name }), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+          if (MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_FILTERS_TASKLIST_DELETE_CONFIRM", filter.Name), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
           {
             TableFilterElem filterElemTable = new TableFilterElem(_component.Installation, _component.Installation.AlbeNixComputer.Pipes.Configuration);
             try
@@ -1983,7 +1983,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             }
             finally
             {
-              ((IDisposable)filterElemTable).Dispose();
+              filterElemTable.Dispose();
             }
             TableFilter filterTable = new TableFilter(_component.Installation, _component.Installation.AlbeNixComputer.Pipes.Configuration);
             try
@@ -1992,7 +1992,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             }
             finally
             {
-              ((IDisposable)filterTable).Dispose();
+              filterTable.Dispose();
             }
             dataRow.Remove();
           }
