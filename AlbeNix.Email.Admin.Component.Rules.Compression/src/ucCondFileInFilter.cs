@@ -1970,7 +1970,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
 							IFilter filterNew = table.AddFilter(_component.Installation.User, item.Folder, item.Type, item.PredefinedType, strName, item.Description, item.UseScore, item.UseWholeWord, item.ScoreThreshold, Guid.NewGuid(), item.GenericAction);
 
 							using(TableFilterElem tableElem = new TableFilterElem(_component.Installation, _component.Installation.AlbeNixComputer.Pipes.Configuration)) {
-								foreach(IFilterElem elem in tableElem.FilterElems(item, (IUser)null)) {
+								foreach(IFilterElem elem in tableElem.FilterElems(item, null)) {
 									tableElem.AddFilterElem(_component.Installation.User, filterNew, elem.Scope, elem.Expression, elem.CountMultiple, elem.Score, elem.User, Guid.NewGuid());
 								}
 							}
