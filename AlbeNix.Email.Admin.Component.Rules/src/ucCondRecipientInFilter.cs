@@ -466,7 +466,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                         if (filterItem.Type == FilterTypeEnum.Filter_MsgHeaders && selectedFilters.Find(new Predicate<IFilter>(findFilter.FindFilterPredicate)) == null)
                         {
                             DataRow itemRow = gridAvailable.DataRows.AddNew();
-                            itemRow.Cells["IMAGE"].Value = (int)0;
+                            itemRow.Cells["IMAGE"].Value = 0;
                             itemRow.Cells["NAME"].Value = filterItem.Name;
                             itemRow.Cells["DESC"].Value = filterItem.Description;
                             itemRow.Tag = filterItem;
@@ -499,7 +499,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 foreach (IFilter filterItem in filterList)
                 {
                     DataRow itemRow = gridSelected.DataRows.AddNew();
-                    itemRow.Cells["IMAGE"].Value = (int)0;
+                    itemRow.Cells["IMAGE"].Value = 0;
                     itemRow.Cells["NAME"].Value = filterItem.Name;
                     itemRow.Cells["DESC"].Value = filterItem.Description;
                     itemRow.Tag = filterItem;
