@@ -264,7 +264,7 @@ namespace QuariTo.AlbeNix.Email.Admin
                         ServiceUtils.StartService(c, Settings.Default.DataManagerServiceName, new TimeSpan(0, 1, 0));
 
                     Node n;
-                    IAlbeNixEmailInstallation pid;
+                    IAlbeNixEmailInstallation installation;
                     foreach (IInstallation ii in c.Installations)
                     {
                         Program.log.InfoFormat("Creating installation node '{0}'", ii.Name);
@@ -272,32 +272,32 @@ namespace QuariTo.AlbeNix.Email.Admin
                         // Each tree node and its installation object refer to each other: the node
                         // is passed in, and Tag holds the object. Code elsewhere relies on Tag to
                         // map a node back to its installation.
-                        pid=new AlbeNixEmailInstallation(ii, n, c.AdministratorPermissions);
+                        installation=new AlbeNixEmailInstallation(ii, n, c.AdministratorPermissions);
                         // Local computers label each node with the installation name. Remote
                         // computers use the computer's display name for every installation.
-                        n.Text = (c.IsLocal ? pid.Name : c.DisplayName);
+                        n.Text = (c.IsLocal ? installation.Name : c.DisplayName);
                         n.ImageIndex = 1;
                         n.UseMnemonic = false;
-                        n.Tag = pid;
+                        n.Tag = installation;
                         rn.Items.Add(n);
 
                         // Connection is attempted when the installation auto-connects or AutoLogin
                         // was requested. It uses the current Windows identity with an empty
                         // password.
-                        if ((pid.AutoConnect) || (options == ConnectionOptionsEnum.AutoLogin))
+                        if ((installation.AutoConnect) || (options == ConnectionOptionsEnum.AutoLogin))
                         {
                             Program.log.InfoFormat("Auto-connecting to installation '{0}'", c.Name);
                             try
                             {
-                                pid.Connect(pf, new Credentials(CredentialsTypeEnum.Windows, WindowsIdentity.GetCurrent().Name, ""), options);
+                                installation.Connect(pf, new Credentials(CredentialsTypeEnum.Windows, WindowsIdentity.GetCurrent().Name, ""), options);
                             }
                             catch (Exception ex)
                             {
                                 // A failed auto-connect leaves this installation disconnected
                                 // and the other installations still get their nodes.
                                 Program.log.Error("Failed to connect", ex);
-                                pid.Disconnect();
-                                MessageBox.Show(pf, ResourceUtils.GetString("PP_COMPUTERPAD_TASKPAD_LOGON_ERR_LOGONFAILED", pid.Name, ex.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                installation.Disconnect();
+                                MessageBox.Show(pf, ResourceUtils.GetString("PP_COMPUTERPAD_TASKPAD_LOGON_ERR_LOGONFAILED", installation.Name, ex.Message), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
                     }
