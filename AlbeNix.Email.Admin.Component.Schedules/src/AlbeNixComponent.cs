@@ -233,8 +233,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 // This component supplies no conditions or actions. Each getter returns a fresh
                 // empty list.
-                List<ICondition> conditions = new List<ICondition>();
-                return conditions;
+                return new List<ICondition>();
             }
         }
 
@@ -242,8 +241,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         {
             get
             {
-                List<IAction> actions = new List<IAction>();
-                return actions;
+                return new List<IAction>();
             }
         }
 
