@@ -289,7 +289,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				if(e.Item is Node)
 				{
-					((Node)(e.Item as Node)).Expanded=!((Node)(e.Item as Node)).Expanded;
+					(e.Item as Node).Expanded=!(e.Item as Node).Expanded;
 				}
 			}
 			catch(Exception exc)
