@@ -515,7 +515,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						p.Enabled = !enabled;
 						if (!t.UpdatePop3(this.Installation.User, p))
 						{
-							MessageBox.Show(this.FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", ((string) dr.Cells["NAME"].Value).ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+							MessageBox.Show(this.FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", dr.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 							return;
 						}
 
@@ -639,7 +639,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					
 					if (!t.UpdatePop3(this.Installation.User, pop3))
 						{
-							MessageBox.Show(FindForm(),ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", ((string) c.ParentRow.Cells["NAME"].Value).ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
+							MessageBox.Show(FindForm(),ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", c.ParentRow.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
 						e.Cancel = true;
 						return;
 					}
@@ -702,7 +702,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				{
 					Xceed.Grid.DataRow dr = (Xceed.Grid.DataRow) this.gridItems.SelectedRows[0];
 					IPop3 pop3 = (IPop3) dr.Tag;
-					if (System.Windows.Forms.MessageBox.Show(FindForm(),ResourceUtils.GetString("PP4_POP3_TASKPAD_DELETE_CONFIRM", ((string) dr.Cells["NAME"].Value).ToString()), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == DialogResult.Yes)
+					if (System.Windows.Forms.MessageBox.Show(FindForm(),ResourceUtils.GetString("PP4_POP3_TASKPAD_DELETE_CONFIRM", dr.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == DialogResult.Yes)
 					{
 						using (TablePop3 t = new TablePop3(this.Installation, this.Installation.AlbeNixComputer.Pipes.Configuration))
 						{
@@ -736,7 +736,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				{
 					Xceed.Grid.DataRow dr = (Xceed.Grid.DataRow) this.gridItems.SelectedRows[0];
 					// The property pages are chosen by the account's Type.
-					if (this.Folder.ItemProperties(this.FindForm(), this.Folder.Component.GetPropertyPages(((IPop3) dr.Tag).Type), (IPop3) dr.Tag, ResourceUtils.GetString("PP4_POP3_PROPERTIES_CAPTION", ((string) dr.Cells["NAME"].Value).ToString()), ResourceUtils.GetString("PP4_POP3_PROPERTIES_LBLTITLE"), ResourceUtils.GetString("PP4_POP3_PROPERTIES_LBLTITLEDESC"), "", "", false)==true)
+					if (this.Folder.ItemProperties(this.FindForm(), this.Folder.Component.GetPropertyPages(((IPop3) dr.Tag).Type), (IPop3) dr.Tag, ResourceUtils.GetString("PP4_POP3_PROPERTIES_CAPTION", dr.Cells["NAME"].Value.ToString()), ResourceUtils.GetString("PP4_POP3_PROPERTIES_LBLTITLE"), ResourceUtils.GetString("PP4_POP3_PROPERTIES_LBLTITLEDESC"), "", "", false)==true)
 					{
 						//Update the information
 						this.UpdateInformation();
