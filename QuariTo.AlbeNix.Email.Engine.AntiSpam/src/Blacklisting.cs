@@ -11,7 +11,7 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
 {
     /// <summary>
     /// The allow- and block-list steps of AntiSpam.Check over the installation's predefined IP
-    /// ranges and filters (108 Filter). An allow-list hit makes the fork WhiteListed; a block-list
+    /// ranges and filters (Filter). An allow-list hit makes the fork WhiteListed; a block-list
     /// hit returns the list's action, and blocks the fork when that action stops processing.
     /// Without a hit the fork's status comes back unchanged.
     /// </summary>

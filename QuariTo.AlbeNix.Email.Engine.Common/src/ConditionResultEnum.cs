@@ -15,7 +15,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
         /// </summary>
         TriggeredCanCache = Triggered | CanCacheResult,
         DidNotTriggerCanCache = DidNotTrigger | CanCacheResult,
-        // The names the rule conditions (116) use.
+        // The names the rule conditions use.
         True = Triggered,
         Irrelevant = DidNotTrigger,
         Executed = CanCacheResult,

@@ -12,9 +12,9 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		Neutral,
 		Unknown,
 		UnknownMechanism,
-		// Names the reporting (114) uses.
+		// Names the reporting uses.
 		None = NoRecord, NeutralRecord = Neutral,
-		// The later SPF names of the results that 104 checks (RFC 4408: "error" and "unknown").
+		// The later SPF names of the results that the SPF check reports (RFC 4408: "error" and "unknown").
 		TempError = Error, PermError = Unknown
 	}
 	/// <summary>
@@ -54,9 +54,9 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		AV_KASPERSKY,
 		DNSWL_SENDER,
 		DNSWL_HEADERS,
-		// Names the anti-virus scanner (106) uses.
+		// Names the anti-virus scanner uses.
 		PP4_ENGINE_ANTI_VIRUS_KASPERSKY = AV_KASPERSKY, PP4_ENGINE_ANTI_VIRUS_BITDEFENDER = AV_BITDEFENDER,
-		// The names AntiSpam.Check (093) switches on for the stored process-order names above.
+		// The names AntiSpam.Check switches on for the stored process-order names above.
 		Whitelist_IP = WHITELIST_IP_SENDER, Whitelist_HeaderIP = WHITELIST_IP_HEADERS, Whitelist_Sender = WHITELIST_EMAIL_SENDER,
 		Whitelist_HeaderSender = WHITELIST_EMAIL_FROM, Whitelist_WordPhrase = WHITELIST_WORD, AddressBook = WHITELIST_EMAIL_DB,
 		Blacklist_IP = BLACKLIST_IP_SENDER, Blacklist_HeaderIP = BLACKLIST_IP_HEADERS, Blacklist_Sender = BLACKLIST_EMAIL_SENDER,

@@ -26,13 +26,13 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		/// A <see cref="ISmtpCommand"/> generated from a 'Routed Message' event.
 		/// </summary>
 		OnRoutedMessage,
-		// Names the reporting (114) and the request processor (092) use: the MAIL, RCPT and
+		// Names the reporting and the request processor use: the MAIL, RCPT and
 		// post-categorize commands, and the end-of-data events that no host here raises.
 		MailFrom = OnMailCommandHandler, RcptTo = OnRcptCommandHandler, Rcpt = OnRcptCommandHandler,
 		PostCategorizeCommand = OnRoutedMessage, Data = 100, BdatLast = 101,
-		// Names the anti-spam checks (093) use; no host here raises a connect command.
+		// Names the anti-spam checks use; no host here raises a connect command.
 		Mail = OnMailCommandHandler, Recipient = OnRcptCommandHandler, Message = OnRoutedMessage, Connect = 102,
-		// Names the Exchange 2003 and 2007 hosts (110, 112) log.
+		// Names the Exchange 2003 and 2007 hosts log.
 		MAIL = OnMailCommandHandler, RCPT = OnRcptCommandHandler, RoutedMessage = OnRoutedMessage, PostCategorize = OnRoutedMessage,
 	}
 	#endregion

@@ -27,7 +27,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		// Names the engine uses for the members above, and origins that no host here sets.
 		Monitoring = MonitoringFolder, PendingFile = ProcessDocument, External = Smtp,
 		Mapped = 10, Outbound = 11, Incoming = 12, Outgoing = 13,
-		// The Exchange 2003 host's name (110) for a pending file moved to the sink's pending folder.
+		// The Exchange 2003 host's name for a pending file moved to the sink's pending folder.
 		MOVEDTOPROCESSINGSINKPENDING = ProcessDocument
 	}
 }

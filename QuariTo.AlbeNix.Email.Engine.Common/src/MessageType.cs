@@ -13,7 +13,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		/// Message is a journaling report.
 		/// </summary>
 		Journaling = 2,
-		// Names the Exchange 2003 and 2007 hosts (110, 112) use.
+		// Names the Exchange 2003 and 2007 hosts use.
 		Delivery = Normal, Message = Normal, Journal = Journaling
 	}
 	/// <summary>

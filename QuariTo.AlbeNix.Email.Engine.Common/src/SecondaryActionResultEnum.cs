@@ -8,7 +8,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 		Success = 1,
 		Skipped = 2,
 		Error = 8,
-		// Names the secondary actions (115) use.
+		// Names the secondary actions use.
 		Fail = Error, Unknown = 0
 	}
 }
