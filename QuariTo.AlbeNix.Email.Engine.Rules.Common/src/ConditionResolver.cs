@@ -51,9 +51,9 @@ namespace QuariTo.AlbeNix.Email.Engine
 			{
 				IProcessDocumentItem item = pdi.AddItem("CONDITION");
 				item.AddAttribute("type", c.Key.ToString());
-				int code = (int)c.Key % 100;
+				RuleConditionEnum code = (RuleConditionEnum)((int)c.Key % 100);
 				// Conditions on the recipient differ per recipient, so only the others are cached.
-				bool cacheable = code != 20 && code != 23 && code != 61;
+				bool cacheable = code != RuleConditionEnum.CondMessageHasDeliveryReceiptRequest && code != RuleConditionEnum.CondRecipientEmailExistsInFilter && code != RuleConditionEnum.CondMessageRecipientEmailExistsInDatabase;
 				ConditionResultEnum result;
 				if (!cacheable || !conditions.TryGetCacheResult(c.Key, c.Value, out result))
 				{
@@ -74,41 +74,41 @@ namespace QuariTo.AlbeNix.Email.Engine
 			return all;
 		}
 
-		private static Check GetCheck(Conditions c, int code)
+		private static Check GetCheck(Conditions c, RuleConditionEnum code)
 		{
 			switch (code)
 			{
-				case 10: return c.MessageIsEncrypted;
-				case 11: return c.MessageIsSigned;
-				case 12: return c.MessageIsOfFormat;
-				case 13: return c.MessageIsOfPriority;
-				case 14: return c.MessageIsOfSensitivity;
-				case 15: return c.MessageIsOfSize;
-				case 16: return c.MessageIsOfDate;
-				case 17: return c.MessageIsOfLanguage;
-				case 19: return c.MessageHasReadReceipt;
-				case 20: return c.MessageHasDeliveryReceipt;
-				case 21: return c.MessageIsReport;
-				case 22: return c.SenderExistsInFilter;
-				case 23: return c.RecipientExistsInFilter;
-				case 24: return c.NumberOfRecipients;
-				case 25: return c.HeadersContainsWordPhrase;
-				case 26: return c.ContainsHeader;
-				case 27: return c.SubjectIsEmpty;
-				case 28: return c.SubjectContainsWordPhrase;
-				case 29: return c.BodyContainsWordPhrase;
-				case 50: return c.AttachmentIsOfSize;
-				case 51: return c.AttachmentExists;
-				case 52: return c.AttachmentIsSpoofed;
-				case 53: return c.AttachmentExistsInFilter;
-				case 54: return c.AttachmentContainsWordPhrase;
-				case 55: return c.NumberOfAttachments;
-				case 60: return c.SenderExistsInDatabase;
-				case 61: return c.RecipientExistsInDatabase;
-				case 62: return c.MessageHasScl;
-				case 63: return c.MessageIsTaggedAsSpam;
-				case 65: return c.MessageSqlQuery;
-				case 85: return c.MessageIsFromCountry;
+				case RuleConditionEnum.CondMessageIsEncrypted: return c.MessageIsEncrypted;
+				case RuleConditionEnum.CondMessageIsSigned: return c.MessageIsSigned;
+				case RuleConditionEnum.CondMessageIsOfFormat: return c.MessageIsOfFormat;
+				case RuleConditionEnum.CondMessageIsOfPriority: return c.MessageIsOfPriority;
+				case RuleConditionEnum.CondMessageIsOfSensitivity: return c.MessageIsOfSensitivity;
+				case RuleConditionEnum.CondMessageIsOfSize: return c.MessageIsOfSize;
+				case RuleConditionEnum.CondMessageIsOfDate: return c.MessageIsOfDate;
+				case RuleConditionEnum.CondMessageIsOfLanguage: return c.MessageIsOfLanguage;
+				case RuleConditionEnum.CondMessageHasReadReceiptRequest: return c.MessageHasReadReceipt;
+				case RuleConditionEnum.CondMessageHasDeliveryReceiptRequest: return c.MessageHasDeliveryReceipt;
+				case RuleConditionEnum.CondMessageIsReport: return c.MessageIsReport;
+				case RuleConditionEnum.CondSenderEmailExistsInFilter: return c.SenderExistsInFilter;
+				case RuleConditionEnum.CondRecipientEmailExistsInFilter: return c.RecipientExistsInFilter;
+				case RuleConditionEnum.CondMessageContainsNumberOfRecipients: return c.NumberOfRecipients;
+				case RuleConditionEnum.CondMessageHeadersContainsWordPhrase: return c.HeadersContainsWordPhrase;
+				case RuleConditionEnum.CondMessageContainsHeaderNameValue: return c.ContainsHeader;
+				case RuleConditionEnum.CondMessageSubjectIsEmpty: return c.SubjectIsEmpty;
+				case RuleConditionEnum.CondMessageSubjectContainsWordPhrase: return c.SubjectContainsWordPhrase;
+				case RuleConditionEnum.CondMessageBodyContainsWordPhrase: return c.BodyContainsWordPhrase;
+				case RuleConditionEnum.CondMessageAttachmentIsOfSize: return c.AttachmentIsOfSize;
+				case RuleConditionEnum.CondMessageAttachmentExists: return c.AttachmentExists;
+				case RuleConditionEnum.CondMessageAttachmentIsSpoofed: return c.AttachmentIsSpoofed;
+				case RuleConditionEnum.CondMessageAttachmentNameExistsInFilter: return c.AttachmentExistsInFilter;
+				case RuleConditionEnum.CondMessageAttachmentContainsWordPhrase: return c.AttachmentContainsWordPhrase;
+				case RuleConditionEnum.CondMessageContainsNumberOfAttachments: return c.NumberOfAttachments;
+				case RuleConditionEnum.CondMessageSenderEmailExistsInDatabase: return c.SenderExistsInDatabase;
+				case RuleConditionEnum.CondMessageRecipientEmailExistsInDatabase: return c.RecipientExistsInDatabase;
+				case RuleConditionEnum.CondMessageHasSCLValue: return c.MessageHasScl;
+				case RuleConditionEnum.CondMessageIsTaggedAsSpam: return c.MessageIsTaggedAsSpam;
+				case RuleConditionEnum.CondDatabaseQuery: return c.MessageSqlQuery;
+				case RuleConditionEnum.CondMessageIsFromCountry: return c.MessageIsFromCountry;
 				default: return null;
 			}
 		}
