@@ -75,7 +75,7 @@ namespace QuariTo.AlbeNix.Email.Engine
                         #region RULE EXCLUDES
                         // Direction bits 1 or 4 mean the sender is checked. Bits 2 or 8 mean the
                         // recipient is checked.
-                        if (((Int32)rule.Direction & 1) > 0 || ((Int32)rule.Direction & 4) > 0)
+                        if (((Int32)rule.Direction & (Int32)RuleDirectionEnum.InternallySent) > 0 || ((Int32)rule.Direction & (Int32)RuleDirectionEnum.ExternallySent) > 0)
                         {
                             excludeItem.AddAttribute("checkSender", true);
                             // A sender with Id 0 is not a known user and can never be excluded or
@@ -87,7 +87,7 @@ namespace QuariTo.AlbeNix.Email.Engine
                                 return resolved;
                             }
                         }
-                        if (((Int32)rule.Direction & 2) > 0 || ((Int32)rule.Direction & 8) > 0)
+                        if (((Int32)rule.Direction & (Int32)RuleDirectionEnum.InternallyReceived) > 0 || ((Int32)rule.Direction & (Int32)RuleDirectionEnum.ExternallyReceived) > 0)
                         {
                             excludeItem.AddAttribute("checkRecipient", true);
                             if (recipient.Id > 0 && UserIsMemberEx(log, dsm, installation, cmd, fork, rule, recipient, true, excludeItem))
@@ -108,28 +108,28 @@ namespace QuariTo.AlbeNix.Email.Engine
                     IProcessDocumentItem resolvedItem = resolveItem.AddItem("MEMBERS");
                     // The sender is tried first. The recipient is checked only when the sender did
                     // not match.
-                    if (((Int32)rule.Direction & 1) > 0 || ((Int32)rule.Direction & 4) > 0)
+                    if (((Int32)rule.Direction & (Int32)RuleDirectionEnum.InternallySent) > 0 || ((Int32)rule.Direction & (Int32)RuleDirectionEnum.ExternallySent) > 0)
                     {
                         resolvedItem.AddAttribute("checkSender", true);
                         if (cmd.Sender.Id > 0 && UserIsMemberEx(log, dsm, installation, cmd, fork, rule, cmd.Sender, false, resolvedItem))
                         {
                             // If bit 1 or 2 is set, the rule's direction is rewritten on the rule
                             // object itself, so later readers of this rule see InternalSent.
-                            if (((Int32)rule.Direction & 3) > 0)
+                            if (((Int32)rule.Direction & (Int32)RuleDirectionEnum.Internal) > 0)
                                 rule.Direction = RuleDirectionEnum.InternalSent;
                             resolvedItem.AddAttribute("senderMember", true);
                             resolved = true;
                             return resolved;
                         }
                     }
-                    if (((Int32)rule.Direction & 2) > 0 || ((Int32)rule.Direction & 8) > 0)
+                    if (((Int32)rule.Direction & (Int32)RuleDirectionEnum.InternallyReceived) > 0 || ((Int32)rule.Direction & (Int32)RuleDirectionEnum.ExternallyReceived) > 0)
                     {
                         resolvedItem.AddAttribute("checkRecipient", true);
                         if (recipient.Id > 0 && UserIsMemberEx(log, dsm, installation, cmd, fork, rule, recipient, false, resolvedItem))
                         {
                             // As with the sender, bit 1 or 2 turns the rule's direction into
                             // InternalReceived on the rule object.
-                            if (((Int32)rule.Direction & 3) > 0)
+                            if (((Int32)rule.Direction & (Int32)RuleDirectionEnum.Internal) > 0)
                                 rule.Direction = RuleDirectionEnum.InternalReceived;
                             resolvedItem.AddAttribute("recipientMember", true);
                             resolved = true;
