@@ -41,7 +41,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.SpamCharacteristics
 
             // The body is only scanned when the body format has the flag with value 2 set.
             // Otherwise the rule stays untriggered and still returns true.
-            if (((int)mp.EmailBodyFormat & 2) != 0)
+            if (((int)mp.EmailBodyFormat & (int)EmailBodyTypeEnum.Html) != 0)
             {
                 Regex r = new Regex(@"\<img[^\>]+\>");
                 // Decoding HTML entities lets an entity-encoded reference inside the tag still
