@@ -1019,7 +1019,7 @@ namespace QuariTo.AlbeNix.Email.Engine
 									tw.StartProperty(TnefPropertyTag.AttachContentIdW);
 									tw.StartPropertyValue();
 									tw.WritePropertyValue(cid);
-									tw.WriteProperty((TnefPropertyTag)0x37140003, (int)4);
+									tw.WriteProperty((TnefPropertyTag)0x37140003, 4);
 									tw.Flush();
 								}
 							}
