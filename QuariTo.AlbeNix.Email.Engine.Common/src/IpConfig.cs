@@ -122,8 +122,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 				//try to parse the svtring into a IPAddress
 				//string gets sucked "as is".. if not a valid IP, an
 				//exception gets thrown and we return null
-				IPAddress ip = IPAddress.Parse(ipString);
-				return ip;
+				return IPAddress.Parse(ipString);
 			}
 			catch 
 			{
