@@ -94,16 +94,16 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
                         {
                             IPAddress dnsAddress = IPAddress.None;
 
-                            string s1 = SystemParameters.GetSystemParameter(_dsm, _installation, "SYS_SENDERCALLOUT_DNSSERVER", "");
+                            string dnsServer = SystemParameters.GetSystemParameter(_dsm, _installation, "SYS_SENDERCALLOUT_DNSSERVER", "");
                             // Uses the configured DNS server when set and parseable; an
                             // unparseable value falls back to the system default with a warning,
                             // not an error.
-                            if (String.IsNullOrEmpty(s1) == false)
+                            if (String.IsNullOrEmpty(dnsServer) == false)
                             {
-                                if (IPAddress.TryParse(s1, out dnsAddress) == false)
+                                if (IPAddress.TryParse(dnsServer, out dnsAddress) == false)
                                 {
                                     dnsAddress = Utils.GetDnsServer();
-                                    _log.WarnFormat("Failed to parse SYS_SENDERCALLOUT_DNSSERVER value '{0}'. Using default DNS server '{1}'.", s1, dnsAddress);
+                                    _log.WarnFormat("Failed to parse SYS_SENDERCALLOUT_DNSSERVER value '{0}'. Using default DNS server '{1}'.", dnsServer, dnsAddress);
                                 }
                             }
                             else
