@@ -501,18 +501,18 @@ namespace QuariTo.Editor
 		{
 			try
 			{
-				IDictionaryEnumerator aedo, bedo;
-				aedo = FieldNames.FieldCategories.GetEnumerator();
-				while (aedo.MoveNext())
+				IDictionaryEnumerator categoryEnumerator, fieldEnumerator;
+				categoryEnumerator = FieldNames.FieldCategories.GetEnumerator();
+				while (categoryEnumerator.MoveNext())
 				{
-					DictionaryEntry fieldcategory = (DictionaryEntry)aedo.Current;
+					DictionaryEntry fieldcategory = (DictionaryEntry)categoryEnumerator.Current;
 					Xceed.SmartUI.Controls.MenuBar.PopupMenuItem submenucategory = new Xceed.SmartUI.Controls.MenuBar.PopupMenuItem(fieldcategory.Key.ToString());
 					SortedList tslist = (SortedList)fieldcategory.Value;
-					bedo = tslist.GetEnumerator();
+					fieldEnumerator = tslist.GetEnumerator();
 
-					while (bedo.MoveNext())
+					while (fieldEnumerator.MoveNext())
 					{
-						DictionaryEntry menucategoryitem = (DictionaryEntry)bedo.Current;
+						DictionaryEntry menucategoryitem = (DictionaryEntry)fieldEnumerator.Current;
 						Xceed.SmartUI.Controls.MenuBar.MenuItem submenu = new Xceed.SmartUI.Controls.MenuBar.MenuItem(menucategoryitem.Key.ToString());
 						submenu.Click += new SmartItemClickEventHandler(MenuInsertFieldsChild_Click);
 						submenucategory.Items.Add(submenu);
@@ -912,18 +912,18 @@ namespace QuariTo.Editor
 					else
 						selectfontname = txtRtf.SelectionFont.Name.ToLower();
 
-					bool fondfontname = false;
+					bool foundFontName = false;
 					foreach (ComboBoxItem item in comboFont.Items)
 					{
 						if (item.Text.ToLower().Equals(selectfontname))
 						{
 							comboFont.SelectedItem = item;
-							fondfontname = true;
+							foundFontName = true;
 							break;
 						}
 					}
 
-					if (!fondfontname)
+					if (!foundFontName)
 						comboFont.SelectedItem = null;
 				}
 				catch
@@ -938,17 +938,17 @@ namespace QuariTo.Editor
 				// designer. The float size becomes text as is: 10 gives "10", but 10.5 gives
 				// "10.5", matches no item, and clears the combo.
 				string selectfontsize = Convert.ToString(txtHtml.SelectionFont.Size);
-				bool fondfontsize = false;
+				bool foundFontSize = false;
 				foreach (ComboBoxItem item in comboRtfSize.Items)
 				{
 					if (item.Text.ToLower().Equals(selectfontsize))
 					{
 						comboRtfSize.SelectedItem = item;
-						fondfontsize = true;
+						foundFontSize = true;
 						break;
 					}
 				}
-				if (!fondfontsize)
+				if (!foundFontSize)
 					comboRtfSize.SelectedItem = null;
 			}
 			if (comboRtfSize.Visible && comboRtfSize.Enabled && SelectedEditor == PP4Editors.PP4EditorRtf && EditorFormat == PP4EditorFormat.PP4EditorFormatHtmlRtf)
@@ -958,17 +958,17 @@ namespace QuariTo.Editor
 					// RTF sizes are rounded first with banker's rounding: 10.5 gives "10" and 11.5
 					// gives "12".
 					string selectfontsize = Convert.ToInt32(txtRtf.SelectionFont.Size).ToString();
-					bool fondfontsize = false;
+					bool foundFontSize = false;
 					foreach (ComboBoxItem item in comboRtfSize.Items)
 					{
 						if (item.Text.ToLower().Equals(selectfontsize))
 						{
 							comboRtfSize.SelectedItem = item;
-							fondfontsize = true;
+							foundFontSize = true;
 							break;
 						}
 					}
-					if (!fondfontsize)
+					if (!foundFontSize)
 						comboRtfSize.SelectedItem = null;
 
 				}
@@ -1285,20 +1285,20 @@ namespace QuariTo.Editor
 				// A merge field is inserted as the category item's text between "%[]" and "[]%";
 				// "FirstName" becomes "%[]FirstName[]%". The design view receives it through
 				// pasteHTML, the other views as plain text.
-				string ichange = ("%[]" + e.Item.Text + "[]%");
+				string fieldText = ("%[]" + e.Item.Text + "[]%");
 
 				if (SelectedEditor == PP4Editors.PP4EditorHtml)
 				{
 					if (SelectedHtmlEditor == PP4HtmlEditors.PP4HtmlEditorsHtmlEdit)
 					{
-						HtmlPaste(ichange);
+						HtmlPaste(fieldText);
 					}
 					else
-						txtHtmlSource.SelectedText = ichange;
+						txtHtmlSource.SelectedText = fieldText;
 				}
 				else
 				{
-					txtRtf.SelectedText = ichange;
+					txtRtf.SelectedText = fieldText;
 				}
 			}
 			catch
