@@ -890,16 +890,16 @@ namespace QuariTo.Editor
                 {
                     Label item = (Label)control;
 
-                    string isb;
+                    string columnSuffix;
                     // A name without "C" gets a suffix that no label name ends with, so nothing is
                     // toggled.
                     if ((sender as Label).Name.IndexOf("C") == -1)
-                        isb = "xxxxx";
+                        columnSuffix = "xxxxx";
                     else
-                        isb = (sender as Label).Name.Substring((sender as Label).Name.IndexOf("C"));
+                        columnSuffix = (sender as Label).Name.Substring((sender as Label).Name.IndexOf("C"));
 
                     // The suffix "C5" selects the cells whose names end in "_C5".
-                    if (item.Name.EndsWith(isb) && item != sender)
+                    if (item.Name.EndsWith(columnSuffix) && item != sender)
                     {
                         if (item.Tag is bool)
                         {
