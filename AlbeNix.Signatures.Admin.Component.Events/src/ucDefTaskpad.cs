@@ -318,7 +318,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                             base.SaveAndClearGridSelection(this.gridEvents);
                         }
                     }
-                    catch (Exception sxc)
+                    catch (Exception ex)
                     {
                         // A failed timer-driven refresh returns silently so an unreachable service
                         // does not raise an error every five seconds; on that path Loading is
@@ -330,7 +330,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                         }
                         else
                         {
-                            Installation.AlbeNixComputer.Log.Error("Failed to save grid state or get item list", sxc);
+                            Installation.AlbeNixComputer.Log.Error("Failed to save grid state or get item list", ex);
                         }
                     }
                     // A null list is only logged; the foreach below then throws on it and lands in
