@@ -83,8 +83,7 @@ namespace QuariTo.AlbeNix.Signatures.Common {
 						// read the node in and make a dictionary of the values
 						// easy approach being the DictionarySectionHandler
 						DictionarySectionHandler dictionarySectionHandler = new DictionarySectionHandler();
-						IDictionary dicSettings = (IDictionary)dictionarySectionHandler.Create(null, null, node);
-						return dicSettings;
+						return (IDictionary)dictionarySectionHandler.Create(null, null, node);
 					}
 				}
 			}

@@ -573,8 +573,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common {
 			if (!File.Exists(fileName))
 				return null;
 
-			Office365UserCache userCache = (Office365UserCache) BinarySerialize.ToObject(File.ReadAllBytes(fileName));
-			return userCache;
+			return (Office365UserCache) BinarySerialize.ToObject(File.ReadAllBytes(fileName));
 		}
 	}
 	
