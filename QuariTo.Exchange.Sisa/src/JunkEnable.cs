@@ -50,7 +50,7 @@ namespace QuariTo.Exchange.Sisa
                 MAPI.Folder iFolder = (MAPI.Folder)session.Inbox;
 
                 Rules cdoRules = new RulesClass();
-                cdoRules.Folder = (object)iFolder;
+                cdoRules.Folder = iFolder;
                 foreach (Interop.Rule.Rule rule in cdoRules)
                 {
                     if (string.Compare(rule.Name, ruleName, true) == 0)
@@ -90,7 +90,7 @@ namespace QuariTo.Exchange.Sisa
                 session.Logon("", "", false, true, true, true, mailServer + "\n" + userName);
 
                 Rules cdoRules = new RulesClass();
-                cdoRules.Folder = (object)(MAPI.Folder)session.Inbox;
+                cdoRules.Folder = (MAPI.Folder)session.Inbox;
                 Interop.Rule.Rule rule = cdoRules.Add();
                 rule.Name = ruleName;
                 // PR_TRANSPORT_MESSAGE_HEADERS, substring match
