@@ -352,7 +352,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 						// DummyCtr1 counts from 1 up to the number of rules. With 4 rules, the
 						// status bar gets the pairs 1/4, 2/4, 3/4 and 4/4.
 						UpdateStatusbar(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "",
-							MathUtils.GetPercentage(++DummyCtr1, Convert.ToInt32(arrRule.Count)));
+							MathUtils.GetPercentage(++DummyCtr1, arrRule.Count));
 					}
 				}
 				RestoreGridSelection(gridItems);
