@@ -1487,7 +1487,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                 // the signature off and last run at the current calendar's earliest supported
                 // date.
                 bool ruleEmailSignature                     = (campaignRule as IRule).UpdateSettings == null ? false : (campaignRule as IRule).UpdateSettingsEx2.EmailSignature;
-                DateTime rulccDateTimeLastRun               = (campaignRule as IRule).UpdateSettings == null ? System.Globalization.CultureInfo.CurrentCulture.Calendar.MinSupportedDateTime : (campaignRule as IRule).UpdateSettingsEx2.LastRun;
+                DateTime ruleLastRun                        = (campaignRule as IRule).UpdateSettings == null ? System.Globalization.CultureInfo.CurrentCulture.Calendar.MinSupportedDateTime : (campaignRule as IRule).UpdateSettingsEx2.LastRun;
 
                 // Every group is stored whatever the interval, so the day checks, weekday radio
                 // and month fields from hidden panels are saved as well.
@@ -1505,7 +1505,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                         (DayOfWeek)ruleMonthWeekDay,
                         ruleMonth,
                         ruleEmailSignature,
-                        rulccDateTimeLastRun
+                        ruleLastRun
                     );
             }
             catch (Exception ex)
