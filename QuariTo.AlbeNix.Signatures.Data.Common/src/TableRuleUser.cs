@@ -351,7 +351,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
         /// </summary>
         private IRuleUser ToObject(Dictionary<string, object> row)
         {
-            IRuleUser rule = new RuleUser
+            return new RuleUser
                 (
                    this.CurrentInstallation
                     , new TableRule(this).GetRuleByID((int)row["RuleId"])
@@ -371,7 +371,6 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
 					, new UserModification(new User((string)row["CUser"]), (DateTime)row["CDate"])
                     , new UserModification(new User((string)row["LMUser"]), (DateTime)row["LMDate"])
                 );
-            return rule;
         }
 
         /// <summary>
@@ -728,7 +727,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                             {
                                 string path = ((string)de.Properties["member"][i]);
                                 ILdapObject ao = new LdapObject(groupLdapObject, path);
-                                UserTypeEnum rule = TableRuleUser.RuleUser.GetType(ao.GetDirectoryEntry());
+                                UserTypeEnum userType = TableRuleUser.RuleUser.GetType(ao.GetDirectoryEntry());
                                 string name = ActiveDirectoryAccess.GetObjectName(ao);
                                 Guid guid = ActiveDirectoryAccess.GetObjectGuid(ao);
                                 string email = ActiveDirectoryAccess.GetObjectMail(ao);
@@ -736,7 +735,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                                 // Members inherit the parent's rule, record id and audit stamps,
                                 // so every expanded user maps back to the stored RuleUser row that
                                 // produced it.
-                                ru = new TableRuleUser.RuleUser(this._installation, this._rule, this._id, rule, RuleUserScopeEnum.Member, name, guid, email, account, this._pathType, this._credentials, ao.Path, null, PathScopeEnum.Subtree, UserOptionsEnum.None, this._created, this._lastModified);
+                                ru = new TableRuleUser.RuleUser(this._installation, this._rule, this._id, userType, RuleUserScopeEnum.Member, name, guid, email, account, this._pathType, this._credentials, ao.Path, null, PathScopeEnum.Subtree, UserOptionsEnum.None, this._created, this._lastModified);
                                 // Each member is resolved again, so nested groups are flattened.
                                 // Groups already visited are skipped, so groups that contain
                                 // each other are expanded only once.
@@ -752,14 +751,14 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                         {
                             foreach (ILdapObject ao in aoList)
                             {
-                                UserTypeEnum rule = TableRuleUser.RuleUser.GetType(ao.GetDirectoryEntry());
+                                UserTypeEnum userType = TableRuleUser.RuleUser.GetType(ao.GetDirectoryEntry());
                                 string name = ActiveDirectoryAccess.GetObjectName(ao);
                                 Guid guid = ActiveDirectoryAccess.GetObjectGuid(ao);
                                 string email = ActiveDirectoryAccess.GetObjectMail(ao);
                                 string account = ActiveDirectoryAccess.GetObjectAccountName(ao);
                                 // Query results are bound with Base scope, so resolving them again
                                 // does not search below each result.
-                                ru = new TableRuleUser.RuleUser(this._installation, this._rule, this._id, rule, RuleUserScopeEnum.Member, name, guid, email, account, this._pathType, this._credentials, ao.Path, null, PathScopeEnum.Base, UserOptionsEnum.None, this._created, this._lastModified);
+                                ru = new TableRuleUser.RuleUser(this._installation, this._rule, this._id, userType, RuleUserScopeEnum.Member, name, guid, email, account, this._pathType, this._credentials, ao.Path, null, PathScopeEnum.Base, UserOptionsEnum.None, this._created, this._lastModified);
                                 users.AddRange(ru.ResolveAllAD());
                             }
                         }
@@ -777,7 +776,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                                 // search forever.
                                 if (string.Compare(ao.Path, outLdapObject.Path, true) != 0)
                                 {
-                                    UserTypeEnum rule = TableRuleUser.RuleUser.GetType(ao.GetDirectoryEntry());
+                                    UserTypeEnum userType = TableRuleUser.RuleUser.GetType(ao.GetDirectoryEntry());
                                     string name = ActiveDirectoryAccess.GetObjectName(ao);
                                     Guid guid = ActiveDirectoryAccess.GetObjectGuid(ao);
                                     string email = ActiveDirectoryAccess.GetObjectMail(ao);
@@ -785,7 +784,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                                     // Child groups and nested units found under the unit are
                                     // expanded again by the recursive call, so the same user can
                                     // appear more than once in the result.
-                                    ru = new TableRuleUser.RuleUser(this._installation, this._rule, this._id, rule, RuleUserScopeEnum.Member, name, guid, email, account, this._pathType, this._credentials, ao.Path, null, PathScopeEnum.Base, UserOptionsEnum.None, this._created, this._lastModified);
+                                    ru = new TableRuleUser.RuleUser(this._installation, this._rule, this._id, userType, RuleUserScopeEnum.Member, name, guid, email, account, this._pathType, this._credentials, ao.Path, null, PathScopeEnum.Base, UserOptionsEnum.None, this._created, this._lastModified);
                                     users.AddRange(ru.ResolveAllAD());
                                 }
                             }
