@@ -1116,9 +1116,9 @@ namespace QuariTo.Exchange {
         /// </summary>
         /// <param name="fileName"></param>
         /// <param name="content"></param>
-        /// <param name="iiCreateItemid"></param>
+        /// <param name="parentItemId"></param>
         /// <returns></returns>
-        private void CreateAttachment(string fileName, byte[] content, EWS.ItemIdType iiCreateItemid, out EWS.ItemIdType itemId) {
+        private void CreateAttachment(string fileName, byte[] content, EWS.ItemIdType parentItemId, out EWS.ItemIdType itemId) {
             try {
                 // Define the item attachment
                 EWS.FileAttachmentType file = new EWS.FileAttachmentType();
@@ -1130,7 +1130,7 @@ namespace QuariTo.Exchange {
                 // Identify the parent item.
                 createFileAttachmentType.Attachments = new EWS.AttachmentType[1];
                 createFileAttachmentType.Attachments[0] = file;
-                createFileAttachmentType.ParentItemId = iiCreateItemid;
+                createFileAttachmentType.ParentItemId = parentItemId;
 
                 using (EWS.ExchangeServiceBinding esb = GetServerBinding()) {
                     // Create the attachment request
