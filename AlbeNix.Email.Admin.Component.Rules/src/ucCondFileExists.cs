@@ -119,7 +119,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 _component = component;
 
-                //fix for bug 6181 for old condition
+                //for an old condition
                 if (Data.IndexOf("I") != -1 && Data.IndexOf("N") == -1)
                 {
                     comboCheck.SelectedIndex = 1;
