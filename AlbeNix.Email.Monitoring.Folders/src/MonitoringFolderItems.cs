@@ -858,17 +858,17 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
                 {
                     if (options.Type == MonitoringFolderSearchTypeEnum.FreeText)
                     {
-                        // Each field is cast to object before ToString, so the text matched is
-                        // whatever that type's ToString produces. Matching is case-insensitive
+                        // The text matched is whatever each field's ToString produces.
+                        // Matching is case-insensitive
                         // under the current culture.
-                        if (((object)mfi.Sender).ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
-                            ((object)mfi.Recipients).ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
-                            ((object)mfi.From).ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
-                            ((object)mfi.To).ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
-                            ((object)mfi.Cc).ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
+                        if (mfi.Sender.ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
+                            mfi.Recipients.ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
+                            mfi.From.ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
+                            mfi.To.ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
+                            mfi.Cc.ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
                             (mfi.Subject).IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
-                            ((object)mfi.Attachments).ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
-                            ((object)mfi.Rules).ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1)
+                            mfi.Attachments.ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1 ||
+                            mfi.Rules.ToString().IndexOf(options.FreeText, StringComparison.CurrentCultureIgnoreCase) != -1)
 
                             unsorted.Add(mfi);
                     }
@@ -877,12 +877,12 @@ namespace QuariTo.AlbeNix.Email.Monitoring.Folders
                         // Both date bounds are inclusive. An empty or null criterion string
                         // matches everything, and every non-empty criterion must match.
                         if (options.DateFrom <= mfi.DateProcessed && options.DateTo >= mfi.DateProcessed &&
-                               (string.IsNullOrEmpty(options.From) || ((object)mfi.Sender).ToString().IndexOf(options.From, StringComparison.CurrentCultureIgnoreCase) != -1 || ((object)mfi.From).ToString().IndexOf(options.From, StringComparison.CurrentCultureIgnoreCase) != -1) &&
-                               (string.IsNullOrEmpty(options.To) || ((object)mfi.Recipients).ToString().IndexOf(options.To, StringComparison.CurrentCultureIgnoreCase) != -1 || ((object)mfi.To).ToString().IndexOf(options.To, StringComparison.CurrentCultureIgnoreCase) != -1) &&
-                               (string.IsNullOrEmpty(options.Cc) || ((object)mfi.Cc).ToString().IndexOf(options.Cc, StringComparison.CurrentCultureIgnoreCase) != -1) &&
+                               (string.IsNullOrEmpty(options.From) || mfi.Sender.ToString().IndexOf(options.From, StringComparison.CurrentCultureIgnoreCase) != -1 || mfi.From.ToString().IndexOf(options.From, StringComparison.CurrentCultureIgnoreCase) != -1) &&
+                               (string.IsNullOrEmpty(options.To) || mfi.Recipients.ToString().IndexOf(options.To, StringComparison.CurrentCultureIgnoreCase) != -1 || mfi.To.ToString().IndexOf(options.To, StringComparison.CurrentCultureIgnoreCase) != -1) &&
+                               (string.IsNullOrEmpty(options.Cc) || mfi.Cc.ToString().IndexOf(options.Cc, StringComparison.CurrentCultureIgnoreCase) != -1) &&
                                (string.IsNullOrEmpty(options.Subject) || (mfi.Subject).IndexOf(options.Subject, StringComparison.CurrentCultureIgnoreCase) != -1) &&
-                               (string.IsNullOrEmpty(options.Attachments) || ((object)mfi.Attachments).ToString().IndexOf(options.Attachments, StringComparison.CurrentCultureIgnoreCase) != -1) &&
-                               (string.IsNullOrEmpty(options.Rules) || ((object)mfi.Rules).ToString().IndexOf(options.Rules, StringComparison.CurrentCultureIgnoreCase) != -1))
+                               (string.IsNullOrEmpty(options.Attachments) || mfi.Attachments.ToString().IndexOf(options.Attachments, StringComparison.CurrentCultureIgnoreCase) != -1) &&
+                               (string.IsNullOrEmpty(options.Rules) || mfi.Rules.ToString().IndexOf(options.Rules, StringComparison.CurrentCultureIgnoreCase) != -1))
 
                             unsorted.Add(mfi);
                     }
