@@ -576,7 +576,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
           {
             for (int i = 0; i < de.Properties["proxyAddresses"].Count; i++)
             {
-              string email = (string)de.Properties["proxyAddresses"][i].ToString();
+              string email = de.Properties["proxyAddresses"][i].ToString();
               // Only SMTP proxy entries are kept, whether primary (SMTP:) or secondary (smtp:),
               // and the address after the first ':' or '$' is taken.
               if (!String.IsNullOrEmpty(email) && email.ToLower().StartsWith("smtp"))

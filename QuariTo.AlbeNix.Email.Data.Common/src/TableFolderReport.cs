@@ -1140,7 +1140,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             {
                 using (XmlChunkWriter necw = new XmlChunkWriter(writer))
                 {
-                    necw.WriteElementString("InstallationId", XmlConvert.ToString(((ITableRecord)Installation).Id));
+                    necw.WriteElementString("InstallationId", XmlConvert.ToString(Installation.Id));
                     necw.WriteElementString("FolderId", XmlConvert.ToString(Folder.Id));
                     necw.WriteElementString("Id", XmlConvert.ToString(Id));
                     necw.WriteElementString("Type", Type.ToString());

@@ -187,8 +187,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 (new TableGenericAction(this).GetGenericActionByID((int)row["GenericActionId"])),
                 (new Guid((string)row["DynamicUpdateGuid"])),
                 (bool)row["Log"],
-                (IUserModification)(new UserModification(new User((string)row["CUser"]), (DateTime)row["CDate"])),
-                (IUserModification)(new UserModification(new User((string)row["LMUser"]), (DateTime)row["LMDate"]))
+                (new UserModification(new User((string)row["CUser"]), (DateTime)row["CDate"])),
+                (new UserModification(new User((string)row["LMUser"]), (DateTime)row["LMDate"]))
                 ));
         }
 

@@ -81,7 +81,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             columnValues["CountryId"] = country.Id;
             // A missing action is stored as a null GenericActionId. ToObject turns this back into
             // a null action.
-            columnValues["GenericActionId"] = ((IGenericAction)action) != null ? ((IGenericAction)action).Id : (int?)null;
+            columnValues["GenericActionId"] = action != null ? action.Id : (int?)null;
             // The guid is stored as its string form, and ToObject parses it back with new Guid.
             // The column must therefore always hold a valid guid string.
             columnValues["DynamicUpdateGuid"] = dynamicUpdateGuid.ToString();

@@ -121,7 +121,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
                 using (TableLicensedUser table = new TableLicensedUser(this))
                 {
-                    foreach (Dictionary<string, object> row in (List<Dictionary<string, object>>)Rows)
+                    foreach (Dictionary<string, object> row in Rows)
                     {
                         ILicensedUser user = table.GetLicensedUserByID((int)row["LicensedUserId"]);
 

@@ -249,7 +249,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 					{
 						if (chunkReader.Name == this.Name)
 						{
-							rows.Add((IMergeField)this.XmlSerializer.Deserialize(chunkReader, (BaseTable)this));
+							rows.Add((IMergeField)this.XmlSerializer.Deserialize(chunkReader, this));
 						}
 						else
 							chunkReader.Read();
@@ -472,7 +472,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		{
 			using (XmlChunkWriter chunkWriter = new XmlChunkWriter(writer))
 			{
-				chunkWriter.WriteElementString("InstallationId", XmlConvert.ToString(((ITableRecord)Installation).Id));
+				chunkWriter.WriteElementString("InstallationId", XmlConvert.ToString(Installation.Id));
 				chunkWriter.WriteElementString("Id", XmlConvert.ToString(Id));
 				chunkWriter.WriteElementString("Type", Type.ToString());
 				chunkWriter.WriteElementString("Name", Name);

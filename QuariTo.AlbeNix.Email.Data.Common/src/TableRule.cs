@@ -302,7 +302,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
 			// Reads through the FOLDER index by folder id. Unlike Rules, this does not filter by
 			// installation or sort by order id.
-			List<Dictionary<string, object>> values = (List<Dictionary<string, object>>)GetByIndex("FOLDER", folder.Id);
+			List<Dictionary<string, object>> values = GetByIndex("FOLDER", folder.Id);
 			foreach (Dictionary<string, object> row in values)
 				rules.Add(ToObject(row));
 

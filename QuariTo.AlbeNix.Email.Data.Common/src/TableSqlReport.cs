@@ -75,7 +75,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 
             // this table is one of the exceptions that uses installation ID instead of database ID
             // because it dosnt exist in the mastertable
-            row["InstallationId"] = ((ITableRecord)CurrentInstallation).Id;
+            row["InstallationId"] = CurrentInstallation.Id;
             row["FolderId"] = folder.Id;
             row["Name"] = name;
             row["Description"] = description;
@@ -194,12 +194,12 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 			{
                 List<ISqlReport> myList = new List<ISqlReport>();
 
-				foreach (Dictionary<string, object> row in (List<Dictionary<string, object>>)Rows)
+				foreach (Dictionary<string, object> row in Rows)
 				{
                     // Rows holds every installation's reports, and only the current installation's
                     // are turned into objects. Each call builds new objects, so changes to one
                     // list are not seen in another.
-                    if ((int)row["InstallationId"] == ((ITableRecord)base.CurrentInstallation).Id)
+                    if ((int)row["InstallationId"] == base.CurrentInstallation.Id)
 					{
 					    myList.Add(ToObject(row));
                     }
@@ -723,7 +723,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                 {
                 	// Installation and Folder are written without a null check. Records need both
                 	// set before they are exported.
-                	w.WriteElementString("InstallationId", XmlConvert.ToString(((ITableRecord)Installation).Id));
+                	w.WriteElementString("InstallationId", XmlConvert.ToString(Installation.Id));
 					w.WriteElementString("FolderId", XmlConvert.ToString(Folder.Id));
                     w.WriteElementString("Id", XmlConvert.ToString(Id));
 	                w.WriteElementString("Type", Type.ToString());

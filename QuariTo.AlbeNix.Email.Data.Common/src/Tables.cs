@@ -214,7 +214,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                     {
                         if ( chunkReader.Name == Name )
                         {
-                            items.Add( ( IGlobalSetting ) ( object )
+                            items.Add( ( IGlobalSetting )
                                 XmlSerializer.Deserialize( chunkReader, this ) );
                         }
                         else
