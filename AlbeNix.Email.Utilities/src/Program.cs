@@ -316,7 +316,7 @@ namespace QuariTo.AlbeNix.Email.Utilities
                             return;
                         }
 
-                        tableInstallation.UpdateInstallation(id, (IUser)(new User("AlbeNix")), name, description, ci, Settings.Default.ConfigurationPipeName);
+                        tableInstallation.UpdateInstallation(id, new User("AlbeNix"), name, description, ci, Settings.Default.ConfigurationPipeName);
                     }
                 }
             }
