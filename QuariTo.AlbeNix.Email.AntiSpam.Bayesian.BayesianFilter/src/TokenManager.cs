@@ -201,7 +201,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter
                     {
                         // Each per-language count is an int, summed into a long so the total
                         // cannot overflow.
-                        foreach (IDictionary<string, object> row in (List<IDictionary<string, object>>)(CommonData.CachedData as ESENTData).GetTableRows(db, "Language"))
+                        foreach (IDictionary<string, object> row in (CommonData.CachedData as ESENTData).GetTableRows(db, "Language"))
                         {
                             result += ((int)row["HamCount"]);
                         }
@@ -227,7 +227,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter
                 {
                     using (var db = (CommonData.CachedData as ESENTData).DataSession)
                     {
-                        foreach (IDictionary<string, object> row in (List<IDictionary<string, object>>)(CommonData.CachedData as ESENTData).GetTableRows(db, "Language"))
+                        foreach (IDictionary<string, object> row in (CommonData.CachedData as ESENTData).GetTableRows(db, "Language"))
                         {
                             result += ((int)row["SpamCount"]);
                         }
