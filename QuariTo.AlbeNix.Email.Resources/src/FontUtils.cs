@@ -29,7 +29,7 @@ namespace QuariTo.AlbeNix.Email.Resources
                             {
                                 // The drop-down grid of a combo box is not in its Controls
                                 // collection, so it has to be restyled explicitly.
-                                UpdateFont((Control)(ctrl as WinComboBox).DropDownControl);
+                                UpdateFont((ctrl as WinComboBox).DropDownControl);
                             }
 
                             // MS UI Gothic の高さが標準でないため、フォントを変更すると高さが狂うので一旦保持して、戻す
@@ -61,7 +61,7 @@ namespace QuariTo.AlbeNix.Email.Resources
 
                                 // The grid font is set only after the drop-down size has been
                                 // adjusted.
-                                UpdateFont((Control)(ctrl as WinComboBox).DropDownControl);
+                                UpdateFont((ctrl as WinComboBox).DropDownControl);
                             }
 
                             if (ctrl is SmartControl)

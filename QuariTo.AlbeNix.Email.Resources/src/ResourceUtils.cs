@@ -139,7 +139,7 @@ namespace QuariTo.AlbeNix.Email.Resources
                     case langTChinese: return new Font(FontName, 9, FontStyle.Regular);
                     // Latin languages get the generic monospace family at 10 points; Japanese and
                     // Chinese use the UI font at 9.
-                    default: return new Font(FontFamily.GenericMonospace.GetName(0), (float)10);
+                    default: return new Font(FontFamily.GenericMonospace.GetName(0), 10);
                 }
             }
         }
