@@ -82,7 +82,7 @@ namespace QuariTo.AlbeNix.Email.WebManager
                     {
                         Session["CurrentUser"] = new DomainUser(User.Identity.Name);
                     }
-                    LogUtils.LogToFile("Current user={0}", ((IUser)(Session["CurrentUser"] as IDomainUser)).Name);
+                    LogUtils.LogToFile("Current user={0}", (Session["CurrentUser"] as IDomainUser).Name);
                 }
                 return (Session["CurrentUser"] as IDomainUser);
 			}
@@ -105,7 +105,7 @@ namespace QuariTo.AlbeNix.Email.WebManager
 			{
 				if(Session["CurrentUserPermissions"] == null)
 				{
-					if(CurrentUser == null || string.IsNullOrEmpty(((IUser)CurrentUser).Name))
+					if(CurrentUser == null || string.IsNullOrEmpty(CurrentUser.Name))
 					{
 						Session["CurrentUserPermissions"] = new WebManagerUserPermissions(AdminUserPermissionsTypeEnum.Undefined, null, null, null, new RecipientList());
 					}
