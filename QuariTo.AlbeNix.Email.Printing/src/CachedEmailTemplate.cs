@@ -60,8 +60,7 @@ namespace QuariTo.AlbeNix.Email.Printing
         /// </summary>
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
-            string str = null;
-            return str;
+            return null;
         }
     }
 }

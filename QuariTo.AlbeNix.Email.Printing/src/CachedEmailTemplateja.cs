@@ -59,8 +59,7 @@ namespace QuariTo.AlbeNix.Email.Printing
         /// </summary>
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
-            string str = null;
-            return str;
+            return null;
         }
     }
 }
