@@ -15,7 +15,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
     Normal = 1,
 		// Names the callers use for the members above.
 		AutoReplyWithAttachment = Normal, Automated = Normal, NoReply = Normal, Status = Normal,
-		// Read only beside NoReply in the auto-reply list's switch (050) and set by nothing.
+		// Read only beside NoReply in the auto-reply list's switch and set by nothing.
 		StandardReply = 1003, TemplateReply = 1005,
   }
 }

@@ -12,7 +12,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
         Stream = 2,
 		// Names the callers use for the members above.
 		Buffer = Stream, Db = Stream, DocumentItem = Stream,
-		// The hosts' names (110, 112): content kept in the command (sent over the pipe or TCP) or in a
+		// The Exchange 2003 and 2007 hosts' names: content kept in the command (sent over the pipe or TCP) or in a
 		// local file beside it.
 		Internal = Buffer, Memory = Buffer, NamedPipe = Buffer, ExternalLocal = File,
     }

@@ -13,7 +13,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 		White = WhitelistIP, WhiteList = WhitelistIP, Whitelist = WhitelistIP,
 		DenyAccess = BlacklistIP, DenyAccessNow = BlacklistIP, Error = Standard, GreyList = BlacklistIP, Group = Standard, IpRangeFrom = WhitelistIP,
 		Spam = Group,
-		// The engine's range check (108 Filter) keys the elements of a range with these: the kinds that
+		// The engine's range check (Filter) keys the elements of a range with these: the kinds that
 		// TableIPRangeElem stores, a single address and an address pair.
 		Predefined = (int)QuariTo.Common.IpAddressMaskTypeEnum.Single, Regex = (int)QuariTo.Common.IpAddressMaskTypeEnum.Range,
 	}

@@ -15,7 +15,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Compression = 4,
 		// Names the callers use for the members above. The conditions' and actions' RuleTypeIsValid lists
 		// name the rule types they are offered for: each list holds General (the rules wizard's default
-		// type, 064), the disclaimer conditions and actions (063) hold Disclaimer, and the names one switch
+		// type), the disclaimer conditions and actions hold Disclaimer, and the names one switch
 		// tests together stand for different types.
 		ACTIVEMONITORING = General, AFC = General, AGENT_ARCHIVING = General, AGENT_BCC = File, AGENT_POLICY = Compression,
 		ALWAYSDELIVER = General, AUDIT = General, AllAuthorizedMail = General, AllMail = General, AllMessages = General,

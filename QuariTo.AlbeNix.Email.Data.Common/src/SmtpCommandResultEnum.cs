@@ -14,9 +14,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		Accepted = Accept, DropSession = Drop, FAILURE = Error, Failed = Error,
 		None = Accept, Pass = Accept, PositiveResponse = Accept, RecipientRejected = Reject,
 		RecipientVerificationRejected = Reject, SenderRejected = Reject, SenderTempRejected = TempFail, TempReject = TempFail,
-		// A command nothing has decided on yet: set as Undefined (108), tested as None (093).
+		// A command nothing has decided on yet: set as Undefined by the engine, tested as None by its anti-spam checks.
 		Undefined = None,
-		// Read by the hosts' switches beside Reject and DropSession (110) or Reject (112) and set by
+		// Read by the hosts' switches beside Reject and DropSession (Exchange 2003) or Reject (Exchange 2007) and set by
 		// nothing, so no member can stand for them.
 		Deleted = 1001, InvalidRecipient = 1005,
 	}
