@@ -33,7 +33,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         public AlbeNixComponent(IAlbeNixEmailInstallation installation, Node parentNode)
         {
             this._installation = installation;
-            // the editions the Filters component (052) accepts
+            // the editions the Filters component accepts
             LicenseApplicationTypeEnum a = installation.License.Application;
             this._licenseIsValid = a == LicenseApplicationTypeEnum.AntiSpam || a == LicenseApplicationTypeEnum.Basic || a == LicenseApplicationTypeEnum.Professional
                 || a == LicenseApplicationTypeEnum.Enterprise || a == LicenseApplicationTypeEnum.Discovery || a == LicenseApplicationTypeEnum.Web || a == LicenseApplicationTypeEnum.Essentials_Mail

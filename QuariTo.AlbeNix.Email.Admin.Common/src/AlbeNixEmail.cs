@@ -114,13 +114,13 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
         PolicyRule = 1,
         ArchivingRule = 2,
         ReportingRule = 3,
-        // names the policy rule wizard steps (063, 064) use
+        // names the policy rule wizard steps (AlbeNix.Email.Admin.Component.Rules.Disclaimer and Rules.Enterprise) use
         Full = PolicyRule, Summarized = PolicyRule, ConditionsAndExceptions = PolicyRule, Actions = PolicyRule,
         FormattedFull = PolicyRule, WIZARD_END = PolicyRule, ShortEditor = PolicyRule, Short = PolicyRule,
-        // names the folder report wizard steps (057) use
+        // names the folder report wizard steps (AlbeNix.Email.Admin.Component.Monitoring.Reports) use
         ItemUsers = ReportingRule, USERS = ReportingRule, AdminRecipient = ReportingRule, FolderReportFrom = ReportingRule,
         ComponentsFolderReport = ReportingRule, Summary = ReportingRule, RDT_COMPONENT = ReportingRule,
-        // names the mail backup (archiving) rule steps (055) use
+        // names the mail backup (archiving) rule steps (AlbeNix.Email.Admin.Component.MailBackup) use
         CONDITION_OPTIONS = ArchivingRule, Conditions = ArchivingRule, Step2 = ArchivingRule, MailBackup = ArchivingRule,
     }
 
