@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 
 namespace AlbeNix.Signatures.Client.Outlook._2010.AddIn.ClientAccessWCF {
-    // The web reference to the server's ClientAccess service, shared with the client service (003).
+    // The web reference to the server's ClientAccess service, shared with the client service (QuariTo.AlbeNix.Signatures.Client.Outlook).
     public class ClientAccessWCF : QuariTo.AlbeNix.Signatures.Client.Outlook.ClientAccessWCF.ClientAccessWCF {
     }
 
