@@ -236,7 +236,7 @@ namespace QuariTo.Zip
         BZip2 = 12, 
         BWT = 18, 
         PPMd = 98,
-        // The name the rules' compression action (115) uses.
+        // The name the rules' compression action (QuariTo.AlbeNix.Email.Engine.Rules) uses.
         Default = Deflated
     }
 
@@ -246,7 +246,7 @@ namespace QuariTo.Zip
         Lowest = 1,
         Normal = 6, 
         Highest = 9,
-        // The name the rules' compression action (115) uses.
+        // The name the rules' compression action (QuariTo.AlbeNix.Email.Engine.Rules) uses.
         Stored = None
     }
 }
