@@ -1,4 +1,4 @@
-// Example host for the Email engine's mail server plug-ins (parts 110 and 112), in place of the
+// Example host for the Email engine's mail server plug-ins (AlbeNix.Email.Engine.Ex2003 and AlbeNix.Email.Engine.Ex2007), in place of the
 // Exchange 2003 SMTP service and the Exchange 2007 transport, which can't be had. It creates the
 // sink or the agents as the server would, raises MAIL FROM, RCPT TO and the post-categorize or
 // routed event for a message file, prints what the plug-in decided, and delivers what is left to

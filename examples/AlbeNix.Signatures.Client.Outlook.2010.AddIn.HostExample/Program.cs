@@ -1,4 +1,4 @@
-// Example host for the Signatures Outlook 2010 add-in (part 143), in place of Outlook, which can't be
+// Example host for the Signatures Outlook 2010 add-in, in place of Outlook, which can't be
 // had: it creates the add-in, starts it as Outlook does once it has loaded it, and shuts it down on
 // Enter (or after the seconds given). Meanwhile the add-in asks the server's ClientAccess service for
 // the signature of the Windows profile named for this user and applies it (its log is
