@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts the archiver service (033) and its monitoring service (030) from bin/ under mono-service,
+# Starts the archiver service (AlbeNix.Archiver.Service) and its monitoring service (AlbeNix.Archiver.Monitoring.Service) from bin/ under mono-service,
 # with what they need on 127.0.0.1: RabbitMQ behind Mono's System.Messaging for the MSMQ queues,
 # OpenLDAP (slapd) holding this computer's archiver and monitor objects (033_*/ldap), MariaDB
 # (scripts/mariadb.sh) with the metadata database, and the archiver's registry values.
