@@ -1,5 +1,5 @@
 // Stand-in for the CodeBase (c4dll) .NET wrapper, which no registry serves: the settings the
-// migration (123) sets on the engine object, and the tables it has open (closed by closeAll).
+// migration (QuariTo.AlbeNix.Email.Migration) sets on the engine object, and the tables it has open (closed by closeAll).
 using System.Collections.Generic;
 
 namespace CodeBase

@@ -1,4 +1,4 @@
-// Stand-in for the Crystal Reports members the Email printing (part 177) uses: a report's data source,
+// Stand-in for the Crystal Reports members the Email printing (QuariTo.AlbeNix.Email.Printing) uses: a report's data source,
 // printing (there is no printer: the plain document goes to a spool folder, CRYSTAL_PRINT_SPOOL or
 // the temp folder, one file per copy), the designer's typed report classes and the report cache
 // interface. Written from the callers only.

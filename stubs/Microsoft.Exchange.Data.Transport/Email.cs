@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Exchange.Data.Transport.Email (Exchange 2007's message object model; not
 // served by any registry): a message over a MIME tree (Mime.cs) with its addresses, subject, body,
-// attachments and TNEF part, as the callers (parts 111, 112) use it. MimeKit parses and writes.
+// attachments and TNEF part, as the callers (AlbeNix.Email.Engine.Ex2007.Parser and AlbeNix.Email.Engine.Ex2007) use it. MimeKit parses and writes.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Exchange.Data.Mime (Exchange 2007's MIME document API, in
 // Microsoft.Exchange.Data.Common; not served by any registry): a MIME tree with its header lists,
-// parsed and written by MimeKit (from NuGet). Written from the callers (parts 111, 112) only.
+// parsed and written by MimeKit (from NuGet). Written from the callers (AlbeNix.Email.Engine.Ex2007.Parser and AlbeNix.Email.Engine.Ex2007) only.
 using System;
 using System.Collections;
 using System.Collections.Generic;

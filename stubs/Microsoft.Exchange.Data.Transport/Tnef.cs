@@ -1,7 +1,7 @@
 // Stand-in for Microsoft.Exchange.Data.ContentTypes.Tnef (Exchange 2007's TNEF reader and writer;
 // not served by any registry): reads and writes the TNEF stream format (signature, key, attributes
 // with their checksums, and the MAPI property lists of the message and attachment attributes), with
-// the members the callers (part 111) use. Property values are kept as their raw encoded bytes.
+// the members the callers (AlbeNix.Email.Engine.Ex2007.Parser) use. Property values are kept as their raw encoded bytes.
 using System;
 using System.Collections.Generic;
 using System.IO;

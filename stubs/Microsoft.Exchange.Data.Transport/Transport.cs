@@ -1,7 +1,7 @@
 // Stand-in for Microsoft.Exchange.Data.Transport with .Smtp and .Routing (the Exchange 2007 transport
 // agent API; not served by any registry, and no Exchange server can be had): agents, factories, event
 // sources and arguments, the mail item holding a real message (Email.cs) with its envelope, as the
-// callers (part 112) use them. The Raise* methods and the sources' outcome properties are the
+// callers (AlbeNix.Email.Engine.Ex2007) use them. The Raise* methods and the sources' outcome properties are the
 // server's side, so that a host program can raise the events and read what an agent decided.
 using System;
 using System.Collections;
