@@ -24,7 +24,7 @@ namespace Archiver.Tests.Archiver
         [Fact]
         public void SProcRoundTripKeepsCommandAndVariablesUnderEveryPartsNames()
         {
-            // Written with the restorer's names (032), read with the metadata driver's (024).
+            // Written with the restorer's names (QuariTo.AlbeNix.Archiver.Restorer), read with the metadata driver's (AlbeNix.Archiver.Metadata.Storage.MSSQL).
             ArchiverSProc sp = new ArchiverSProc();
             sp.component = "test";
             sp.COMMAND.name = "AlbeNix.Archiver.MetaData.GetItemLocationDetailsEx";
@@ -82,16 +82,16 @@ namespace Archiver.Tests.Archiver
         [Fact]
         public void ResultsThatDriversReturnCarryTheBitsTheServiceTests()
         {
-            // Data storage drivers (015-017) against the service's masks (033).
+            // Data storage drivers (AlbeNix.Archiver.Data.Storage.MSSQL, .MSSQLFS and .MYSQL) against the service's masks (AlbeNix.Archiver.Service).
             foreach (DataStorageResult ok in new[] { DataStorageResult.Succeeded, DataStorageResult.SUCCESS, DataStorageResult.DATA_STORAGE_OK, DataStorageResult.SucceededDuplicate, DataStorageResult.SUCCESS_LOCATION_REUSABLE })
                 Assert.True((ok & DataStorageResult.EXCEPTION) == 0 && (ok & DataStorageResult.Succeeded) != 0);
             foreach (DataStorageResult bad in new[] { DataStorageResult.Failed, DataStorageResult.ERROR, DataStorageResult.DATA_STORAGE_ERROR, DataStorageResult.UNKNOWN_ERROR, DataStorageResult.Missing })
                 Assert.True((bad & DataStorageResult.EXCEPTION) != 0);
-            // Extractors (019-023) against the extractor worker.
+            // Extractors (AlbeNix.Archiver.Metadata.Extractor.*) against the extractor worker.
             foreach (MetaExtractorResult ok in new[] { MetaExtractorResult.Add, MetaExtractorResult.OK, MetaExtractorResult.ExtractionSucceeded, MetaExtractorResult.RESULT_SUCCESS_NO_OTHER_METAEXTRACTORS })
                 Assert.True((ok & MetaExtractorResult.Extracted) != 0 && (ok & MetaExtractorResult.Failed) == 0);
             Assert.Equal((MetaExtractorResult)0, (MetaExtractorResult.NotHandled | MetaExtractorResult.RESULT_SUCCESS) & (MetaExtractorResult.Extracted | MetaExtractorResult.Failed));
-            // Notifiers (026-029) against the monitoring service.
+            // Notifiers (AlbeNix.Archiver.Monitoring.Database, .Email, .EventLog and .File) against the monitoring service.
             Assert.True((NotificationResult.Stop & NotificationResult.Error) != 0 && (NotificationResult.HANDLED & NotificationResult.Error) == 0);
             // Components hand back install scripts in the mode their loader passes.
             Assert.Equal(ComponentLoadMode.LoadScripts, ComponentLoadMode.Monitoring);

@@ -16,7 +16,7 @@ using Xunit;
 namespace Archiver.Tests.Services
 {
     /// <summary>
-    /// The business API (012) over remoting on the archiver service with its MySQL metadata
+    /// The business API (AlbeNix.Archiver.Common.Business) over remoting on the archiver service with its MySQL metadata
     /// database: vaults and document types, an archived e-mail's header, the audit row of a read,
     /// and the advanced search by sender.
     /// </summary>

@@ -17,7 +17,7 @@ using Filter = QuariTo.AlbeNix.Email.Engine.Common.Filter;
 namespace Email.Tests.AntiSpam
 {
     /// <summary>
-    /// Messages and SMTP commands through AntiSpam.Check (093) with settings stored in a temporary
+    /// Messages and SMTP commands through AntiSpam.Check (QuariTo.AlbeNix.Email.Engine.AntiSpam) with settings stored in a temporary
     /// AlbeNixEmail.edb, the DNS list on the test responder and the spam characteristic plug-ins
     /// loaded from bin/ by file name.
     /// </summary>
@@ -148,7 +148,7 @@ namespace Email.Tests.AntiSpam
             using (TableIpRange ranges = new TableIpRange(_db.Installation, _db.Dsm))
             using (TableIPRangeElem elems = new TableIPRangeElem(_db.Installation, _db.Dsm))
             {
-                // the blacklist as the black/white list pad (038) creates it, with an address and a network
+                // the blacklist as the black/white list pad (AlbeNix.Email.Admin.Component.AntiSpam.BlackWhiteList) creates it, with an address and a network
                 IIpRange list = ranges.AddIpRange(_db.User, 1, _db.Folder, IpRangeTypeEnum.Blacklist, IpRangeScopeEnum.External, "Blacklist", "", true, false, null, false);
                 elems.AddIpRangeElem(_db.User, list, IpAddressMaskTypeEnum.IpAddress, IPAddress.Parse("198.51.100.7"), null);
                 elems.AddIpRangeElem(_db.User, list, IpAddressMaskTypeEnum.IpMask, IPAddress.Parse("203.0.113.0"), IPAddress.Parse("255.255.255.0"));

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Email.Tests.AntiSpam
 {
-    /// <summary>Spf (104) through the spf library stand-in, on records served by the test responder.</summary>
+    /// <summary>Spf (QuariTo.AlbeNix.Email.Engine.AntiSpam.Spf) through the spf library stand-in, on records served by the test responder.</summary>
     public class SpfTests : IDisposable
     {
         private readonly EmailDatabase _db = new EmailDatabase();

@@ -71,7 +71,7 @@ namespace Email.Tests.DataManager
                 {
                     Assert.Contains("running", dataManager.StandardOutput.ReadLine());
                     IComputer computer = new Computer(ProductTypeEnum.Officer, "127.0.0.1", port);
-                    // the console's greylist page and 048's pad reach these over remoting
+                    // the console's greylist page and the BitDefender pad (AlbeNix.Email.Admin.Component.AntiVirus.BitDefender) reach these over remoting
                     Type maintenance = Type.GetType("QuariTo.AlbeNix.Email.GreyListing.GreylistMaintenance, AlbeNix.Email.Greylisting", true);
                     ((IGreylistMaintenance)RemoteUtils.Connect(computer, maintenance, false)).Reload();
                     Assert.Equal(AntiVirusEngineTypeEnum.BitDefender, ((IAntiVirusEngine)RemoteUtils.Connect(computer, typeof(BitDefenderAntiVirusEngine), false)).Type);

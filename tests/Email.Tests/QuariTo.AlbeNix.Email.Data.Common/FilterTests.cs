@@ -31,7 +31,7 @@ namespace Email.Tests.Data
             {
                 t.AddFilterElem(_db.User, filter, FilterElemScopeEnum.Global, new FilterExpression("Spam@Example.com", FilterExpressionTypeEnum.Text, false), false, 0, null, Guid.NewGuid());
 
-                // The engine seeks FilterId, Type and the sender's address hash (108 Filter).
+                // The engine seeks FilterId, Type and the sender's address hash (Filter in QuariTo.AlbeNix.Email.Engine.Common).
                 List<DBIndexValueDefinition> key = new List<DBIndexValueDefinition>();
                 key.Add(new DBIndexValueDefinition(typeof(int), filter.Id));
                 key.Add(new DBIndexValueDefinition(typeof(short), (short)FilterExpressionTypeEnum.Text));

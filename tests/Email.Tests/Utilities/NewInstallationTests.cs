@@ -66,7 +66,7 @@ namespace Email.Tests.Utilities
                 using (TableInstallation t = new TableInstallation(computer, dsm))
                 using (TableSettings settings = new TableSettings(t.GetInstallationByID(1), dsm))
                 {
-                    // as 056's folder list and 058's search pad read it; 056's Options page writes these defaults
+                    // as the monitored folders pad's folder list and the monitoring search pad read it; the folders pad's Options page writes these defaults
                     IMonitoringFolderDisplaySettings display = (IMonitoringFolderDisplaySettings)settings.GetSettingByName("PPE_MONITORING_FOLDER_DISPLAY").Data;
                     Assert.Equal(MonitoringFolderPagingEnum.Secured, display.Paging);
                     Assert.Equal(100, display.ItemsPerPage);
