@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the archiver service (AlbeNix.Archiver.Service) and its monitoring service (AlbeNix.Archiver.Monitoring.Service) from bin/ under mono-service,
 # with what they need on 127.0.0.1: RabbitMQ behind Mono's System.Messaging for the MSMQ queues,
-# OpenLDAP (slapd) holding this computer's archiver and monitor objects (033_*/ldap), MariaDB
+# OpenLDAP (slapd) holding this computer's archiver and monitor objects (AlbeNix.Archiver.Service/ldap), MariaDB
 # (scripts/mariadb.sh) with the metadata database, and the archiver's registry values.
 #   bash scripts/archiver.sh           servers and both services
 #   bash scripts/archiver.sh servers   only the servers and settings (the tests use this)
