@@ -10,6 +10,10 @@ using QuariTo.Common;
 using QuariTo.Registry;
 using Xunit;
 
+// Mono's registry (files on disk) is not safe to use from several threads at once: the resource
+// tests read the product keys that these tests write, so the classes of this assembly run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Shared.Tests.QuariToRegistry
 {
     public class RegistryAccessTests
