@@ -820,13 +820,13 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                     // the checkbox control and the row. OWNER is left as it is.
                                     if (e.Value == false)
                                     {
-                                        ((QuariTo.Editor.resPermissionControl)resPermissionControl1).setPermissionValue("CREATE", false, true);
+                                        resPermissionControl1.setPermissionValue("CREATE", false, true);
                                         ((Xceed.Grid.CellRow)gridRow).Cells["CREATE"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
 
-                                        ((QuariTo.Editor.resPermissionControl)resPermissionControl1).setPermissionValue("EDIT", false, true);
+                                        resPermissionControl1.setPermissionValue("EDIT", false, true);
                                         ((Xceed.Grid.CellRow)gridRow).Cells["EDIT"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
 
-                                        ((QuariTo.Editor.resPermissionControl)resPermissionControl1).setPermissionValue("DELETE", false, true);
+                                        resPermissionControl1.setPermissionValue("DELETE", false, true);
                                         ((Xceed.Grid.CellRow)gridRow).Cells["DELETE"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
                                     }
                                     break;
@@ -840,7 +840,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                     // switched on along with it.
                                     if (e.Value == true)
                                     {
-                                        ((QuariTo.Editor.resPermissionControl)resPermissionControl1).setPermissionValue("VIEW", true, true);
+                                        resPermissionControl1.setPermissionValue("VIEW", true, true);
                                         ((Xceed.Grid.CellRow)gridRow).Cells["VIEW"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
                                     }
                                     break;
@@ -851,7 +851,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                     gridCell.Value = e.Value ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
                                     if (e.Value == true)
                                     {
-                                        ((QuariTo.Editor.resPermissionControl)resPermissionControl1).setPermissionValue("VIEW", true, true);
+                                        resPermissionControl1.setPermissionValue("VIEW", true, true);
                                         ((Xceed.Grid.CellRow)gridRow).Cells["VIEW"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
                                     }
                                     break;
@@ -862,7 +862,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                     gridCell.Value = e.Value ? ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_NO");
                                     if (e.Value == true)
                                     {
-                                        ((QuariTo.Editor.resPermissionControl)resPermissionControl1).setPermissionValue("VIEW", true, true);
+                                        resPermissionControl1.setPermissionValue("VIEW", true, true);
                                         ((Xceed.Grid.CellRow)gridRow).Cells["VIEW"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
                                     }
                                     break;
@@ -875,16 +875,16 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                                     // changes nothing else.
                                     if (e.Value == true)
                                     {
-                                        ((QuariTo.Editor.resPermissionControl)resPermissionControl1).setPermissionValue("VIEW", true, true);
+                                        resPermissionControl1.setPermissionValue("VIEW", true, true);
                                         ((Xceed.Grid.CellRow)gridRow).Cells["VIEW"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
 
-                                        ((QuariTo.Editor.resPermissionControl)resPermissionControl1).setPermissionValue("CREATE", true, true);
+                                        resPermissionControl1.setPermissionValue("CREATE", true, true);
                                         ((Xceed.Grid.CellRow)gridRow).Cells["CREATE"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
 
-                                        ((QuariTo.Editor.resPermissionControl)resPermissionControl1).setPermissionValue("EDIT", true, true);
+                                        resPermissionControl1.setPermissionValue("EDIT", true, true);
                                         ((Xceed.Grid.CellRow)gridRow).Cells["EDIT"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
 
-                                        ((QuariTo.Editor.resPermissionControl)resPermissionControl1).setPermissionValue("DELETE", true, true);
+                                        resPermissionControl1.setPermissionValue("DELETE", true, true);
                                         ((Xceed.Grid.CellRow)gridRow).Cells["DELETE"].Value = ResourceUtils.GetString("ALLFORMS_STANDARDTEXTS_YES");
                                     }
                                     break;
@@ -934,7 +934,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                         List<object> SelectedUser = new List<object>();
                         foreach (Xceed.Grid.DataRow gridRow in gridItems.DataRows)
                         {
-                            if (!((gridRow.Tag as IMonitoringFolderPermission) as ITableRecord).DeleteRecord)
+                            if (!(gridRow.Tag as IMonitoringFolderPermission).DeleteRecord)
                             {
                                 SelectedUser.Add(((Xceed.Grid.CellRow) gridRow).Cells["NAME"].Value.ToString());
                             }
@@ -1009,7 +1009,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 {
                     foreach (Xceed.Grid.DataRow gridRow in gridItems.SelectedRows)
                     {
-                        ((gridRow.Tag as IMonitoringFolderPermission) as ITableRecord).DeleteRecord = true;
+                        (gridRow.Tag as IMonitoringFolderPermission).DeleteRecord = true;
                         // Hiding the row is what excludes it from ValidateData and marks it for
                         // deletion in SavePropertyData.
                         gridRow.Visible = false;

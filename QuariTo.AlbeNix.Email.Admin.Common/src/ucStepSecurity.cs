@@ -583,7 +583,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
       foreach( Xceed.Grid.DataRow row in gridItems.DataRows ) 
       {  
         // Select only visible users
-        if( row.Visible && ((ISimpleAdminPermission)(row.Tag as IAdminPermission)).Owner )
+        if( row.Visible && (row.Tag as IAdminPermission).Owner )
           foundOwner = true;
       }
 
@@ -623,11 +623,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             row.Cells["IMAGE"].Value = permission.User.IsAdministrator ? 1 : 0;
             // Administrators are shown as Yes for every right whatever their stored flags are. The
             // selection handler ticks every box for them in the same way.
-            row.Cells["VIEW"].Value = (((ISimpleAdminPermission)permission).View || permission.User.IsAdministrator) ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
-            row.Cells["CREATE"].Value = (((ISimpleAdminPermission)permission).Create || permission.User.IsAdministrator) ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
-            row.Cells["EDIT"].Value = (((ISimpleAdminPermission)permission).Edit || permission.User.IsAdministrator) ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
-            row.Cells["DELETE"].Value = (((ISimpleAdminPermission)permission).Delete || permission.User.IsAdministrator) ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
-            row.Cells["OWNER"].Value = (((ISimpleAdminPermission)permission).Owner || permission.User.IsAdministrator) ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
+            row.Cells["VIEW"].Value = (permission.View || permission.User.IsAdministrator) ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
+            row.Cells["CREATE"].Value = (permission.Create || permission.User.IsAdministrator) ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
+            row.Cells["EDIT"].Value = (permission.Edit || permission.User.IsAdministrator) ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
+            row.Cells["DELETE"].Value = (permission.Delete || permission.User.IsAdministrator) ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
+            row.Cells["OWNER"].Value = (permission.Owner || permission.User.IsAdministrator) ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
             // The row's Tag holds the permission object. Every later edit, the validation and the
             // save read it from there, so a row without a Tag cannot be handled.
             row.Tag = permission;
@@ -665,8 +665,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             else if ( adminPermission.NewRecord && row.Visible )
             {
               tableAdminPermission.AddAdminPermission(Installation.User, adminPermission.Folder, adminPermission.User,
-                ((ISimpleAdminPermission)adminPermission).View, ((ISimpleAdminPermission)adminPermission).Create, ((ISimpleAdminPermission)adminPermission).Edit, 
-                ((ISimpleAdminPermission)adminPermission).Delete, ((ISimpleAdminPermission)adminPermission).Owner);
+                adminPermission.View, adminPermission.Create, adminPermission.Edit, 
+                adminPermission.Delete, adminPermission.Owner);
             }
 						else if (adminPermission.ChangedRecord && row.Visible) //  this is used for an existing object
 						{
@@ -698,47 +698,47 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
           switch ( e.Permission )
           {
             case "VIEW":   
-              ((ISimpleAdminPermission)permission).View = e.Value;              
-              if( !((ISimpleAdminPermission)permission).View ) 
+              permission.View = e.Value;              
+              if( !permission.View ) 
               {
-                ((ISimpleAdminPermission)permission).Create = false;
-                ((ISimpleAdminPermission)permission).Edit = false;
-                ((ISimpleAdminPermission)permission).Delete = false;
+                permission.Create = false;
+                permission.Edit = false;
+                permission.Delete = false;
               }
               break;
 
             case "CREATE": 
-              ((ISimpleAdminPermission)permission).Create = e.Value;              
-              if ( ((ISimpleAdminPermission)permission).Create )
+              permission.Create = e.Value;              
+              if ( permission.Create )
               {
-                ((ISimpleAdminPermission)permission).View = true;
+                permission.View = true;
               }
               break;
 
             case "EDIT":   
-              ((ISimpleAdminPermission)permission).Edit = e.Value;
-              if ( ((ISimpleAdminPermission)permission).Edit ) 
+              permission.Edit = e.Value;
+              if ( permission.Edit ) 
               {
-                ((ISimpleAdminPermission)permission).View = true;
+                permission.View = true;
               }
               break;
 
             case "DELETE":    
-              ((ISimpleAdminPermission)permission).Delete = e.Value;              
-              if ( ((ISimpleAdminPermission)permission).Delete ) 
+              permission.Delete = e.Value;              
+              if ( permission.Delete ) 
               {
-                ((ISimpleAdminPermission)permission).View = true;
+                permission.View = true;
               }
               break;
 
             case "OWNER":  
-              ((ISimpleAdminPermission)permission).Owner = e.Value;              
-              if ( ((ISimpleAdminPermission)permission).Owner )
+              permission.Owner = e.Value;              
+              if ( permission.Owner )
               {
-                ((ISimpleAdminPermission)permission).View = true;
-                ((ISimpleAdminPermission)permission).Create = true;
-                ((ISimpleAdminPermission)permission).Edit = true;
-                ((ISimpleAdminPermission)permission).Delete = true;
+                permission.View = true;
+                permission.Create = true;
+                permission.Edit = true;
+                permission.Delete = true;
               }
               break;
           }
@@ -751,20 +751,20 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
           // All five boxes and cells are refreshed, not just the one clicked, because one change
           // can flip others. For example, ticking Owner turns View, Create, Edit and Delete to Yes
           // as well.
-          resPermissionControl1.setPermissionValue("VIEW", ((ISimpleAdminPermission)permission).View, true);
-          row.Cells["VIEW"].Value = ((ISimpleAdminPermission)permission).View ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
+          resPermissionControl1.setPermissionValue("VIEW", permission.View, true);
+          row.Cells["VIEW"].Value = permission.View ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
 
-          resPermissionControl1.setPermissionValue("CREATE", ((ISimpleAdminPermission)permission).Create, true);
-          row.Cells["CREATE"].Value = ((ISimpleAdminPermission)permission).Create ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
+          resPermissionControl1.setPermissionValue("CREATE", permission.Create, true);
+          row.Cells["CREATE"].Value = permission.Create ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
 
-          resPermissionControl1.setPermissionValue("EDIT", ((ISimpleAdminPermission)permission).Edit, true);
-          row.Cells["EDIT"].Value = ((ISimpleAdminPermission)permission).Edit ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
+          resPermissionControl1.setPermissionValue("EDIT", permission.Edit, true);
+          row.Cells["EDIT"].Value = permission.Edit ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
          
-          resPermissionControl1.setPermissionValue("DELETE", ((ISimpleAdminPermission)permission).Delete, true);
-          row.Cells["DELETE"].Value = ((ISimpleAdminPermission)permission).Delete ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
+          resPermissionControl1.setPermissionValue("DELETE", permission.Delete, true);
+          row.Cells["DELETE"].Value = permission.Delete ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
 
-          resPermissionControl1.setPermissionValue("OWNER", ((ISimpleAdminPermission)permission).Owner, true);
-          row.Cells["OWNER"].Value = ((ISimpleAdminPermission)permission).Owner ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
+          resPermissionControl1.setPermissionValue("OWNER", permission.Owner, true);
+          row.Cells["OWNER"].Value = permission.Owner ? ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_YES") : ResourceUtils.GetString ("ALLFORMS_STANDARDTEXTS_NO");
         }
       }
       catch (Exception ex)
@@ -802,7 +802,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
               {
                 // New grants start with every right set, matching the Yes cells filled in below.
                 IAdminPermission permission = new TableAdminPermission.AdminPermission(
-                  Installation, (IAdminFolder)Folder, user, -1, true,
+                  Installation, Folder, user, -1, true,
                   true, true, true, true );
                 // Marks the row for AddAdminPermission on save.
                 permission.NewRecord = true;
@@ -878,11 +878,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
           else
           {
             resPermissionControl1.setItemsEnable(true);
-            resPermissionControl1.setPermissionValue("VIEW", ((ISimpleAdminPermission)permission).View, true);
-            resPermissionControl1.setPermissionValue("CREATE", ((ISimpleAdminPermission)permission).Create, true);
-            resPermissionControl1.setPermissionValue("EDIT", ((ISimpleAdminPermission)permission).Edit, true);
-            resPermissionControl1.setPermissionValue("DELETE", ((ISimpleAdminPermission)permission).Delete, true);
-            resPermissionControl1.setPermissionValue("OWNER", ((ISimpleAdminPermission)permission).Owner, true);
+            resPermissionControl1.setPermissionValue("VIEW", permission.View, true);
+            resPermissionControl1.setPermissionValue("CREATE", permission.Create, true);
+            resPermissionControl1.setPermissionValue("EDIT", permission.Edit, true);
+            resPermissionControl1.setPermissionValue("DELETE", permission.Delete, true);
+            resPermissionControl1.setPermissionValue("OWNER", permission.Owner, true);
           }
         }
         else
