@@ -190,7 +190,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
         /// </summary>
         public int Id
         {
-            get { return ((ITableRecord)_installation).Id; }
+            get { return _installation.Id; }
         }
 
         /// <summary>
@@ -809,7 +809,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 if (!hasChanges)
                     throw new Exception("Failed to open properties dialog");
 
-                if (pf.ShowDialog((Form)parent) == DialogResult.OK)
+                if (pf.ShowDialog(parent) == DialogResult.OK)
                 {
                     this.ResetSystemParameterCache();
                 }

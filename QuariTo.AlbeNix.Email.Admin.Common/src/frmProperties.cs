@@ -126,7 +126,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 // benötigt, bei der Bearbeitung der Eigenschaften eines Emailaccounts, welcher mit 
                 // frmProperties bearbeitet wird.
                 // 
-                _installation = (IAlbeNixEmailInstallation) ((IAdminFolder) folder).Installation;
+                _installation = (IAlbeNixEmailInstallation) folder.Installation;
                                 
                 
                 _folderEX = folder;

@@ -247,11 +247,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 						{
 							// Names already in the grid, including hidden ones, are passed so the
 							// picker can leave out users already listed.
-							form.FillListAD(new ArrayList((ICollection)XceedUtils.GetAllRowsColumn(gridItems.DataRows, "NAME", false)), progressForm);
+							form.FillListAD(new ArrayList(XceedUtils.GetAllRowsColumn(gridItems.DataRows, "NAME", false)), progressForm);
 						}
 						else
 						{
-							form.FillListWMI(new ArrayList((ICollection)XceedUtils.GetAllRowsColumn(gridItems.DataRows, "NAME", false)), progressForm);
+							form.FillListWMI(new ArrayList(XceedUtils.GetAllRowsColumn(gridItems.DataRows, "NAME", false)), progressForm);
 						}
 						// The progress form is hidden while the picker is open and shown again
 						// while the chosen users are added.

@@ -791,7 +791,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 							foreach (IGenericAction action in tableGenericAction.GetGenericActionByType(GenericActionTypeEnum.ScanContent))
 							{
 								Xceed.Grid.DataRow row = gridItems.DataRows.AddNew();
-								row.Cells["IMAGE"].Value = (int)0;
+								row.Cells["IMAGE"].Value = 0;
 								row.Cells["NAME"].Value = action.Name;
 								row.Cells["DESC"].Value = action.Description;
 								row.Cells["PRI_ACT"].Value = action.PrimaryActionDescription(tableMonitoringFolder);

@@ -853,7 +853,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
 								// The row is removed even when the update reports failure, so the
 								// grid may no longer match what is stored.
-								filter.Folder = (QuariTo.AlbeNix.Email.Data.Common.IAdminFolder)frmMoveToFolder.DestinationFolder;
+								filter.Folder = frmMoveToFolder.DestinationFolder;
 								if (!tableFilter.UpdateFilter(_installation.User, filter))
 								{
 									MessageBox.Show(this.FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", filter.Name), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);

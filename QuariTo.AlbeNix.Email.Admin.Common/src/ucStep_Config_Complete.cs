@@ -95,7 +95,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             // The description is formatted with the product path of kind Symbol for this
             // installation's product type. The text is set in Init, not in the constructor,
             // because Installation is read here.
-            this.lblDesc.Text = ResourceUtils.GetString("PP4_CONFIG_WIZARD_STEPFINISH_LBLDESC", ProductInformation.GetPath(((IInstallation)Installation).Computer.ProductType, AlbeNixPathEnum.Symbol));
+            this.lblDesc.Text = ResourceUtils.GetString("PP4_CONFIG_WIZARD_STEPFINISH_LBLDESC", ProductInformation.GetPath(Installation.Computer.ProductType, AlbeNixPathEnum.Symbol));
            
             // Empty title texts are passed back because this step draws its own title and
             // description labels.

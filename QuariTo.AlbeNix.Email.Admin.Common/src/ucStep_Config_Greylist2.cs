@@ -143,7 +143,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             try
             {
                 // The using block disposes TableSettings whether the save succeeds or throws.
-                using (QuariTo.AlbeNix.Email.Data.Common.TableSettings ts = new QuariTo.AlbeNix.Email.Data.Common.TableSettings((IInstallation)Installation, Installation.AlbeNixComputer.Pipes.Configuration))
+                using (QuariTo.AlbeNix.Email.Data.Common.TableSettings ts = new QuariTo.AlbeNix.Email.Data.Common.TableSettings(Installation, Installation.AlbeNixComputer.Pipes.Configuration))
                 {
                     ISetting s = ts.GetSettingByName("PPE_GREYLIST");
 
@@ -151,7 +151,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                     // first. This gives the lines below a setting object to edit.
                     if (s == null)
                     {
-                        QuariTo.AlbeNix.Email.Data.Common.Computer lc = new QuariTo.AlbeNix.Email.Data.Common.Computer(((IInstallation)Installation).Computer);
+                        QuariTo.AlbeNix.Email.Data.Common.Computer lc = new QuariTo.AlbeNix.Email.Data.Common.Computer(Installation.Computer);
                         Greylist gl = new Greylist(lc, false, null);
                         s = ts.UpdateSetting(Installation.User, SettingTypeEnum.Greylist, "PPE_GREYLIST", SettingVersionEnum.V1, gl);
                     }
@@ -190,7 +190,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 {
                     return new ucStep_Config_Complete();
                 }
-                else if (ProductInformation.AlbeNixComponentInstalled(((IInstallation)Installation).Computer, AlbeNixComponentEnum.PPEDirAuth))
+                else if (ProductInformation.AlbeNixComponentInstalled(Installation.Computer, AlbeNixComponentEnum.PPEDirAuth))
                 {
                     return new ucStep_Config_SISA();
                 }
