@@ -531,7 +531,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				{
 					ItemDataList.Object = new TableGenericAction.GenericAction
 						(this.Folder.Installation, this.Folder, -1, "", "", GenericActionTypeEnum.AntiSpam, GenericPrimaryActionEnum.Identify, "", false,
-						null, false, null, false, new SCL((short)8), false, false, false, false,
+						null, false, null, false, new SCL(8), false, false, false, false,
 						false, false, false, false, null, new UserModification(Installation.User, DateTime.Now), new UserModification(Installation.User, DateTime.Now));
 				}
 
