@@ -296,7 +296,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					}
 				}
 
-				frm.FillList((IAlbeNixEmailFolder)null, filter);
+				frm.FillList(null, filter);
 				
 				this.FindForm().Cursor = Cursors.Default;
 
