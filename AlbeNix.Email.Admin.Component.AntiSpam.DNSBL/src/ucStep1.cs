@@ -324,18 +324,18 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 								// DataRows, so this loop is the only place a removal reaches the
 								// table. A hidden row whose record is also new matches no branch
 								// and is never written.
-								if((dnsblReturn as ITableRecord).DeleteRecord && !gridRow.Visible)
+								if(dnsblReturn.DeleteRecord && !gridRow.Visible)
 								{
 									tableDnsblReturn.DeleteDnsblReturn(dnsblReturn);
 								}
-								else if((dnsblReturn as ITableRecord).NewRecord && gridRow.Visible)
+								else if(dnsblReturn.NewRecord && gridRow.Visible)
 								{
 									// A new return value is stored under the DNSBL entry saved
 									// just above; a RESULT_ANY entry has no IpMask, so both
 									// addresses go through as null.
 									tableDnsblReturn.AddDnsblReturn(Installation.User, ItemDataList.Object as IDnsbl, dnsblReturn.Type, dnsblReturn.IpMask != null ? dnsblReturn.IpMask.IpAddress1 : null, dnsblReturn.IpMask != null ? dnsblReturn.IpMask.IpAddress2 : null, dnsblReturn.GenericAction);
 								}
-								else if((dnsblReturn as ITableRecord).ChangedRecord && gridRow.Visible)
+								else if(dnsblReturn.ChangedRecord && gridRow.Visible)
 								{
 									tableDnsblReturn.UpdateDnsblReturn(Installation.User, dnsblReturn);
 								}
@@ -423,7 +423,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					// The row is hidden rather than deleted, so the record and its DeleteRecord
 					// flag survive until SavePropertyData runs.
 					dataRow.Visible = false;
-					((dataRow.Tag as IDnsblReturn) as ITableRecord).DeleteRecord = true;
+					(dataRow.Tag as IDnsblReturn).DeleteRecord = true;
 				}
 			}
 		}
