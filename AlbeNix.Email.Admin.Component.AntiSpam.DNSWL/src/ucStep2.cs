@@ -221,7 +221,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						{
 							// Every return-code rule kept under the "ITEMS" key is saved against
 							// the new entry; a missing mask or address is passed on as null.
-							foreach(IDnsblReturn dnsblReturn in (IEnumerable)((Dictionary<string, object>)ItemDataList.AdditionalObjects)["ITEMS"])
+							foreach(IDnsblReturn dnsblReturn in (IEnumerable)ItemDataList.AdditionalObjects["ITEMS"])
 								tdr.AddDnsblReturn(Installation.User, dnsbl, dnsblReturn.Type, 
 									dnsblReturn.IpMask != null && dnsblReturn.IpMask.IpAddress1 != null?dnsblReturn.IpMask.IpAddress1:null, 
 									dnsblReturn.IpMask != null && dnsblReturn.IpMask.IpAddress2 != null?dnsblReturn.IpMask.IpAddress2:null, 
