@@ -599,7 +599,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         {
           // With no loaded filter, a blank one is made here with id -1, blacklist type and email
           // scope, so that the later steps and the element rows have an IGeoIp to point at.
-          this.ItemDataList.Object = new TableGeoIp.GeoIp((IInstallation)this.Installation
+          this.ItemDataList.Object = new TableGeoIp.GeoIp(this.Installation
                                                          , this.Folder
                                                          , -1
                                                          , -1
@@ -623,10 +623,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         // available grid. When the filter was loaded from the database it holds the stored
         // elements, which seed the selected grid.
         List<IGeoIpElem> lstInstalled = (List<IGeoIpElem>)this.ItemDataList.AdditionalObjects["ITEMS"];
-        List<IGeoIpElem> lstAvail = new TableGeoIpElem((IInstallation)this.Installation
+        List<IGeoIpElem> lstAvail = new TableGeoIpElem(this.Installation
                                                       , this.Installation.AlbeNixComputer.Pipes.Configuration).GeoIpElems();
 
-        using (TableCountry tc = new TableCountry((IInstallation)this.Installation
+        using (TableCountry tc = new TableCountry(this.Installation
                                              , this.Installation.AlbeNixComputer.Pipes.Configuration))
         {
           foreach (ICountry country in tc.Countries)
@@ -683,7 +683,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         // an empty list.
         foreach (ICountry country in XceedUtils.GetAllRowsColumn(this.gridSelected.DataRows, null, false))
         {
-          lstGeoIpElems.Add((IGeoIpElem)new TableGeoIpElem.GeoIpElem(-1
+          lstGeoIpElems.Add(new TableGeoIpElem.GeoIpElem(-1
                                                                     , (IGeoIp)this.ItemDataList.Object
                                                                     , GeoIpElemTypeEnum.COUNTRY
                                                                     , country
@@ -749,7 +749,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           // when Object is still null. LoadPropertyData must therefore run before Init for the
           // stored countries to show up as selected.
           this.ItemDataList.Object = (IGeoIp)Item;
-          this.ItemDataList.AdditionalObjects["ITEMS"] = new TableGeoIpElem((IInstallation)this.Installation
+          this.ItemDataList.AdditionalObjects["ITEMS"] = new TableGeoIpElem(this.Installation
                                                            , this.Installation.AlbeNixComputer.Pipes.Configuration).GeoIpElems((Item as IGeoIp));
           this.ItemDataList.Created = (Item as IGeoIp).Created;
           this.ItemDataList.LastModified = (Item as IGeoIp).LastModified;
@@ -775,7 +775,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                                                 , ResourceUtils.GetString("PROGRESSFORM_DEFAULT_SAVING")
                                                 , false))
         {
-          using (TableGeoIp tab = new TableGeoIp((IInstallation)this.Installation
+          using (TableGeoIp tab = new TableGeoIp(this.Installation
                                                , this.Installation.AlbeNixComputer.Pipes.Configuration))
           {
             // The name virusProfile is never used after this line. The object saved is read from
@@ -786,7 +786,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             tab.UpdateGeoIp(this.Installation.User
                             , (IGeoIp)this.ItemDataList.Object);
 
-            using (TableGeoIpElem tabElems = new TableGeoIpElem((IInstallation)this.Installation
+            using (TableGeoIpElem tabElems = new TableGeoIpElem(this.Installation
                                                            , this.Installation.AlbeNixComputer.Pipes.Configuration))
             {
               // Saving replaces the filter's elements in full: all stored rows are deleted first

@@ -275,7 +275,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 		private void btnCategory_Click(object sender, System.EventArgs e)
 		{
 			using (frmSelectSpamCategory fsel = new frmSelectSpamCategory 
-				   ((IAlbeNixEmailInstallation)(this.Folder as IAdminFolder).Installation))
+				   ((IAlbeNixEmailInstallation)this.Folder.Installation))
 			{
 				// The wait cursor covers only FillList, which may take time loading categories; an
 				// exception there leaves the wait cursor set.

@@ -317,7 +317,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						item = tbl.AddGeoIp (
 							Installation.User, 
 							tbl.NextOrderId, 
-							(IAdminFolder)Folder, 
+							Folder, 
 							item.Type,
 							item.Scope,
 							item.Name,
@@ -334,7 +334,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							// AdditionalObjects, which an earlier step must have filled; a missing
 							// key throws before any entry is saved, leaving the rule without
 							// countries.
-							foreach (IGeoIpElem elem in (IEnumerable)((Dictionary<string, object>)this.ItemDataList.AdditionalObjects)["ITEMS"] )
+							foreach (IGeoIpElem elem in (IEnumerable)this.ItemDataList.AdditionalObjects["ITEMS"] )
 							{
 								tblelem.AddGeoIpElem (Installation.User, item,
 									elem.Type, elem.Country, elem.GenericAction, elem.DynamicUpdateGuid);
