@@ -197,10 +197,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                     // present.
                     ItemDataList.AdditionalObjects.Remove("ITEMS");
                 }
-                ItemDataList.AdditionalObjects.Add("ITEMS", (List<object>)XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false));
+                ItemDataList.AdditionalObjects.Add("ITEMS", XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false));
 
 				// We need to validate the fields
-				if(((List<object>)XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false)).Count==0)
+				if(XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false).Count==0)
 				{
 					if (ShowMessages)
 					{
@@ -317,7 +317,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
 					// The indexer overwrites any earlier "ITEMS" entry instead of throwing, unlike
 					// Add.
-					this.ItemDataList.AdditionalObjects["ITEMS"]=(List<object>)XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false);
+					this.ItemDataList.AdditionalObjects["ITEMS"]=XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false);
 				}
 			}
 			catch(System.Exception ex)

@@ -107,7 +107,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                 // connection.
                 base.ItemDataList.LastModified = (Item as ISetting).LastModified;
 
-				Config target = (Config)RemoteUtils.Connect(((IAdminFolder)this.Folder).Installation.Computer, typeof(Config), QuariTo.AlbeNix.Email.Common.Settings.Settings.Default.UseNetSecurity);
+				Config target = (Config)RemoteUtils.Connect(this.Folder.Installation.Computer, typeof(Config), QuariTo.AlbeNix.Email.Common.Settings.Settings.Default.UseNetSecurity);
 				target.Reload();
                 // Convert.ToInt32 rounds to the nearest whole minute, halves to even: 90 seconds
                 // (1.5) shows as 2, 150 seconds (2.5) also as 2.
@@ -134,7 +134,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
         {
             try
             {
-                Config target = (Config)RemoteUtils.Connect(((IAdminFolder)this.Folder).Installation.Computer, typeof(Config), QuariTo.AlbeNix.Email.Common.Settings.Settings.Default.UseNetSecurity);
+                Config target = (Config)RemoteUtils.Connect(this.Folder.Installation.Computer, typeof(Config), QuariTo.AlbeNix.Email.Common.Settings.Settings.Default.UseNetSecurity);
                 target.Reload();
 
                 // TimeSpan(hours, minutes, seconds) normalises large minute counts: 90 becomes

@@ -95,7 +95,6 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
         // included, or the stream is null and Image.FromStream throws.
         if (_componentIcon == null) {
           _componentIcon =
-            (System.Drawing.Image)
             Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(
               "QuariTo.AlbeNix.Email.Admin.Component.Resources.User Business Male 4 Secured.png"));
         }
@@ -109,8 +108,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
       // other name gives null.
       switch (name) {
         case "FOLDER":
-          return (System.Drawing.Image)
-                 Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(
+          return Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(
                    "QuariTo.AlbeNix.Email.Admin.Component.Resources.folder_16.bmp"));
       }
 

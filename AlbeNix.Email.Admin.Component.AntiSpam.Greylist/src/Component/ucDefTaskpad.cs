@@ -1483,7 +1483,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				}
 
 				// Status bar
-				UpdateStatusbar("", "", (int)0);
+				UpdateStatusbar("", "", 0);
 
 				Loading = false;
 			}
@@ -1736,7 +1736,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					RestoreGridSelection(gridItems);
 
 					// Status
-					UpdateStatusbar("", ResourceUtils.GetString("ALLFORMS_TASKLIST_LBLITEMCOUNT", gridItems.DataRows.Count.ToString()), (int)0);
+					UpdateStatusbar("", ResourceUtils.GetString("ALLFORMS_TASKLIST_LBLITEMCOUNT", gridItems.DataRows.Count.ToString()), 0);
 
 					// Done
 					Loading = false;
