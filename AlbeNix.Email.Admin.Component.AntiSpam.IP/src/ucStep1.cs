@@ -131,7 +131,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			StepCount = 3;
 
             Title = ResourceUtils.GetString("PP4_ANTISPAM_WIZARD_IPRNG_STEP1_TITLE");
-			switch((string)this.ItemDataList.AdditionalInformation)
+			switch(this.ItemDataList.AdditionalInformation)
 			{
                 case "IPWHITELIST":
                     TitleDesc = ResourceUtils.GetString("PP4_ANTISPAM_WIZARD_IPRNG_STEP1_WHITELIST_TITLEDESC");
@@ -259,7 +259,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				}
 				// An empty list is allowed only if the admin answers Yes. When ShowMessages is
 				// false, an empty list passes without asking.
-				if((XceedUtils.GetAllRowsColumn(this.gridItems.DataRows, null, false) as List<object>).Count == 0)
+				if(XceedUtils.GetAllRowsColumn(this.gridItems.DataRows, null, false).Count == 0)
 				{
 					if(ShowMessages)
 					{

@@ -160,7 +160,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 		private void btnCategory_Click(object sender, System.EventArgs e)
 		{
-			using (frmSelectSpamCategory f = new frmSelectSpamCategory((IAlbeNixEmailInstallation)((IAdminFolder)this.Folder).Installation))
+			using (frmSelectSpamCategory f = new frmSelectSpamCategory((IAlbeNixEmailInstallation)this.Folder.Installation))
 			{
 				this.FindForm().Cursor = Cursors.WaitCursor;
 				// The current Tag is passed so the dialog can show the existing choice; it may be

@@ -257,7 +257,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                         ipRange = tableIpRange.AddIpRange(
                             Installation.User,
                             tableIpRange.NextOrderId,
-                            (IAdminFolder)Folder,
+                            Folder,
                             ipRange.Type,
                             ipRange.Scope,
                             ipRange.Name,
