@@ -170,7 +170,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         ItemDataList.Object = Item;
         // The LastModified value is kept from the moment of loading.
         ItemDataList.LastModified = ((ISetting)ItemDataList.Object).LastModified;
-        using (TableGenericAction table_action = new TableGenericAction((QuariTo.Data.Common.IInstallation)Installation, Installation.AlbeNixComputer.Pipes.Configuration))
+        using (TableGenericAction table_action = new TableGenericAction(Installation, Installation.AlbeNixComputer.Pipes.Configuration))
         {
           AlbeNix.Email.Data.Common.IGenericAction action = null;
           if (((ISpamLanguageList)((ISetting)ItemDataList.Object).Data).GenericActionId != null)
@@ -194,7 +194,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             break;
         }
 
-        TableLanguage table = new TableLanguage((QuariTo.Data.Common.IInstallation)Installation, Installation.AlbeNixComputer.Pipes.Configuration);
+        TableLanguage table = new TableLanguage(Installation, Installation.AlbeNixComputer.Pipes.Configuration);
         try
         {
           gridItems.DataRows.Clear();
@@ -246,7 +246,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           ((ISpamLanguageList)((ISetting)ItemDataList.Object).Data).GenericActionId = ((IGenericAction)ItemDataList.AdditionalObjects["GENERIC_ACTION"]).Id;
         }
 
-        using (TableSettings table = new TableSettings((QuariTo.Data.Common.IInstallation)Installation, Installation.AlbeNixComputer.Pipes.Configuration))
+        using (TableSettings table = new TableSettings(Installation, Installation.AlbeNixComputer.Pipes.Configuration))
         {
           table.GetSettingByName("PPE_AS_SPAMLANG");
           // The whole ISpamLanguageList is written as the common setting "PPE_AS_SPAMLANG",
