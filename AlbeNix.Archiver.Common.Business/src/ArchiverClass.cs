@@ -3138,23 +3138,21 @@ namespace AlbeNix.Archiver.Common.Business
         {
             IDataAccess da = Connect.GetDataAccessObject(ComputerName, RemotingPort);
 
-            // The data access object is cast to the audited interface. This throws if the object
-            // does not implement it.
-            return ((IDataAccessAudited)da).RestoreItem(documentTypeID, metaDataSourceLocationID, false, XmlAuditDetails, out alreadyExists);
+            return da.RestoreItem(documentTypeID, metaDataSourceLocationID, false, XmlAuditDetails, out alreadyExists);
         }
 
         public bool RestoreItem(string documentTypeID, int metaDataSourceLocationID, bool overwrite, out bool alreadyExists)
         {
             IDataAccess da = Connect.GetDataAccessObject(ComputerName, RemotingPort);
 
-            return ((IDataAccessAudited)da).RestoreItem(documentTypeID, metaDataSourceLocationID, overwrite, XmlAuditDetails, out alreadyExists);
+            return da.RestoreItem(documentTypeID, metaDataSourceLocationID, overwrite, XmlAuditDetails, out alreadyExists);
         }
 
         public bool RestoreItem(string documentTypeID, int metaDataSourceLocationID, bool overwrite, string dstFolder, out bool alreadyExists)
         {
             IDataAccess da = Connect.GetDataAccessObject(ComputerName, RemotingPort);
 
-            return ((IDataAccessAudited)da).RestoreItemTo(documentTypeID, metaDataSourceLocationID, dstFolder, overwrite, XmlAuditDetails, out alreadyExists);
+            return da.RestoreItemTo(documentTypeID, metaDataSourceLocationID, dstFolder, overwrite, XmlAuditDetails, out alreadyExists);
         }
 
         public bool VerifyMarkedForDeletion(int metaDataSourceLocationID, out bool isMarkedForArchiveDeletion, out bool isMarkedForAgent1Deletion, out bool isMarkedForAgent2Deletion)
@@ -3169,7 +3167,7 @@ namespace AlbeNix.Archiver.Common.Business
             IDataAccess da = Connect.GetDataAccessObject(ComputerName, RemotingPort);
 
             // The long id is narrowed to int. Values above int.MaxValue wrap.
-            return ((IDataAccessAudited)da).DeleteItemFromArchive(documentTypeID, (int) metaDataSourceLocationID, XmlAuditDetails, out contentID, out location, out metaDataSourceLocationTypeID, out computerName);
+            return da.DeleteItemFromArchive(documentTypeID, (int) metaDataSourceLocationID, XmlAuditDetails, out contentID, out location, out metaDataSourceLocationTypeID, out computerName);
         }
 
         public bool DeleteItemFromIS(string documentTypeID, long metaDataSourceLocationID)
@@ -3177,14 +3175,14 @@ namespace AlbeNix.Archiver.Common.Business
             IDataAccess da = Connect.GetDataAccessObject(ComputerName, RemotingPort);
 
             // The long id is narrowed to int as in DeleteItemFromArchive.
-            return ((IDataAccessAudited)da).DeleteItemFromInformationStore(documentTypeID, (int) metaDataSourceLocationID, XmlAuditDetails);
+            return da.DeleteItemFromInformationStore(documentTypeID, (int) metaDataSourceLocationID, XmlAuditDetails);
         }
 
         public bool MarkAsDeleted(string documentTypeID, int metaDataSourceLocationID)
         {
             IDataAccess da = Connect.GetDataAccessObject(ComputerName, RemotingPort);
 
-            return ((IDataAccessAudited)da).MarkItemAsDeletedFromArchive(documentTypeID, metaDataSourceLocationID, XmlAuditDetails);
+            return da.MarkItemAsDeletedFromArchive(documentTypeID, metaDataSourceLocationID, XmlAuditDetails);
         }
 
         /// <summary>
