@@ -649,7 +649,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
                         int chunkId = 0;
                         while (true)
                         {
-                            int chunkSize = (int)Math.Min((Int64)fileStream.Length - fileStream.Position, (Int64)Config.MaxDataChunkSizeBytes);
+                            int chunkSize = (int)Math.Min(fileStream.Length - fileStream.Position, (Int64)Config.MaxDataChunkSizeBytes);
                             if (chunkSize == 0)
                                 break;
 
