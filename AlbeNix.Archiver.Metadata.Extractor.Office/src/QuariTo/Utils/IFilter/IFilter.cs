@@ -106,7 +106,7 @@ namespace QuariTo.Utils.IFilter
 	[Flags()]
 	enum IFILTER_FLAGS
 	{
-		IFILTER_FLAGS_OLE_PROPERTIES = (int)0x1
+		IFILTER_FLAGS_OLE_PROPERTIES = 0x1
 	}
 	
 	#region IClassFactory

@@ -698,7 +698,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Extractors
          objCommand.COMMAND.VARIABLE[11].direction = XmlVariableDirectionEnum.VAR_OUT;
 
          // convert the data object to xml representation
-         XmlDocument xmlMetaData = (XmlDocument)XMLExImp.ToDocument(typeof(ArchiverSProc), objCommand);
+         XmlDocument xmlMetaData = XMLExImp.ToDocument(typeof(ArchiverSProc), objCommand);
          // The returned document carries only the store command. The full-text entries and the
          // flags are added to it afterwards by reference.
          return xmlMetaData;
