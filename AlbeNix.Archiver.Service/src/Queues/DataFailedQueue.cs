@@ -279,7 +279,7 @@ namespace QuariTo.AlbeNix.Archiver.Queues
                 {
                     // After MaxQueueRetryCount attempts, the entry is passed to process error
                     // reporting instead of being requeued.
-                    ErrorReporting.ReportProcessError("Service", Constants.ERR_DATA_CHECK, exc.Message, exc.StackTrace, (XmlDocument) document);
+                    ErrorReporting.ReportProcessError("Service", Constants.ERR_DATA_CHECK, exc.Message, exc.StackTrace, document);
                 }
             }
             finally

@@ -1068,7 +1068,7 @@ namespace QuariTo.AlbeNix.Archiver.Remoting
             }
             set
             {
-                Config.DataStorageSizeLimit = new Utils.FileSize(value, (Utils.FileSizeEnum)Utils.FileSizeEnum.MBytes);
+                Config.DataStorageSizeLimit = new Utils.FileSize(value, Utils.FileSizeEnum.MBytes);
             }
         }
 
@@ -1080,7 +1080,7 @@ namespace QuariTo.AlbeNix.Archiver.Remoting
             }
             set
             {
-                Config.MetaDataStorageSizeLimit = new Utils.FileSize(value, (Utils.FileSizeEnum)Utils.FileSizeEnum.MBytes);
+                Config.MetaDataStorageSizeLimit = new Utils.FileSize(value, Utils.FileSizeEnum.MBytes);
             }
         }
 

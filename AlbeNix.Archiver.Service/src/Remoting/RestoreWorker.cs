@@ -152,7 +152,7 @@ namespace QuariTo.AlbeNix.Archiver.Remoting
                                             {
                                                 DataAccessUtils.WriteAuditLog(
                                                     Constants.auditLogTypeRestore,
-                                                    new QuariTo.AlbeNix.Archiver.XML.AuditDetails(xmlAuditDetails), (XmlDocument)null, id);
+                                                    new QuariTo.AlbeNix.Archiver.XML.AuditDetails(xmlAuditDetails), null, id);
                                             }
                                         }
 
