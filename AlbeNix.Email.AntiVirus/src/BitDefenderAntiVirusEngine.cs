@@ -47,7 +47,7 @@ namespace QuariTo.AlbeNix.Email.AntiVirus
         public IAntiVirusInstance GetInstance(int installationId)
         {
             foreach (KeyValuePair<IInstallation, IAntiVirusInstance> pair in _instances)
-                if (((ITableRecord)pair.Key).Id == installationId) return pair.Value;
+                if (pair.Key.Id == installationId) return pair.Value;
             return null;
         }
 

@@ -260,7 +260,7 @@ namespace QuariTo.AlbeNix.Email.AntiVirus
         {
             foreach (KeyValuePair<IInstallation, IAntiVirusInstance> keypair in _instances)
             {
-                if (((ITableRecord)keypair.Key).Id == installationId)
+                if (keypair.Key.Id == installationId)
                     return keypair.Value;
             }
             return null;
@@ -498,11 +498,11 @@ namespace QuariTo.AlbeNix.Email.AntiVirus
                                    //do nothing, we don't want to have events added for this
                                     break;
                                 case AntiVirusUpdateResultEnum.NoErrors:
-                                    evtl.Add(((ITableRecord)inst).Id, DateTime.Now, AlbeNixComponentEnum.AntiVirus, EventTypeEnum.AntiVirus, ResourceUtils.GetString("PP4_EVENTS_TASKLIST_KASPERSKY_UPDATESUCCESS"), BinarySerialize.ToBuffer(e.Result), Guid.NewGuid());
+                                    evtl.Add(inst.Id, DateTime.Now, AlbeNixComponentEnum.AntiVirus, EventTypeEnum.AntiVirus, ResourceUtils.GetString("PP4_EVENTS_TASKLIST_KASPERSKY_UPDATESUCCESS"), BinarySerialize.ToBuffer(e.Result), Guid.NewGuid());
                                     UpdateSettings.LastUpdated = System.DateTime.Now;
                                     break;
                                 default:
-                                    evtl.Add(((ITableRecord)inst).Id, DateTime.Now, AlbeNixComponentEnum.AntiVirus, EventTypeEnum.AntiVirusError, ResourceUtils.GetString("PP4_EVENTS_TASKLIST_KASPERSKY_UPDATEFAIL"), BinarySerialize.ToBuffer(e.Result), Guid.NewGuid());
+                                    evtl.Add(inst.Id, DateTime.Now, AlbeNixComponentEnum.AntiVirus, EventTypeEnum.AntiVirusError, ResourceUtils.GetString("PP4_EVENTS_TASKLIST_KASPERSKY_UPDATEFAIL"), BinarySerialize.ToBuffer(e.Result), Guid.NewGuid());
                                     break;
 
                             } 
