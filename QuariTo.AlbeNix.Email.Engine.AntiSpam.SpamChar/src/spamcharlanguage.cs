@@ -71,7 +71,7 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
                                                 // encoding name as plain strings.
                                                 if (elem.Charset.EncodingName.Equals(fork.Parser.EmailBodyEncoding.EncodingName))
                                                 {
-                                                    pdiCheckLanguage.AddAttribute("foundId", ((ITableRecord)lang).Id);
+                                                    pdiCheckLanguage.AddAttribute("foundId", lang.Id);
                                                     pdiCheckLanguage.AddAttribute("foundName", lang.Name);
                                                     pdiCheckLanguage.AddAttribute("foundCharset", elem.Charset.EncodingName);
                                                     found = true;
