@@ -46,7 +46,7 @@ namespace QuariTo.AlbeNix.Email.Engine.AntiSpam
                         foreach (String link in fork.Parser.GetContentLinks(SystemParameters.GetSystemParameter(_dsm, _installation, "SYS_SURBL_CHECK_TLD_LIST", true)))
                         {
                             IProcessDocumentItem p = processDocumentItem.AddItem("SURBL");
-                            p.AddAttribute("id", ((ITableRecord)sur).Id);
+                            p.AddAttribute("id", sur.Id);
                             p.AddAttribute("name", sur.Name);
                             p.AddAttribute("host", sur.Host);
                             p.AddAttribute("link", link);
