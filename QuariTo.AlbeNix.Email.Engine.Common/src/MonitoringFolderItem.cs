@@ -54,8 +54,8 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
 
         public MonitoringFolderItem(int installationId, int monitoringFolderId, string monitoringFolderName, string monitoringFolderFullName,
             string emlFileName, Guid guid)
-            : this(installationId, monitoringFolderId, monitoringFolderName, monitoringFolderFullName, (IEmailAddress)null, 
-            (IRecipientList)null, (IMonitoringFolderItemAutoDeliver)null, emlFileName, guid)
+            : this(installationId, monitoringFolderId, monitoringFolderName, monitoringFolderFullName, null, 
+            null, null, emlFileName, guid)
 	    {
 	    }
 
