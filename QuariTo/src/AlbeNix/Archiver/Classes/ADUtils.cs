@@ -25,7 +25,7 @@ namespace QuariTo.AlbeNix.Archiver.Classes
                 {
                     try
                     {
-                        value = (T)TConverter.ChangeType<T>(propValue[0]);
+                        value = TConverter.ChangeType<T>(propValue[0]);
                     }
                     catch (Exception ex)
                     {
