@@ -338,7 +338,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 							dataRow.Cells["IMAGE"].Value = rule.Enabled ? 0 : 1;
 							dataRow.Cells["NAME"].Value = rule.Name;
 							dataRow.Cells["DESC"].Value = rule.Description;
-							DateTime dtTest = (DateTime) rule.LastUpdated;
+							DateTime dtTest = rule.LastUpdated;
 							// A LastUpdated value earlier than 2012 leaves the LAST_RUN cell empty
 							// instead of showing that date.
 							if (dtTest.Year >= 2012)

@@ -112,7 +112,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
         {
             try
             {
-                return (ucBaseWizard)new ucStep1();
+                return new ucStep1();
             }
             catch (Exception ex)
             {

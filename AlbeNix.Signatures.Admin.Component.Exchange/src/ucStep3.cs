@@ -469,7 +469,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 				IMonths months = objMonths;
 				// The email-signature flag is taken over from the existing settings so that saving
 				// this page does not reset it. It is false when the rule has no settings yet.
-				var emailSignature = ((ItemDataList.Object as IRule).UpdateSettings != null && ((IRuleUpdateSettingsEx) (ItemDataList.Object as IRule).UpdateSettingsEx2).EmailSignature);
+				var emailSignature = ((ItemDataList.Object as IRule).UpdateSettings != null && (ItemDataList.Object as IRule).UpdateSettingsEx2.EmailSignature);
 				// The last-run time is kept. A rule with no settings gets the earliest date the
 				// current calendar supports.
 				var lastRun = ((ItemDataList.Object as IRule).UpdateSettings != null ? (ItemDataList.Object as IRule).UpdateSettingsEx2.LastRun : CultureInfo.CurrentCulture.Calendar.MinSupportedDateTime);
