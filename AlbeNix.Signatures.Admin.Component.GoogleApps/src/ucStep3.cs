@@ -1486,8 +1486,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                 // editing the schedule does not reset them. A rule with no settings starts with
                 // the signature off and last run at the current calendar's earliest supported
                 // date.
-                bool ruleEmailSignature                     = (campaignRule as IRule).UpdateSettings == null ? false : (campaignRule as IRule).UpdateSettingsEx2.EmailSignature;
-                DateTime ruleLastRun                        = (campaignRule as IRule).UpdateSettings == null ? System.Globalization.CultureInfo.CurrentCulture.Calendar.MinSupportedDateTime : (campaignRule as IRule).UpdateSettingsEx2.LastRun;
+                bool ruleEmailSignature                     = campaignRule.UpdateSettings == null ? false : campaignRule.UpdateSettingsEx2.EmailSignature;
+                DateTime ruleLastRun                        = campaignRule.UpdateSettings == null ? System.Globalization.CultureInfo.CurrentCulture.Calendar.MinSupportedDateTime : campaignRule.UpdateSettingsEx2.LastRun;
 
                 // Every group is stored whatever the interval, so the day checks, weekday radio
                 // and month fields from hidden panels are saved as well.
