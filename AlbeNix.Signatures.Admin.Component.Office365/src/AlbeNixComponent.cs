@@ -55,9 +55,9 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
 
             // Registration has to happen before Name and Description are set, because the returned
             // folder is the object that gets changed.
-            _parentFolder = AlbeNixComponentRegistrator.RegisterParentFolder(installation, (IAlbeNixSignaturesComponent)this, constComponentDisplayName, constComponentDisplayDescription, constCanCreateSubFolders);
-            _parentFolder.Name = (string)constComponentDisplayName;
-            _parentFolder.Description = (string)constComponentDisplayDescription;
+            _parentFolder = AlbeNixComponentRegistrator.RegisterParentFolder(installation, this, constComponentDisplayName, constComponentDisplayDescription, constCanCreateSubFolders);
+            _parentFolder.Name = constComponentDisplayName;
+            _parentFolder.Description = constComponentDisplayDescription;
         }
         public IAlbeNixSignaturesInstallation Installation
         {

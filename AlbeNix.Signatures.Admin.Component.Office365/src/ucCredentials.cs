@@ -187,7 +187,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
         {
             using (TableSettings dalSettings = new TableSettings(Installation, Installation.AlbeNixComputer.Pipes.Configuration))
                 dalSettings.UpdateSetting(Installation.User, SettingTypeEnum.Global, "PPS_OFFICE365_OPTIONS", SettingVersionEnum.Version2, 
-                    new Office365Options((Uri)null, new Credentials(CredentialsTypeEnum.Basic, txtUser.Text, txtPassword.Text)));
+                    new Office365Options(null, new Credentials(CredentialsTypeEnum.Basic, txtUser.Text, txtPassword.Text)));
 
             // Stored inverted, the same way LoadPropertyData reads it.
             Installation.SetSystemParameter("SYS_OFFICE365_USE_SMTP", !chkEWSMail.Checked);
