@@ -127,9 +127,9 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
         {
             // The category column is shown only when the system parameter is set. It is hidden
             // when the parameter is absent.
-            this.colType.Visible = ((_folder as QuariTo.AlbeNix.Signatures.Data.Common.IAdminFolder).Installation as IAlbeNixSignaturesInstallation).GetSystemParameter("SYS_SHOW_FIELD_CATEGORY", false);
+            this.colType.Visible = (_folder.Installation as IAlbeNixSignaturesInstallation).GetSystemParameter("SYS_SHOW_FIELD_CATEGORY", false);
 
-            using (TableMergeField dt = new TableMergeField((QuariTo.Data.Common.IInstallation)_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+            using (TableMergeField dt = new TableMergeField(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
             {
                 DataRow row;
 
@@ -214,7 +214,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
             // it.
             e.DataRow.Cells["TYPE"].Tag = MergeFieldTypeFromDescription(e.DataRow.Cells["TYPE"].Value.ToString());
 
-            QuariTo.AlbeNix.Signatures.Data.Common.IAdminFolder adminFolder = (QuariTo.AlbeNix.Signatures.Data.Common.IAdminFolder)_folder;
+            QuariTo.AlbeNix.Signatures.Data.Common.IAdminFolder adminFolder = _folder;
 
             // An id of -1 together with NewRecord marks a field that is not yet in the store. The
             // OK handler adds it through AddMergeField.
@@ -332,7 +332,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                 // current name, type and code, so edits made to it before OK are saved without an
                 // update call. Only rows that are neither deleted nor new reach the update branch.
                 // Nothing reaches the store before this point, so Cancel leaves it untouched.
-                using (TableMergeField dt = new TableMergeField((QuariTo.Data.Common.IInstallation)this._installation, this._installation.AlbeNixComputer.Pipes.Configuration))
+                using (TableMergeField dt = new TableMergeField(this._installation, this._installation.AlbeNixComputer.Pipes.Configuration))
                 {
                     IMergeField mergeField;
 
@@ -347,12 +347,12 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
                         else if ((mergeField.NewRecord) && (row.Visible))
                         {
                             dt.AddMergeField(
-                                ((_folder as QuariTo.AlbeNix.Signatures.Data.Common.IAdminFolder).Installation as IAlbeNixSignaturesInstallation).User, mergeField.Name, mergeField.Type,
+                                (_folder.Installation as IAlbeNixSignaturesInstallation).User, mergeField.Name, mergeField.Type,
                                 mergeField.Code);
                         }
                         else if ((mergeField.ChangedRecord) && (row.Visible))
                         {
-                            dt.UpdateMergeField(((_folder as QuariTo.AlbeNix.Signatures.Data.Common.IAdminFolder).Installation as IAlbeNixSignaturesInstallation).User, mergeField);
+                            dt.UpdateMergeField((_folder.Installation as IAlbeNixSignaturesInstallation).User, mergeField);
                         }
                     }
                 }

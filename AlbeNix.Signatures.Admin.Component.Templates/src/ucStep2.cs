@@ -49,8 +49,8 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
       try
       {
         InitializeComponent();
-        FontUtils.UpdateFont((Control)this);
-        LayoutUtils.LoadControlSize(Assembly.GetExecutingAssembly(), (Control)this);
+        FontUtils.UpdateFont(this);
+        LayoutUtils.LoadControlSize(Assembly.GetExecutingAssembly(), this);
 
         lblNewFont.Text = ResourceUtils.GetString("PP4_TEMPLATES_WIZARD_STEP2_LBLSELECTNEWFONT");
         lblNewSample.Text = ResourceUtils.GetString("PP4_TEMPLATES_WIZARD_STEP2_LBLSAMPLETEXT");
@@ -71,7 +71,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
         if( disposing )
         {
           // Saved before base disposal, while the control and its size are still available.
-          LayoutUtils.SaveControlSize(Assembly.GetExecutingAssembly(), (Control)this);
+          LayoutUtils.SaveControlSize(Assembly.GetExecutingAssembly(), this);
           if( components != null )
             components.Dispose();
         }
@@ -303,7 +303,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
         // Starts the dialog on the current colour so cancelling leaves it unchanged; the colour
         // lives only on the sample label until saved.
         colorDialog.Color = lblNewSample.ForeColor;
-        if (colorDialog.ShowDialog((IWin32Window)FindForm()) == DialogResult.OK)
+        if (colorDialog.ShowDialog(FindForm()) == DialogResult.OK)
         {
           lblNewSample.ForeColor = colorDialog.Color;
         }
