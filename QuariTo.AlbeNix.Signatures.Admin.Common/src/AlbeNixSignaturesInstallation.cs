@@ -87,7 +87,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
       [DebuggerStepThrough]
       get 
       {
-        using (IRemoteRegistryAccess remoteRegistry = RemoteRegistryAccess.Connect(this.Computer as IComputer))
+        using (IRemoteRegistryAccess remoteRegistry = RemoteRegistryAccess.Connect(this.Computer))
         {
           return remoteRegistry.GetLMValue(this.Computer.ProductType, "IsCluster", false);
         }
@@ -149,7 +149,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
     {
       get
       {
-        using (IRemoteRegistryAccess remoteRegistry = RemoteRegistryAccess.Connect(_installation.Computer as IComputer))
+        using (IRemoteRegistryAccess remoteRegistry = RemoteRegistryAccess.Connect(_installation.Computer))
         {
           return (AlbeNixEditionEnum)Enum.Parse(typeof(AlbeNixEditionEnum), remoteRegistry.GetLMValue(_installation.Computer.ProductType, "InstallType", "Other"));
         }
@@ -471,7 +471,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 
                   ParentNode.ParentSmartControl.ItemsImageList.Images.Add(component.ComponentIcon);
 
-                  newNode.Text = ((IAdminFolder)component.ParentFolder).Name;
+                  newNode.Text = component.ParentFolder.Name;
                   newNode.ImageIndex = ParentNode.ParentSmartControl.ItemsImageList.Images.Count - 1;
                   newNode.Tag = component;
 
@@ -720,7 +720,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
       if (File.Exists(filename))
         File.Delete(filename);
 
-      string cacheDirectory = Path.Combine(ProductInformation.GetPath(this.Computer as IComputer, AlbeNixPathEnum.DataFolder), "Export");
+      string cacheDirectory = Path.Combine(ProductInformation.GetPath(this.Computer, AlbeNixPathEnum.DataFolder), "Export");
       if (Directory.Exists(cacheDirectory))
         Directory.Delete(cacheDirectory, true);
       Directory.CreateDirectory(cacheDirectory);
@@ -735,7 +735,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 
     public void Import(string filename)
     {
-      string cacheDirectory = Path.Combine(ProductInformation.GetPath(this.Computer as IComputer, AlbeNixPathEnum.DataFolder), "Import");
+      string cacheDirectory = Path.Combine(ProductInformation.GetPath(this.Computer, AlbeNixPathEnum.DataFolder), "Import");
       if (Directory.Exists(cacheDirectory))
         Directory.Delete(cacheDirectory, true);
       Directory.CreateDirectory(cacheDirectory);
@@ -744,7 +744,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 
       using (TableInstallation ti = new TableInstallation(this.Computer, CommonSettings.Default.ConfigurationPipeName))
       {
-        ti.Restore(cacheDirectory, ProductInformation.GetPath(this.Computer as IComputer, AlbeNixPathEnum.WorkingData));
+        ti.Restore(cacheDirectory, ProductInformation.GetPath(this.Computer, AlbeNixPathEnum.WorkingData));
       }
     }
 

@@ -31,7 +31,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
 		public bool PropertiesMode { get; set; }
 		public IAlbeNixSignaturesFolder Folder { get; set; }
 		public ItemDataList ItemDataList { get; set; }
-		public IAlbeNixSignaturesInstallation Installation { get { return (IAlbeNixSignaturesInstallation)((QuariTo.AlbeNix.Signatures.Data.Common.IAdminFolder)Folder).Installation; } }
+		public IAlbeNixSignaturesInstallation Installation { get { return (IAlbeNixSignaturesInstallation)Folder.Installation; } }
 		public IAlbeNixSignaturesComponent Component { get { return Folder.Component; } }
 		public IAlbeNixSignaturesComputer Computer { get { return Installation.AlbeNixComputer; } }
 		public Size MinSize { get { return _minsize; } set { _minsize = value; } }
