@@ -138,7 +138,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                 // replace it, but a later row matching adminUserId does.
                 if (simpleAdminPermission == null && (ap.User != null) && String.IsNullOrEmpty(ap.User.Name))
                 {
-                    simpleAdminPermission = (ISimpleAdminPermission)ap;
+                    simpleAdminPermission = ap;
                     continue;
                 }
 
@@ -146,7 +146,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
                 // the loop keeps going after a match.
                 if ((ap.User != null) && (ap.User.Id == adminUserId))
                 {
-                    simpleAdminPermission = (ISimpleAdminPermission)ap;
+                    simpleAdminPermission = ap;
                     continue;
                 }
             }

@@ -121,7 +121,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
             get
             {
                 List<IEventEx> eventList = new List<IEventEx>();
-                foreach (Dictionary<string, object> row in (List<Dictionary<string, object>>)Rows)
+                foreach (Dictionary<string, object> row in Rows)
                 {
                     // Skips the reserved counter rows with EventId 0, so they never show up as
                     // events.

@@ -61,7 +61,7 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
 			{
 				throw new DataAccessException ( string.Format("Failed to create record in table '{0}'", constTableName ));
 			}
-			return GetRuleByID ( (Int32)newID.Value );
+			return GetRuleByID ( newID.Value );
 		}
 
 		public bool UpdateRule ( IUser user, IRule rule )
