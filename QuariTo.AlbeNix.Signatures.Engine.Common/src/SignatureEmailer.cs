@@ -75,7 +75,7 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Common
         {
             // All overrides are null, so server, port and sender come from system parameters, with
             // no SSL and no credentials.
-            SendEmail(installation, rule, user, plainSignature, false, (string)null, new Nullable<int>(), (QuariTo.Common.ICredentials)null, (IEmailAddress)null);
+            SendEmail(installation, rule, user, plainSignature, false, null, new Nullable<int>(), null, null);
         }
 
 
