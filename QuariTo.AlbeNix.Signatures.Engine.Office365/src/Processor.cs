@@ -134,7 +134,7 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Office365
                     {
                         using (TableSettings settingsTable = new TableSettings(i, _dsm))
                         {
-                            ((BaseTable)settingsTable).FlushCache();
+                            settingsTable.FlushCache();
                             // An installation without stored Office 365 options is skipped, and
                             // none of its rules run.
                             ISetting s = settingsTable.GetSettingByName("PPS_OFFICE365_OPTIONS");
@@ -143,7 +143,7 @@ namespace QuariTo.AlbeNix.Signatures.Engine.Office365
                                 IOffice365Options opt = (IOffice365Options)s.Data;
                                 using (TableRule tableRule = new TableRule(i, _dsm))
                                 {
-                                    ((BaseTable)tableRule).FlushCache();
+                                    tableRule.FlushCache();
                                     foreach (IRule rule in tableRule.GetRuleByType(RuleTypeEnum.O365Signature))
                                     {
                                         bool shouldApply = false;
