@@ -91,7 +91,7 @@ namespace QuariTo.Exchange.Sisa
                 List<string> storePaths = null;
 
                 // The override key is distinct from the one used by restore and export.
-                string exchangeServer = (string)Registry.RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName), Constants.regSisaExportExchangeServer, "");
+                string exchangeServer = Registry.RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName), Constants.regSisaExportExchangeServer, "");
                 if (!string.IsNullOrEmpty(exchangeServer))
                     _log.DebugFormat("Overriding Exchange server: {0}", exchangeServer);
                 else

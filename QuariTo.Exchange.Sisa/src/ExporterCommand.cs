@@ -64,7 +64,7 @@ namespace QuariTo.Exchange.Sisa
             {
                 if (Registry.RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName), Constants.regSisaExchangeVersion, "").Length > 0)
                 {
-                    string version = (string)Registry.RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName), Constants.regSisaExchangeVersion, "");
+                    string version = Registry.RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName), Constants.regSisaExchangeVersion, "");
                     switch (version)
                     {
                         case "2000":
@@ -174,7 +174,7 @@ namespace QuariTo.Exchange.Sisa
             _log.Info("Exporting data...");
             try
             {
-                string exchangeServer = (string)Registry.RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName), Constants.regSisaOverrideExchangeServer, "");
+                string exchangeServer = Registry.RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName), Constants.regSisaOverrideExchangeServer, "");
                 if (!string.IsNullOrEmpty(exchangeServer))
                     _log.DebugFormat("Overriding Exchange server: {0}", exchangeServer);
 
@@ -207,7 +207,7 @@ namespace QuariTo.Exchange.Sisa
             _log.Info("Exporting data...");
             try
             {
-                string exchangeServer = (string)Registry.RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName), Constants.regSisaOverrideExchangeServer, "");
+                string exchangeServer = Registry.RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName), Constants.regSisaOverrideExchangeServer, "");
                 if (!string.IsNullOrEmpty(exchangeServer))
                     _log.DebugFormat("Overriding Exchange server: {0}", exchangeServer);
 

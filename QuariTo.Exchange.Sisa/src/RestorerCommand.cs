@@ -60,7 +60,7 @@ namespace QuariTo.Exchange.Sisa
                         ((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName),
                         Constants.regSisaExchangeVersion, "").Length > 0)
             {
-                string version = (string)Registry.RegistryAccess.GetLMValue
+                string version = Registry.RegistryAccess.GetLMValue
                         ((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName),
                         Constants.regSisaExchangeVersion, "");
                 // Any other registry text leaves the version Unknown, so neither branch below runs
@@ -153,7 +153,7 @@ namespace QuariTo.Exchange.Sisa
                     }
                 }
 
-                string exchangeServer = (string)Registry.RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName), Constants.regSisaOverrideExchangeServer, "");
+                string exchangeServer = Registry.RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Properties.Settings.Default.ProductTypeName), Constants.regSisaOverrideExchangeServer, "");
                 if (!string.IsNullOrEmpty(exchangeServer))
                     _log.DebugFormat("Overriding Exchange server: {0}", exchangeServer);
 
