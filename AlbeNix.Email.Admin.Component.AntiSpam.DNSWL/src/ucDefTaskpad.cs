@@ -329,9 +329,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 				using(TableDnsbl opDnsbls = new TableDnsbl(this.Installation, Installation.AlbeNixComputer.Pipes.Configuration))
 				{
-					// Only whitelist-type entries are listed. The cast assumes GetDnsblsByType
-					// returns a List of IDnsbl.
-					List<QuariTo.AlbeNix.Email.Data.Common.IDnsbl> myDnsbls = (List<QuariTo.AlbeNix.Email.Data.Common.IDnsbl>)opDnsbls.GetDnsblsByType(QuariTo.AlbeNix.Email.Data.Common.DnsblTypeEnum.DnsblWhiteList);
+					// Only whitelist-type entries are listed.
+					List<QuariTo.AlbeNix.Email.Data.Common.IDnsbl> myDnsbls = opDnsbls.GetDnsblsByType(QuariTo.AlbeNix.Email.Data.Common.DnsblTypeEnum.DnsblWhiteList);
 
 					Xceed.Grid.DataRow newRow;
 

@@ -75,8 +75,7 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Component
             InitializeComponent();
 
             _folder = folder;
-            // The folder must also be an IAdminFolder. Any other folder makes this cast throw.
-            _installation = (IAlbeNixSignaturesInstallation)((QuariTo.AlbeNix.Signatures.Data.Common.IAdminFolder)folder).Installation;
+            _installation = (IAlbeNixSignaturesInstallation)folder.Installation;
 
             FontUtils.UpdateFont(this);
 

@@ -242,10 +242,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
                             newRow.EndEdit();
 
 			                // Matched by record Id, not by reference, because every fill loads
-			                // fresh objects. The passed-in action comes from an earlier load. Both
-			                // objects must implement ITableRecord or the cast throws.
+			                // fresh objects. The passed-in action comes from an earlier load.
 			                if(selectAction != null &&
-                                ((ITableRecord)selectAction).Id == ((ITableRecord)genericAction).Id)
+                                selectAction.Id == genericAction.Id)
                             {
 				                dataRowToSelect = newRow;
             		        }

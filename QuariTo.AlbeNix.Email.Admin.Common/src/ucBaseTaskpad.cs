@@ -112,9 +112,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 		{
 			get 
             { 
-                // Assumes the folder also implements IAdminFolder and that its installation is an
-                // IAlbeNixEmailInstallation; a null folder or other types throw here.
-                return (IAlbeNixEmailInstallation)((IAdminFolder)g_folder).Installation; 
+                // Assumes the folder's installation is an IAlbeNixEmailInstallation; a null folder
+                // or another installation type throws here.
+                return (IAlbeNixEmailInstallation)g_folder.Installation; 
             }
 		} // Installation
 

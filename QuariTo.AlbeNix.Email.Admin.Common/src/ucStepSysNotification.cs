@@ -348,11 +348,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 			txtBCC.Text = Installation.GetSystemParameter("SYS_EMAIL_BCC", "");			
 
 			// load created and last modified info		
-			ItemDataList.Created = new UserModification(new User(Installation.GetSystemParameter("$SYS_SYSOPT_CUSER", ResourceUtils.GetString("ALLFORMS_DESC_UNKKNOWN"))), (DateTime) Installation.GetSystemParameter("$SYS_SYSOPT_CDATE", DateTime.MinValue));
+			ItemDataList.Created = new UserModification(new User(Installation.GetSystemParameter("$SYS_SYSOPT_CUSER", ResourceUtils.GetString("ALLFORMS_DESC_UNKKNOWN"))), Installation.GetSystemParameter("$SYS_SYSOPT_CDATE", DateTime.MinValue));
 			// Missing parameters fall back to the localized unknown-user text and
-			// DateTime.MinValue. The cast relies on a stored date parameter coming back as a
-			// DateTime.
-			ItemDataList.LastModified = new UserModification(new User(Installation.GetSystemParameter("$SYS_SYSOPT_LMUSER", ResourceUtils.GetString("ALLFORMS_DESC_UNKKNOWN"))), (DateTime) Installation.GetSystemParameter("$SYS_SYSOPT_LMDATE", DateTime.MinValue));
+			// DateTime.MinValue.
+			ItemDataList.LastModified = new UserModification(new User(Installation.GetSystemParameter("$SYS_SYSOPT_LMUSER", ResourceUtils.GetString("ALLFORMS_DESC_UNKKNOWN"))), Installation.GetSystemParameter("$SYS_SYSOPT_LMDATE", DateTime.MinValue));
 
 			return true;
 		}

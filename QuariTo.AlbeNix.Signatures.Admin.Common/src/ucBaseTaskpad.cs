@@ -81,9 +81,9 @@ namespace QuariTo.AlbeNix.Signatures.Admin.Common
         {
             get
             {
-                // Throws when Folder is null; the cast also needs the folder to be an IAdminFolder
-                // whose installation is an IAlbeNixSignaturesInstallation.
-                return (IAlbeNixSignaturesInstallation)(g_folder as IAdminFolder).Installation;
+                // Throws when Folder is null; the cast also needs the folder's installation to be an
+                // IAlbeNixSignaturesInstallation.
+                return (IAlbeNixSignaturesInstallation)g_folder.Installation;
             }
         }
 

@@ -68,15 +68,14 @@ namespace QuariTo.AlbeNix.Signatures.Data.Common
 
         /// <summary>
         /// Rewrites only the permission flags and the last-modified stamp. The folder and user of
-        /// the row never change here. The cast to ISimpleAdminPermission throws
-        /// InvalidCastException for an IAdminPermission that does not also implement it.
+        /// the row never change here.
         /// </summary>
         public bool UpdateAdminPermission(IUser user, IAdminPermission permission)
         {
             Dictionary<string, object> values = new Dictionary<string, object>();
             // Re-encoding produces a new random prefix, so the stored string changes on every
             // update even when the flags are the same.
-            values["Permission"] = SimpleAdminPermission.CreateAdminPermission(((ISimpleAdminPermission)permission).View, ((ISimpleAdminPermission)permission).Create, ((ISimpleAdminPermission)permission).Edit, ((ISimpleAdminPermission)permission).Delete, ((ISimpleAdminPermission)permission).Owner);
+            values["Permission"] = SimpleAdminPermission.CreateAdminPermission(permission.View, permission.Create, permission.Edit, permission.Delete, permission.Owner);
             values["LMDate"] = DateTime.Now;
             values["LMUser"] = user.Name;
 
