@@ -104,7 +104,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             // The downloader in the DataManager reads its accounts again; a failure leaves it as it was.
             try
             {
-                IPop3Downloader downloader = (IPop3Downloader)QuariTo.Common.RemoteUtils.Connect(((QuariTo.Data.Common.IInstallation)_installation).Computer, typeof(QuariTo.AlbeNix.Email.POP3.Pop3Downloader), QuariTo.AlbeNix.Email.Common.Settings.Settings.Default.UseNetSecurity);
+                IPop3Downloader downloader = (IPop3Downloader)QuariTo.Common.RemoteUtils.Connect(_installation.Computer, typeof(QuariTo.AlbeNix.Email.POP3.Pop3Downloader), QuariTo.AlbeNix.Email.Common.Settings.Settings.Default.UseNetSecurity);
                 downloader.Reload();
             }
             catch

@@ -167,7 +167,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					// A new entry starts with port 110, a 60 minute interval and the current user
 					// as both creator and last modifier, so the fields loaded below always have a
 					// source object.
-					ItemDataList.Object = new TablePop3.Pop3(((IAdminFolder)Folder).Installation, (IAdminFolder)Folder, -1, "", "", Pop3TypeEnum.RecipientOnly, Pop3ScopeEnum.ExchangeOnly, true, "", (short)110, null, true, null, true, new TimeSpan(0,60,0), null, false, DateTime.MinValue, true, 0, "", 0, true, new UserModification(Installation.User, DateTime.Now), new UserModification(Installation.User, DateTime.Now));				
+					ItemDataList.Object = new TablePop3.Pop3(Folder.Installation, Folder, -1, "", "", Pop3TypeEnum.RecipientOnly, Pop3ScopeEnum.ExchangeOnly, true, "", (short)110, null, true, null, true, new TimeSpan(0,60,0), null, false, DateTime.MinValue, true, 0, "", 0, true, new UserModification(Installation.User, DateTime.Now), new UserModification(Installation.User, DateTime.Now));				
 				}
 
 				// Load fields into control
@@ -212,7 +212,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				(ItemDataList.Object as IPop3).Recipient = new EmailAddress(txtTo.Text);
 				(ItemDataList.Object as IPop3).ExtractHeader = chkHeadDest.Checked;
 				(ItemDataList.Object as IPop3).Tag = chkTag.Checked ? (ITemplate)txtTemplate.Tag : null;
-				(ItemDataList.Object as IPop3).ScheduleInterval = new TimeSpan(0,(int)Convert.ToInt32(txtMin.Value),0);
+				(ItemDataList.Object as IPop3).ScheduleInterval = new TimeSpan(0,Convert.ToInt32(txtMin.Value),0);
 				(ItemDataList.Object as IPop3).LeaveOnServer = chkLeave.Checked;
 				
 				// Validate required fields
