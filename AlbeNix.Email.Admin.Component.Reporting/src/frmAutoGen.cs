@@ -543,12 +543,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
 			// _report is already changed at this point. If UpdateSqlReport throws, the exception
 			// leaves this handler with the dialog still open and the report holding the new
 			// settings.
-			table = new TableSqlReport((QuariTo.Data.Common.IInstallation) _installation, _installation.AlbeNixComputer.Pipes.Configuration);
+			table = new TableSqlReport(_installation, _installation.AlbeNixComputer.Pipes.Configuration);
 			try {
 				//
 				// add send report information
 				//
-				table.UpdateSqlReport(_installation.User, _report as ISqlReport);
+				table.UpdateSqlReport(_installation.User, _report);
 			} finally {
 				if (table != null)
 					table.Dispose();
