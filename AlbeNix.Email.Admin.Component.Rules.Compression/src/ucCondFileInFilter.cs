@@ -1265,7 +1265,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
 				// The row Tag must hold an IFilter that is also an ITableRecord. Rows are only
 				// ever tagged with filters in FillSelectedItemList, btnAddOne_Click and
 				// btnDelOne_Click.
-				Data = Data + ((r.Tag as IFilter) as ITableRecord).Id;
+				Data = Data + (r.Tag as IFilter).Id;
 				if(Description.Length > 0) {
 					Description = Description + ",";
 				}
@@ -1699,7 +1699,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
 					// A removed filter returns to the available grid only if that grid is enabled
 					// and shows the filter's own folder. Otherwise it is only dropped from the
 					// selection and comes back when its folder is opened.
-					if(gridAvailable.Enabled && ((filter.Folder as ITableRecord).Id == ((treeviewItems.SelectedItem.Tag as IAlbeNixEmailFolder) as ITableRecord).Id)) {
+					if(gridAvailable.Enabled && (filter.Folder.Id == (treeviewItems.SelectedItem.Tag as IAlbeNixEmailFolder).Id)) {
 						DataRow availRow = gridAvailable.DataRows.AddNew();
 
 						foreach(Column col in gridAvailable.Columns) {

@@ -359,7 +359,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				// Keeps the option rows roughly vertically centred, e.g. a 168 pixel panel gives a
 				// 24 pixel top spacer.
-				this.panelOptionsTop.Height=(int)(this.panelOptions.Height/2)-60;	
+				this.panelOptionsTop.Height=(this.panelOptions.Height/2)-60;	
 			}
 			catch(Exception ex)
 			{
