@@ -98,9 +98,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				// data go through the same control instance.
 				if (_ruleDialog==null)
 				{
-					_ruleDialog=(System.Windows.Forms.UserControl)new ucCondMsgEncrypted(this);
+					_ruleDialog=new ucCondMsgEncrypted(this);
 				}
-				return (System.Windows.Forms.UserControl)_ruleDialog;
+				return _ruleDialog;
 			}
 		}
 		public bool LicenseIsValid

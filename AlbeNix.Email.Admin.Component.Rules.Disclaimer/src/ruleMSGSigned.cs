@@ -39,7 +39,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}			
 			catch( Exception ex )
 			{
-				((frmException)new frmException( ex )).ShowDialog();
+				(new frmException( ex )).ShowDialog();
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}
 			catch( Exception ex )
 			{
-				((frmException)new frmException( ex )).ShowDialog();
+				(new frmException( ex )).ShowDialog();
 			}
 		}
 		#endregion

@@ -285,7 +285,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						((GridElement)row).Visible = false;
 						row.EndEdit();
 
-						UpdateStatusbar(Resources.ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", QuariTo.Common.MathUtils.GetPercentage(++DummyCtr1, Convert.ToInt32(rules.Count)));
+						UpdateStatusbar(Resources.ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), "", QuariTo.Common.MathUtils.GetPercentage(++DummyCtr1, rules.Count));
 					}
 				}
 				//Sets the selected rows to the saved ones

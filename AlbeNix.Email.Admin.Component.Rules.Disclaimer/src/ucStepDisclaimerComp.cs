@@ -135,7 +135,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			}
 			catch(Exception ex)
 			{
-				((frmException)new frmException( ex )).ShowDialog();
+				(new frmException( ex )).ShowDialog();
 			}			
 
 			// done
