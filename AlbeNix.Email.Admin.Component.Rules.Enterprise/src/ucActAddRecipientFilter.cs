@@ -281,7 +281,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				// The current filter is passed in so the list can preselect it. The selection
 				// changes only when the dialog returns OK.
-				fSelect.FillList((IAlbeNixEmailFolder)null, txtFilter.Tag as IFilter);
+				fSelect.FillList(null, txtFilter.Tag as IFilter);
 				if (fSelect.ShowDialog(this) == DialogResult.OK)
 				{
 					txtFilter.Text = fSelect.SelectedFilter.Name;

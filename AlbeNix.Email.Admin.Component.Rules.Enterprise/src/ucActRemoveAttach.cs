@@ -283,7 +283,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         {
           // Throws KeyNotFoundException if the map has no "PP4_FILTERS" entry; this method has no
           // catch.
-          Dictionary<int, int> currTranslation = (Dictionary<int, int>) TranslateIDs[searchKey];
+          Dictionary<int, int> currTranslation = TranslateIDs[searchKey];
           if (currTranslation.ContainsKey(id))
           {
             if (NewData.Length > 0)

@@ -174,7 +174,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 // Tag holds the selected template object; only its record ID goes into the data,
                 // and the name is looked up again on load.
                 if (txtTemplate.Tag != null)
-                    Data += "|P" + ((txtTemplate.Tag as ITemplate)as ITableRecord).Id.ToString();
+                    Data += "|P" + (txtTemplate.Tag as ITemplate).Id.ToString();
 
                 if (chkSaveAndReload.Checked)
                     Data += "|S";
@@ -308,7 +308,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 // The current template is passed so the picker can preselect it; a null folder is
                 // passed as the first argument.
-                frmSelectTemplate.FillList((IAlbeNixEmailFolder)null, (txtTemplate.Tag as ITemplate));
+                frmSelectTemplate.FillList(null, (txtTemplate.Tag as ITemplate));
 
                 // On cancel the previous template stays selected.
                 if (frmSelectTemplate.ShowDialog(this) == DialogResult.OK)

@@ -74,7 +74,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				foreach (IAlbeNixEmailFolder folder in folders)
 				{
-					foreach (IFilter filter in table.GetFilterByAdminFolder(folder as IAdminFolder))
+					foreach (IFilter filter in table.GetFilterByAdminFolder(folder))
 					{
 						if (filter.Type == FilterTypeEnum.Word)
 							listFilters.Items.Add(new FilterItem(filter), selected.Contains(filter.Id.ToString()));

@@ -112,7 +112,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				// A new rule starts as a general rule for all directions; -1 marks ids not yet
 				// assigned, and both modification stamps use the current user and time.
-				ItemDataList.Object = new TableRule.Rule(((IAdminFolder)Folder).Installation, (IAdminFolder)Folder, -1, -1, "", "", "", RuleTypeEnum.General, true, true, true, false, RuleDirectionEnum.Inbound | RuleDirectionEnum.Outbound | RuleDirectionEnum.Internal | RuleDirectionEnum.None, false, ConditionOperatorEnum.And, false, ConditionOperatorEnum.And, null, RuleActionEnum.Delete, "", "", false, true, new UserModification(Installation.User, DateTime.Now), new UserModification(Installation.User, DateTime.Now));
+				ItemDataList.Object = new TableRule.Rule(Folder.Installation, Folder, -1, -1, "", "", "", RuleTypeEnum.General, true, true, true, false, RuleDirectionEnum.Inbound | RuleDirectionEnum.Outbound | RuleDirectionEnum.Internal | RuleDirectionEnum.None, false, ConditionOperatorEnum.And, false, ConditionOperatorEnum.And, null, RuleActionEnum.Delete, "", "", false, true, new UserModification(Installation.User, DateTime.Now), new UserModification(Installation.User, DateTime.Now));
 			}
 
 			// select type

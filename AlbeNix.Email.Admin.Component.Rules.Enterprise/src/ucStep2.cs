@@ -147,7 +147,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					// A rule that has no object yet gets default values. It is a general rule that
 					// applies in every direction, to all users, and continues to later rules.
 					ItemDataList.Object = new TableRule.Rule(
-						((IAdminFolder)Folder).Installation, (IAdminFolder)Folder,
+						Folder.Installation, Folder,
 						-1, -1, 
 						"", "", "",
 						RuleTypeEnum.General,
@@ -235,7 +235,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				// The USERS entry is rebuilt from the grid rows on every call, so it always
 				// mirrors what the grid shows. The old entry is removed just above so the key is
 				// never added twice.
-				ItemDataList.AdditionalObjects.Add("USERS", (List<object>)XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false));
+				ItemDataList.AdditionalObjects.Add("USERS", XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false));
 
 				(ItemDataList.Object as IRule).AllUsers = radioAllUsers.Checked;
 				(ItemDataList.Object as IRule).HasUserExclude = 
@@ -246,7 +246,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 				// Only the "selected users" mode needs at least one row. In "all users" mode an
 				// empty grid is accepted.
-				if (radioSelUsers.Checked && ((List<object>)XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false)).Count == 0)
+				if (radioSelUsers.Checked && XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false).Count == 0)
 				{
 					if (ShowMessages)
 					{
@@ -275,7 +275,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 		{
 			try
 			{
-				return (ucBaseWizard)(new ucStep3());
+				return new ucStep3();
 			}
 			catch (Exception ex)
 			{
@@ -569,7 +569,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						List<ILicensedUser> licensedUsers = new List<ILicensedUser>();
 						// The users currently in the grid are handed to the dialog as the
 						// candidates that can be excluded.
-						foreach (ILicensedUser licensedUser in (List<object>)XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false))
+						foreach (ILicensedUser licensedUser in XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false))
 						{
 							licensedUsers.Add(licensedUser);
 						}					
@@ -687,7 +687,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 						// The rows already in the grid are passed to the picker, presumably so
 						// they can be shown or left out there. New selections are appended as new
 						// rows.
-						foreach (ILicensedUser licensedUser in (List<object>)XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false))
+						foreach (ILicensedUser licensedUser in XceedUtils.GetAllRowsColumn(gridItems.DataRows, null, false))
 						{
 							licensedUsers.Add(licensedUser);
 						}					

@@ -81,8 +81,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			Title=ResourceUtils.GetString("PP4_RULES_WIZARD_STEP5_TITLE");
 			TitleDesc=ResourceUtils.GetString("PP4_RULES_WIZARD_STEP5_TITLEDESC");
 			InformationText="";
-			WizardImage=(Image)picCaption.Image;
-			PropertiesImage=(Image)picCaption.Image;
+			WizardImage=picCaption.Image;
+			PropertiesImage=picCaption.Image;
 			EnableBack=true;
 			EnableNext=true;
 			try
