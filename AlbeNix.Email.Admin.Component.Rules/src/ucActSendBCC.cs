@@ -329,7 +329,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     }
                     // Only the filter ID is stored. The name shown in Description is looked up
                     // again from the ID when the data is loaded.
-                    Data += "F" + ((txtFilter.Tag as IFilter) as IFilter).Id;
+                    Data += "F" + (txtFilter.Tag as IFilter).Id;
                     if (Description.Length > 0)
                     {
                         Description += ",";

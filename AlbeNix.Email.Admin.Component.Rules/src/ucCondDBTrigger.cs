@@ -271,7 +271,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component {
 				System.Collections.Generic.List<string> BodyFields = new System.Collections.Generic.List<string>();
 				System.Collections.Generic.List<string> HeaderFields = new System.Collections.Generic.List<string>();
 				// Populate the menu
-				using( TableMergeField TMF = new TableMergeField((IInstallation)_component.Installation, _component.Installation.AlbeNixComputer.Pipes.Configuration)) {
+				using( TableMergeField TMF = new TableMergeField(_component.Installation, _component.Installation.AlbeNixComputer.Pipes.Configuration)) {
 
 					// Merge fields are grouped by type so the query editor menu can offer them by
 					// category; types not listed are skipped.

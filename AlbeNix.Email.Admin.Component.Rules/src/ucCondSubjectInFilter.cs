@@ -1094,7 +1094,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 			Xceed.SmartUI.Controls.TreeView.Node nodeFilter = new Xceed.SmartUI.Controls.TreeView.Node();
 			nodeFilter.Text = ResourceUtils.GetString("PP4_RULES_CONDITIONS_FRMSUBJECTWORDPHRASE_PREDEFINED_FILTERCAPTION");
-			nodeFilter.Tag = parentFolder as IAlbeNixEmailFolder;
+			nodeFilter.Tag = parentFolder;
 			// Image 2 marks this node as the top node; the selection handler and FillItemList both
 			// rely on that index.
 			nodeFilter.ImageIndex = 2;
@@ -1112,7 +1112,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				{
 					Xceed.SmartUI.Controls.TreeView.Node nodeBlackWhiteList = new Xceed.SmartUI.Controls.TreeView.Node();
 					nodeBlackWhiteList.Text = ResourceUtils.GetString("PP4_RULES_CONDITIONS_FRMSUBJECTWORDPHRASE_PREDEFINED_FOLDERNAME");
-					nodeBlackWhiteList.Tag = blackWhiteListComponent.ParentFolder as IAlbeNixEmailFolder;
+					nodeBlackWhiteList.Tag = blackWhiteListComponent.ParentFolder;
 					nodeBlackWhiteList.ImageIndex = 0;
 					nodeFilter.Items.Add(nodeBlackWhiteList);
 				}
@@ -1120,7 +1120,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
 			// Subfolders are copied from the nodes already under the root folder, not read from
 			// the table.
-			foreach (Node currentNode in (parentFolder as IAlbeNixEmailFolder).ParentNode.Items)
+			foreach (Node currentNode in parentFolder.ParentNode.Items)
 			{
 				FillSubFolderList(currentNode, nodeFilter);
 			}
@@ -1160,7 +1160,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			try
 			{
 				//Create
-				this.btnNew.Enabled = currentFolder.Permissions.View && currentFolder.Permissions.Create && ((currentFolder as IAdminFolder).Parent != null);
+				this.btnNew.Enabled = currentFolder.Permissions.View && currentFolder.Permissions.Create && (currentFolder.Parent != null);
 				this.btnNewFolder.Enabled = currentFolder.Permissions.Owner && !this.treeviewItems.SelectedItem.Text.Equals(ResourceUtils.GetString("FRM_SELECTFILTER_PREDEFINED_FOLDERNAME"));
 
 				//Content
@@ -1179,7 +1179,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					using (TableFilter table = new TableFilter(this._component.ParentFolder.Installation, _component.Installation.AlbeNixComputer.Pipes.Configuration))
 					{
 						this.gridAvailable.BeginInit();
-						foreach (IFilter filter in table.GetFilterByAdminFolder(currentFolder as IAdminFolder))
+						foreach (IFilter filter in table.GetFilterByAdminFolder(currentFolder))
 						{
 							TableFilter.FindFilter finder = new TableFilter.FindFilter(filter);
 							// Filters already present in gridSelected are left out so one filter
@@ -1353,7 +1353,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				{
 					if (int.TryParse(filterItem, out filterId))
 					{
-						searchFilter = (IFilter)filter.GetFilterByID(filterId);
+						searchFilter = filter.GetFilterByID(filterId);
 						if (searchFilter != null)
 							filterList.Add(searchFilter);
 					}
@@ -1742,7 +1742,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 					using (new ProgressForm(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_SAVING"), false))
 					{
 						Xceed.Grid.DataRow selectedRow = (Xceed.Grid.DataRow)grid.SelectedRows[0];
-						IFilter selectedFilter = (IFilter)selectedRow.Tag as IFilter;
+						IFilter selectedFilter = (IFilter)selectedRow.Tag;
 
 						// Tries the plain duplicate name first, then alternate names numbered from
 						// 0 up to Int16.MaxValue - 1, checking only names shown in this grid.
@@ -1791,7 +1791,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				if (grid.SelectedRows.Count > 0)
 				{
 					Xceed.Grid.DataRow selectedRow = (Xceed.Grid.DataRow)grid.SelectedRows[0];
-					IFilter selectedFilter = (IFilter)selectedRow.Tag as IFilter;
+					IFilter selectedFilter = (IFilter)selectedRow.Tag;
 
 					frmMoveToFolder frmTaskSelect = new frmMoveToFolder(this.treeviewItems.SelectedItem.Tag as IAlbeNixEmailFolder, true);
 					if (frmTaskSelect.ShowDialog(this.FindForm()) == System.Windows.Forms.DialogResult.OK)
@@ -1802,11 +1802,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 							// that name.
 							if (filterTable.FilterExists(frmTaskSelect.DestinationFolder.Id, selectedFilter.Name))
 							{
-								System.Windows.Forms.MessageBox.Show(this.FindForm(), ResourceUtils.GetString("FRM_MAINFORM_DRAGDROP_ERROR_ITEMEXISTSINFOLDER", selectedFilter.Name, (frmTaskSelect.DestinationFolder as IAdminFolder).Name), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+								System.Windows.Forms.MessageBox.Show(this.FindForm(), ResourceUtils.GetString("FRM_MAINFORM_DRAGDROP_ERROR_ITEMEXISTSINFOLDER", selectedFilter.Name, frmTaskSelect.DestinationFolder.Name), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 								return;
 							}
 
-							selectedFilter.Folder = frmTaskSelect.DestinationFolder as IAdminFolder;
+							selectedFilter.Folder = frmTaskSelect.DestinationFolder;
 							if (!filterTable.UpdateFilter(this._component.Installation.User, selectedFilter))
 							{
 								System.Windows.Forms.MessageBox.Show(this.FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_ITEMNOTFOUND", selectedFilter.Name), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
@@ -1837,7 +1837,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				if (grid.SelectedRows.Count > 0)
 				{
 					Xceed.Grid.DataRow selectedRow = (Xceed.Grid.DataRow)grid.SelectedRows[0];
-					IFilter selectedFilter = (IFilter)selectedRow.Tag as IFilter;
+					IFilter selectedFilter = (IFilter)selectedRow.Tag;
 
 					if (System.Windows.Forms.MessageBox.Show(this.FindForm(), ResourceUtils.GetString("PP4_FILTERS_TASKLIST_DELETE_CONFIRM", selectedFilter.Name), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
 					{
