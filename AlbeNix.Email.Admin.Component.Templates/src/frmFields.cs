@@ -131,7 +131,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     public void FillList()
     {
       // The setting defaults to false, which hides the category column.
-      bool showCategory = ((_folder as IAdminFolder).Installation as QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation).GetSystemParameter("SYS_SHOW_FIELD_CATEGORY", false);
+      bool showCategory = (_folder.Installation as QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation).GetSystemParameter("SYS_SHOW_FIELD_CATEGORY", false);
 
       // With the column hidden, only directory fields get rows, so OK can only add, change or
       // delete those.
@@ -218,11 +218,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
       // The id -1 marks a field that is not stored yet. Only Name, Type and Code are passed on
       // when OK adds it.
-      IMergeField newField = new TableMergeField.MergeField(((IAdminFolder)_folder).Installation, -1, e.DataRow.Cells["NAME"].Value.ToString(),
+      IMergeField newField = new TableMergeField.MergeField(_folder.Installation, -1, e.DataRow.Cells["NAME"].Value.ToString(),
         (MergeFieldTypeEnum)e.DataRow.Cells["TYPE"].Tag,
         e.DataRow.Cells["CODE"].Value.ToString(),
-        new UserModification(((_folder as IAdminFolder).Installation as QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation).User, System.DateTime.Now),
-        new UserModification(((_folder as IAdminFolder).Installation as QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation).User, System.DateTime.Now));
+        new UserModification((_folder.Installation as QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation).User, System.DateTime.Now),
+        new UserModification((_folder.Installation as QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation).User, System.DateTime.Now));
 
       // This flag makes OK call AddMergeField for this row instead of UpdateMergeField.
       newField.NewRecord = true;
@@ -344,12 +344,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           }
           else if (mergeField.NewRecord && datarow.Visible)
           {
-            mergeFields.AddMergeField(((_folder as IAdminFolder).Installation as QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation).User,
+            mergeFields.AddMergeField((_folder.Installation as QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation).User,
               mergeField.Name, mergeField.Type, mergeField.Code);
           }
           else if (mergeField.ChangedRecord && datarow.Visible)
           {
-            mergeFields.UpdateMergeField(((_folder as IAdminFolder).Installation as QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation).User, mergeField);
+            mergeFields.UpdateMergeField((_folder.Installation as QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation).User, mergeField);
           }
         }
       }

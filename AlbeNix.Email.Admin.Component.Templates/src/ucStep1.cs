@@ -102,8 +102,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       InformationText="";
       // picCaption is hidden in the designer and serves only as the image source for the wizard
       // header.
-      WizardImage = (Image) picCaption.Image;
-      PropertiesImage = (Image) picCaption.Image;
+      WizardImage = picCaption.Image;
+      PropertiesImage = picCaption.Image;
       EnableBack=false;
       EnableNext=true;
 
@@ -138,7 +138,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
           // one already being built. An empty or null Preset gives an Email template. Otherwise
           // Preset must be a TemplateTypeEnum name with exact case, because Enum.Parse is called
           // with ignoreCase false. Any other text throws, and the exception dialog below shows it.
-          this.ItemDataList.Object = new TableTemplate.Template( ((IAdminFolder)Folder).Installation, ((IAdminFolder)Folder), -1, "", "", ( !string.IsNullOrEmpty( this.ItemDataList.Preset ) ) ? (TemplateTypeEnum)Enum.Parse( typeof( TemplateTypeEnum ), this.ItemDataList.Preset, false ) : TemplateTypeEnum.Email, PredefinedTemplateTypeEnum.Custom, null, TemplateFormatEnum.Text, Encoding.Default, Encoding.Default, Encoding.Default, Encoding.Default, "", "", "", "", new AttachmentNameList(""), new UserModification( Installation.User, DateTime.Now ), new UserModification( Installation.User, DateTime.Now ) );
+          this.ItemDataList.Object = new TableTemplate.Template( Folder.Installation, Folder, -1, "", "", ( !string.IsNullOrEmpty( this.ItemDataList.Preset ) ) ? (TemplateTypeEnum)Enum.Parse( typeof( TemplateTypeEnum ), this.ItemDataList.Preset, false ) : TemplateTypeEnum.Email, PredefinedTemplateTypeEnum.Custom, null, TemplateFormatEnum.Text, Encoding.Default, Encoding.Default, Encoding.Default, Encoding.Default, "", "", "", "", new AttachmentNameList(""), new UserModification( Installation.User, DateTime.Now ), new UserModification( Installation.User, DateTime.Now ) );
         }
         // Preselects the radio that matches the stored type. A type with no case here leaves the
         // designer defaults: no top-level radio checked and radioStandard checked.
@@ -225,19 +225,19 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       {
         if( radioEmail.Checked )
         {
-          return (ucBaseWizard) new ucStep2_email();
+          return new ucStep2_email();
         }
         else if( radioTag.Checked )
         {
-          return (ucBaseWizard) new ucStep2_tag();
+          return new ucStep2_tag();
         }
         else if( radioDisclaimer.Checked )
         {
           // Every disclaimer that is not Standard goes to the stationery page.
           if(radioStandard.Checked)
-            return (ucBaseWizard) new ucStep2_disclaimer();
+            return new ucStep2_disclaimer();
           else
-            return (ucBaseWizard) new ucStep2_stationary();
+            return new ucStep2_stationary();
               }
       }
       catch( Exception exc )

@@ -518,7 +518,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				// not check it for null.
 				ILicensedUser loLicensedUser = loTable.GetLicensedUserByEmail(e.userPath, false);
 
-				FieldDecoder d = new FieldDecoder((IAlbeNixEmailInstallation)((IAdminFolder)base.Folder).Installation);
+				FieldDecoder d = new FieldDecoder((IAlbeNixEmailInstallation)base.Folder.Installation);
 
 				// get required field: system culture
 				CultureInfo culture = null;

@@ -267,7 +267,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				((ITemplate)ItemDataList.Object).Subject = tagEditor.TagText;
 				((ITemplate)ItemDataList.Object).Html = StringUtils.StripLineBreaks(multiEditor.HtmlText, "\r\n");
 				((ITemplate)ItemDataList.Object).Plain = StringUtils.StripLineBreaks(multiEditor.PlainText, "\r\n");
-				((ITemplate)ItemDataList.Object).Attachments = (IAttachmentNameList)new AttachmentNameList(XceedUtils.GetAllRowsColumnString(gridAttachments.DataRows, "PATHFILENAME", true).ToArray());
+				((ITemplate)ItemDataList.Object).Attachments = new AttachmentNameList(XceedUtils.GetAllRowsColumnString(gridAttachments.DataRows, "PATHFILENAME", true).ToArray());
 
 				// need from
 				if (txtFrom.Text.Length == 0)
@@ -528,7 +528,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 				ILicensedUser LicensedUser = table.GetLicensedUserByEmail(e.userPath, false);
 
 				// set fields
-				IAdminFolder iAdminFolder = (IAdminFolder)Folder;
+				IAdminFolder iAdminFolder = Folder;
 				FieldDecoder decoder = new FieldDecoder((IAlbeNixEmailInstallation)iAdminFolder.Installation);
 
 				// culture
