@@ -496,7 +496,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                         {
                             tableLicensedUser.AddLicensedUser(
                                 Installation.User,
-                                (IAdminFolder) Folder,
+                                Folder,
                                 licensedUser.Type,
                                 licensedUser.Name,
                                 licensedUser.Guid,
@@ -585,7 +585,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                                     // before they are saved.
                                     if (licensedUser.Folder == null)
                                     {
-                                        licensedUser.Folder = (IAdminFolder) Folder;
+                                        licensedUser.Folder = Folder;
                                     }
 
                                     // Delete if user record was marked for deletion and is not visible in gui
@@ -599,7 +599,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                                     {
                                         tableLicensedUser.AddLicensedUser(
                                             Installation.User,
-                                            (IAdminFolder) Folder,
+                                            Folder,
                                             licensedUser.Type,
                                             licensedUser.Name,
                                             licensedUser.Guid,
@@ -732,7 +732,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                                         // address and an Id of -1. NewRecord is not set here, so
                                         // ValidateData's guid check skips these rows.
                                         ILicensedUser licensedUser = new TableLicensedUser.LicensedUser(
-                                            Installation, (IAdminFolder) Folder, -1, UserTypeEnum.Recipient, sName,
+                                            Installation, Folder, -1, UserTypeEnum.Recipient, sName,
                                             StringUtils.StringToGuid(string.IsNullOrEmpty(sEmail) ? sName.ToLower() : sEmail.ToLower()),
                                             sEmail.ToLower(), null, UserPathTypeEnum.DefinedByUser, null, null, UserOptionsEnum.None,
                                             new UserModification(Installation.User),
@@ -834,7 +834,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
             // Create a new LicensedUser
             ILicensedUser licensedUser = new TableLicensedUser.LicensedUser(
-                Installation, (IAdminFolder) Folder, -1, userType, 
+                Installation, Folder, -1, userType, 
                 (string) e.DataRow.Cells["NAME"].Value,
                 StringUtils.StringToGuid(
                     string.IsNullOrEmpty((string) e.DataRow.Cells["EMAIL"].Value) ? 

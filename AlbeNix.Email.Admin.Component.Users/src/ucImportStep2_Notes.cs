@@ -535,7 +535,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 									{
 										// The dialog lists the duplicates. OK means carry on
 										// without them, and any other result aborts the step.
-										fDupUsers.FillUserList((List<object>)XceedUtils.GetAllRowsColumn(duplicatedRows, null, false));
+										fDupUsers.FillUserList(XceedUtils.GetAllRowsColumn(duplicatedRows, null, false));
 										if (fDupUsers.ShowDialog(FindForm()) != DialogResult.OK)
 										{
 											if (radioAllUsers.Checked) gridSelUsers.DataRows.Clear();
