@@ -617,10 +617,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 		{
 			try
 			{
-				// If Folder is not an IAdminFolder, the cast throws and the error is shown in the
-				// exception dialog.
-				lblCaption.Text	= ((IAdminFolder)Folder).Name;
-				lblDesc.Text	= ((IAdminFolder)Folder).Description;
+				lblCaption.Text	= Folder.Name;
+				lblDesc.Text	= Folder.Description;
 			}
 			catch(Exception ex)
 			{

@@ -73,9 +73,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       InitializeComponent();
 
       _folder = folder;
-      // This throws if the folder is not an IAdminFolder or its installation is not a AlbeNix
-      // email installation.
-      _installation = (QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation)((IAdminFolder)folder).Installation;
+      // This throws if the folder's installation is not a AlbeNix email installation.
+      _installation = (QuariTo.AlbeNix.Email.Admin.Common.IAlbeNixEmailInstallation)folder.Installation;
 
       // Make sure it is the right font
       FontUtils.UpdateFont(this);
