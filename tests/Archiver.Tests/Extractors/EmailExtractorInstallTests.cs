@@ -16,10 +16,7 @@ namespace Archiver.Tests.Extractors
         [Fact]
         public void EveryShippedMySqlScriptIsLoadedAndNoneIsMissing()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (dir != null && !Directory.Exists(Path.Combine(dir, "AlbeNix.Archiver.Metadata.Extractor.Email")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            string[] scripts = Directory.GetFiles(Path.Combine(dir, "AlbeNix.Archiver.Metadata.Extractor.Email", "Resources", "MYSQL"), "*.sql");
+            string[] scripts = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "AlbeNix.Archiver.Metadata.Extractor.Email", "Resources", "MYSQL"), "*.sql");
             string log = Path.Combine(Path.GetTempPath(), "email-extractor-log-" + Guid.NewGuid().ToString("N")), saved = Log.FilePath;
             Directory.CreateDirectory(log);
             XmlDocument doc;
