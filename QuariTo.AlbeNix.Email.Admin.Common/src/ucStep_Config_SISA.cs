@@ -96,9 +96,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
       try
       {
-        // The designer checks radioDisable by default. Checking radioEnable here raises
-        // CheckedChanged, which enables panelServer.
-        radioEnable.Checked = true;
+        // The designer checks radioDisable by default. The saved flag is shown, enabled when none
+        // is saved yet, and panelServer follows it.
+        radioEnable.Checked = Installation.GetSystemParameter("SYS_SISA_ENABLE", true);
+        panelServer.Enabled = radioEnable.Checked;
 
         switch (ProductInformation.GetMailServerVersion(Computer))
         {

@@ -84,5 +84,21 @@ namespace Email.Tests.Admin
                 insertion.CancelEdit();
             }
         }
+
+        // the configuration wizard's mail-server page shows the integration as it was saved
+        [Fact]
+        public void SisaConfigStepShowsTheSavedDisabledFlag()
+        {
+            IAlbeNixEmailInstallation installation = _f.Connected();
+            installation.SetSystemParameter("SYS_SISA_ENABLE", false);
+            ucStep_Config_SISA page = new ucStep_Config_SISA { Folder = new AlbeNixEmailFolder(installation.LoadedComponents[0],
+                new TableAdminFolder.AdminFolder(installation, null, -1, "", "", "", false, null, null), null) };
+            string title, desc, info; System.Drawing.Image wizardImage, propertiesImage; int index, count; bool back, next;
+            using (new DialogCloser())
+                page.Init(out title, out desc, out info, out wizardImage, out propertiesImage, out index, out count, out back, out next);
+            Assert.True(DialogCloser.Field<System.Windows.Forms.RadioButton>(page, "radioDisable").Checked);
+            Assert.False(DialogCloser.Field<System.Windows.Forms.RadioButton>(page, "radioEnable").Checked);
+            Assert.False(DialogCloser.Field<System.Windows.Forms.Panel>(page, "panelServer").Enabled);
+        }
     }
 }
