@@ -316,7 +316,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
     /// Rewrites the filter ids in OldData using the "PP4_FILTERS" map. Tokens that are not positive
     /// integers, such as RAW and NREC, are copied through unchanged. Ids missing from the map are
     /// also kept as they are. Empty tokens are dropped. When the map has no "PP4_FILTERS" entry,
-    /// NewData stays empty and the method still returns true.
+    /// OldData is kept as it is and the method still returns true.
     /// </summary>
     public override bool TranslateData(IAdminFolder folder, Dictionary<string, Dictionary<int, int>> TranslateIDs, string OldData, out string NewData)
     {
@@ -361,6 +361,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             }
           }
         }
+      }
+      else
+      {
+        NewData = OldData;
       }
 
       return true;

@@ -305,7 +305,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
         /// <summary>
         /// Rewrites filter ids through the "PP4_FILTERS" map and copies every other token
         /// unchanged. Example: "RFC|12|7" with the map {12 -&gt; 40} becomes "RFC|40|7". Empty
-        /// tokens are dropped. If the map has no "PP4_FILTERS" entry, NewData stays empty. The
+        /// tokens are dropped. If the map has no "PP4_FILTERS" entry, OldData is kept as it is. The
         /// method always returns true.
         /// </summary>
         public override bool TranslateData(IAdminFolder folder, Dictionary<string, Dictionary<int, int>> TranslateIDs, string OldData, out string NewData)
@@ -355,6 +355,8 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                     }
                 }
             }
+            else
+                NewData = OldData;
 
             return true;
         }

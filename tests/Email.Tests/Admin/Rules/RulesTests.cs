@@ -82,6 +82,18 @@ namespace Email.Tests.Admin
             Assert.Equal("T|Ecompliance@example.com|S", data);
         }
 
+        // a condition translated with an id map that has no filter table keeps its flags and filter ids
+        [Fact]
+        public void FilterConditionsKeepTheirDataWhenTheIdMapHasNoFilters()
+        {
+            var map = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<int, int>>();
+            string data;
+            Assert.True(((ucBaseRuleDialog)_component.Conditions.OfType<R.CondRecipientInFilter>().Single().RuleDialog).TranslateData(null, map, "RFC|NOXREC|5", out data));
+            Assert.Equal("RFC|NOXREC|5", data);
+            Assert.True(((ucBaseRuleDialog)_component.Conditions.OfType<R.CondBodyInFilter>().Single().RuleDialog).TranslateData(null, map, "RAW|NREC|7", out data));
+            Assert.Equal("RAW|NREC|7", data);
+        }
+
         [Fact]
         public void ARuleIsSavedWithAReportConditionAndASubjectReplaceAction()
         {
