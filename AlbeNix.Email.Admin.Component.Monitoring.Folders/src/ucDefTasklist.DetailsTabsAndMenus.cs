@@ -172,15 +172,17 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				if (this.tsDetails.SelectedItem != null)
 				{
-					// The warning is shown at most once per panel, because WarningDisplayed is set
-					// before asking. Declining returns to the previous tab and skips loading, so
-					// the HTML is never rendered unless the user agrees.
+					// WarningDisplayed is set before asking, so restoring the previous tab does not
+					// ask again. Declining returns to that tab, skips loading and clears the flag,
+					// so selecting the HTML tab again asks again; the HTML is never rendered unless
+					// the user agrees.
 					if ((this.tsDetails.SelectedItem.Tag is ucMessageDetailsHTML) && (this.tsDetails.SelectedItem.Text.Equals(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_HTML")) && !this.WarningDisplayed))
 					{
 						this.WarningDisplayed = true;
 						if (MessageBox.Show(this.FindForm(), ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABSHTMLWARNING"), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
 						{
 							this.tsDetails.SelectedItem = LastSelectedTab;
+							this.WarningDisplayed = false;
 							return;
 						}
 					}

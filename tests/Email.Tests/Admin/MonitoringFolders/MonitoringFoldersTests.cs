@@ -1,9 +1,11 @@
 extern alias MonitoringFolders;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.AlbeNix.Email.Resources;
+using Xceed.SmartUI.Controls.TabStrip;
 using Xceed.SmartUI.Controls.TreeView;
 using Xunit;
 using M = MonitoringFolders::QuariTo.AlbeNix.Email.Admin.Component;
@@ -77,6 +79,31 @@ namespace Email.Tests.Admin
                 Assert.False(wizard.Step.ValidateData(false));
                 RuleWizard.Field<Xceed.Editors.WinTextBox>(wizard.Step, "txtFolderName").Text = "Free";
                 Assert.True(wizard.Step.ValidateData(false));
+            }
+        }
+
+        // Declining the warning on a message's HTML tab leaves the HTML unloaded, and selecting the tab again asks again.
+        [Fact]
+        public void DecliningTheHtmlWarningAsksAgainWhenTheTabIsSelectedAgain()
+        {
+            using (Form form = new Form())
+            {
+                M.ucDefTasklist list = (M.ucDefTasklist)_component.GetDefaultTasklist(null, _component.ParentFolder);
+                form.Controls.Add(list);
+                form.Show();
+                SmartTabStrip tabs = RuleWizard.Field<SmartTabStrip>(list, "tsDetails");
+                Tab headers = new Tab("Headers", 0) { Tag = new ucMessageDetailsText("", false) };
+                Tab html = new Tab(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_TABS_HTML"), 0) { Tag = new ucMessageDetailsHTML("<b>hi</b>", null, false) };
+                tabs.Items.Add(headers);
+                tabs.Items.Add(html);
+                using (DialogAnswer no = new DialogAnswer("MessageBoxForm", f => f.Close()))
+                    for (int i = 1; i <= 2; i++)
+                    {
+                        headers.Select();
+                        html.Select();
+                        Assert.Equal(i, no.Count);
+                        Assert.Same(headers, tabs.SelectedItem);
+                    }
             }
         }
     }
