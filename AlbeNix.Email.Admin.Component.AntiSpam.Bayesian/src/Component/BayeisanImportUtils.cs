@@ -462,16 +462,15 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 System.Net.ServicePointManager.CertificatePolicy = new CertPolicy();
                 hwrequest.Proxy = System.Net.WebProxy.GetDefaultProxy();
 
-                // Writing the body sends the request, so the ContentType and Translate headers set
-                // below are set after the body has already been written.
-                requestStream = hwrequest.GetRequestStream();
-                requestStream.Write(byteArray, 0, byteArray.Length);
-                requestStream.Close();
-
                 // Set the content type header
                 hwrequest.ContentType = "text/xml";
 
                 hwrequest.Headers.Add("Translate", "F");
+
+                // Writing the body sends the request, so every header is set above.
+                requestStream = hwrequest.GetRequestStream();
+                requestStream.Write(byteArray, 0, byteArray.Length);
+                requestStream.Close();
 
                 // Get the response.
                 hwresponse = (System.Net.HttpWebResponse)hwrequest.GetResponse();

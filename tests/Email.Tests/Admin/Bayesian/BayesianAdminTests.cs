@@ -1,6 +1,11 @@
 extern alias BayesianAdmin;
 using System;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using QuariTo.AlbeNix.Email.Admin.Common;
 using QuariTo.AlbeNix.Email.AntiSpam.Bayesian.Storage;
 using QuariTo.Data.Common;
@@ -68,6 +73,64 @@ namespace Email.Tests.Admin
             {
                 File.Delete(csv);
             }
+            long ham, spam;
+            using (IDataSession ds = CommonData.CachedData.DataSession)
+                CommonData.CachedData.GetTokenCounters(ds, "cheap" + run, CommonData.CachedData.GetLanguageForCharset(ds, null), out ham, out spam);
+            Assert.Equal(0, ham);
+            Assert.Equal(1, spam);
+        }
+
+        // Answers WebDAV requests on a local port with answer(url, "METHOD /path"); a SEARCH whose body is not
+        // declared text/xml is refused with 400.
+        private static void ServeWebDav(Func<string, string, string> answer, Action<string> call)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = String.Format("http://127.0.0.1:{0}/", ((IPEndPoint)probe.LocalEndpoint).Port);
+            probe.Stop();
+            using (HttpListener listener = new HttpListener())
+            {
+                listener.Prefixes.Add(url);
+                listener.Start();
+                Thread server = new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            HttpListenerContext c = listener.GetContext();
+                            if (c.Request.HttpMethod == "SEARCH" && c.Request.ContentType != "text/xml")
+                                c.Response.StatusCode = 400;
+                            byte[] bytes = Encoding.UTF8.GetBytes(answer(url, c.Request.HttpMethod + " " + c.Request.Url.AbsolutePath));
+                            c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                            c.Response.Close();
+                        }
+                    }
+                    catch (Exception) { }
+                });
+                server.IsBackground = true;
+                server.Start();
+                try { call(url); }
+                finally { listener.Stop(); }
+            }
+        }
+
+        private static string Listing(params string[] hrefs)
+        {
+            return "<a:multistatus xmlns:a='DAV:'>" + string.Concat(hrefs.Select(h => "<a:response><a:href>" + h + "</a:href></a:response>")) + "</a:multistatus>";
+        }
+
+        [Fact]
+        public void ImportedWebDavFolderMessagesAreLearnedOnTheirSide()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Email.Tests.Bayesian.BayesianFilterTests).TypeHandle);
+            DialogAnswer.OpenTaskpad(_component);
+            string run = Guid.NewGuid().ToString("N").Substring(0, 8), error = null;
+            bool imported = false;
+            ServeWebDav((url, request) => request.StartsWith("SEARCH") ? Listing(url + "spam/m1.eml")
+                : "Subject: offer" + run + "\r\nContent-Type: text/plain; charset=us-ascii\r\n\r\ncheap" + run + " pills" + run + "\r\n",
+                url => imported = Y.BayeisanImportUtils.ImportWebDAV(_installation, null, url + "spam/", "", "", "", false, false, false, false, out error));
+            Assert.True(imported, error);
             long ham, spam;
             using (IDataSession ds = CommonData.CachedData.DataSession)
                 CommonData.CachedData.GetTokenCounters(ds, "cheap" + run, CommonData.CachedData.GetLanguageForCharset(ds, null), out ham, out spam);
