@@ -246,14 +246,14 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 				System.Net.ServicePointManager.CertificatePolicy = new CertPolicy();
 				Request.Proxy = WebProxy.GetDefaultProxy();
 
+				Request.ContentType = "text/xml";
+				Request.Headers.Add("Translate", "F");
+
 				RequestStream = Request.GetRequestStream();
 
 				//Write byte data to the request-stream.
 				RequestStream.Write(ByteRequest, 0, ByteRequest.Length);
 				RequestStream.Close();
-
-				Request.ContentType = "text/xml";
-				Request.Headers.Add("Translate", "F");
 
 				Response = Request.GetResponse();
 

@@ -137,5 +137,21 @@ namespace Email.Tests.Admin
             Assert.Equal(0, ham);
             Assert.Equal(1, spam);
         }
+
+        // The import's public folder browser lists the folders that a SEARCH returns.
+        [Fact]
+        public void PublicFolderBrowserListsTheWebDavFolders()
+        {
+            ServeWebDav((url, request) => Listing(request == "SEARCH /Public" ? new[] { url + "Public/Spam/" } : new string[0]), url =>
+            {
+                using (frmBrowseForPublicFolderWebDav browse = new frmBrowseForPublicFolderWebDav(_installation, "", ""))
+                {
+                    string error;
+                    Assert.True(browse.FillList(new Uri(url).Authority, "", "", "", "", true, false, false, out error), error);
+                    Node spam = (Node)RuleWizard.Field<SmartTreeView>(browse, "treeviewItems").Items[0].Items[0];
+                    Assert.Equal("Spam", spam.Text);
+                }
+            });
+        }
     }
 }
