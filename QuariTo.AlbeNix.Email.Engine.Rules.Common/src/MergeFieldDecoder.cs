@@ -629,6 +629,7 @@ namespace QuariTo.AlbeNix.Email.Engine
 											}
 											break;
 										case MergeFieldTextFormatEnum.Text:
+										case MergeFieldTextFormatEnum.CommandLine:
 											if ((_fork.Parser.EmailBodyFormat & EmailBodyFormatEnum.Text) > 0)
 											{
 												TextBodyProperties bTxtProps = new TextBodyProperties(_dsm, _installation, _fork.Parser.PlainTextBody);
@@ -661,6 +662,7 @@ namespace QuariTo.AlbeNix.Email.Engine
 											}
 											break;
 										case MergeFieldTextFormatEnum.Text:
+										case MergeFieldTextFormatEnum.CommandLine:
 											if ((_fork.Parser.EmailBodyFormat & EmailBodyFormatEnum.Text) > 0)
 											{
 												TextBodyProperties bTxtProps = new TextBodyProperties(_dsm, _installation, _fork.Parser.PlainTextBody);

@@ -89,6 +89,7 @@ namespace QuariTo.MergeFields
         Rtf = 3,
         Ascii = 4,
         TextSql = 5,
+        CommandLine = 6,
         HTML = Html,
         HtmlEncoded = Html,
         RTF = Rtf,
@@ -160,6 +161,7 @@ namespace QuariTo.MergeFields
         public string Parse()
         {
             string retVal = _input;
+            int shift = 0;
 
             Regex re = new Regex(@"%\[.+?]%", RegexOptions.Singleline);
 
@@ -468,6 +470,7 @@ namespace QuariTo.MergeFields
                     switch (_format)
                     {
                         case MergeFieldTextFormatEnum.Plain:
+                        case MergeFieldTextFormatEnum.CommandLine:
                             formatOptions = formatOptions.Replace(@"\n", "\r\n");
                             break;
 
@@ -536,6 +539,15 @@ namespace QuariTo.MergeFields
                     }
                 }
 
+                // On a command line a value stays one argument: its quotes, and the backslashes before
+                // them or at its end, are escaped, and outside the template's own quotes it is quoted.
+                if (_format == MergeFieldTextFormatEnum.CommandLine && valueFromKnownMergeFieldName.Length > 0)
+                {
+                    valueFromKnownMergeFieldName = Regex.Replace(Regex.Replace(valueFromKnownMergeFieldName, @"(\\*)""", @"$1$1\"""), @"(\\+)\z", "$1$1");
+                    if (_input.Substring(0, m.Index).Split('"').Length % 2 == 1)
+                        valueFromKnownMergeFieldName = "\"" + valueFromKnownMergeFieldName + "\"";
+                }
+
                 bool blankMergeFieldValue = string.IsNullOrEmpty(valueFromKnownMergeFieldName);
 
                 switch (_orientation)
@@ -567,7 +579,15 @@ namespace QuariTo.MergeFields
                         break;
                 }
 
-                retVal = retVal.Replace(unParsedMergeField, valueFromKnownMergeFieldName);
+                // On a command line each field is put in at its own place, so a field written twice
+                // is quoted for each place and text in a value is never taken for a field.
+                if (_format == MergeFieldTextFormatEnum.CommandLine)
+                {
+                    retVal = retVal.Remove(m.Index + shift, m.Length).Insert(m.Index + shift, valueFromKnownMergeFieldName);
+                    shift += valueFromKnownMergeFieldName.Length - m.Length;
+                }
+                else
+                    retVal = retVal.Replace(unParsedMergeField, valueFromKnownMergeFieldName);
             }
 
             return retVal;

@@ -68,7 +68,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Rules
                                 if (template == null) throw new Exception("Template not found");
                                 using (MergeFieldDecoder merger = new MergeFieldDecoder(_log, _dsm, _installation, cmd, fork, null, null, fork.ProcessDocument))
                                 {
-                                    psi.Arguments = merger.DecodeFields(template.Subject, SystemParameters.GetSystemParameter(_dsm, _installation, "SYS_FIELDS_IGNORE_ONBEHALF", false), MergeFieldTextFormatEnum.PlainText, MergeFieldTexOrientationEnum.LeftToRight);
+                                    psi.Arguments = merger.DecodeFields(template.Subject, SystemParameters.GetSystemParameter(_dsm, _installation, "SYS_FIELDS_IGNORE_ONBEHALF", false), MergeFieldTextFormatEnum.CommandLine, MergeFieldTexOrientationEnum.LeftToRight);
                                 }
                             }
                             break;

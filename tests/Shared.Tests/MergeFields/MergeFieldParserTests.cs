@@ -68,5 +68,16 @@ namespace Shared.Tests.MergeFields
             // braces and characters above 255 keep the RTF groups intact
             Assert.Equal("\\{\\u1046?\\}", Parse("%[]Group[]%", MergeFieldTextFormatEnum.Rtf, values));
         }
+
+        [Fact]
+        public void CommandLineValuesStayOneArgument()
+        {
+            var values = new Dictionary<string, string> { { "Subject", "Quarterly \"Q1\" report" }, { "Folder", @"C:\Reports\" }, { "Cc", "" } };
+            Assert.Equal("-s \"Quarterly \\\"Q1\\\" report\" -d \"C:\\Reports\\\\\" -c ",
+                Parse("-s %[]Subject[]% -d %[]Folder[]% -c %[]Cc[]%", MergeFieldTextFormatEnum.CommandLine, values));
+            // inside the template's own quotes the value is only escaped
+            Assert.Equal("\"Re: Quarterly \\\"Q1\\\" report\" \"Quarterly \\\"Q1\\\" report\"",
+                Parse("\"Re: %[]Subject[]%\" %[]Subject[]%", MergeFieldTextFormatEnum.CommandLine, values));
+        }
     }
 }
