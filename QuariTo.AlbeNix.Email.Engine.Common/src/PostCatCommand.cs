@@ -49,8 +49,8 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
             // Replaces the fork content with the supplied buffer; the content location tells later
             // stages how to read it.
             fork.ContentBuffer = content;
-            // Recipients are appended to the fork's existing list and never cleared first, so an
-            // address already on the fork ends up there twice.
+            // The fork's recipients are replaced by the new list, as the command's are.
+            fork.Recipients.Clear();
             foreach (IEmailAddress emailAddress in recipients)
             {
                 fork.Recipients.Add(new AlbeNixUser(emailAddress));
@@ -70,6 +70,7 @@ namespace QuariTo.AlbeNix.Email.Engine.Common
             IEmailMessageFork fork = cmd.ForkList.Get(EmailMessageForkTypeEnum.Original);
             fork.ContentLocation = contentLocation;
             fork.ContentBuffer = content;
+            fork.Recipients.Clear();
             foreach (IEmailAddress emailAddress in recipients)
             {
                 fork.Recipients.Add(new AlbeNixUser(emailAddress));

@@ -81,5 +81,16 @@ namespace Email.Tests.Engine
         {
             Assert.False(Resolve(AddRule(ConditionOperatorEnum.Or, ">x"), 3));
         }
+
+        [Fact]
+        public void RoutedAgainTheMessageGoesToTheNewRecipientsOnly()
+        {
+            PostCatCommand first = new PostCatCommand(_db.Installation.Id, ProductTypeEnum.Officer, MailServerVersionEnum.Exchange2003,
+                new EmailAddress("sender@example.org"), new RecipientList("user0@example.com"), "Subject", EmailMessageForkContentLocationEnumEx.Memory, new byte[0], "");
+            PostCatCommand again = new PostCatCommand(first, new RecipientList("user1@example.com"), "Subject", EmailMessageForkContentLocationEnumEx.Memory, new byte[0], "");
+            IAlbeNixUserList recipients = again.ForkList.Get(EmailMessageForkTypeEnum.Original).Recipients;
+            Assert.Equal(1, recipients.Count);
+            Assert.Equal("user1@example.com", recipients.GetAt(0).EmailAddress.Address);
+        }
     }
 }
