@@ -167,7 +167,7 @@ namespace QuariTo.DataManager
                 if (!Properties.Settings.Default.MigrationMode)
                 {
                     BinaryServerFormatterSinkProvider serverSinkProvider = new BinaryServerFormatterSinkProvider();
-                    serverSinkProvider.TypeFilterLevel = TypeFilterLevel.Full;  // this is the only supported filter level
+                    serverSinkProvider.TypeFilterLevel = TypeFilterLevel.Low;  // no remote call passes an object by reference or a delegate
 
                     // register the remoting
                     _remotingServerChannel = new TcpServerChannel("QuariTo.DataManager", Properties.Settings.Default.RemotePort, serverSinkProvider);

@@ -1,12 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
 using System.Text.RegularExpressions;
 using System.Xml;
 using QuariTo.AlbeNix.Email.AntiVirus;
 using QuariTo.AlbeNix.Email.Data.Common;
+using QuariTo.AlbeNix.Email.History;
 using QuariTo.Common;
 using QuariTo.Registry;
 using Xunit;
@@ -17,6 +21,12 @@ namespace Email.Tests.DataManager
     // test folder and its remoting on a free port: what it publishes there.
     public class PublishedServicesTests : IDisposable
     {
+        private class ClientHistory : MarshalByRefObject, IEnumerable<IHistoryEx>
+        {
+            public IEnumerator<IHistoryEx> GetEnumerator() { return new List<IHistoryEx>().GetEnumerator(); }
+            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "dm-published-" + Guid.NewGuid().ToString("N"));
         private readonly string _installPath = RegistryAccess.GetLMValue(ProductTypeEnum.Officer, "InstallPath", "");
 
@@ -76,6 +86,11 @@ namespace Email.Tests.DataManager
                     ((IGreylistMaintenance)RemoteUtils.Connect(computer, maintenance, false)).Reload();
                     Assert.Equal(AntiVirusEngineTypeEnum.BitDefender, ((IAntiVirusEngine)RemoteUtils.Connect(computer, typeof(BitDefenderAntiVirusEngine), false)).Type);
                     Assert.Equal(AntiVirusEngineTypeEnum.Kaspersky, ((IAntiVirusEngine)RemoteUtils.Connect(computer, typeof(KasperskyAntiVirusEngine), false)).Type);
+                    // the remoted classes take values only: a client's list handed by reference is refused, even where the client could be called back
+                    TcpServerChannel callback = new TcpServerChannel("PublishedServicesTests", 0);
+                    ChannelServices.RegisterChannel(callback, false);
+                    try { Assert.Throws<System.Security.SecurityException>(() => ((IHistoryListEx)RemoteUtils.Connect(computer, typeof(HistoryListEx), false)).CutList(new ClientHistory(), 0, 1)); }
+                    finally { ChannelServices.UnregisterChannel(callback); }
                 }
                 finally
                 {

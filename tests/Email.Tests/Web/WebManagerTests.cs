@@ -85,7 +85,7 @@ namespace Email.Tests.Web
                     Type.GetType("QuariTo.AlbeNix.Email.Monitoring.Folders.MonitoringFolderItems, AlbeNix.Email.Monitoring.Folders", true), log, db.Dsm);
                 ((List<IInstallation>)items.GetType().GetField("_instances", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(items)).Add(db.Installation);
                 TcpServerChannel channel = new TcpServerChannel("WebManagerTests", Settings.Default.RemotePort,
-                    new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full });
+                    new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Low });
                 ChannelServices.RegisterChannel(channel, false);
                 try
                 {
