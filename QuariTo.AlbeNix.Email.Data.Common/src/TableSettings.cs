@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Net;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
@@ -415,7 +419,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     _data = xcr.ReadElementContentAsString();
                                     break;
                                 case "DataObj":
-                                    _data = BinarySerialize.ToObject(Convert.FromBase64String(xcr.ReadElementContentAsString()));
+                                    _data = new BinaryFormatter { Binder = new SettingDataBinder() }.Deserialize(new MemoryStream(Convert.FromBase64String(xcr.ReadElementContentAsString())));
                                     break;
                                 case "LastModified":
                                     if(xcr.ReadToDescendant("UserModification"))
@@ -471,6 +475,44 @@ namespace QuariTo.AlbeNix.Email.Data.Common
             }
 
             #endregion
+        }
+        #endregion
+
+        #region SettingDataBinder Class
+        /// <summary>
+        /// Lets through, where a setting's data object is read from XML, only what setting data is
+        /// made of: the product's own types (none built on another framework class, such as a
+        /// DataSet), primitives, enums, strings, dates, Guids, IP addresses, URIs and the generic
+        /// collections. Any other type stops the read with a SerializationException.
+        /// </summary>
+        internal sealed class SettingDataBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !IsAllowed(type))
+                    throw new SerializationException("Type not allowed in setting data: " + typeName);
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray)
+                    return IsAllowed(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    foreach (Type arg in type.GetGenericArguments())
+                        if (!IsAllowed(arg))
+                            return false;
+                    type = type.GetGenericTypeDefinition();
+                }
+                string assembly = type.Assembly.GetName().Name;
+                if (assembly.StartsWith("QuariTo") || assembly.StartsWith("AlbeNix."))
+                    return type.IsInterface || type.IsEnum || type.BaseType == typeof(object) || type.BaseType == typeof(ValueType) || IsAllowed(type.BaseType);
+                return type.IsPrimitive || type.IsEnum || type == typeof(object) || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(TimeSpan)
+                    || type == typeof(Guid) || type == typeof(Nullable<>) || type == typeof(IPAddress) || type == typeof(Uri)
+                    || (type.Assembly == typeof(object).Assembly && type.Namespace == "System.Collections.Generic");
+            }
         }
         #endregion
     }

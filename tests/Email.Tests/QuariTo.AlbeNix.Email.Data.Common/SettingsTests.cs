@@ -1,6 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Xml;
 using QuariTo.AlbeNix.Email.Data.Common;
+using QuariTo.Common;
 using QuariTo.Data;
 using Xunit;
 
@@ -34,6 +39,28 @@ namespace Email.Tests.Data
                 Assert.Equal(new List<string> { "192.168.0.0/16" }, (List<string>)s.Data);
                 Assert.Equal(1, t.Rows.Count);
                 Assert.Null(t.GetSettingByName("PPE_OTHER"));
+            }
+        }
+
+        [Fact]
+        public void SettingDataSentAsXmlIsReadOnlyAsTheTypesSettingsAreMadeOf()
+        {
+            using (TableSettings t = new TableSettings(_db.Installation, _db.Dsm))
+            {
+                Action<object> update = data =>
+                {
+                    string xml = "<Result><Settings><Type>User</Type><Name>PPE_AS_INTERNALIP_EXCLUDE</Name><Version>AlbeNixEmail8</Version><DataObj>" +
+                        Convert.ToBase64String(BinarySerialize.ToBuffer(data)) + "</DataObj></Settings></Result>";
+                    using (XmlReader r = XmlReader.Create(new StringReader(xml)))
+                    using (XmlWriter w = XmlWriter.Create(new StringBuilder()))
+                        t.UpdateRowsXml(r, w, _db.User);
+                };
+                update(new List<string> { "10.0.0.0/8" });
+                Assert.Equal(new List<string> { "10.0.0.0/8" }, (List<string>)t.GetSettingByName("PPE_AS_INTERNALIP_EXCLUDE").Data);
+
+                // a framework object that no setting is made of is not read, and the setting keeps its data
+                Assert.Throws<SerializationException>(() => update(new Version(8, 1)));
+                Assert.Equal(new List<string> { "10.0.0.0/8" }, (List<string>)t.GetSettingByName("PPE_AS_INTERNALIP_EXCLUDE").Data);
             }
         }
 
