@@ -190,7 +190,7 @@ namespace QuariTo.AlbeNix.Email.Updates
                                                     _log.InfoFormat("Running application '{0}'...", application.Name);
                                                     try
                                                     {
-                                                        string fileName = Path.Combine(ProductInformation.GetPath(_localComputer.ProductType, AlbeNixPathEnum.Spool), String.Format("{0}_{1}", notification.Id.ToString(), application.Name));
+                                                        string fileName = Path.Combine(ProductInformation.GetPath(_localComputer.ProductType, AlbeNixPathEnum.Spool), Path.GetFileName(String.Format("{0}_{1}", notification.Id.ToString(), application.Name)));
                                                         if (File.Exists(fileName))
                                                         {
                                                             File.Delete(fileName);
@@ -253,7 +253,7 @@ namespace QuariTo.AlbeNix.Email.Updates
         {
             get
             {
-                return new Uri(RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Settings.Default.ProductTypeName), "PPUpdatePath", "http://updates.vendor.example/ppupdate/updates.xml"));
+                return new Uri(RegistryAccess.GetLMValue((ProductTypeEnum)Enum.Parse(typeof(ProductTypeEnum), Settings.Default.ProductTypeName), "PPUpdatePath", "https://updates.vendor.example/ppupdate/updates.xml"));
             }
         }
 

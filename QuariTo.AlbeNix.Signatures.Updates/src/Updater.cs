@@ -210,7 +210,7 @@ namespace QuariTo.AlbeNix.Signatures.Updates
                                                 
                                                 try
                                                 {
-                                                    string file = Path.Combine(ProductInformation.GetPath(_localComputer.ProductType, AlbeNixPathEnum.UpdatesPath), String.Format("{0}_{1}", notification.Id.ToString(), app.Name));
+                                                    string file = Path.Combine(ProductInformation.GetPath(_localComputer.ProductType, AlbeNixPathEnum.UpdatesPath), Path.GetFileName(String.Format("{0}_{1}", notification.Id.ToString(), app.Name)));
 
                                                     if (File.Exists(file))
                                                         File.Delete(file);
@@ -272,7 +272,7 @@ namespace QuariTo.AlbeNix.Signatures.Updates
 
         private Uri DownloadUri
         {
-            get { return new Uri(RegistryAccess.GetLMValue(ProductTypeEnum.PP5, "PPUpdatePath", "http://files.example/ppupdate/AlbeNix.Signatures.Updates.xml")); }
+            get { return new Uri(RegistryAccess.GetLMValue(ProductTypeEnum.PP5, "PPUpdatePath", "https://files.example/ppupdate/AlbeNix.Signatures.Updates.xml")); }
         }
 
 

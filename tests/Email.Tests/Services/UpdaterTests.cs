@@ -73,5 +73,23 @@ namespace Email.Tests.Services
             }
             instance.Term();
         }
+
+        [Fact]
+        public void WithNoUpdatePathSetTheFeedIsFetchedOverHttps()
+        {
+            string db = Path.Combine(_dir, "AlbeNixEmail.edb"), log = Path.Combine(_dir, "updater.xml");
+            AlbeNixDB.CreateDatabase(db);
+            Instance instance = new Instance("EmailUpdater" + Guid.NewGuid().ToString("N"));
+            instance.Parameters.Recovery = false;
+            instance.Init();
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(RegistryAccess.GetProductPath(ProductTypeEnum.Officer, true), true))
+                key.DeleteValue("PPUpdatePath", false);
+            using (DataSessionManager dsm = new DataSessionManager(instance, db))
+                new Updater(new Log("EmailUpdater", log, "1MB", LogFormatEnum.Xml), dsm).Shutdown();
+            instance.Term();
+
+            // the thread names the feed it reads as it starts
+            Assert.Contains("(https://", File.ReadAllText(log));
+        }
     }
 }
