@@ -141,6 +141,20 @@ namespace Archiver.Tests.Archiver
         }
 
         [Fact]
+        public void StoredSettingsAreReadBackAndOtherTypesRefused()
+        {
+            // as the archiver's expiry is kept in its directory attribute
+            byte[] stored = new ArchiverExpirySelection(new ExpirySelection(2, TimeOperatorEnum.Days, false)).Serialize();
+            Assert.Equal(2, QuariTo.AlbeNix.Archiver.Classes.ASerializableClass.Deserialize<ArchiverExpirySelection>(stored).DeleteItem.ExpiryValue);
+            Assert.Equal(2, ArchiverExpirySelection.Deserialize(stored).DeleteItem.ExpiryValue);
+
+            MemoryStream ms = new MemoryStream();
+            new BinaryFormatter().Serialize(ms, new DirectoryInfo("."));
+            Assert.Throws<SerializationException>(() => QuariTo.AlbeNix.Archiver.Classes.ASerializableClass.Deserialize<ArchiverExpirySelection>(ms.ToArray()));
+            Assert.Throws<SerializationException>(() => ArchiverExpirySelection.Deserialize(ms.ToArray()));
+        }
+
+        [Fact]
         public void ValidationNamesTheDriverInItsMessage()
         {
             string msg;

@@ -950,6 +950,7 @@ namespace AlbeNix.Archiver.Alert
 			MailAlertSettings obj = null;
 			System.Runtime.Serialization.IFormatter f;
 			f = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			f.Binder = new QuariTo.Utils.RestrictedSerializationBinder();
 			MemoryStream s = new MemoryStream(buf);
 			obj = (MailAlertSettings)f.Deserialize(s);
 			return obj;

@@ -98,6 +98,7 @@ namespace QuariTo.AlbeNix.Archiver
         {
             ExpirySelection returnConfig = null;
             System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new Utils.RestrictedSerializationBinder();
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(buf);
             returnConfig = (ExpirySelection)formatter.Deserialize(memoryStream);
 
@@ -163,6 +164,7 @@ namespace QuariTo.AlbeNix.Archiver
         {
             ArchiverExpirySelection returnConfig = null;
             System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new Utils.RestrictedSerializationBinder();
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(buf);
             returnConfig = (ArchiverExpirySelection)formatter.Deserialize(memoryStream);
 
@@ -229,6 +231,7 @@ namespace QuariTo.AlbeNix.Archiver
         {
             FileSystemExpirySelection returnConfig = null;
             System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new Utils.RestrictedSerializationBinder();
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(buf);
             returnConfig = (FileSystemExpirySelection)formatter.Deserialize(memoryStream);
 
@@ -280,6 +283,7 @@ namespace QuariTo.AlbeNix.Archiver
         {
             AVExpirySelection returnConfig = null;
             System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new Utils.RestrictedSerializationBinder();
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(buf);
             returnConfig = (AVExpirySelection)formatter.Deserialize(memoryStream);
 
@@ -354,6 +358,7 @@ namespace QuariTo.AlbeNix.Archiver
         {
             InformationStoreExpirySelection returnConfig = null;
             System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new Utils.RestrictedSerializationBinder();
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(buf);
             returnConfig = (InformationStoreExpirySelection)formatter.Deserialize(memoryStream);
 

@@ -104,6 +104,7 @@ namespace QuariTo.AlbeNix.Archiver
         {
             OnlineCheckSelection returnConfig = null;
             System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new Utils.RestrictedSerializationBinder();
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(buf);
             returnConfig = (OnlineCheckSelection)formatter.Deserialize(memoryStream);
 

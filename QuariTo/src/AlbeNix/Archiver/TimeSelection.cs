@@ -99,6 +99,7 @@ namespace QuariTo.AlbeNix.Archiver
         {
             TimeSelection returnConfig = null;
             System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new Utils.RestrictedSerializationBinder();
             System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(buf);
             returnConfig = (TimeSelection)formatter.Deserialize(memoryStream);
 

@@ -14,6 +14,8 @@ namespace QuariTo.AlbeNix.Archiver.Classes
             T obj = default(T);
 
             IFormatter formatter = new BinaryFormatter();
+            // Reads only this assembly's types, plain values and generic collections.
+            formatter.Binder = new Utils.RestrictedSerializationBinder();
 
             using (MemoryStream strm = new MemoryStream(buf))
             {
