@@ -248,7 +248,7 @@ namespace QuariTo.AlbeNix.Archiver
             try
             {
                 BinaryServerFormatterSinkProvider soinkProvider = new BinaryServerFormatterSinkProvider();
-                soinkProvider.TypeFilterLevel = TypeFilterLevel.Full;
+                soinkProvider.TypeFilterLevel = TypeFilterLevel.Low;
 
                 tcpChannel = new TcpServerChannel("AlbeNix Archiver", port, soinkProvider);
                 ChannelServices.RegisterChannel(tcpChannel, false);

@@ -103,6 +103,14 @@ namespace Archiver.Tests.Services
         }
 
         [Fact]
+        public void SettingsTakeValuesButNoObjectLeftOnTheCallersSide()
+        {
+            ConfigurationBase settings = Connect.GetConfigurationObject("127.0.0.1", Port);
+            Assert.False(settings.SetExtractorParameter("no such extractor", 0, true));
+            Assert.Throws<System.Security.SecurityException>(() => settings.SetExtractorParameter("no such extractor", 0, new FileSize(1, FileSizeEnum.MB)));
+        }
+
+        [Fact]
         public void VaultOverItsLimitIsMailedByTheMonitoringService()
         {
             // The e-mail notifier's SMTP server, until the notice of this vault arrives.
