@@ -14,6 +14,11 @@ using QuariTo.Registry;
 using Xceed.SmartUI.Controls.TreeView;
 using Xunit;
 
+// Mono's registry (files on disk) is not safe to use from several processes and threads at once: the
+// DataManager that this fixture starts reads the product key that other test classes write, so the
+// classes of this assembly run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Signatures.Tests.Admin
 {
     [CollectionDefinition("Signatures admin console")]
