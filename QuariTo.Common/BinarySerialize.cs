@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace QuariTo.Common
@@ -18,8 +19,14 @@ namespace QuariTo.Common
 
         public static object ToObject(byte[] buffer)
         {
+            return ToObject(buffer, null);
+        }
+
+        /// <summary>Reads the object with the given binder deciding which types may be built (null: any).</summary>
+        public static object ToObject(byte[] buffer, SerializationBinder binder)
+        {
             using (MemoryStream ms = new MemoryStream(buffer))
-                return new BinaryFormatter().Deserialize(ms);
+                return new BinaryFormatter { Binder = binder }.Deserialize(ms);
         }
     }
 }

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Runtime.Serialization;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
@@ -419,7 +417,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     _data = xcr.ReadElementContentAsString();
                                     break;
                                 case "DataObj":
-                                    _data = new BinaryFormatter { Binder = new SettingDataBinder() }.Deserialize(new MemoryStream(Convert.FromBase64String(xcr.ReadElementContentAsString())));
+                                    _data = BinarySerialize.ToObject(Convert.FromBase64String(xcr.ReadElementContentAsString()), new SettingDataBinder());
                                     break;
                                 case "LastModified":
                                     if(xcr.ReadToDescendant("UserModification"))

@@ -313,7 +313,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
                                     _data = chunkReader.ReadElementContentAsString();
                                     break;
                                 case "DataObj":
-                                    _data = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new TableSettings.SettingDataBinder() }.Deserialize( new System.IO.MemoryStream( Convert.FromBase64String( chunkReader.ReadElementContentAsString() ) ) );
+                                    _data = BinarySerialize.ToObject( Convert.FromBase64String( chunkReader.ReadElementContentAsString() ), new TableSettings.SettingDataBinder() );
                                     break;
                                 case "LastModified":
                                     if ( chunkReader.ReadToDescendant( "UserModification" ) )
