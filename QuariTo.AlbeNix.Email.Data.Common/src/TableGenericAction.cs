@@ -985,8 +985,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
                         // means no notification.
                         case "Notifications":
                            if (cr.ReadToDescendant("Notification")) {
-                              XmlSerializer xSerializer = new XmlSerializer(typeof(Notification));
-                              _notification = (INotification)xSerializer.Deserialize(cr);
+                              XmlDataRecordSerializer xSerializer = new XmlDataRecordSerializer(typeof(Notification));
+                              _notification = (INotification)xSerializer.Deserialize(cr, table);
                            }
                            cr.ReadEndElement();
                            break;

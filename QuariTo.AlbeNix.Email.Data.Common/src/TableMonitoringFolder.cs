@@ -583,7 +583,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common {
 									xr.ReadEndElement();
 									break;
 								case "Notifications":
-									if (xr.ReadToDescendant("Notification")) _notification = (Notification)new XmlSerializer(typeof(Notification)).Deserialize(xr);
+									if (xr.ReadToDescendant("Notification")) _notification = (Notification)new XmlDataRecordSerializer(typeof(Notification)).Deserialize(xr, table);
 									xr.ReadEndElement();
 									break;
 								case "HasDeliveryConfirmation":

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.Common;
@@ -75,6 +76,33 @@ namespace Email.Tests.Data
 
                 Assert.Equal(5, t.GetFilterElemById(id).Score);
                 Assert.Equal("bob@example.com", t.GetFilterElemById(id).User.Name);
+            }
+        }
+
+        [Fact]
+        public void ActionNotificationKeepsItsTemplateWhenUpdatedThroughXml()
+        {
+            using (TableTemplate tt = new TableTemplate(_db.Installation, _db.Dsm))
+            using (TableGenericAction t = new TableGenericAction(_db.Installation, _db.Dsm))
+            {
+                ITemplate template = tt.AddTemplate(_db.User, _db.Folder, "Blocked", "", TemplateTypeEnum.Notification, PredefinedTemplateTypeEnum.None,
+                    null, TemplateFormatEnum.Plain, null, null, null, null, "Blocked", "", "", "Your message was blocked.", null);
+                INotification notification = new Notification(new EmailAddress("admin@example.org"), null,
+                    true, template, false, null, false, null, false, null, false, null, false, null, new RecipientList(""));
+                int id = t.AddGenericAction(_db.User, _db.Folder, "Block", "", GenericActionTypeEnum.AntiSpamCategory, GenericPrimaryActionEnum.Reject, "",
+                    false, null, false, null, false, null, false, false, false, false, false, false, false, false, notification).Id;
+                StringBuilder xml = new StringBuilder();
+                using (XmlWriter w = XmlWriter.Create(xml))
+                    t.GetRowsXml(w, id);
+
+                // The installation id is looked up over a pipe, which a local database has not; an
+                // update keeps the stored installation.
+                string sent = Regex.Replace(xml.ToString(), "<InstallationId>[0-9]+</InstallationId>", "");
+                using (XmlReader r = XmlReader.Create(new StringReader(sent)))
+                using (XmlWriter w = XmlWriter.Create(new StringBuilder()))
+                    t.UpdateRowsXml(r, w, _db.User);
+
+                Assert.Equal(template.Id, t.GetGenericActionByID(id).Notification.SenderTemplate.Id);
             }
         }
 
