@@ -49,6 +49,16 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 			get { return _startAt; }
 			set { _startAt = value; }
 		}
+		public long CurrentValue
+		{
+			get { return _currValue; }
+			set { _currValue = value; }
+		}
+		public DateTime LastUpdated
+		{
+			get { return _lastUpdated; }
+			set { _lastUpdated = value; }
+		}
 		#endregion
 
 		#region IMergeFieldCounter Members
@@ -58,9 +68,9 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		/// </summary>
 		public long GetNextValue()
 		{
-			// Only the day of the year is compared, not the year. A counter last used on the same
-			// day number one year earlier would not reset.
-			if (_lastUpdated.DayOfYear != DateTime.Now.DayOfYear)
+			// The whole date is compared, so a counter last used on the same day number of an
+			// earlier year also resets.
+			if (_lastUpdated.Date != DateTime.Now.Date)
 			{
 				// After a reset the value goes back to one below StartAt and is then
 				// incremented. With StartAt 1 the first number of the day is 1.
@@ -87,9 +97,10 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 			using (XmlChunkWriter xmlWriter = new XmlChunkWriter(writer))
 			{
 				xmlWriter.WriteElementString("StartAt", XmlConvert.ToString(StartAt));
-				// The current value is saved so a reload continues the sequence. The last-updated
-				// day is not saved.
+				// The current value and the last-updated time are saved so a reload on the same day
+				// continues the sequence.
 				xmlWriter.WriteElementString("CurrentValue", XmlConvert.ToString(_currValue));
+				xmlWriter.WriteElementString("LastUpdated", XmlConvert.ToString(_lastUpdated, XmlDateTimeSerializationMode.RoundtripKind));
 			}
 		}
 		#endregion

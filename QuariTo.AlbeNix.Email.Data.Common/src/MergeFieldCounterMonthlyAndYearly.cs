@@ -32,10 +32,22 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 			set { _startAt = value; }
 		}
 
+		public long CurrentValue
+		{
+			get { return _currValue; }
+			set { _currValue = value; }
+		}
+
+		public DateTime LastUpdated
+		{
+			get { return _lastUpdated; }
+			set { _lastUpdated = value; }
+		}
+
 		public long GetNextValue()
 		{
-			// A new or deserialized instance has the default DateTime, so its first call always
-			// resets.
+			// A new instance, or one read from XML without LastUpdated, has the default DateTime,
+			// so its first call always resets.
 			if (_lastUpdated.Year != DateTime.Now.Year || _lastUpdated.Month != DateTime.Now.Month)
 			{
 				_currValue = _startAt - 1;
@@ -58,7 +70,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		}
 
 		/// <summary>
-		/// _lastUpdated is not written, so after a round trip the next call resets the counter.
+		/// _lastUpdated is written too, so after a round trip in the same month the next call
+		/// continues the sequence.
 		/// </summary>
 		public void WriteXml(XmlWriter writer)
 		{
@@ -66,6 +79,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 			{
 				xmlw.WriteElementString("StartAt", XmlConvert.ToString(StartAt));
 				xmlw.WriteElementString("CurrentValue", XmlConvert.ToString(_currValue));
+				xmlw.WriteElementString("LastUpdated", XmlConvert.ToString(_lastUpdated, XmlDateTimeSerializationMode.RoundtripKind));
 			}
 		}
 
@@ -100,6 +114,18 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 			set { _startAt = value; }
 		}
 
+		public long CurrentValue
+		{
+			get { return _currValue; }
+			set { _currValue = value; }
+		}
+
+		public DateTime LastUpdated
+		{
+			get { return _lastUpdated; }
+			set { _lastUpdated = value; }
+		}
+
 		public long GetNextValue()
 		{
 			if (_lastUpdated.Year != DateTime.Now.Year)
@@ -123,8 +149,8 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 		}
 
 		/// <summary>
-		/// As in the monthly counter, _lastUpdated is not written and the next call after loading
-		/// resets.
+		/// As in the monthly counter, _lastUpdated is written and the next call after loading in
+		/// the same year continues.
 		/// </summary>
 		public void WriteXml(XmlWriter writer)
 		{
@@ -132,6 +158,7 @@ namespace QuariTo.AlbeNix.Email.Data.Common
 			{
 				xmlw.WriteElementString("StartAt", XmlConvert.ToString(StartAt));
 				xmlw.WriteElementString("CurrentValue", XmlConvert.ToString(_currValue));
+				xmlw.WriteElementString("LastUpdated", XmlConvert.ToString(_lastUpdated, XmlDateTimeSerializationMode.RoundtripKind));
 			}
 		}
 

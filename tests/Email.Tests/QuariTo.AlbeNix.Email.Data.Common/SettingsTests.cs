@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Xml;
+using System.Xml.Serialization;
 using QuariTo.AlbeNix.Email.Data.Common;
 using QuariTo.Common;
 using QuariTo.Data;
@@ -62,6 +63,22 @@ namespace Email.Tests.Data
                 Assert.Throws<SerializationException>(() => update(new Version(8, 1)));
                 Assert.Equal(new List<string> { "10.0.0.0/8" }, (List<string>)t.GetSettingByName("PPE_AS_INTERNALIP_EXCLUDE").Data);
             }
+        }
+
+        [Fact]
+        public void CountersContinueAfterAnXmlRoundTripInTheSamePeriod()
+        {
+            MergeFieldCounters counters = new MergeFieldCounters();
+            counters.Daily1.GetNextValue();
+            counters.Daily1.GetNextValue();
+            counters.Month1.GetNextValue();
+            XmlSerializer xs = new XmlSerializer(typeof(MergeFieldCounters));
+            StringWriter xml = new StringWriter();
+            xs.Serialize(xml, counters);
+
+            IMergeFieldCounters read = (IMergeFieldCounters)xs.Deserialize(new StringReader(xml.ToString()));
+            Assert.Equal(3, read.Daily1.GetNextValue());
+            Assert.Equal(2, read.Month1.GetNextValue());
         }
 
         [Fact]
