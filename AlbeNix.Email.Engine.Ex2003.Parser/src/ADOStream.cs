@@ -38,11 +38,12 @@ namespace QuariTo.AlbeNix.Email.Engine
         public ADOStream(System.IO.Stream stm)
             : this()
         {
-            // Reads the source from its current position in a single call, sized by its total
-            // Length.
+            // Reads the source from its current position until it ends, and copies only the bytes
+            // read.
             byte[] b = new byte[stm.Length];
-            stm.Read(b, 0, b.Length);
-            this.Write(b, 0, b.Length);
+            int n = 0, r;
+            while (n < b.Length && (r = stm.Read(b, n, b.Length - n)) > 0) n += r;
+            this.Write(b, 0, n);
             this._stm.SetEOS();
             this.Position = 0;
         }

@@ -63,5 +63,18 @@ namespace Email.Tests.Parsers
                 Assert.Equal("note", Encoding.ASCII.GetString(parser.Attachments.Single().Content));
             }
         }
+
+        [Fact]
+        public void AdoStreamCopiesASourceFromItsPosition()
+        {
+            MemoryStream source = new MemoryStream(Encoding.ASCII.GetBytes("--Hello"));
+            source.Position = 2;
+            Type adoStream = Type.GetType("QuariTo.AlbeNix.Email.Engine.ADOStream, AlbeNix.Email.Engine.Ex2003.Parser", true);
+            using (Stream copy = (Stream)Activator.CreateInstance(adoStream, source))
+            {
+                byte[] b = new byte[16];
+                Assert.Equal("Hello", Encoding.ASCII.GetString(b, 0, copy.Read(b, 0, b.Length)));
+            }
+        }
     }
 }
