@@ -60,11 +60,11 @@ namespace QuariTo.AlbeNix.Email.Resources
         private static ResourceManager g_rm_asja = new ResourceManager("QuariTo.AlbeNix.Email.Resources.Languages.asjapanese",
                                 Assembly.GetExecutingAssembly());
 
-        /// <summary>言語が ja の場合、使用する ResourceManager。（misc日本語）</summary>
+        /// <summary>言語が zh の場合、使用する ResourceManager。（misc中国語）</summary>
         private static ResourceManager g_rm_misczh = new ResourceManager("QuariTo.AlbeNix.Email.Resources.Languages.misctchinese",
                                         Assembly.GetExecutingAssembly());
 
-        /// <summary>言語が zh の場合、使用する ResourceManager。（misc中国語）</summary>
+        /// <summary>言語が ja の場合、使用する ResourceManager。（misc日本語）</summary>
         private static ResourceManager g_rm_miscja = new ResourceManager("QuariTo.AlbeNix.Email.Resources.Languages.miscjapanese",
                                 Assembly.GetExecutingAssembly());
 
@@ -292,9 +292,9 @@ namespace QuariTo.AlbeNix.Email.Resources
             switch (Language)
             {
                 case langJapanese:
-                    return ConvertSpecialChars(g_rm_misczh.GetString(id));
-                case langTChinese:
                     return ConvertSpecialChars(g_rm_miscja.GetString(id));
+                case langTChinese:
+                    return ConvertSpecialChars(g_rm_misczh.GetString(id));
             }
             return id;
         }
