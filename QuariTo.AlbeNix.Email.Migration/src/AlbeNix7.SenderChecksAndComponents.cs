@@ -437,7 +437,7 @@ namespace QuariTo.AlbeNix.Email.Migration
 				{
 					QuariTo.AlbeNix.Email.Data.Common.ISetting setting = tblSettings.GetSettingByName("PPE_WEB_MANAGER_OPTIONS");
 					if (setting == null)
-						setting = tblSettings.UpdateSetting(_user, SettingTypeEnum.Internal, "PPE_WEB_MANAGER_OPTIONS", SettingVersionEnum.DefaultVersion, new QuariTo.AlbeNix.Email.Data.Common.ChallengeResponse(false, 0, new Uri(string.Format("http://{0}/AlbeNixEmailCR/", IpUtils.GetExternalIp()))));
+						setting = tblSettings.UpdateSetting(_user, SettingTypeEnum.Internal, "PPE_WEB_MANAGER_OPTIONS", SettingVersionEnum.DefaultVersion, new QuariTo.AlbeNix.Email.Data.Common.WebManagerOptions(new Uri(string.Format("http://{0}/AlbeNixEmail/", IpUtils.GetExternalIp())), true, false, false, true, false, false, false));
 
 					QuariTo.AlbeNix.Email.Data.Common.IWebManagerOptions nba = (IWebManagerOptions)setting.Data;
 
@@ -520,7 +520,7 @@ namespace QuariTo.AlbeNix.Email.Migration
 				{
 					QuariTo.AlbeNix.Email.Data.Common.ISetting setting = tblSettings.GetSettingByName("PPE_AS_SPAMCHAR");
 					if (setting == null)
-						setting = tblSettings.UpdateSetting(_user, SettingTypeEnum.Internal, "PPE_AS_SPAMCHAR", SettingVersionEnum.DefaultVersion, new QuariTo.AlbeNix.Email.Data.Common.DSN(false));
+						setting = tblSettings.UpdateSetting(_user, SettingTypeEnum.Internal, "PPE_AS_SPAMCHAR", SettingVersionEnum.DefaultVersion, new QuariTo.AlbeNix.Email.Data.Common.SpamCharComponentList(5, null));
 
 					QuariTo.AlbeNix.Email.Data.Common.ISpamCharComponentList scc = (ISpamCharComponentList)setting.Data;
 
@@ -647,7 +647,7 @@ namespace QuariTo.AlbeNix.Email.Migration
 				{
 					QuariTo.AlbeNix.Email.Data.Common.ISetting setting = tblSettings.GetSettingByName("PPE_ACCB_AUDIT");
 					if (setting == null)
-						setting = tblSettings.UpdateSetting(_user, SettingTypeEnum.Internal, "PPE_ACCB_AUDIT", SettingVersionEnum.DefaultVersion, new QuariTo.AlbeNix.Email.Data.Common.DSN(false));
+						setting = tblSettings.UpdateSetting(_user, SettingTypeEnum.Internal, "PPE_ACCB_AUDIT", SettingVersionEnum.DefaultVersion, new QuariTo.AlbeNix.Email.Data.Common.AccountBasedComponentList(false, false));
 
 					QuariTo.AlbeNix.Email.Data.Common.IAccountBasedAudit scc = (IAccountBasedAudit)setting.Data;
 

@@ -1,8 +1,11 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using QuariTo.Data.Common;
 using QuariTo.AlbeNix.Email.Data.Common;
+using QuariTo.AlbeNix.Email.Migration;
 using Xunit;
 using static Email.Tests.Utilities.UtilitiesJobTests;
 
@@ -86,6 +89,38 @@ namespace Email.Tests.Migration
                     Assert.True(schedule.WeekSchedule.Days[4].Hours[23].FortyFiveToZero);
                 }
             });
+        }
+
+        // The version 7 steps that run against a DataManager create the settings they fill when none exist yet.
+        [Fact]
+        public void Version7StepsFillNewWebManagerSpamCharAndAuditSettings()
+        {
+            string v7 = Path.Combine(_dir, "v7"), pipe = "MIGRATIONTESTS" + Guid.NewGuid().ToString("N");
+            Dbf.Write(v7, "PP4_SYSPARAMS", new[] { "NAME:C:40", "VALUE:C:60" }, new object[] { "SYS_WEBMAN_PATH", "http://mail.example.com/AlbeNixEmail" },
+                new object[] { "SYS_SPAMCHAR_THRESHOLD", "7" }, new object[] { "SYS_SPAMBRCG_AA", "1" });
+            Run("/d", _dir);
+            Run("/i", _dir, "Main", "First", "en-US");
+            IInstallation i = null;
+            WithDatabase(_dir, (computer, dsm) => { using (TableInstallation t = new TableInstallation(computer, dsm)) i = t.GetInstallationByID(1); });
+
+            Process dataManager = Email.Tests.DataManager.DataManagerTests.StartDataManager(_dir, Path.Combine(_dir, "AlbeNixEmail.edb"), pipe);
+            try
+            {
+                AlbeNix7 migration = new AlbeNix7(v7, i, pipe);
+                foreach (string step in new[] { "PP4_ASCATEGORIES", "PP4_WEBMANAGER", "PP4_ASCOMPONENTS", "PP4_AB_AUDIT" })
+                    typeof(AlbeNix7).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(migration, null);
+                using (TableSettings s = new TableSettings(i, pipe))
+                {
+                    Assert.Equal("http://mail.example.com/AlbeNixEmail/", ((IWebManagerOptions)s.GetSettingByName("PPE_WEB_MANAGER_OPTIONS").Data).Link.ToString());
+                    Assert.Equal(7, ((ISpamCharComponentList)s.GetSettingByName("PPE_AS_SPAMCHAR").Data).Threshold);
+                    Assert.True(((IAccountBasedAudit)s.GetSettingByName("PPE_ACCB_AUDIT").Data).AccountBasedAuditing);
+                }
+            }
+            finally
+            {
+                dataManager.StandardInput.WriteLine();
+                if (!dataManager.WaitForExit(30000)) dataManager.Kill();
+            }
         }
 
         [Fact]
