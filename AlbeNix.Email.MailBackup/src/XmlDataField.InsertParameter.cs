@@ -80,29 +80,29 @@ namespace QuariTo.AlbeNix.Email.MailBackup
 				switch (type)
 				{
 					case SqlDbType.BigInt:
-						return new SqlParameter("@" + name + "_BigInt", SqlDbType.BigInt);
+						return new SqlParameter("@" + name + "_BigInt", SqlDbType.BigInt) { Value = DecodedValue };
 					case SqlDbType.Int:
-						return new SqlParameter("@" + name + "_Int", SqlDbType.Int);
+						return new SqlParameter("@" + name + "_Int", SqlDbType.Int) { Value = DecodedValue };
 					case SqlDbType.SmallInt:
-						return new SqlParameter("@" + name + "_SmallInt", SqlDbType.SmallInt);
+						return new SqlParameter("@" + name + "_SmallInt", SqlDbType.SmallInt) { Value = DecodedValue };
 					case SqlDbType.TinyInt:
-						return new SqlParameter("@" + name + "_TinyInt", SqlDbType.TinyInt);
+						return new SqlParameter("@" + name + "_TinyInt", SqlDbType.TinyInt) { Value = DecodedValue };
 					case SqlDbType.Bit:
-						return new SqlParameter("@" + name + "_Bit", SqlDbType.Bit);
+						return new SqlParameter("@" + name + "_Bit", SqlDbType.Bit) { Value = DecodedValue };
 					case SqlDbType.Decimal:
-						return new SqlParameter("@" + name + "_Decimal", SqlDbType.Decimal);
+						return new SqlParameter("@" + name + "_Decimal", SqlDbType.Decimal) { Value = DecodedValue };
 					case SqlDbType.SmallMoney:
-						return new SqlParameter("@" + name + "_SmallMoney", SqlDbType.SmallMoney);
+						return new SqlParameter("@" + name + "_SmallMoney", SqlDbType.SmallMoney) { Value = DecodedValue };
 					case SqlDbType.Money:
-						return new SqlParameter("@" + name + "_Money", SqlDbType.Money);
+						return new SqlParameter("@" + name + "_Money", SqlDbType.Money) { Value = DecodedValue };
 					case SqlDbType.Float:
-						return new SqlParameter("@" + name + "_Float", SqlDbType.Float);
+						return new SqlParameter("@" + name + "_Float", SqlDbType.Float) { Value = DecodedValue };
 					case SqlDbType.Real:
-						return new SqlParameter("@" + name + "_Real", SqlDbType.Real);
+						return new SqlParameter("@" + name + "_Real", SqlDbType.Real) { Value = DecodedValue };
 					case SqlDbType.DateTime:
-						return new SqlParameter("@" + name + "_DateTime", SqlDbType.DateTime);
+						return new SqlParameter("@" + name + "_DateTime", SqlDbType.DateTime) { Value = DecodedValue };
 					case SqlDbType.SmallDateTime:
-						return new SqlParameter("@" + name + "_SmallDateTime", SqlDbType.SmallDateTime);
+						return new SqlParameter("@" + name + "_SmallDateTime", SqlDbType.SmallDateTime) { Value = DecodedValue };
 					case SqlDbType.Char:
 						// Char takes the raw text, while VarChar below is expected to be Base64
 						// and is decoded as UTF-8, decompressed first unless the target is Zip.

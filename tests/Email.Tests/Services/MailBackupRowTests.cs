@@ -34,5 +34,18 @@ namespace Email.Tests.Services
             Assert.Equal("@RFC822_MSG", p.ParameterName);
             Assert.Equal(message, (byte[])p.Value);
         }
+
+        [Fact]
+        public void ValueParametersHoldTheDecodedFieldValues()
+        {
+            XmlDataTable table = new XmlDataTable("MESSAGES");
+            XmlDataField size = Field(table, "RFC822_SIZE", SqlDbType.Int, XmlDataFieldEncodingTypes.Binary, false, "42");
+            XmlDataField sent = Field(table, "SENT", SqlDbType.DateTime, XmlDataFieldEncodingTypes.Binary, false, "20240503142000");
+
+            SqlParameter p = size.GetValueParameter();
+            Assert.Equal(size.InsertFieldName, p.ParameterName);
+            Assert.Equal(42, p.Value);
+            Assert.Equal(new DateTime(2024, 5, 3, 14, 20, 0), sent.GetValueParameter().Value);
+        }
     }
 }
