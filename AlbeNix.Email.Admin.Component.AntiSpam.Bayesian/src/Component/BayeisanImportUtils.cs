@@ -348,8 +348,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                             szPath.Replace("https://", "http://");
 
                         System.Collections.ArrayList arrURLs = GetFolderItems(szPath, szUsername, szPassword, szUserDomain, SearchSubFolders, UseNTLM);
-                        // An empty listing is requested once more, because GetFolderItems also
-                        // returns an empty list when the request failed.
+                        // An empty listing is requested once more.
                         if (arrURLs.Count == 0) //rep
                         {
                             arrURLs = GetFolderItems(szPath, szUsername, szPassword, szUserDomain, SearchSubFolders, UseNTLM);
@@ -391,8 +390,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 
         /// <summary>
         /// Sends a WebDAV SEARCH for all non-folder items under the URI, one level deep or across
-        /// all subfolders. It returns their href values, and any error results in an empty list
-        /// rather than an exception.
+        /// all subfolders. It returns their href values; a failed request throws to the caller.
         /// </summary>
         private static System.Collections.ArrayList GetFolderItems(string strMailboxURI, string strUserName, string strPassword, string strDomain, bool SearchSubFolders, bool UseNTLM)
         {
@@ -506,6 +504,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             }
             catch
             {
+                throw;
             }
             return arrFileURLs;
         }

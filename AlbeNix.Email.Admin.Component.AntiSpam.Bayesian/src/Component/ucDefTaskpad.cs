@@ -602,7 +602,10 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                                 useSSL = frmMailBoxLogin1.UseSSL;
                             }
                         }
-                        BayeisanImportUtils.ImportWebDAV(this.Installation, this.FindForm(), frmImportOptions1.Path, domain, username, password, useNTLM, useSSL, false, frmImportOptions1.Legitimate, out result);
+                        if (!BayeisanImportUtils.ImportWebDAV(this.Installation, this.FindForm(), frmImportOptions1.Path, domain, username, password, useNTLM, useSSL, false, frmImportOptions1.Legitimate, out result))
+                        {
+                            MessageBox.Show(this.FindForm(), ResourceUtils.GetString("PP4_ANTISPAM_BAYESIANIMPORT_ERROR", result), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
                     }
                     // The statistics are reloaded after either kind of import so the counts
                     // include the new messages.

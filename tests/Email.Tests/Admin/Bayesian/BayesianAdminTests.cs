@@ -138,6 +138,20 @@ namespace Email.Tests.Admin
             Assert.Equal(1, spam);
         }
 
+        // A folder whose listing cannot be fetched is reported, not imported as an empty folder.
+        [Fact]
+        public void WebDavImportReportsAFolderItCannotList()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Email.Tests.Bayesian.BayesianFilterTests).TypeHandle);
+            DialogAnswer.OpenTaskpad(_component);
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = String.Format("http://127.0.0.1:{0}/spam/", ((IPEndPoint)probe.LocalEndpoint).Port), error;
+            probe.Stop();
+            Assert.False(Y.BayeisanImportUtils.ImportWebDAV(_installation, null, url, "", "", "", false, false, false, false, out error));
+            Assert.NotEqual("", error);
+        }
+
         // The import's public folder browser lists the folders that a SEARCH returns.
         [Fact]
         public void PublicFolderBrowserListsTheWebDavFolders()
