@@ -62,7 +62,10 @@ namespace QuariTo.Data
         public void ReturnSession(IDataSession session)
         {
             // check if this is legitimate session
-            if (_sessions.Contains(session)) _sessions[session] = false;
+            lock (_sessions)
+            {
+                if (_sessions.Contains(session)) _sessions[session] = false;
+            }
         }
 
     }

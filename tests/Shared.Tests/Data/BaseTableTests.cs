@@ -140,6 +140,25 @@ namespace Shared.Tests.Data
         }
 
         [Fact]
+        public void SessionsReturnedWhileAnotherThreadLooksForAFreeOneLeaveTheSearchWhole()
+        {
+            IDataSession last = null;
+            for (int i = 0; i < 100; i++) last = _dsm.GetSession();
+            bool done = false;
+            Thread returner = new Thread(() => { while (!Volatile.Read(ref done)) _dsm.ReturnSession(last); });
+            returner.Start();
+            try
+            {
+                for (int i = 0; i < 1000; i++) _dsm.GetSession();
+            }
+            finally
+            {
+                Volatile.Write(ref done, true);
+                returner.Join();
+            }
+        }
+
+        [Fact]
         public void BackupAndRestore()
         {
             string backup = Path.Combine(_dir, "backup");
