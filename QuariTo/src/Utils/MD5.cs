@@ -41,9 +41,9 @@ namespace QuariTo.Utils
                 aFs = System.IO.File.OpenRead(fileName);
                 return optimizedHash(aFs);
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                return e.Message;
+                throw;
             }
             finally
             {

@@ -80,6 +80,12 @@ namespace Archiver.Tests.Archiver
         }
 
         [Fact]
+        public void HashOfAFileThatCannotBeReadIsAnErrorNotTheErrorText()
+        {
+            Assert.Throws<FileNotFoundException>(() => MD5.optimizedHash(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dat")));
+        }
+
+        [Fact]
         public void ResultsThatDriversReturnCarryTheBitsTheServiceTests()
         {
             // Data storage drivers (AlbeNix.Archiver.Data.Storage.MSSQL, .MSSQLFS and .MYSQL) against the service's masks (AlbeNix.Archiver.Service).
