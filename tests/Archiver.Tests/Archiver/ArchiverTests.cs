@@ -86,6 +86,15 @@ namespace Archiver.Tests.Archiver
         }
 
         [Fact]
+        public void RecipientFormattersKeepAddressesThatHaveNoName()
+        {
+            string to = "\"Ann Lee\" <ann@example.com>, bob@example.com, <carl@example.com>";
+            Assert.Equal("Ann Lee, bob@example.com, carl@example.com", string.Format(new EmailAddrFormatProvider(), "{0}", to));
+            Assert.Equal("Ann Lee &lt;ann@example.com&gt;, bob@example.com &lt;bob@example.com&gt;, carl@example.com &lt;carl@example.com&gt;",
+                string.Format(new EmailNameAndAddrFormatProvider(), "{0}", to));
+        }
+
+        [Fact]
         public void ResultsThatDriversReturnCarryTheBitsTheServiceTests()
         {
             // Data storage drivers (AlbeNix.Archiver.Data.Storage.MSSQL, .MSSQLFS and .MYSQL) against the service's masks (AlbeNix.Archiver.Service).

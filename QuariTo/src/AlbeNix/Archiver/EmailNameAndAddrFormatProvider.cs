@@ -25,7 +25,7 @@ namespace QuariTo.AlbeNix.Archiver
                     return arg.ToString();
                 }
 
-                Regex r = new Regex("\\\"(?<name>[^\\\"]+)\\\"\\s*<(?<email>[^\\>]+)>", RegexOptions.Singleline);
+                Regex r = new Regex("\\\"(?<name>[^\\\"]+)\\\"\\s*<(?<email>[^\\>]+)>|(?<email>[^\\s,;\\\"<>]+@[^\\s,;\\\"<>]+)", RegexOptions.Singleline);
                 StringBuilder sb = new StringBuilder();
                 
                 foreach (Match m in r.Matches(arg.ToString()))
@@ -89,7 +89,7 @@ namespace QuariTo.AlbeNix.Archiver
                     return arg.ToString();
                 }
 
-                Regex r = new Regex("\\\"(?<name>[^\\\"]+)\\\"\\s*<(?<email>[^\\>]+)>", RegexOptions.Singleline);
+                Regex r = new Regex("\\\"(?<name>[^\\\"]+)\\\"\\s*<(?<email>[^\\>]+)>|(?<email>[^\\s,;\\\"<>]+@[^\\s,;\\\"<>]+)", RegexOptions.Singleline);
                 StringBuilder sb = new StringBuilder();
                 String name;
                 String addr;
