@@ -422,7 +422,7 @@ namespace QuariTo.Office365
             using (Pipeline pipeline = _rs.CreatePipeline())
             {
                 Command cmd = new Command("get-qadgroup");
-                cmd.Parameters.Add("PageSize ", "10000");
+                cmd.Parameters.Add("PageSize", "10000");
                 pipeline.Commands.Add(cmd);
                 Collection<PSObject> found = pipeline.Invoke();
 
