@@ -1556,6 +1556,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
 
                             Logger.Log.Write(string.Format("{0}::Store Data SProc: !!!ERROR!!! stored procedure call", Config.DriverName), sqlSProcXml.COMMAND.name, ex.Message, xmlData.OuterXml);
                             ret = DataStorageResult.DATA_STORAGE_ERROR;
+                            throw;
                         }
                         finally
                         {

@@ -58,8 +58,8 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
 		}
 
 		/// <summary>
-		/// Returns Failed only when the connection cannot be opened or an error escapes the
-		/// per-item handlers. Individual script or procedure failures are only reported.
+		/// Returns Failed when the connection cannot be opened or a procedure call fails.
+		/// Individual script failures are only reported.
 		/// </summary>
 		public MetaStorageResult Store(string connectionString, XmlDocument xmlData, out XmlDocument xmlOutput)
 		{
@@ -160,9 +160,8 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
 						{
 							TimeSpan timeSpanStart = new TimeSpan(DateTime.Now.Ticks);
 							TimeSpan timeSpanEnd;
-							// A failing procedure is caught here, so the loop goes on and the
-							// transaction is still committed with the calls that succeeded. A
-							// failed call adds no ReturnParameters node.
+							// A failing procedure is reported here and rethrown, so the loop ends
+							// and all the calls are rolled back below.
 							try
 							{
 								SqlCommand sqlCommand = null;
@@ -211,6 +210,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
 								ErrorReporting.Report(ErrorCodeEnum.PPA_METADATA_STORE_GENERAL, ex, storenode.COMMAND.name);
 								string log = string.Format("{0}::Store: !!!ERROR!!! stored procedure call", Config.DriverName);
 								Log.Write(log, storenode.COMMAND.name, ex.Message, xmlData.OuterXml);
+								throw;
 							}
 							finally
 							{
@@ -225,8 +225,8 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
 				}
 				catch (Exception ex)
 				{
-					// Rollback happens only for errors that escape the per-item handlers, such as
-					// a failure in BeginTransaction or Commit.
+					// Rolls back the procedure calls when one of them, BeginTransaction or Commit
+					// fails.
 					if (sqlTrans != null)
 						sqlTrans.Rollback();
 					ErrorReporting.Report(ErrorCodeEnum.PPA_METADATA_STORE_GENERAL, ex);

@@ -382,8 +382,8 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
                     foreach (ArchiverSProc metaSprocObj in metaSprocList)
                     {
                         TimeSpan timeSpan = new TimeSpan(DateTime.Now.Ticks);
-                        // Per-call exceptions are caught here, so they never reach the rollback
-                        // handler below; the transaction still commits with earlier calls applied.
+                        // A per-call exception is reported here and rethrown, so the loop ends
+                        // and the earlier calls are not committed.
                         try
                         {
                             MySqlCommand sqlCommand = null;
@@ -440,6 +440,7 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
                                 ex.Message,
                                 xmlData.OuterXml);
                             metaStorageResult = MetaStorageResult.StorageHasErrors;
+                            throw;
                         }
                         finally
                         {
@@ -448,8 +449,6 @@ namespace QuariTo.AlbeNix.Archiver.Metadata.Storage
                     } // foreach
 
                     sqlTrans.Commit();
-                    // A successful commit overwrites any StorageHasErrors set by individual calls
-                    // above.
                     metaStorageResult = MetaStorageResult.NoErrors;
 
                 }

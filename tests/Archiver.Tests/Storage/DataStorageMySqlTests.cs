@@ -69,6 +69,35 @@ namespace Archiver.Tests.Storage
         }
 
         [Fact]
+        public void BatchWithAFailingProcedureIsRolledBack()
+        {
+            IDataStorageDriver driver = Load("AlbeNix.Archiver.Data.Storage.MYSQL");
+            string db = MariaDb.NewDatabaseName("albenix_data_");
+            try
+            {
+                string cs, error;
+                Assert.True(driver.CreateDataVault(new Dictionary<string, object> { { "SERVER", MariaDb.Server }, { "DB", db },
+                    { "USER", MariaDb.User }, { "PASSWORD", MariaDb.Password } }, out cs, out error), error);
+                MariaDb.Scalar(db, "DELETE FROM ppaEncryptionMethod");
+
+                // The lookup rows are filled in again, then a procedure the database lacks is called.
+                ArchiverSProc sp = new ArchiverSProc();
+                sp.COMMAND.type = XmlCommandTypeEnum.SProc;
+                sp.COMMAND.name = "AlbeNix.Archiver.Data.CreateTableZeroRecords";
+                sp.COMMAND.VARIABLE = new[] { new ArchiverSProc.Variable("@ERRORCODE", 4, XmlValueEncodingTypeEnum.PLAIN, "0", XmlVariableTypeEnum.TINT, XmlVariableDirectionEnum.OUT) };
+                XmlDocument batch = QuariTo.Utils.XMLExImp.ToDocument(typeof(ArchiverSProc), sp);
+                sp.COMMAND.name = "AlbeNix.Archiver.Data.NotInstalled";
+                batch.DocumentElement.AppendChild(batch.ImportNode(QuariTo.Utils.XMLExImp.ToNode(typeof(ArchiverSProc), sp), true));
+                Assert.Equal(DataStorageResult.DATA_STORAGE_ERROR, driver.Store(cs, batch));
+                Assert.Equal(0L, Convert.ToInt64(MariaDb.Scalar(db, "SELECT COUNT(*) FROM ppaEncryptionMethod")));
+            }
+            finally
+            {
+                MariaDb.Drop(db);
+            }
+        }
+
+        [Fact]
         public void ItemReadBackOverALongerFileReplacesIt()
         {
             IDataStorageDriver driver = Load("AlbeNix.Archiver.Data.Storage.MYSQL");

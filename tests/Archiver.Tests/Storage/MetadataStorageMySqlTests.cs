@@ -130,6 +130,16 @@ namespace Archiver.Tests.Storage
         }
 
         [Fact]
+        public void BatchWithAFailingProcedureIsRolledBackAndReportedAsFailed()
+        {
+            XmlDocument batch = null;
+            XmlClassUtils.CreateFlag("tests", "BATCHTEST", "flag of a failed batch", ref batch);
+            batch.DocumentElement.AppendChild(batch.ImportNode(SProc("AlbeNix.Archiver.MetaData.NotInstalled").DocumentElement.FirstChild, true));
+            Assert.Equal(MetaStorageResult.Failed, driver.Store(cs, batch));
+            Assert.Equal(0L, Convert.ToInt64(MariaDb.Scalar(db, "SELECT COUNT(*) FROM ppaMetaDataFlag WHERE metaDataFlagID = 'BATCHTEST'")));
+        }
+
+        [Fact]
         public void ContentRemoverDeletesAnExpiredItemAndItsData()
         {
             IDataStorageDriver data = (IDataStorageDriver)ComponentLoader.LoadSingleComponent(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
