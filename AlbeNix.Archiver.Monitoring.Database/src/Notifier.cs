@@ -89,8 +89,8 @@ namespace QuariTo.AlbeNix.Archiver.Monitoring
 		/// <returns>The result of the notification</returns>
 		public NotificationResult Notify(XmlDocument xmlData)
 		{
-			// Starts as UnknownFailure. Only the catch block changes it, so even a successful
-			// store or a skipped message returns UnknownFailure.
+			// Starts as UnknownFailure, which a skipped message or a failed store keeps; a store
+			// that does not fail returns Success.
 			NotificationResult	notificationResult = NotificationResult.UnknownFailure;
 
 			try
@@ -101,7 +101,8 @@ namespace QuariTo.AlbeNix.Archiver.Monitoring
 				{
 					// The first call here loads the driver and decrypts the connection string. If
 					// the driver failed to load, this call throws and is reported below.
-					Config.MetaDataStorageDriver.Store(Config.MetaDataStorageConnectionString, xmlData);
+					if ((Config.MetaDataStorageDriver.Store(Config.MetaDataStorageConnectionString, xmlData) & MetaStorageResult.Failed) == 0)
+						notificationResult = NotificationResult.Success;
 				}
 			}
 			catch(Exception e)

@@ -96,5 +96,17 @@ namespace Archiver.Tests.Services
             string log = Path.Combine(RegistryAccess.GetPPAString("LogPath"), "PPA_" + DateTime.Now.ToString("yyyyMMdd") + ".log");
             Assert.Contains(notice.description, File.ReadAllText(log));
         }
+
+        [Fact]
+        public void DatabaseNotifierReportsAStoredNoticeAsSuccess()
+        {
+            ComponentLoader loader = new ComponentLoader(AppDomain.CurrentDomain.BaseDirectory, Constants.MonitoringComponentSearchFilter, Constants.MonitoringComponentNamespace, false);
+            loader.LoadAll(ComponentLoadMode.Monitoring);
+            IComponent database = Array.Find(loader.Components, c => c.Name == "AlbeNix.Archiver.Monitoring.Database");
+            XmlDocument doc = null;
+            XmlClassUtils.CreateFlag("tests", "NOTIFIED", "flag stored through the notifier", ref doc);
+            Assert.Equal(NotificationResult.Success, ((INotificationComponent)database).Notify(doc));
+            Assert.Equal(1L, Count("albenix_archiver", "SELECT COUNT(*) FROM ppaMetaDataFlag WHERE metaDataFlagID = @v", "NOTIFIED"));
+        }
     }
 }
