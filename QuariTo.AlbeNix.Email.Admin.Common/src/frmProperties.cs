@@ -496,10 +496,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
             } catch(Exception ex) {
                 
                 frmException error = new frmException(ex); error.ShowDialog();
+                return false;
             }
             
-            // This is reached even after an exception was caught above, so the caller still
-            // reports success.
             return true;
         }
 

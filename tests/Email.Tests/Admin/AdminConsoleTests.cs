@@ -85,6 +85,32 @@ namespace Email.Tests.Admin
             }
         }
 
+        // a page that fails while reading its data, as one does when its table can't be read
+        private class FailingPage : ucBaseWizard
+        {
+            public override bool LoadPropertyData(object Item)
+            {
+                throw new InvalidOperationException("the settings could not be read");
+            }
+        }
+
+        // a properties dialog whose page failed to load is reported as not loaded, so it is not opened
+        [Fact]
+        public void PropertiesDialogWhosePageFailsToLoadIsNotLoaded()
+        {
+            IAlbeNixEmailInstallation installation = _f.Connected();
+            IAlbeNixEmailComponent component = installation.LoadedComponents[0];
+            bool loaded;
+            using (DialogCloser dialogs = new DialogCloser())
+            using (frmProperties properties = new frmProperties(new System.Windows.Forms.Control[] { new FailingPage(), new ucStepModified() },
+                new AlbeNixEmailFolder(component, new TableAdminFolder.AdminFolder(installation, null, -1, "", "", "", false, null, null), null),
+                component.MinPropertiesSize, false, "", "", "", "", "", "", null, out loaded))
+            {
+                Assert.Single(dialogs.Dialogs);
+                Assert.False(loaded);
+            }
+        }
+
         // the configuration wizard's mail-server page shows the integration as it was saved
         [Fact]
         public void SisaConfigStepShowsTheSavedDisabledFlag()
