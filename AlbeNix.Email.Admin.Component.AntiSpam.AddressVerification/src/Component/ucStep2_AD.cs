@@ -240,6 +240,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException Dlg = new frmException( Ex );
 				Dlg.ShowDialog();
+				return this;
 			}
 
 			// Returning null after saving means there is no further step; this page is the last of

@@ -209,6 +209,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			catch(Exception ex)
 			{
 				new frmException(ex).ShowDialog();
+				return this;
 			}
 			return null;
 		}

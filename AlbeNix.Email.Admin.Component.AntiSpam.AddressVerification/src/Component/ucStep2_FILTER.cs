@@ -212,6 +212,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException dlg = new frmException(e);
 				dlg.ShowDialog();
+				return this;
 			}
 
 			return null;

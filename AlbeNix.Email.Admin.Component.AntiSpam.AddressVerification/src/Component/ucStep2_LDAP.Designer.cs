@@ -175,6 +175,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 frmException f = new frmException(exc);
                 f.ShowDialog();
+                return this;
             }
 
             return null;

@@ -102,5 +102,35 @@ namespace Email.Tests.Admin
                 Assert.Equal("dc2.example.org", ((IAddressHarvest)settings.GetSettingByName("PPE_AS_HARVEST").Data).LookupPoints.Cast<IRecipientLookup>()
                     .Single(p => p.Guid == ((IRecipientLookup)row.Tag).Guid).Server);
         }
+
+        [Fact]
+        public void AFailedSaveKeepsTheWizardOpenInsteadOfFinishing()
+        {
+            string pipe = _installation.AlbeNixComputer.Pipes.Configuration;
+            ISetting harvest;
+            using (TableSettings settings = new TableSettings(_installation, pipe))
+            {
+                harvest = settings.GetSettingByName("PPE_AS_HARVEST");
+                settings.DeleteSettingByName("PPE_AS_HARVEST");
+            }
+            try
+            {
+                using (RuleWizard wizard = new RuleWizard(_component))
+                {
+                    wizard.Next();
+                    RuleWizard.Field<RadioButton>(wizard.Step, "radioOtherDC").Checked = true;
+                    RuleWizard.Field<WinTextBox>(wizard.Step, "txtServer").Text = "dc1.example.org";
+                    RuleWizard.Field<WinTextBox>(wizard.Step, "txtPath").Text = "OU=Staff,DC=example,DC=org";
+                    wizard.Next();
+                    Assert.NotEqual(DialogResult.OK, wizard.Form.DialogResult);
+                    Assert.IsType<R.ucStep2_AD>(wizard.Step);
+                }
+            }
+            finally
+            {
+                using (TableSettings settings = new TableSettings(_installation, pipe))
+                    settings.UpdateSetting(_installation.User, SettingTypeEnum.Internal, "PPE_AS_HARVEST", SettingVersionEnum.DefaultVersion, harvest.Data);
+            }
+        }
     }
 }
