@@ -250,6 +250,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 			{
 				frmException frmException = new frmException(ex);
 				frmException.ShowDialog();
+				return this;
 			}
 
 			// Null marks the end of the wizard. Saving happens here rather than in ValidateData.
