@@ -568,9 +568,8 @@ namespace QuariTo.Editor
         {
             // setLineSize is empty, so this call and the one in Resize change nothing.
             setLineSize();
-            // Load resets the line count and rebuilds the arrays from the same six label and
-            // checkbox fields.
-            iLineCounter = 0;
+            // Load keeps the line count, so rows added before it stay counted, and rebuilds the
+            // arrays from the same six label and checkbox fields.
             fillArrays();
             drawSelection();
         }

@@ -29,5 +29,21 @@ namespace Shared.Tests.Editor
 				Assert.Equal("%[]FirstName[]%<p>Caf&#233;</p>", editor.HtmlText);
 			}
 		}
+
+		[Fact]
+		public void PermissionLinesAddedBeforeTheControlIsShownStayCounted()
+		{
+			using (System.Windows.Forms.Form host = new System.Windows.Forms.Form())
+			using (resPermissionControl control = new resPermissionControl("en"))
+			{
+				control.addLine("VIEW", "View", true);
+				host.Controls.Add(control);
+				host.Show();
+				Assert.True(control.addLine("EDIT", "Edit", false));
+				Assert.True(control.getPermissionValue("VIEW"));
+				Assert.True(control.removeLastLine());
+				Assert.True(control.removeLastLine());
+			}
+		}
 	}
 }
