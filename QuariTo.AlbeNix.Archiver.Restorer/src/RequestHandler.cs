@@ -49,7 +49,7 @@ namespace QuariTo.AlbeNix.Archiver.Restorer
 
                     // A false return is logged only; the transaction below is still committed, so
                     // a failed restore is not retried from the queue.
-                    if (!Restorer.RestoreItem(d.destinationPath, d.entryid, d.locationid, d.metadatasourcelocationid, false, false, false, out skipped))
+                    if (!Restorer.RestoreItem(d.destinationPath, d.entryid, d.locationid, d.metadatasourcelocationid, d.overwrite, false, false, out skipped))
                     {
                         Log.Write("RequestHandler: Failed to restore item...");
                     }

@@ -780,8 +780,8 @@ namespace QuariTo.AlbeNix.Archiver.Restorer
 
         /// <summary>
         /// Queues every item archived under sourceUrl for a separate restore. Nothing is written to
-        /// the mailbox here. The items are placed back at their archived folder and name, and
-        /// destUrl and overwrite are only logged.
+        /// the mailbox here. The items keep their archived name and their place below sourceUrl,
+        /// which destUrl takes, and each request carries overwrite.
         /// </summary>
         public static bool RestoreFolder(string sourceUrl, string destUrl, bool overwrite)
         {
@@ -820,7 +820,11 @@ namespace QuariTo.AlbeNix.Archiver.Restorer
                     RestoreEmailRequest r = new RestoreEmailRequest();
                     r.locationid = (string)row["locationID"];
                     r.entryid = (string)row["entryID"];
-                    r.destinationPath = (string)row["location"] + "/" + (string)row["name"];
+                    string location = (string)row["location"];
+                    if (location.StartsWith(sourceUrl, StringComparison.Ordinal))
+                        location = destUrl + location.Substring(sourceUrl.Length);
+                    r.destinationPath = location + "/" + (string)row["name"];
+                    r.overwrite = overwrite;
                     r.metadatasourcelocationid = (long)row["metaDataSourceLocationID"];
 
                     Log.Write("Queuing item to restore ", r.locationid, r.destinationPath);

@@ -33,6 +33,12 @@ namespace QuariTo.AlbeNix.Archiver.XML
 		[XmlAttribute( DataType="long" )]
 		public long metadatasourcelocationid;
 
+		/// <summary>
+		/// A missing attribute leaves this false.
+		/// </summary>
+		[XmlAttribute( DataType="boolean" )]
+		public bool overwrite;
+
 		public RestoreEmailRequest(){}
 
 		public RestoreEmailRequest(XmlDocument xmldoc) : this()
@@ -49,6 +55,7 @@ namespace QuariTo.AlbeNix.Archiver.XML
 			this.entryid = Source.entryid;
 			this.destinationPath = Source.destinationPath;
 			this.metadatasourcelocationid = Source.metadatasourcelocationid;
+			this.overwrite = Source.overwrite;
 		}
 
 		public static RestoreEmailRequest LoadFromXml( XmlDocument xmldoc )
