@@ -1821,7 +1821,7 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
         {
             string sToken = @"FileSystem=";
             if (connectionString.Contains(sToken))
-                return connectionString.Substring(connectionString.IndexOf(sToken) + sToken.Length);
+                return connectionString.Substring(connectionString.IndexOf(sToken) + sToken.Length).Split(';')[0];
 
             return connectionString;
         }
@@ -1832,8 +1832,8 @@ namespace QuariTo.AlbeNix.Archiver.Data.Storage
         /// </summary>
         public string CreateDataFolderPath(string connectionString, string contentId, string encryptionId)
         {
-            // The root folder is everything after "FileSystem=" to the end of the string. A
-            // trailing ';' from CreateConnectionString stays part of the path. Without the token,
+            // The root folder is everything after "FileSystem=" up to the next ';', so the
+            // trailing ';' from CreateConnectionString is not part of the path. Without the token,
             // the whole connection string is used as the path.
             string path = GetFileSystemConnectionString(connectionString);
 
