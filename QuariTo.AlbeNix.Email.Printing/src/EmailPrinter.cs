@@ -24,8 +24,9 @@ namespace QuariTo.AlbeNix.Email.Printing
         }
 
         /// <summary>
-        /// Returns false if the template is missing or outputFile already exists. True means the
-        /// command was run, not that a PDF was written. PrintingStatus is not raised for exports.
+        /// Returns false if the template is missing or outputFile already exists. With
+        /// waitForCompletion the result says whether the PDF was written; without it, true only
+        /// means the export was started. PrintingStatus is not raised for exports.
         /// XML errors from PrepareData propagate to the caller.
         /// </summary>
         public bool ExportToPDF(string templateFile, string outputFile, string emailXmlData, bool waitForCompletion)
@@ -46,6 +47,7 @@ namespace QuariTo.AlbeNix.Email.Printing
             if (waitForCompletion)
             {
                 command.ExecuteSync();
+                return command.Success;
             }
             else
             {

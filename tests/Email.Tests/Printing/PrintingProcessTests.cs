@@ -51,5 +51,22 @@ namespace Email.Tests.Printing
             Assert.Equal(0, Run("PRINT \"" + template + "\" \"" + dat + "\" \"\""));
             Assert.Contains("Quarterly report", File.ReadAllText(Directory.GetFiles(Path.Combine(_dir, "spool", "default"))[0]));
         }
+
+        [Fact]
+        public void ExportThatWritesNoFileFails()
+        {
+            Directory.CreateDirectory(_dir);
+            EmailDataSet data = new EmailDataSet();
+            EmailDataSet.EmailRow row = (EmailDataSet.EmailRow)data.Tables["Email"].NewRow();
+            row.emailId = 0;
+            row.subject = "Quarterly report";
+            data.Tables["Email"].Rows.Add(row);
+            string dat = Path.Combine(_dir, "prt.dat"), pdf = Path.Combine(_dir, "no such folder", "out.pdf");
+            data.WriteXml(dat);
+            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EmailTemplate.rpt");
+
+            Assert.Equal(1, Run("PDF \"" + template + "\" \"" + dat + "\" \"" + pdf + "\""));
+            Assert.False(File.Exists(pdf));
+        }
     }
 }
