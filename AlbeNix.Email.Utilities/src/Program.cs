@@ -386,7 +386,11 @@ namespace QuariTo.AlbeNix.Email.Utilities
             Console.WriteLine("Migrating Bayesian filter database...");
 
             TokenManager tokenManager = new TokenManager();
-            tokenManager.MigrateToEsent();
+            if (!tokenManager.MigrateToEsent())
+            {
+                Console.WriteLine("ERROR: Migration failed!");
+                return;
+            }
 
             Console.WriteLine("Migration completed.");
         }

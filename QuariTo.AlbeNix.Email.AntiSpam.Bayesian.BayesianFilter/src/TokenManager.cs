@@ -244,7 +244,7 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter
         /// <summary>
         /// Migrates Data from SQL to ESENT
         /// </summary>
-        /// <returns></returns>
+        /// <returns>False when the move failed; the error is in the log.</returns>
         public bool MigrateToEsent()
         {
             // Cleared in the finally block, so it is false again on every exit path, including the
@@ -533,12 +533,12 @@ namespace QuariTo.AlbeNix.Email.AntiSpam.Bayesian.BayesianFilter
             catch (Exception e)
             {
                 BayesianLogger.Log.Error("Failed to migrate data", e);
+                return false;
             }
             finally
             {
                 IsMigrating = false;
             }
-            // Returns true whether or not the move failed; failures are visible only in the log.
             return true;
         }
 

@@ -387,7 +387,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                             // The progress form stays open only for the duration of the remote
                             // migration call. UpdateInformation afterwards reloads the counts from
                             // the migrated data.
-                            b.MigrateToEsent();
+                            if (!b.MigrateToEsent())
+                            {
+                                pf.Hide();
+                                MessageBox.Show(this.FindForm(), ResourceUtils.GetString("PP4_ANTISPAM_WIZARD_BAYESIAN_STEP1_MIGRATE_ERROR"), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
                         }
                         UpdateInformation();
                         // The refresh reloads the stored value into the checkbox, so the user's

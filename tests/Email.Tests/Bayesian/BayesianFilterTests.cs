@@ -77,5 +77,22 @@ namespace Email.Tests.Bayesian
             Counters("never" + _run, out ham, out spam);
             Assert.Equal(new long[] { 0, 0 }, new[] { ham, spam });
         }
+
+        [Fact]
+        public void MigrationThatFailsReturnsFalse()
+        {
+            // A progress file that can't be read stops the move before any table is copied.
+            string progress = Path.Combine(ProductInformation.GetPath(ProductTypeEnum.Officer, AlbeNixPathEnum.Data), "Bayesian_Migrate.dat");
+            byte[] kept = File.Exists(progress) ? File.ReadAllBytes(progress) : null;
+            File.WriteAllText(progress, "not a progress file");
+            try
+            {
+                Assert.False(new TokenManager().MigrateToEsent());
+            }
+            finally
+            {
+                if (kept != null) File.WriteAllBytes(progress, kept); else File.Delete(progress);
+            }
+        }
     }
 }
