@@ -541,7 +541,7 @@ namespace QuariTo.Data
 		{
 			DBCommand command = new DBCommand(DBCommandTypeEnum.GetByRowNo, this.Name, _rowindex, readMax);
 			RequestObject request = new RequestObject("DBCommand", command);
-			rows = (List<Dictionary<string, object>>) HandleRequest(request.Serialize());
+			rows = (List<Dictionary<string, object>>) (_mode == TableModeEnum.Local ? ReturnObject.Deserialize(command.Request(_dsm, RequestFormattingTypeEnum.Binary)).Object : HandleRequest(request.Serialize()));
 			_rowindex += rows.Count;
 			return rows.Count > 0;
 		}
@@ -558,7 +558,7 @@ namespace QuariTo.Data
 		{
 			DBCommand command = new DBCommand(DBCommandTypeEnum.GetByRowNoIndex, this.Name, indexName, indexValue, _rowindex, readMax);
 			RequestObject request = new RequestObject("DBCommand", command);
-			rows = (List<Dictionary<string, object>>) HandleRequest(request.Serialize());
+			rows = (List<Dictionary<string, object>>) (_mode == TableModeEnum.Local ? ReturnObject.Deserialize(command.Request(_dsm, RequestFormattingTypeEnum.Binary)).Object : HandleRequest(request.Serialize()));
 			_rowindex += rows.Count;
 			return rows.Count > 0;
 		}
@@ -575,7 +575,7 @@ namespace QuariTo.Data
 		{
 			DBCommand command = new DBCommand(DBCommandTypeEnum.GetByRowNoIndex, this.Name, indexName, indexes, _rowindex, readMax);
 			RequestObject request = new RequestObject("DBCommand", command);
-			rows = (List<Dictionary<string, object>>) HandleRequest(request.Serialize());
+			rows = (List<Dictionary<string, object>>) (_mode == TableModeEnum.Local ? ReturnObject.Deserialize(command.Request(_dsm, RequestFormattingTypeEnum.Binary)).Object : HandleRequest(request.Serialize()));
 			_rowindex += rows.Count;
 			return rows.Count > 0;
 		}

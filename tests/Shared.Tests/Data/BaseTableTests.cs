@@ -127,6 +127,27 @@ namespace Shared.Tests.Data
         }
 
         [Fact]
+        public void LocalModeReadsInChunks()
+        {
+            using (TableItem t = new TableItem(_dsm))
+            {
+                t.Add(1, "alpha", 1);
+                t.Add(1, "beta", 2);
+                t.Add(2, "gamma", 3);
+            }
+            List<Dictionary<string, object>> chunk;
+            List<object> names = new List<object>();
+            using (TableItem t = new TableItem(_dsm))
+                while (t.ReadNext(2, out chunk)) names.AddRange(chunk.ConvertAll(r => r["Name"]));
+            Assert.Equal(new object[] { "alpha", "beta", "gamma" }, names.ToArray());
+
+            names.Clear();
+            using (TableItem t = new TableItem(_dsm))
+                while (t.ReadNext("INSTALLATION_NAME", 1, 1, out chunk)) names.Add(chunk[0]["Name"]);
+            Assert.Equal(new object[] { "alpha", "beta" }, names.ToArray());
+        }
+
+        [Fact]
         public void UniqueKeyClashLeavesTableUnchanged()
         {
             using (TableItem t = new TableItem(_dsm))
