@@ -15,6 +15,7 @@ namespace QuariTo.AlbeNix.Email.Engine
         public ADOStream()
         {
             this._stm = new ADODB.StreamClass();
+            this._closeOnRelease = true;
             this._stm.Type = ADODB.StreamTypeEnum.adTypeText;
             this._stm.Charset = "US-ASCII";
             // Switching to text and setting Charset before returning to binary leaves the stream
@@ -82,15 +83,14 @@ namespace QuariTo.AlbeNix.Email.Engine
             {
                 if (this._stm != null)
                 {
-                    // The COM object is closed only when _closeOnRelease is set, but its runtime
-                    // wrapper is always fully released, so the object must not be used through
-                    // this wrapper afterwards.
+                    // Only the stream this class created is closed and its runtime wrapper
+                    // released; a stream the caller wrapped stays as the caller left it.
                     if (this._closeOnRelease && this._stm.State == ADODB.ObjectStateEnum.adStateOpen)
                     {
                         this._stm.Close();
                     }
                     // Only COM objects are released; a managed object is left to the garbage collector.
-                    if (Marshal.IsComObject(this._stm))
+                    if (this._closeOnRelease && Marshal.IsComObject(this._stm))
                         Marshal.FinalReleaseComObject(this._stm);
                 }
                 this._stm = null;
