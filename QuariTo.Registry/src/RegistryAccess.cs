@@ -235,7 +235,7 @@ namespace QuariTo.Registry
                     if (IntPtr.Size == 4 || considerWow64 == false)
                         working = "SOFTWARE\\QuariTo\\AlbeNix\\Signatures\\2";
                     else
-                        working = "SOFTWARE\\Wow6432Node\\QuariTo\\Signatures\\2";
+                        working = "SOFTWARE\\Wow6432Node\\QuariTo\\AlbeNix\\Signatures\\2";
                     break;
                 default:
                     throw new Exception("Unknown Product Type");

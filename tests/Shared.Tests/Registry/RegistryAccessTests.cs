@@ -52,6 +52,7 @@ namespace Shared.Tests.QuariToRegistry
                         Assert.Equal("v" + i, key.GetValue(name));
                 }
                 Assert.EndsWith(@"QuariTo\AlbeNix\Signatures\2", RegistryAccess.GetProductPath(ProductTypeEnum.SingleUser, false));
+                Assert.EndsWith(@"QuariTo\AlbeNix\Signatures\2", RegistryAccess.GetProductPath(ProductTypeEnum.SingleUser, true));
                 Assert.Throws<Exception>(() => RegistryAccess.GetLMValue(ProductTypeEnum.Unknown, name, ""));
             }
             finally
