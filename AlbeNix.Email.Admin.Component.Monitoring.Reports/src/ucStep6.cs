@@ -306,10 +306,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 frmException frmException = new frmException(Ex);
                 frmException.ShowDialog();
+                return this;
             }
 
-            // Returning null tells the wizard there is no next step, and this happens whether or
-            // not the save above succeeded.
+            // Returning null tells the wizard there is no next step. A failed save returns this
+            // step above instead, so the wizard stays open after the error.
             return null;
         }
     }

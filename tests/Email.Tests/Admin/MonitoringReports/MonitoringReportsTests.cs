@@ -115,5 +115,29 @@ namespace Email.Tests.Admin
                 Assert.True((wizard.Step.ItemDataList.Object as IFolderReport).AllFolders);
             }
         }
+
+        [Fact]
+        public void AFailedSaveKeepsTheWizardOnTheLastPage()
+        {
+            using (RuleWizard wizard = new RuleWizard(_component))
+            {
+                ToFolderStep(wizard);
+                RuleWizard.Field<RadioButton>(wizard.Step, "radioAllFolders").Checked = true;
+                wizard.Next();
+                RuleWizard.Field<Xceed.Editors.WinTextBox>(wizard.Step, "txtFrom").Text = "reports@example.com";
+                RuleWizard.Field<Xceed.Editors.WinCheckBox>(wizard.Step, "chkDeliver").Checked = true;
+                wizard.Next();
+                wizard.Next();
+                Assert.Equal("ucStep6", wizard.Step.Name);
+                RuleWizard.Field<Control>(wizard.Step, "txtJobName").Text = "Weekly digest";
+                Assert.Same(wizard.Step, wizard.FinishWithoutTheDataService());
+                Assert.StartsWith("frmException", Assert.Single(wizard.Dialogs));
+                // with the service back, Finish saves the same job
+                wizard.Next();
+                Assert.Equal(DialogResult.OK, wizard.Form.DialogResult);
+            }
+            using (TableFolderReport reports = new TableFolderReport(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+                Assert.Single(reports.FolderReports, r => r.Name == "Weekly digest");
+        }
     }
 }

@@ -64,6 +64,26 @@ namespace Email.Tests.Admin
             Click(Form, "btnNext_Click");
         }
 
+        // Finish on the last page as the wizard runs it, with the data service stopping after the
+        // page was checked, so that the save fails; the installation's pipe is put back afterwards.
+        // Returns the page's next step, or null when the page gave none.
+        public ucBaseWizard FinishWithoutTheDataService()
+        {
+            if (!Step.ValidateData(true)) throw new InvalidOperationException("the page refused its data");
+            object pipes = Step.Installation.AlbeNixComputer.Pipes;
+            FieldInfo configuration = pipes.GetType().GetField("_configuration", BindingFlags.NonPublic | BindingFlags.Instance);
+            object pipe = configuration.GetValue(pipes);
+            configuration.SetValue(pipes, "STOPPED" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                return Step.GetNextStep();
+            }
+            finally
+            {
+                configuration.SetValue(pipes, pipe);
+            }
+        }
+
         public override void Dispose()
         {
             base.Dispose();
