@@ -450,10 +450,12 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
       {
         frmException frm = new frmException(exc);
         frm.ShowDialog();
+        return this;
       }
 
-      // Returning null signals that there is no step after this one. An error while saving still
-      // ends here, after the exception dialog, so rows written before the failure stay stored.
+      // Returning null signals that there is no step after this one. An error while saving returns
+      // this step after the exception dialog, so the wizard stays open; rows written before the
+      // failure stay stored.
       return null;
     }
 

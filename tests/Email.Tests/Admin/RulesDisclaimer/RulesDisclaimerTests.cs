@@ -131,5 +131,30 @@ namespace Email.Tests.Admin
                 Assert.True(rules.RuleExists(_component.ParentFolder.Id, "Footer"));
             }
         }
+
+        [Fact]
+        public void AFailedSaveKeepsTheWizardOnTheNamePage()
+        {
+            using (RuleWizard wizard = new RuleWizard(_component))
+            {
+                ICondition priority = _installation.Conditions.Items.Single(c => c is D.CondMsgPriority);
+                priority.ConditionSelected = true;
+                priority.ConditionData = "HL";
+                IAction disclaimer = _installation.Actions.DefaultSortedItems.Single(a => a is D.ActAddDisclaimer);
+                disclaimer.Selected = true;
+                disclaimer.Data = "D7|P1";
+                for (int i = 1; i < 7; i++)
+                    wizard.Next();
+                Assert.Equal("ucStep7", wizard.Step.Name);
+                DialogCloser.Field<Xceed.Editors.WinTextBox>(wizard.Step, "txtRuleName").Text = "Legal footer";
+                Assert.Same(wizard.Step, wizard.FinishWithoutTheDataService());
+                Assert.StartsWith("frmException", Assert.Single(wizard.Dialogs));
+                // with the service back, Finish saves the same rule
+                wizard.Next();
+                Assert.Equal(DialogResult.OK, wizard.Form.DialogResult);
+            }
+            using (TableRule rules = new TableRule(_installation, Pipe))
+                Assert.Single(rules.GetRulesByAdminFolder(_component.ParentFolder), r => r.Name == "Legal footer");
+        }
     }
 }

@@ -135,5 +135,23 @@ namespace Email.Tests.Admin
                 Assert.Empty(wizard.Dialogs);
             }
         }
+
+        [Fact]
+        public void AFailedSaveKeepsTheWizardOnTheNamePage()
+        {
+            using (RuleWizard wizard = new RuleWizard(_component))
+            {
+                _installation.Actions.DefaultSortedItems.Single(a => a is E.ActRemoveReadReq).Selected = true;
+                ToNamePage(wizard);
+                DialogCloser.Field<Xceed.Editors.WinTextBox>(wizard.Step, "txtRuleName").Text = "Receipts off";
+                Assert.Same(wizard.Step, wizard.FinishWithoutTheDataService());
+                Assert.StartsWith("frmException", Assert.Single(wizard.Dialogs));
+                // with the service back, Finish saves the same rule
+                wizard.Next();
+                Assert.Equal(DialogResult.OK, wizard.Form.DialogResult);
+            }
+            using (TableRule rules = new TableRule(_installation, Pipe))
+                Assert.Single(rules.GetRulesByAdminFolder(_component.ParentFolder), r => r.Name == "Receipts off");
+        }
     }
 }
