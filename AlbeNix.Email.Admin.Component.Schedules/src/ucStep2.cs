@@ -203,10 +203,11 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
                 {
                     ISchedule schedule = (ISchedule)(ItemDataList.Object);
                     // AddSchedule returning null means the write failed. The user sees an error,
-                    // but the method still returns null as it does on success.
+                    // and the step returns itself so that the wizard stays open, as on an exception.
                     if (table.AddSchedule(Installation.User, Folder, schedule.Type, schedule.Name, schedule.Description, schedule.UseWeekSchedule, schedule.WeekScheduleDisplay, schedule.WeekSchedule, schedule.UseDateSchedule, schedule.IgnoreYear, schedule.DateOperator, schedule.Date1, schedule.Date2) == null)
                     {
                         MessageBox.Show(this.FindForm(), ResourceUtils.GetString("ALLFORMS_ERR_DB_WRITING", "Failed to write schedule entry"), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return this;
                     }
                 }
             }
@@ -214,6 +215,7 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
             {
                 frmException frmException = new frmException(saveException);
                 frmException.ShowDialog();
+                return this;
             }
             return null;
         }

@@ -123,5 +123,23 @@ namespace Email.Tests.Admin
                 Assert.True(wizard.Step.ValidateData(false));
             }
         }
+
+        [Fact]
+        public void AFailedSaveKeepsTheWizardOnTheNamePage()
+        {
+            using (RuleWizard wizard = new RuleWizard(_component))
+            {
+                RuleWizard.Field<Xceed.Editors.WinCheckBox>(wizard.Step, "chkDate").Checked = true;
+                wizard.Next();
+                RuleWizard.Field<Xceed.Editors.WinTextBox>(wizard.Step, "txtScheduleName").Text = "Night shift";
+                Assert.Same(wizard.Step, wizard.FinishWithoutTheDataService());
+                Assert.StartsWith("frmException", Assert.Single(wizard.Dialogs));
+                // with the service back, Finish saves the same entry
+                wizard.Next();
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, wizard.Form.DialogResult);
+            }
+            using (TableSchedule schedules = new TableSchedule(_installation, _installation.AlbeNixComputer.Pipes.Configuration))
+                Assert.Single(schedules.Schedules, s => s.Name == "Night shift");
+        }
     }
 }
