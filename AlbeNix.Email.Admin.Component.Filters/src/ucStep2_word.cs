@@ -1037,15 +1037,15 @@ namespace QuariTo.AlbeNix.Email.Admin.Component
 		}
 
         /// <summary>
-        /// A regex toggle rebuilds the expression from the current word, then forces the type to
-        /// RegExpr or Simple. Unchecking regex therefore gives Simple even when the word contains a
-        /// wildcard.
+        /// A regex toggle rebuilds the expression from the current word, then sets the type as a
+        /// newly typed row gets it: RegExpr when checked, otherwise Wildcard when the word contains
+        /// a wildcard and Simple when it does not.
         /// </summary>
         private void celldataRowTemplateRegex_LeavingEdit(object sender, LeavingEditEventArgs e)
 		{
             ((sender as DataCell).ParentRow.Tag as IFilterElem).Expression = new FilterExpression((sender as DataCell).ParentRow.Cells["WORD"].Value as string, (bool)e.NewValue,
                 StringUtils.HasWildcard((sender as DataCell).ParentRow.Cells["WORD"].Value as string), (bool)(sender as DataCell).ParentRow.Cells["CASE"].Value);
-            ((sender as DataCell).ParentRow.Tag as IFilterElem).Expression.Type = (bool)e.NewValue ? FilterExpressionTypeEnum.RegExpr : FilterExpressionTypeEnum.Simple;
+            ((sender as DataCell).ParentRow.Tag as IFilterElem).Expression.Type = (bool)e.NewValue ? FilterExpressionTypeEnum.RegExpr : StringUtils.HasWildcard((sender as DataCell).ParentRow.Cells["WORD"].Value as string) ? FilterExpressionTypeEnum.Wildcard : FilterExpressionTypeEnum.Simple;
             ((sender as DataCell).ParentRow.Tag as IFilterElem).ChangedRecord = true;
 		}
 

@@ -104,5 +104,33 @@ namespace Email.Tests.Admin
                 Assert.True(wizard.Step.ValidateData(false));
             }
         }
+
+        [Fact]
+        public void UncheckingRegexOnAWordWithAWildcardMakesItTheWildcardThatATypedWordIs()
+        {
+            using (RuleWizard wizard = new RuleWizard(_component))
+            {
+                RuleWizard.Field<System.Windows.Forms.RadioButton>(wizard.Step, "radioWord").Checked = true;
+                wizard.Next();
+                // the advanced options button shows the regex column
+                Xceed.SmartUI.Controls.ToolBar.CheckTool advanced = RuleWizard.Field<Xceed.SmartUI.Controls.ToolBar.CheckTool>(wizard.Step, "toolAdvOptions");
+                advanced.Checked = true;
+                wizard.Step.GetType().GetMethod("toolAdvOptions_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(wizard.Step, new object[] { advanced, new Xceed.SmartUI.SmartItemClickEventArgs(advanced) });
+                AddRow(wizard.Step, Cell("WORD", "cas*no"), Cell("CASE", false), Cell("REGEX", true), Cell("SCORE", 5), Cell("MULTI", false));
+                AddRow(wizard.Step, Cell("WORD", "cas*no"), Cell("CASE", false), Cell("REGEX", false), Cell("SCORE", 5), Cell("MULTI", false));
+                GridControl grid = RuleWizard.Field<GridControl>(wizard.Step, "gridItems");
+                IFilterElem toggled = (IFilterElem)grid.DataRows[0].Tag, typed = (IFilterElem)grid.DataRows[1].Tag;
+                Assert.Equal(QuariTo.Common.FilterExpressionTypeEnum.RegExpr, toggled.Expression.Type);
+
+                // a click on the row's regex box unchecks it
+                grid.DataRows[0].Cells["REGEX"].EnterEdit();
+                Assert.False((bool)grid.DataRows[0].Cells["REGEX"].Value);
+                Assert.Equal(QuariTo.Common.FilterExpressionTypeEnum.Wildcard, typed.Expression.Type);
+                Assert.Equal(typed.Expression.Type, toggled.Expression.Type);
+                Assert.True(toggled.Expression.Match("casino"));
+                Assert.True(wizard.Dialogs.Count == 0, string.Join("\n", wizard.Dialogs));
+            }
+        }
     }
 }
