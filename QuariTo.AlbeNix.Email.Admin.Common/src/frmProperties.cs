@@ -381,6 +381,9 @@ namespace QuariTo.AlbeNix.Email.Admin.Common
 
             } catch(Exception ex) {
 
+                // activate the ui again
+                panelClient.Enabled = true;
+
                 frmException error = new frmException(ex); error.ShowDialog();
             }
         }

@@ -111,6 +111,34 @@ namespace Email.Tests.Admin
             }
         }
 
+        // a page that fails while saving its data, as one does when its table can't be written
+        private class FailingSavePage : ucStepModified
+        {
+            public override bool SavePropertyData()
+            {
+                throw new InvalidOperationException("the settings could not be written");
+            }
+        }
+
+        // when a page fails on OK the error is shown and the dialog stays usable, so the user can try again or cancel
+        [Fact]
+        public void PropertiesDialogStaysUsableWhenAPageFailsToSave()
+        {
+            IAlbeNixEmailInstallation installation = _f.Connected();
+            IAlbeNixEmailComponent component = installation.LoadedComponents[0];
+            bool loaded;
+            using (DialogCloser dialogs = new DialogCloser())
+            using (frmProperties properties = new frmProperties(new System.Windows.Forms.Control[] { new FailingSavePage() },
+                new AlbeNixEmailFolder(component, new TableAdminFolder.AdminFolder(installation, null, -1, "", "", "", false, null, null), null),
+                component.MinPropertiesSize, false, "", "", "", "", "", "", null, out loaded))
+            {
+                Assert.True(loaded);
+                DialogCloser.Click(properties, "btnOK_Click");
+                Assert.Single(dialogs.Dialogs);
+                Assert.True(DialogCloser.Field<System.Windows.Forms.Panel>(properties, "panelClient").Enabled);
+            }
+        }
+
         // the configuration wizard's mail-server page shows the integration as it was saved
         [Fact]
         public void SisaConfigStepShowsTheSavedDisabledFlag()
