@@ -954,7 +954,12 @@ namespace QuariTo.AlbeNix.Email.Admin
                         (panelClient.Controls[0] as ucBaseTasklist).Leaving();
                         (panelClient.Controls[0] as ucBaseTasklist).LeftControl = true;
                     }
+                    Control oldTaskview = panelClient.Controls[0];
                     panelClient.Controls.RemoveAt(0);
+                    // The console's own panes are made anew on each selection and released here.
+                    // A component keeps its task view and returns it again, so that one stays.
+                    if (oldTaskview is ucMainTaskpad || oldTaskview is ucComputerTaskpad || oldTaskview is ucInstallationTaskpad || oldTaskview is ucForbidden)
+                        oldTaskview.Dispose();
                 }
 
                 // The toolbar is cleared and rebuilt by the new view while updates are suspended.

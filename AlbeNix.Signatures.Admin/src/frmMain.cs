@@ -967,7 +967,11 @@ namespace QuariTo.AlbeNix.Signatures.Admin {
 						(panelClient.Controls[0] as ucBaseTasklist).Leaving();
 						(panelClient.Controls[0] as ucBaseTasklist).LeftControl = true;
 					}
+					Control oldTaskview = panelClient.Controls[0];
 					panelClient.Controls.RemoveAt(0);
+					// The console's own panes are made anew on each selection and released here.
+					// A component keeps its task view and returns it again, so that one stays.
+					if (oldTaskview is ucSimpleTaskpad) oldTaskview.Dispose();
 				}
 				// Toolbar items belong to the active view. They are cleared and rebuilt with
 				// updates suspended, so the old view's buttons never show together with the new

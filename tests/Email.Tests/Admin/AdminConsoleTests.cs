@@ -139,6 +139,52 @@ namespace Email.Tests.Admin
             }
         }
 
+        // each selection in the tree puts a new pane in place; the console's own pane that it replaces is released
+        [Fact]
+        public void SelectingAnotherNodeReleasesTheConsolesOwnPane()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            IAlbeNixEmailInstallation installation = _f.Installation(false);
+            System.Windows.Forms.Control rootPane = null, installationPane = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                System.Windows.Forms.Form main = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.GetType().FullName == "QuariTo.AlbeNix.Email.Admin.frmMain");
+                if (main == null || !main.Visible) return;
+                timer.Stop();
+                try
+                {
+                    // the root is selected, then the installation's node, added as CreateNode adds it
+                    SmartTreeView tree = (SmartTreeView)main.GetType().GetField("tvMain").GetValue(main);
+                    tree.SelectedItem = tree.Items[0];
+                    rootPane = DialogCloser.Field<System.Windows.Forms.Panel>(main, "panelClient").Controls[0];
+                    Node node = new Node(installation.Name) { Tag = installation };
+                    ((Node)tree.Items[0]).Items.Add(node);
+                    tree.SelectedItem = node;
+                    installationPane = DialogCloser.Field<System.Windows.Forms.Panel>(main, "panelClient").Controls[0];
+                }
+                finally
+                {
+                    main.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                // a registered computer that can't be reached is reported as the console starts
+                using (new DialogCloser())
+                    System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(bin, "AlbeNix.Email.Admin.exe")).GetType("QuariTo.AlbeNix.Email.Admin.Program")
+                        .GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.Equal("ucMainTaskpad", rootPane.GetType().Name);
+            Assert.Equal("ucInstallationTaskpad", installationPane.GetType().Name);
+            Assert.True(rootPane.IsDisposed);
+        }
+
         // the configuration wizard's mail-server page shows the integration as it was saved
         [Fact]
         public void SisaConfigStepShowsTheSavedDisabledFlag()
