@@ -540,8 +540,7 @@ namespace QuariTo.Data
 		public Boolean ReadNext(Int32 readMax, out List<Dictionary<String,Object>> rows)
 		{
 			DBCommand command = new DBCommand(DBCommandTypeEnum.GetByRowNo, this.Name, _rowindex, readMax);
-			RequestObject request = new RequestObject("DBCommand", command);
-			rows = (List<Dictionary<string, object>>) (_mode == TableModeEnum.Local ? ReturnObject.Deserialize(command.Request(_dsm, RequestFormattingTypeEnum.Binary)).Object : HandleRequest(request.Serialize()));
+			rows = ReadRows(command);
 			_rowindex += rows.Count;
 			return rows.Count > 0;
 		}
@@ -557,8 +556,7 @@ namespace QuariTo.Data
 		public Boolean ReadNext(String indexName, Int32 indexValue, Int32 readMax, out List<Dictionary<String, Object>> rows)
 		{
 			DBCommand command = new DBCommand(DBCommandTypeEnum.GetByRowNoIndex, this.Name, indexName, indexValue, _rowindex, readMax);
-			RequestObject request = new RequestObject("DBCommand", command);
-			rows = (List<Dictionary<string, object>>) (_mode == TableModeEnum.Local ? ReturnObject.Deserialize(command.Request(_dsm, RequestFormattingTypeEnum.Binary)).Object : HandleRequest(request.Serialize()));
+			rows = ReadRows(command);
 			_rowindex += rows.Count;
 			return rows.Count > 0;
 		}
@@ -574,10 +572,20 @@ namespace QuariTo.Data
 		public Boolean ReadNext(String indexName, List<DBIndexValueDefinition> indexes, Int32 readMax, out List<Dictionary<String, Object>> rows)
 		{
 			DBCommand command = new DBCommand(DBCommandTypeEnum.GetByRowNoIndex, this.Name, indexName, indexes, _rowindex, readMax);
-			RequestObject request = new RequestObject("DBCommand", command);
-			rows = (List<Dictionary<string, object>>) (_mode == TableModeEnum.Local ? ReturnObject.Deserialize(command.Request(_dsm, RequestFormattingTypeEnum.Binary)).Object : HandleRequest(request.Serialize()));
+			rows = ReadRows(command);
 			_rowindex += rows.Count;
 			return rows.Count > 0;
+		}
+
+		/// <summary>
+		/// Runs a row read in this process on a local table, or over the pipe otherwise.
+		/// </summary>
+		private List<Dictionary<string, object>> ReadRows(DBCommand command)
+		{
+			if (_mode == TableModeEnum.Local)
+				return (List<Dictionary<string, object>>) ReturnObject.Deserialize(command.Request(_dsm, RequestFormattingTypeEnum.Binary)).Object;
+			RequestObject request = new RequestObject("DBCommand", command);
+			return (List<Dictionary<string, object>>) HandleRequest(request.Serialize());
 		}
 
 		internal Object HandleRequest(Byte[] buf)

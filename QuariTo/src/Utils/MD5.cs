@@ -41,10 +41,6 @@ namespace QuariTo.Utils
                 aFs = System.IO.File.OpenRead(fileName);
                 return optimizedHash(aFs);
             }
-            catch (Exception)
-            {
-                throw;
-            }
             finally
             {
                 if (aFs != null)
